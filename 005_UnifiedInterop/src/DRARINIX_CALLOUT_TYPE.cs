@@ -1,0 +1,39 @@
+using System.Runtime.InteropServices;
+namespace UnifiedInterop
+{
+    /// <summary>
+    /// Frame shape codes are explicit and used in CCEPMITextData; zero means no frame. Add new
+    /// shapes only after the last value, so the existing numbers keep their meaning.
+    /// </summary>
+    [ComVisible(true)]
+	public enum DRARINIX_CALLOUT_TYPE
+    {
+        DRARINIX_CALLOUT_NONE = 0,
+        DRARINIX_CALLOUT_RECTANGLE = 1,
+        DRARINIX_CALLOUT_RECTANGLE_DIVIDED = 2,
+        DRARINIX_CALLOUT_SQUARE = 3,
+        DRARINIX_CALLOUT_SQUARE_DIVIDED = 4,
+        DRARINIX_CALLOUT_CIRCLE = 5,
+        DRARINIX_CALLOUT_CIRCLE_DIVIDED = 6,
+        DRARINIX_CALLOUT_CIRCLE_QUADRANT = 7,
+        DRARINIX_CALLOUT_TRIANGLE_UP = 8,
+        DRARINIX_CALLOUT_TRIANGLE_DOWN = 9,
+        DRARINIX_CALLOUT_HEXAGON = 10,
+        DRARINIX_CALLOUT_HEXAGON_DIVIDED = 11,
+        DRARINIX_CALLOUT_DIAMOND = 12,
+        DRARINIX_CALLOUT_FLAG_RIGHT = 13,
+        DRARINIX_CALLOUT_FLAG_LEFT = 14,
+        DRARINIX_CALLOUT_FLAG_BOTH = 15,
+        DRARINIX_CALLOUT_OBLONG = 16,
+        DRARINIX_CALLOUT_OBLONG_LEFT = 17,
+        DRARINIX_CALLOUT_OBLONG_RIGHT = 18,
+        DRARINIX_CALLOUT_ELLIPSE = 19,
+        DRARINIX_CALLOUT_SET = 20,
+        DRARINIX_CALLOUT_SYMMETRICAL_PART = 21,
+        DRARINIX_CALLOUT_SYMMETRICAL_SET = 22,
+        DRARINIX_CALLOUT_PARALLELOGRAM = 23,
+        DRARINIX_CALLOUT_STICKING = 24,
+        DRARINIX_CALLOUT_FIXED_SUPPORT = 25,
+        DRARINIX_CALLOUT_NOTA = 26
+    };
+}

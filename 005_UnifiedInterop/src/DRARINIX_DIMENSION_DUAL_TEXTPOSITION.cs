@@ -1,0 +1,19 @@
+using System.Runtime.InteropServices;
+namespace UnifiedInterop
+{
+    [ComVisible(true)]
+	public enum DRARINIX_DIMENSION_DUAL_TEXTPOSITION
+    {
+        /// <summary>
+        /// Indicates that no dual text position is specified
+        /// </summary>
+        DRARINIX_DIMENSION_DUAL_NONE,
+        /// <summary>
+        /// Implicit values follow declaration order starting at 0; do not reorder.
+        /// </summary>
+        DRARINIX_DIMENSION_DUAL_UNSET,
+        DRARINIX_DIMENSION_DUAL_BELOW,
+        DRARINIX_DIMENSION_DUAL_FRACTIONAL,
+        DRARINIX_DIMENSION_DUAL_SIDE_BY_SIDE
+    };
+}

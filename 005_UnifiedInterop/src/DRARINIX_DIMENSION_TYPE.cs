@@ -1,0 +1,37 @@
+using System.Runtime.InteropServices;
+namespace UnifiedInterop
+{
+    [ComVisible(true)]
+    public enum DRARINIX_DIMENSION_TYPE
+    {
+        /// <summary>
+        /// Explicit codes stored in DimensionType; zero means none. Native code reads these
+        /// numbers, so add new kinds only after the last value and never renumber existing ones.
+        /// </summary>
+        DRARINIX_DIMENSION_NONE = 0,
+        DRARINIX_DIMENSION_LINEAR = 1,
+        DRARINIX_DIMENSION_ARC = 2,
+        DRARINIX_DIMENSION_DISTANCE = 3,
+        DRARINIX_DIMENSION_DISTANCE_OFFSET = 4,
+        DRARINIX_DIMENSION_LINEAR_CURVILINEAR = 5,
+        DRARINIX_DIMENSION_RADIUS = 6,
+        DRARINIX_DIMENSION_RADIUS_TANGENT = 7,
+        DRARINIX_DIMENSION_RADIUS_CYLINDER = 8,
+        DRARINIX_DIMENSION_RADIUS_EDGE = 9,
+        DRARINIX_DIMENSION_DIAMETER = 10,
+        DRARINIX_DIMENSION_DIAMETER_TANGENT = 11,
+        DRARINIX_DIMENSION_DIAMETER_CYLINDER = 12,
+        DRARINIX_DIMENSION_EDGE = 13,
+        DRARINIX_DIMENSION_CONE = 14,
+        DRARINIX_DIMENSION_CHAMFER = 15,
+        DRARINIX_DIMENSION_SLOPE = 16,
+        DRARINIX_DIMENSION_LENGTH_CIRCULAR = 17,
+        DRARINIX_DIMENSION_RADIUS_FILLET = 18,
+        DRARINIX_DIMENSION_DIAMETER_TORUS = 19,
+        DRARINIX_DIMENSION_RADIUS_TORUS = 20,
+        DRARINIX_DIMENSION_DISTANCE_MIN = 21,
+        DRARINIX_DIMENSION_DRAW_ANGLE_ARC = 22,
+        DRARINIX_DIMENSION_DRAW_LENGTH_CIRCULAR = 23,
+        DRARINIX_DIMENSION_DRAW_FILLET = 24
+    };
+}

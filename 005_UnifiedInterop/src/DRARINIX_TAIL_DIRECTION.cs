@@ -1,0 +1,14 @@
+using System.Runtime.InteropServices;
+namespace UnifiedInterop
+{
+    [ComVisible(true)]
+    public enum DRARINIX_TAIL_DIRECTION
+    {
+        /// <summary>
+        /// Explicit codes; zero means no direction.
+        /// </summary>
+        DRARINIX_TAIL_NONE = 0,
+        DRARINIX_TAIL_TEXT_DIRECTION = 1,
+        DRARINIX_TAIL_OPPTEXT_DIRECTION = 2
+    };
+}

@@ -1,0 +1,14 @@
+using System.Runtime.InteropServices;
+namespace UnifiedInterop
+{
+    [ComVisible(true)]
+    public enum DRARINIX_TAIL_TYPE
+    {
+        /// <summary>
+        /// Explicit codes; zero means no tail type.
+        /// </summary>
+        DRARINIX_TAIL_TYPE_NONE = 0,
+        DRARINIX_TAIL_UNTILTEXT = 1,
+        DRARINIX_TAIL_FIXEDLENGTH = 2
+    };
+}

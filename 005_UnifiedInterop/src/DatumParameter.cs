@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace UnifiedInterop
+{
+    [ComVisible(true)]
+    public enum DatumParameter
+    {
+        /// <summary>
+        /// Values start at 1, so zero is no parameter; SetDatumParameter takes these as uint.
+        /// </summary>
+        Location = 0x01, Normal = 0x02, RefDirection = 0x03
+    };
+}

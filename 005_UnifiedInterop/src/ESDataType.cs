@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+namespace UnifiedInterop
+{
+    [ComVisible(true)]
+    public enum ESDATATYPE
+    {
+        /// <summary>
+        /// Explicit top-level data type codes; keep them stable.
+        /// </summary>
+        Geometry = 0, ESDatum = 1, Feature = 2, ESGroup = 3, Pmi = 4, PointCloud = 5, Tesselation = 6, Folder = 7
+    };
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace UnifiedInterop
+{
+    /// <summary>
+    /// Strip Types Enum
+    /// - This enumeration denotes various kind of strips
+    /// </summary>
+    [ComVisible(true)]
+    public enum TESSELATIONSTRIPTYPE
+    {
+        /// <summary>
+        /// Shapes keep these values as their strip type, so the order must match the native
+        /// enumeration.
+        /// </summary>
+        TRISTRIP,
+        POLYSTRIP,
+        LINESTRIP,
+        FANSTRIP
+    } ;
+}

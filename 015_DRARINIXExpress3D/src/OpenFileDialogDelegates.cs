@@ -1,0 +1,7 @@
+namespace DRARINIX.Express3D
+{
+    /// <summary>
+    /// Callback with no arguments and no result.
+    /// </summary>
+    public delegate void HowDoI();
+}
