@@ -4,23 +4,17 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using System.Drawing;
-using Drivers;
-using EnSuite_NativeTranslator;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.IGControls;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolTip;
-using EnSuite_DocTypeManagement;
 
-using DRARINIX.EnSuiteUI;
 using DRARINIX.EnSuiteUIUtility;
 using Infragistics.Win.UltraWinListView;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
-using DRARINIX.DRARINIXSchemaManager;
-using DRARINIX.DRARINIXWebServices;
 
 namespace DRARINIX.CADDocuments
 {

@@ -14,7 +14,6 @@ using Infragistics.Win.UltraWinToolTip;
 using DRARINIX.LorlaLio;
 using DRARINIX.DraveTia;
 using DRARINIX.EnSuiteUIUtility;
-using Exchange;
 using System.Collections.Generic;
 
 

@@ -12,8 +12,6 @@ using DRARINIX.DraveTia;
 using DRARINIX.MelveTor;
 using DRARINIX.CybeLor;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.EnSuiteUIUtility.DRARINIXDisplayer;
-using DRARINIX.EnSuiteUIUtility.PublishObjects;
 using Infragistics.Win;
 using Infragistics.Win.IGControls;
 using Infragistics.Win.UltraWinEditors;
@@ -23,7 +21,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
-using Drivers;
 
 namespace DRARINIX.CADDocuments {
 	public partial class Batch : DocumentBase, IDocument, ICCEProgressDialog, IUIElementCreationFilter {

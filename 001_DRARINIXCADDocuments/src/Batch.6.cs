@@ -23,7 +23,7 @@ using DRARINIX.MelveTor;
 using DRARINIX.LorlaLio;
 using DRARINIX.EnSuiteUIUtility;
 
-using DraveTia;
+using DRARINIX.DraveTia;
 
 
 #endregion
@@ -147,7 +147,7 @@ namespace DRARINIX.CADDocuments
                         }
                         else
                         {
-                            m_LogFile.SetText( "Failed to save output file", TEXT_ALIGNMENT.TEXT_ALIGNMENT_LEFT,
+                            m_LogFile.SetText( "Failed to save output file", TEXT_ALIGNMENT.ALIGN_LEFT,
                             false);
                         }
 

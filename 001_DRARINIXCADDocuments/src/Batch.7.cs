@@ -10,37 +10,12 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
-using DisplayComponent;
 using System.Linq;
-using DisplayUtility.UtilityClasses;
 
 namespace DRARINIX.CADDocuments
 {
     public partial class Batch : DocumentBase, IDocument, ICCEProgressDialog, IUIElementCreationFilter
     {
-        public enum OUTPUTFILETYPE
-        {
-            None,
-            PARASOLIDTEXT,
-            PARASOLIDBINARY,
-            UNIGRAPHICS,
-            CATIAV4EXPORT,
-            CATIAV4MODEL,
-            CATIAV5,
-            IGES,
-            SOLIDWORKS,
-            STEP,
-            CGR,
-            STLB,
-            STLT,
-            JTG,
-            JTV,
-            PDF3D,
-            VDA,
-            DWF,
-            DWFX
-        }
-
         private void InitializeOutputOptionGB(string m_fileType)
         {
             // Every call starts from all option controls hidden and all four combo boxes emptied.

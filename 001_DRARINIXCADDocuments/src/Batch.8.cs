@@ -14,7 +14,6 @@ using Infragistics.Win.UltraWinTree;
 
 using DRARINIX.LorlaLio;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.EsManager;
 
 #endregion Namespace Declartions
 

@@ -9,14 +9,9 @@ using System.Web;
 using System.Security;
 using System.ComponentModel;
 using System.Windows.Forms;
-using EnsuiteUtility;
 using DRARINIX.MelveTor;
 using DRARINIX.LorlaLio;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.EnSuiteUIUtility.GeneralUI;
-using DRARINIX.EnSuiteUIUtility.Logger;
-using DRARINIX.DesktopManager;
-using DRARINIX.CADDocuments.GeneralClasses;
 
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;

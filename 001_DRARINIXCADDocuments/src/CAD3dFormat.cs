@@ -9,7 +9,7 @@ using System.Xml;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
 using DRARINIXDocMgr = DRARINIX.EnSuiteUIUtility;
-using DRARINIXEsInterOp = DraveTia;
+using DRARINIXEsInterOp = DRARINIX.DraveTia;
 using UIOpAccess;
 
 namespace DRARINIX.CADDocuments
@@ -704,24 +704,24 @@ namespace DRARINIX.CADDocuments
 		private void SetUnitsForTranslation(DRARINIXEsInterOp.CInteropMgr iopMgr, string transDll)
 		{
 			// Get extension of file and invoke translation
-			if (iopMgr.IsFileUnitRequired(transDll) == DRARINIXEsInterOp.Es_UnitImpl.Impl_No)
+			if (iopMgr.IsFileUnitRequired(transDll) == DRARINIXEsInterOp.Es_UnitImpl.Es_UnitImpl__NOTIMPL)
 			{
-				DRARINIXEsInterOp.Es_FileUnit eUnit = DRARINIXEsInterOp.Es_FileUnit.Es_Model_Default;
+				DRARINIXEsInterOp.Es_FileUnit eUnit = DRARINIXEsInterOp.Es_FileUnit.Es_FileUnit__MM;
 				EnSuiteUIUtility.CCEUNITS eFileUnitIdx = (EnSuiteUIUtility.CCEUNITS)EnSuiteUIUtility.CADSettings.m_CADSettings.units.defaultUnitIdx;
 				switch (eFileUnitIdx)
 				{
 					case EnSuiteUIUtility.CCEUNITS.UNIT_CENTIMETER:
-						eUnit = DRARINIXEsInterOp.Es_FileUnit.Es_CentiMeter;
+						eUnit = DRARINIXEsInterOp.Es_FileUnit.Es_FileUnit__CM;
 						break;
 					case EnSuiteUIUtility.CCEUNITS.UNIT_INCH:
-						eUnit = DRARINIXEsInterOp.Es_FileUnit.Es_Inches;
+						eUnit = DRARINIXEsInterOp.Es_FileUnit.Es_FileUnit__INCH;
 						break;
 					case EnSuiteUIUtility.CCEUNITS.UNIT_METER:
-						eUnit = DRARINIXEsInterOp.Es_FileUnit.Es_Meters;
+						eUnit = DRARINIXEsInterOp.Es_FileUnit.Es_FileUnit__M;
 						break;
 					case EnSuiteUIUtility.CCEUNITS.UNIT_MILLIMETER:
 					default:
-						eUnit = DRARINIXEsInterOp.Es_FileUnit.Es_Model_Default;
+						eUnit = DRARINIXEsInterOp.Es_FileUnit.Es_FileUnit__MM;
 						break;
 				}
 				iopMgr.SetFileUnit(eUnit);

@@ -8,7 +8,7 @@ using DRARINIX.DisplayComponent;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
 using DRARINIX.CybeLor;
-using DraveTia;
+using DRARINIX.DraveTia;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using System.Xml;
@@ -18,8 +18,6 @@ namespace DRARINIX.CADDocuments
 {
     public partial class CADDocumentBase : FormatDocumentBase,IPrintableDocument
     {       
-        public delegate void FeatureClose();
-
         private bool TranslateInsertedFile(string sInputFileName, string fileType, DRARINIXProgress progress,
             DRARINIXTreeNode datumNode, double[,] parentTransCum, ref FileItemNode selectedNode, ref FileItemNode rootFileItemNode)
         {
@@ -715,6 +713,35 @@ namespace DRARINIX.CADDocuments
                 = new Dictionary<DRARINIXTreeNode, UnifiedInterop.NODETYPE>();
             datumNode.GetNodesOfTypes(typeList, true, ref map);
             return map;
+        }
+
+        /// <summary>
+        /// Opens the component of the tree node in a document of its own: an open document of
+        /// the component is brought forward instead (null is returned then); a new one is
+        /// created from a copy of the node's data and becomes a child of this document.
+        /// </summary>
+        public IDocument OpenComponentFromTree(DRARINIXTreeNode treeNode)
+        {
+            if (treeNode == null)
+                return null;
+            string componentName = null;
+            IDocument openedDocument = GetOpenedDocument(treeNode, ref componentName);
+            if (openedDocument != null)
+            {
+                MainApplication.SetActiveDocument(openedDocument);
+                return null;
+            }
+            if (string.IsNullOrEmpty(componentName) || !(treeNode is MelveTor.FileItemNode))
+                return null;
+            IDocument componentDocument = CreateNewDocWithFormatProcessor(componentName, treeNode);
+            if (componentDocument != null)
+            {
+                if (this.CurrentChildDocuments == null)
+                    this.CurrentChildDocuments = new ArrayList();
+                this.CurrentChildDocuments.Add(componentDocument);
+                (componentDocument as DocumentBase).ParentDocument = this as IDocument;
+            }
+            return componentDocument;
         }
 
         private IDocument CreateNewDocWithFormatProcessor(string l_sOpenednodeName,

@@ -16,16 +16,12 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.CybeLor;
 using UnifiedInterop;
 using DRARINIX.MelveTor;
-using DraveTia;
+using DRARINIX.DraveTia;
 using UIOpAccess;
 
 using DRARINIX.LorlaLio;
-using MelveTor;
 using System.Xml;
 using System.IO.Compression;
-using PMINodeTessellator;
-using VSFlyDataAccess;
-using DRARINIX.Drawing;
 
 
 namespace DRARINIX.CADDocuments

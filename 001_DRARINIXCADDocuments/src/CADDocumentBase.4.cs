@@ -19,7 +19,7 @@ using DRARINIX.MelveTor;
 using DRARINIX.DisplayComponent;
 using UnifiedInterop;
 using UIOpAccess;
-using DraveTia;
+using DRARINIX.DraveTia;
 
 namespace DRARINIX.CADDocuments
 {

@@ -19,8 +19,6 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
 using DRARINIX.DraveTia;
 using DRARINIX.MelveTor;
-using DRARINIX.DRARINIXDrivers.Unified;
-using DRARINIX.DRARINIXDrivers.DataManager;
 using DRARINIX.CybeLor;
 
 namespace DRARINIX.CADDocuments
@@ -29,6 +27,11 @@ namespace DRARINIX.CADDocuments
     {
         #region Member variables
         public delegate void FeatureClose();
+
+        private OnPickSelected c;
+        private OnPickMouseMove d;
+        private OnPickValidate f;
+        private FeatureClose g;
 
         #region Tree Model Feature's events
         /// <summary>

@@ -10,20 +10,15 @@ using Infragistics.Shared;
 using Infragistics.Win.UltraWinToolbars;
 
 using DRARINIX.LorlaLio;
-using DRARINIX.DRARINIXPreferences;
 using DRARINIX.MelveTor;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.EnSuiteInterop;
 using UnifiedInterop;
 
-using DRARINIX.CADInterfaces;
 using Infragistics.Win.UltraWinListView;
 using Excel = Infragistics.Documents.Excel;
 
-using DRARINIX.PlantServicesDocuments;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.Misc;
-using Drivers;
 
 namespace DRARINIX.CADDocuments
 {

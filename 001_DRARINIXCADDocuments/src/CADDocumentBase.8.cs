@@ -15,19 +15,12 @@ using Infragistics.Win.UltraWinToolbars;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
-using DocumentManager.Notification;
 using DRARINIX.CybeLor;
-using PushPinLib;
-using DRARINIX.StorageUtility;
-using DRARINIX.PSDocuments.Comment;
-using DRARINIX.Measurement;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.Layout;
 using Infragistics.Win.UltraWinEditors;
 using UnifiedInterop;
-using DraveTia;
-using DRARINIX.PSDocuments.Section;
-using DocumentManager;
+using DRARINIX.DraveTia;
 #endregion
 
 namespace DRARINIX.CADDocuments

@@ -19,20 +19,11 @@ using Infragistics.Win.UltraWinGrid;
 
 using DRARINIX.MathUtil;
 using UnifiedInterop;
-using DraveTia;
+using DRARINIX.DraveTia;
 using DRARINIX.Drivers;
-using DRARINIX.AttributeForm;
-using Xml;
 using DRARINIX.MelveTor;
-using DRARINIX.AssemblyStructure;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
-using DRARINIX.CreatePMI;
-using DRARINIX.PolyWorksAttrViews;
-using DRARINIX.Collaboration;
-using DRARINIX.PsPlanning;
-using DRARINIX.AttributeViews.BIW;
-using PropertyEditor;
 
 namespace DRARINIX.CADDocuments
 {

@@ -9,7 +9,7 @@ using Infragistics.Win.UltraWinToolbars;
 using DRARINIX.DisplayComponent;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
-using DraveTia;
+using DRARINIX.DraveTia;
 using DRARINIX.MelveTor;
 using System.Collections.Generic;
 using Infragistics.Win.Misc;

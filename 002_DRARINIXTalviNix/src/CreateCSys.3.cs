@@ -13,7 +13,7 @@ using DRARINIX.DisplayUtility;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.EnSuiteNativeExportUtil;
 using CADDocuments;

@@ -13,7 +13,7 @@ using DRARINIX.CybeLor;
 using DRARINIX.CADDocuments;
 using DRARINIX.DraveTia;
 using UnifiedInterop;
-using DRARINIX.OpenTK;
+using OpenTK;
 using gl = DRARINIX.DisplayComponent.GLTK;
 using Pair = System.Web.UI.Pair;
 using System.Windows.Media.Media3D;

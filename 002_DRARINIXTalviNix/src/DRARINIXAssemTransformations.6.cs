@@ -14,11 +14,11 @@ using DRARINIX.MathUtil;
 using DRARINIX.OpenGL;
 
 using UnifiedInterop;
-using DRARINIX.OpenTK;
+using OpenTK;
 using Infragistics.Win.UltraWinEditors;
 using DRARINIX.DisplayUtility;
 using Infragistics.Win.UltraWinTree;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 using DRARINIX.CybeLor;
 using DRARINIX.CoreProfileDisplayUtility;
 

@@ -6,7 +6,7 @@ using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 using DRARINIX.OpenGL;
-using DRARINIX.OpenTK;
+using OpenTK;
 using Infragistics.Win.UltraWinEditors;
 using System;
 using System.Drawing;

@@ -15,7 +15,7 @@ using DRARINIX.CybeLor;
 using PLMComponents.Parasolid.PK_.Unsafe;
 using DRARINIX.Drivers;
 using DRARINIX.OpenGL;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 using DRARINIX.DisplayUtility;
 using DRARINIX.DisplayComponent;
 using DRARINIX.MathUtil;

@@ -22,7 +22,7 @@ namespace DRARINIX.TalviNix
     using DRARINIX.DisplayUtility;
     using DRARINIX.EnSuiteUIUtility;
     using DRARINIX.OpenGL;
-    using DRARINIX.OpenTK.Graphics.OpenGL;
+    using OpenTK.Graphics.OpenGL;
     using Infragistics.Win.UltraWinToolTip;
     using Infragistics.Win.UltraWinTree;
     using Infragistics.Documents.Excel;

@@ -15,7 +15,7 @@ using ExDisplay = DRARINIX.DisplayComponent;
 using DRARINIX.MathUtil;
 using System.Xml.Serialization;
 using DRARINIX.LorlaLio;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.TalviNix
 {

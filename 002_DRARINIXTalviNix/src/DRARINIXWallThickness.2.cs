@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.MelveTor;
 using DRARINIX.EnSuiteUIUtility;
 using Infragistics.Win.UltraWinTree;

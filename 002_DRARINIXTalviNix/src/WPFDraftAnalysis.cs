@@ -16,7 +16,7 @@ using DRARINIX.CADDocuments;
 using DRARINIX.CybeLor;
 using DRARINIX.MelveTor;
 using DRARINIX.DisplayComponent;
-using DRARINIX.OpenTK.Graphics.OpenGL;
+using OpenTK.Graphics.OpenGL;
 using DRARINIX.TalviNix.WPFUserControls;
 using DRARINIX.TalviNix.CCECADControls;
 using DRARINIX.OpenGL;
@@ -24,7 +24,7 @@ using DRARINIX.DisplayUtility;
 using DRARINIX.MathUtil;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.CoreProfileDisplayUtility;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.Drivers;
 using UnifiedInterop;
 

@@ -4,7 +4,7 @@ using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
 using DRARINIX.CADDocuments;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.DisplayUtility;
 using DRARINIX.MathUtil;
 using DRARINIX.DisplayComponent;

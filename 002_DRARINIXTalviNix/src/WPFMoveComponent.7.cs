@@ -15,7 +15,7 @@ using DRARINIX.CoreProfileDisplayUtility;
 using System.Windows.Markup;
 using DRARINIX.CybeLor;
 using DRARINIX.MelveTor;
-using DRARINIX.OpenTK;
+using OpenTK;
 using DRARINIX.LorlaLio;
 
 namespace DRARINIX.TalviNix

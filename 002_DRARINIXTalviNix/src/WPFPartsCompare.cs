@@ -36,7 +36,7 @@ using ButtonBase = System.Windows.Controls.Primitives.ButtonBase;
 using ToggleButton = System.Windows.Controls.Primitives.ToggleButton;
 using ColorDialog = System.Windows.Forms.ColorDialog;
 using DialogResult = System.Windows.Forms.DialogResult;
-using GL = DRARINIX.OpenTK.Graphics.OpenGL.GL;
+using GL = OpenTK.Graphics.OpenGL.GL;
 
 namespace DRARINIX.TalviNix
 {

@@ -25,7 +25,7 @@ using DRARINIX.CADDocuments;
 using DRARINIX.LorlaLio;
 using DRARINIX.TalviNix.WPFUserControls;
 using Color = System.Drawing.Color;
-using TKGL = DRARINIX.OpenTK.Graphics.OpenGL;
+using TKGL = OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.TalviNix
 {

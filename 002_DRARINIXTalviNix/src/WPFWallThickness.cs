@@ -10,7 +10,7 @@ using DRARINIX.DisplayUtility;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.OpenTK;
+using OpenTK;
 using Infragistics.Win.UltraWinTree;
 using System;
 using System.Collections;

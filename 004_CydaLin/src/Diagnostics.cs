@@ -27,6 +27,7 @@ using System.Collections;
 
 
 using DRARINIX.EnSuiteUIUtility;
+using WKG_DBAccess = DRARINIX.LorlaLio.WKG_DBAccess;
 
 
 namespace CydaLin

@@ -16,7 +16,22 @@ namespace UnifiedInterop
         ExtendedArc = 6,
         ExtendedCircle = 7,
         TextLine = 8,
-        TextString = 9
+        TextString = 9,
 
+        // Further names the model tree (MelveTor) uses, values of their own.
+        LINE = 1000,
+        POLYLINE,
+        POLYGON,
+        ARROWFULL,
+        GENERAL_LINE,
+        GENERAL_ARROW,
+        GENERAL_CIRCLE,
+        GENERAL_ARC,
+        EXTENDED_LINE1,
+        EXTENDED_LINE2,
+        EXTENDED_ARC,
+        EXTENDED_CIRCLE,
+        TEXT_LINE,
+        TEXT_STRING,
     };
 }

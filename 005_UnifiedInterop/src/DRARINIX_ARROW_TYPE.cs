@@ -13,6 +13,9 @@ namespace UnifiedInterop
         DRARINIX_SOLID_ARROW = 3,
         DRARINIX_HOLLOW_ARROW = 4,
         DRARINIX_SOLID_TRIANGLE_ARROW = 5,
-        DRARINIX_HOLLOW_TRIANGLE_ARROW = 6
+        DRARINIX_HOLLOW_TRIANGLE_ARROW = 6,
+
+        // Further names the model tree (MelveTor) uses, values of their own.
+        DRARINIX_MODELVIEWARROW_NONE = 1000,
     };
 }

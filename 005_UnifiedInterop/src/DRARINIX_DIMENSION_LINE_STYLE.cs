@@ -11,6 +11,9 @@ namespace UnifiedInterop
         DRARINIX_DIMENSION_LINE_REGULAR,
         DRARINIX_DIMENAION_LINE_TWOPARTS,
         DRARINIX_DIMENAION_LINE_LEADERONEPART,
-        DRARINIX_DIMENAION_LINE_LEADERTWOPARTS
+        DRARINIX_DIMENAION_LINE_LEADERTWOPARTS,
+
+        // Further names the model tree (MelveTor) uses, values of their own.
+        DRARINIX_DIMENSION_LINE_STYLE_NONE = 1000,
     };
 }

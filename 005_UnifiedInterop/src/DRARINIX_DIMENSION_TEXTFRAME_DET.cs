@@ -10,6 +10,12 @@ namespace UnifiedInterop
        DRARINIX_DIM_TEXTFRAME_NONE ,
         DRARINIX_DIM_TEXTFRAME_VALUE,
         DRARINIX_DIM_TEXTFRAME_VALUETOLERENCE,
-        DRARINIX_DIM_TEXTFRAME_VALUETOLERENCETEXT
+        DRARINIX_DIM_TEXTFRAME_VALUETOLERENCETEXT,
+
+        // Further names the model tree (MelveTor) uses, values of their own.
+        DTF_RECTANGLE = 1000,
+        DTF_TRIANGLE,
+        DTF_ROUNDED_RECTANGLE,
+        DRARINIX_DIMENSION_NOFRAME,
     };
 }

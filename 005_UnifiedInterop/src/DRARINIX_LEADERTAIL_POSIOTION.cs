@@ -18,6 +18,18 @@ namespace UnifiedInterop
         CCELEADERTAIL_MIDDLEBOTTOM,
         CCELEADERTAIL_RIGHTTOP,
         CCELEADERTAIL_RIGHTMIDDLE,
-        CCELEADERTAIL_RIGHTBOTTOM
+        CCELEADERTAIL_RIGHTBOTTOM,
+
+        // Further names the model tree (MelveTor) uses, values of their own.
+        HORIZONTAL = 1000,
+        TopLeft,
+        TopRight,
+        BottomLeft,
+        BottomMiddle,
+        BottomRight,
+        Middle,
+        MiddleLeft,
+        MiddleRight,
+        Undefined,
     };
 }

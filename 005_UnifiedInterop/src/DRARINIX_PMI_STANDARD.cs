@@ -10,6 +10,16 @@ namespace UnifiedInterop
         DRARINIX_PMI_STANDARD_NOTSET,
         DRARINIX_PMI_STANDARD_ISO,
         DRARINIX_PMI_STANDARD_ANSI,
-        DRARINIX_PMI_STANDARD_JIS
+        DRARINIX_PMI_STANDARD_JIS,
+
+        // Further names the model tree (MelveTor) uses, values of their own.
+        NOTSET = 1000,
+        ISO,
+        ANSI,
+        JIS,
+        ENUM_START,
+        PMI_STANDARD_ANSI,
+        PMI_STANDARD_ISO,
+        PMI_STANDARD_NAS9300_5,
     };
 }

@@ -9,6 +9,12 @@ namespace UnifiedInterop
         /// </summary>
         DRARINIX_TAIL_TYPE_NONE = 0,
         DRARINIX_TAIL_UNTILTEXT = 1,
-        DRARINIX_TAIL_FIXEDLENGTH = 2
+        DRARINIX_TAIL_FIXEDLENGTH = 2,
+
+        // Further names the model tree (MelveTor) uses, values of their own.
+        TailNone = 1000,
+        TailLine,
+        DRARINIX_NO_TAIL,
+        DRARINIX_TAIL_NONE,
     };
 }

@@ -8,6 +8,11 @@ namespace UnifiedInterop
         /// <summary>
         /// Values start at 1, so zero is no parameter; SetDatumParameter takes these as uint.
         /// </summary>
-        Location = 0x01, Normal = 0x02, RefDirection = 0x03
+        Location = 0x01, Normal = 0x02, RefDirection = 0x03,
+
+        // Further names the model tree (MelveTor) uses, values of their own.
+        DATUM_BOXLEN = 1000,
+        DATUM_TEXTBOXCENTRE,
+        DATUM_ORIGIN,
     };
 }

@@ -17,6 +17,16 @@ namespace UnifiedInterop
         TRISTRIP,
         POLYSTRIP,
         LINESTRIP,
-        FANSTRIP
+        FANSTRIP,
+
+        // Further names the model tree (MelveTor) uses, values of their own.
+        TESS_STRIP_FAN = 1000,
+        TESS_STRIP_LINE,
+        TSTRIP_LINE,
+        TRIANGLE_STRIP,
+        POLYGON_STRIP,
+        LINE_STRIP,
+        FAN_STRIP,
+        TRIANGULARSTRIP,
     } ;
 }

@@ -5,8 +5,6 @@ using UnifiedInterop;
 using DRARINIX;
 using DRARINIX.MathUtil;
 using DRARINIX.DisplayUtility;
-using DRARINIX.Main;
-using DRARINIX.SessionManagement;
 
 namespace DRARINIX.MelveTor
 {

@@ -1,26 +1,15 @@
 using System;
-using DRARINIX.DatabaseUtility;
 using System.Collections;
 
 using UnifiedInterop;
-using DRAVETIALib;
 using DRARINIX.MathUtil;
 using DRARINIX.DisplayUtility;
-using DRARINIX.DisplayUtility.Export.Interfaces;
-using DRARINIX.JtkFrontEnd.ADI;
-using DRARINIX.DisplayUtility.DML;
 using DRARINIX.EnSuiteUIUtility;
 
-using CCEXPT = DRARINIX.JtkFrontEnd.JPART.XIO_MFG_MESSAGING;
-using DRARINIX.JtkFrontEnd.ADI;
-using DRARINIX.DRARINIXMessage;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.DisplayUtility.DML;
-using DRARINIX.DRARINIXAnnotations;
 using DRARINIX.MathUtil;
 using UnifiedInterop;
-using DRARINIX.DisplayUtility.Export.Interfaces;
 
 
 namespace DRARINIX.MelveTor

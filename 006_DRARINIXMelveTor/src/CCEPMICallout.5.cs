@@ -1,16 +1,9 @@
-using AttributeTypes;
 using System;
 using Microsoft.Win32;
 using DRARINIX;
 using DRARINIX.DisplayUtility;
-using DRARINIX.HLR;
 using DRARINIX.MathUtil;
 using DRARINIX.OpenGL;
-using DRARINIX.Parts;
-using DRARINIX.DRARINIXObject;
-using DRARINIX.CoreExchange;
-using DRARINIX.Shapes;
-using Factory = DRARINIX.HLR.Factory;
 
 namespace DRARINIX.MelveTor
 {

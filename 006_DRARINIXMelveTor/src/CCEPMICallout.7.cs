@@ -6,8 +6,6 @@ namespace DRARINIX.MelveTor
 	using System.Collections;
 	using System.Windows.Forms;
 	using DRARINIX.DisplayUtility;
-	using DRARINIX.ESBase;
-	using DRARINIX.ESBaseDOT;
 	using UnifiedInterop;
 	using DRARINIX.MathUtil;
 

@@ -243,14 +243,14 @@ namespace DRARINIX.MelveTor
                             CopyPoint((double[])s[(i * 2) + 1], ref p2);
 
                             if ((1 == drariNixDimensionLineInfo.IsPrefixSufixKnown))
-                                GlUtility.Draw3DLine(p1, PreSideArrowType, p2, SufSideArrowType, PlaneDetails, (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
+                                GlUtility.Draw3DLine(p1, PreSideArrowType, p2, SufSideArrowType, PlaneDetails, new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
                             else
-                                GlUtility.Draw3DLine(p1, 0, p2, 0, PlaneDetails, (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
+                                GlUtility.Draw3DLine(p1, 0, p2, 0, PlaneDetails, new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
 
                             // The leader always starts from the second point of each segment.
                             if (2 == PositionFlag)
                             {
-                                GlUtility.Draw3DLine(p2, 0, t, 0, PlaneDetails, (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
+                                GlUtility.Draw3DLine(p2, 0, t, 0, PlaneDetails, new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
                             }
 
                             p1 = null;
@@ -275,7 +275,7 @@ namespace DRARINIX.MelveTor
                                 p2[1] = ((double[])s[i + 1])[1];
                                 p2[2] = ((double[])s[i + 1])[2];
 
-                                GlUtility.Draw3DLine(p1, 0, p2, 0, PlaneDetails, (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
+                                GlUtility.Draw3DLine(p1, 0, p2, 0, PlaneDetails, new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
 
                                 p1 = null;
                                 p2 = null;
@@ -335,12 +335,12 @@ namespace DRARINIX.MelveTor
                                 }
 
                                 GlUtility.DrawDimensionArc(center, p1, PreSideArrowType, p2, SufSideArrowType, aPts,
-                                                 (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
+                                                 new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
                             }
                             else
                             {
                                 GlUtility.DrawDimensionArc(center, p1, 0, p2, 0, aPts,
-                                                 (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
+                                                 new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
                             }
 
                             p1 = null;
@@ -503,7 +503,7 @@ namespace DRARINIX.MelveTor
                         //convert the points to world coordinates
                         MathUtility.TransformPointToViewPlane(PlaneDetails, p2, ref p2);
 
-                        GlUtility.Draw3DLine(p1, 0, p2, 0, PlaneDetails, (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
+                        GlUtility.Draw3DLine(p1, 0, p2, 0, PlaneDetails, new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
 
                         p2 = null;
                         p1 = null;
@@ -616,9 +616,9 @@ namespace DRARINIX.MelveTor
                     Vector.FindEndPoint(oTempPt, drariNixExtensionFunnel.drarinixExtFunnelWidth, oCrossVec1, oTempPt);
                 }
 
-                GlUtility.Draw3DLine(dlin_vec, 0, p2, 0, PlaneDetails, (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
-                GlUtility.Draw3DLine(p2, 0, oTempPt, 0, PlaneDetails, (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
-                GlUtility.Draw3DLine(oTempPt, 0, oHeightPt, 0, PlaneDetails, (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
+                GlUtility.Draw3DLine(dlin_vec, 0, p2, 0, PlaneDetails, new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
+                GlUtility.Draw3DLine(p2, 0, oTempPt, 0, PlaneDetails, new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
+                GlUtility.Draw3DLine(oTempPt, 0, oHeightPt, 0, PlaneDetails, new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
 
                 vec1 = null;
                 oTempPt = null;
@@ -700,9 +700,9 @@ namespace DRARINIX.MelveTor
                     Vector.FindEndPoint(oTempPt, drariNixExtensionFunnel.drarinixExtFunnelWidth, oCrossVec, oTempPt);
                 }
 
-                GlUtility.Draw3DLine(dlin_vec, 0, p2, 0, PlaneDetails, (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
-                GlUtility.Draw3DLine(p2, 0, oTempPt, 0, PlaneDetails, (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
-                GlUtility.Draw3DLine(oTempPt, 0, oHeightPt, 0, PlaneDetails, (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1);
+                GlUtility.Draw3DLine(dlin_vec, 0, p2, 0, PlaneDetails, new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
+                GlUtility.Draw3DLine(p2, 0, oTempPt, 0, PlaneDetails, new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
+                GlUtility.Draw3DLine(oTempPt, 0, oHeightPt, 0, PlaneDetails, new float[] { (float)CalloutColor.Red, (float)CalloutColor.Green, (float)CalloutColor.Blue, 1 });
 
                 vec1 = null;
                 oTempPt = null;

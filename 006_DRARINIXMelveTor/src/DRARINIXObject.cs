@@ -593,7 +593,7 @@ namespace DRARINIX.MelveTor
         /// here. The returned node is not yet attached to the document; attaching it is the
         /// caller's job.
         /// </summary>
-        public XmlNode CreateESDataNode(XmlDocument detailinfoDoc, int nextvalue)
+        public virtual XmlNode CreateESDataNode(XmlDocument detailinfoDoc, int nextvalue)
         {
             m_esDataNode = detailinfoDoc.CreateNode(XmlNodeType.Element, XMLUtil.NODE_D_DATA, null);
 
@@ -664,7 +664,7 @@ namespace DRARINIX.MelveTor
         /// If the given node has no metadata child, m_esMetadataNode becomes null, and the property
         /// readers that check for it return nothing.
         /// </summary>
-        public void SetEsDataXMLNode(XmlNode esdatanode)
+        public virtual void SetEsDataXMLNode(XmlNode esdatanode)
         {
             m_esDataNode = esdatanode;
             m_esMetadataNode = m_esDataNode.SelectSingleNode(XMLUtil.NODE_METADATA);

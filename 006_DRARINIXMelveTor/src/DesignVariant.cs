@@ -211,6 +211,21 @@ namespace DRARINIX.MelveTor
       }
 
       /// <summary>
+      /// Marks this variant as the active one of its file; IsActive then gives 1, otherwise 0.
+      /// </summary>
+      private bool m_IsActive;
+
+      public void SetActive()
+      {
+          m_IsActive = true;
+      }
+
+      public short IsActive()
+      {
+          return (short)(m_IsActive ? 1 : 0);
+      }
+
+      /// <summary>
       /// Returns the variant name
       /// </summary>
       /// <returns></returns>

@@ -12,7 +12,7 @@ namespace DRARINIX.MelveTor
     /// This is a struct holding reference-type lists. Copies share the index lists but not the type
     /// or face data, so caching on one copy does not update the others.
     /// </summary>
-    public struct ESTesselationFace: UnifiedInterop.ITessGeometry
+    public struct ESTesselationFace: ITessGeometry
     {
         public struct FaceData
         {
@@ -118,7 +118,7 @@ namespace DRARINIX.MelveTor
             return Face;
         }       
 
-        public UnifiedInterop.TESSGEOMETRYTYPE GetTessGeometryType()
+        public TESSGEOMETRYTYPE GetTessGeometryType()
         {
             return TESSGEOMETRYTYPE.TESS_FACE;
         }

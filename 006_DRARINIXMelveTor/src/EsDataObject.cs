@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml;
-using DRARINIX.EsManager;
 using System.IO;
 using DRARINIX.EnSuiteUIUtility;
 using System.Reflection;

@@ -7,8 +7,6 @@ using System.Xml;
 using System.Runtime.InteropServices;
 
 using UnifiedInterop;
-using CCEtoODM;
-using DRARINIX.ComponentManager.EntityInfo;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;

@@ -10,7 +10,6 @@ using System.IO;
 using DRARINIX;
 using DRARINIX.EnSuiteUIUtility;
 using System.Collections;
-using DRARINIX.DRARINIXProxy;
 using System.Windows.Forms;
 
 namespace DRARINIX.MelveTor

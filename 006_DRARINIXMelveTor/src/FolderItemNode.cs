@@ -159,7 +159,7 @@ namespace DRARINIX.MelveTor
 
         public UnifiedInterop.ESDATATYPE GetEsDataType()
         {
-            return UnifiedInterop.ESDATATYPE.ESDATATYPE_FOLDER;
+            return UnifiedInterop.ESDATATYPE.Folder;
         }
 
         public UnifiedInterop.NODETYPE GetNodeType()

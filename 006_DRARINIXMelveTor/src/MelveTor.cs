@@ -11,7 +11,7 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 using DRARINIX.DisplayUtility;
 using DRARINIX.LorlaLio;
-using DraveTia;
+using DRARINIX.DraveTia;
 namespace DRARINIX.MelveTor
 {
     /// <summary>
@@ -888,7 +888,7 @@ namespace DRARINIX.MelveTor
                 DRARINIX_PMI_STANDARD pmiStandard = DRARINIX_PMI_STANDARD.NOTSET;
                 int esObjectId = 0;
                 FolderItemNode folderItemNode = null;
-                ESDATATYPE es3dType = ESDATATYPE.REGULAR;
+                ESDATATYPE es3dType = ESDATATYPE.Geometry;
 
                 XmlNode node = null;
                 esdataobj.GetEsData(iEsData, ref node);

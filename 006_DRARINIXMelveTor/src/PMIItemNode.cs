@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Web.UI;
 
 using Infragistics.Win.UltraWinTree;
-using Infragistics.Shared;
 
 using UnifiedInterop;
 
@@ -15,7 +14,6 @@ using DRARINIX.OpenGL;
 
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.DisplayUtility;
-using DRARINIX.DbAccess;
 using DRARINIX.MathUtil;
 using DRARINIX.MelveTor.Properties;
 #endregion

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace DRARINIX.MelveTor
 {
-    public class PMIItemObject : DRARINIXDataObjects, INodeDataObject
+    public class PMIItemObject : DRARINIXDataObjects, INodeDataObject, IDataObject
     {
         UnifiedInterop.ESDATASUBTYPE m_ESDataSubType;
         ESCCEAttribNote m_drarinixAttribNote;
@@ -777,7 +777,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public UnifiedInterop.ESDATATYPE GetEsDataType()
         {
-            return UnifiedInterop.ESDATATYPE.DRARINIX_DATATYPE_PMI;
+            return UnifiedInterop.ESDATATYPE.Pmi;
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Infragistics.Shared;
 using Infragistics.Win.UltraWinTree;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.OpenGL;

@@ -26,7 +26,7 @@ namespace DRARINIX.MelveTor
 		/// <returns></returns>
 		public UnifiedInterop.ESDATATYPE GetEsDataType()
 		{
-			return UnifiedInterop.ESDATATYPE.ED_HELPER_DATA;
+			return UnifiedInterop.ESDATATYPE.ESDatum;
 		}
 
 		/// <summary>
@@ -35,7 +35,7 @@ namespace DRARINIX.MelveTor
 		/// <returns></returns>
 		public UnifiedInterop.ESDATASUBTYPE GetEsDataSubtype()
 		{
-			return UnifiedInterop.ESDATASUBTYPE.REF_AXIS;
+			return UnifiedInterop.ESDATASUBTYPE.Axis;
 		}
 
 		public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)

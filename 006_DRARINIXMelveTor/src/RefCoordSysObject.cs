@@ -18,12 +18,12 @@ namespace DRARINIX.MelveTor
 
 		public UnifiedInterop.ESDATATYPE GetEsDataType()
 		{
-			return UnifiedInterop.ESDATATYPE.ED_HELPER_DATA;
+			return UnifiedInterop.ESDATATYPE.ESDatum;
 		}
 
 		public UnifiedInterop.ESDATASUBTYPE GetEsDataSubtype()
 		{
-			return UnifiedInterop.ESDATASUBTYPE.REF_COORD_SYS;
+			return UnifiedInterop.ESDATASUBTYPE.CSys;
 		}
 
 		public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)

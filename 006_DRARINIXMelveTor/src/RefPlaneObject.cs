@@ -17,22 +17,22 @@ namespace DRARINIX.MelveTor
     {
         private XmlNode m_RefPlaneNode;
 
-        public override NODETYPE GetNodeType()
+        public NODETYPE GetNodeType()
         {
             return NODETYPE.UNIT_REF_PLANE_NODE;
         }
 
-        public override ESDATATYPE GetEsDataType()
+        public ESDATATYPE GetEsDataType()
         {
-            return ESDATATYPE.DES_PROPERTY;
+            return ESDATATYPE.ESDatum;
         }
 
-        public override ESDATASUBTYPE GetEsDataSubtype()
+        public ESDATASUBTYPE GetEsDataSubtype()
         {
-            return ESDATASUBTYPE.ESDATA_REF_PLANE;
+            return ESDATASUBTYPE.Planes;
         }
 
-        public override DRARINIXDataObjects CloneDataObject( FileItemNode ParentFileNode )
+        public DRARINIXDataObjects CloneDataObject( FileItemNode ParentFileNode )
         {
             EsDataObject esDataObj = ParentFileNode.GetEsDataObject();
             XmlDocument orgDetailInfoDoc = esDataObj.GetDetailInfoXMLDocument();

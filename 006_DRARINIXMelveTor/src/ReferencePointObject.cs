@@ -9,7 +9,7 @@ namespace DRARINIX.MelveTor
     /// <summary>
     /// Contains caf information about the reference Point
     /// </summary>
-    public class ReferencePointObject : DRARINIXDataObjects, INodeDataObject
+    public class ReferencePointObject : DRARINIXDataObjects, INodeDataObject, IDataObject
     {
         private XmlNode m_RefPointNode;
 
@@ -23,11 +23,11 @@ namespace DRARINIX.MelveTor
         }
         public ESDATATYPE GetEsDataType()
         {
-            return ESDATATYPE.ESREFERENCE;
+            return ESDATATYPE.ESDatum;
         }
         public ESDATASUBTYPE GetEsDataSubtype()
         {
-            return ESDATASUBTYPE.ESNONE;
+            return ESDATASUBTYPE.Points;
         }
         public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)
         {

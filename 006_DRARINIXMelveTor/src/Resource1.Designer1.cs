@@ -1,6 +1,5 @@
 namespace DRARINIX.MelveTor
 {
-    using DRARINIX.DraveTiaInterop;
     using DRARINIX.EnSuiteUIUtility;
     using System;
     using UnifiedInterop;

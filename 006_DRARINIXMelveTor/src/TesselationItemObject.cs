@@ -27,12 +27,14 @@ namespace DRARINIX.MelveTor
 
         /// <summary>
         /// Native export entry point; the node, the file unit name and the output path are passed
-        /// across as BSTRs.
+        /// across. The native UIPManager.dll can't be had: its stand-in in stubs/Translator does it.
         /// </summary>
-        [DllImport(UIPManagerDLLName)]
-        public static extern Int32 SaveTesselationNodeAsJTFile(ITesselationItemNode tessNode,
-            [MarshalAs(UnmanagedType.BStr)] String fileUnits,
-            [MarshalAs(UnmanagedType.BStr)] String OutputFilePath);
+        public static Int32 SaveTesselationNodeAsJTFile(ITesselationItemNode tessNode,
+            String fileUnits,
+            String OutputFilePath)
+        {
+            return Translator.EsTranslator.SaveTesselationNodeAsJTFile(tessNode, fileUnits, OutputFilePath);
+        }
         #endregion
 
         #region Member Variables
@@ -394,7 +396,7 @@ namespace DRARINIX.MelveTor
 
         public ESDATATYPE GetEsDataType()
         {
-            return ESDATATYPE.ESTESSELATION;
+            return ESDATATYPE.Tesselation;
         }
 
         /// <summary>

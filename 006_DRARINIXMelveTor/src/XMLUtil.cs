@@ -10,6 +10,19 @@ namespace DRARINIX.MelveTor
     /// </summary>
     public class XMLUtil
     {
+        // Element and attribute names of the ES3D project XML.
+        public const string NODE_D_DATA = "esData";
+        public const string NODE_METADATA = "esMetaData";
+        public const string NODE_EXTERNAL_META_HOLDER = "esExternalMetaNode";
+        public const string NODE_PROPERTY = "Property";
+        public const string NODE_LOCAL_BOUNDING_BOX = "LocalBoundingBox";
+        public const string ATTRIB_ES_ID = "esId";
+        public const string ATTRIB_ES_D_TYPE = "esDataType";
+        public const string ATTRIB_ES_D_SUBTYPE = "esDataSubType";
+        public const string ATTRIB_ES_FOLDER_NAME = "FolderName";
+        public const string ATTRIB_NAME = "Name";
+        public const string ATTRIB_VALUE = "Value";
+        public const string ATTRIB_VALUE_TYPE = "VALUE_TYPE";
 
         /// <summary>
         /// Splits str on seperator and converts each piece to the given type; only Int32 and Double

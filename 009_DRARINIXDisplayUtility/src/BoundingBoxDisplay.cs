@@ -8,7 +8,7 @@ using Infragistics.Win;
 
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
-using DRARINIX.InteropManager;
+
 
 namespace DRARINIX.DisplayUtility
 {

@@ -2458,7 +2458,7 @@ namespace DRARINIX.DisplayUtility
         /// <param name="bDrawFace"></param>
         /// <param name="plfcRGBA"></param>
         /// <returns></returns>
-        public static bool DrawPlane(double[] l_dStartPoint, double[] l_dDirection, double[] l_dRefDirection, double l_dWidth, float[] RGBA, float LineWidth, bool bDrawFace, float[] plfcRGBA)
+        public static bool DrawPlane(double[] l_dStartPoint, double[] l_dDirection, double[] l_dRefDirection, double l_dWidth, float[] RGBA, float LineWidth, bool bDrawFace, float[] plfcRGBA = null)
         {
             // Draws a rectangle for a plane through the start point. Its edges run along
             // l_dRefDirection and along normal = l_dDirection × l_dRefDirection, each half-side
@@ -2732,7 +2732,7 @@ namespace DRARINIX.DisplayUtility
         /// <param name="glTransformation"></param>
         /// <param name="TextDirection"></param>
         /// <returns></returns>
-        public static double Draw3DAnnotationNotes(double[] Location, float[] Color, string Text, double[] glTransformation, double[] TextDirection)
+        public static double Draw3DAnnotationNotes(double[] Location, float[] Color, string Text, double[] glTransformation, double[] TextDirection = null)
         {
             // Same matrix setup as the overload above, but drawing Text with the outline-font
             // lists. Null or empty Text does nothing and returns 0. Otherwise returns the summed
@@ -3725,7 +3725,7 @@ namespace DRARINIX.DisplayUtility
         /// </summary>
         /// <param name="list">Opengl List of an object</param>
         /// <param name="range">Range of objects</param>
-        public static void DelGLListAndId(uint list, int range)
+        public static void DelGLListAndId(uint list, int range = 1)
         {
             // For a single list, the ID is returned to UniqueIDGenerator before the GL check, so
             // it is freed even when GL has already deleted the list.
@@ -4734,7 +4734,26 @@ namespace DRARINIX.DisplayUtility
         {
             NONE,
             APPROX,
-            EXACT
+            EXACT,
+            // The pick modes the display control and the features set.
+            ABSOLUTE,
+            BLOCK_ON_FACE_3D,
+            BODY,
+            DRARINIX_POINT_ON_CURVE,
+            ENSUITE_PICK_MOUSE_POINT,
+            FACE,
+            HIGHLIGHTING_COMPONENT_POINT_ENABLE,
+            ON_3D,
+            ON_GEOMETRY,
+            ORIGINAL_POSITION,
+            PICK_ALL_POINTS,
+            PICK_BOTH,
+            PICK_ENT,
+            PICK_FREE,
+            PICK_MIDDLE,
+            PICK_POINT_MULTI,
+            PICK_REAL,
+            P_FIRST
         }
         #endregion
     }

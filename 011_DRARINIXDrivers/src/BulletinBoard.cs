@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using PLMComponents;
 using PLMComponents.Parasolid;
-using PLMComponents.ApplicationFramework;
+using PK_ = PLMComponents.Parasolid.PK_;
 using System.Windows.Forms;
 
 namespace DRARINIX.Drivers

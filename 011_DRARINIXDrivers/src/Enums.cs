@@ -197,4 +197,14 @@ namespace DRARINIX.Drivers
 		UNKNOWN =10
 
 	};
+	/// <summary>
+	/// What the frustrum's graphical output is drawing (Frustrum.tess_type): faces, edges with
+	/// hidden-line styles, or edges with silhouettes.
+	/// </summary>
+	public enum TessellationType
+	{
+		Faces = 0,
+		Edges = 1,
+		Wireframe = 4
+	};
 }

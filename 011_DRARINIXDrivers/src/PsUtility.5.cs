@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using PLMComponents.Parasolid;
+using PK_ = PLMComponents.Parasolid.PK_;
 using PLMComponents.Parasolid.PK_.Unsafe;
 using System.Drawing;
 using DRARINIX.MathUtil;

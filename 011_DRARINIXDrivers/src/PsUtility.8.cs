@@ -3,9 +3,6 @@ using System.Collections;
 using PLMComponents.Parasolid.PK_.Unsafe;
 using PLMComponents.Parasolid.PK_;
 using System.Windows.Forms;
-using DRARINIX.AssemblyModeler;
-using DRARINIX.Common;
-using PLMComponents.Visualize.Interfaces;
 
 namespace DRARINIX.Drivers
 {

@@ -5,13 +5,9 @@ using System.Windows.Forms;
 using System.IO;
 using PLMComponents.Parasolid.PK_;
 using PLMComponents.Parasolid.PK_.Unsafe;
-using PLMComponents.Parasolid.PK_.Unsafe.Gen;
 using DRARINIX.OpenGL;
-using PLMComponents.Parasolid.PK_.Unsafe.Topol;
 using System.Web.UI;
 using DRARINIX.LorlaLio;
-using PLMComponents.Parasolid.PK_.Unsafe.Attribute;
-using PLMComponents.Parasolid.PK_.Unsafe.Header;
 
 
 namespace DRARINIX.Drivers

@@ -15,7 +15,6 @@ using DRARINIX.OpenGL;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.FormDialogue;
 using DRARINIX.MathUtil;
 using DRARINIX.Drivers;
 using DRARINIX.DisplayComponent;
@@ -278,7 +277,7 @@ namespace DRARINIX.CybeLor
             InitializeComponent();
         }
 
-        public CCECADSectionView(Cad3DDisplayControl disp, bool IsAssemblyDoc,
+        public CCECADSectionView(OpenGlDisplayControl disp, bool IsAssemblyDoc,
             bool isTesselationDoc, ToolBase tool)
             : base(disp, IsAssemblyDoc, isTesselationDoc, tool)
         {

@@ -13,7 +13,6 @@ using DRARINIX.MathUtil;
 using DRARINIX.LorlaLio;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
-using DRARINIX.CybeLor.Properties;
 using UnifiedInterop;
 using DRARINIX.OpenGL;
 using DRARINIX.Drivers;

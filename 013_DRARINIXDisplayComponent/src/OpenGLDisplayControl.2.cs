@@ -5,7 +5,6 @@ namespace DRARINIX.DisplayComponent
 	using DRARINIX.EnSuiteUIUtility;
 	using DRARINIX.MathUtil;
 	using DRARINIX.OpenGL;
-	using Infragistics.Shared;
 	using Infragistics.Win.UltraWinToolbars;
 	using System;
 	using System.Collections;

@@ -7,14 +7,12 @@ namespace DRARINIX.DisplayComponent
     using System.ComponentModel;
     using System.Drawing;
 
-    using DRARINIX.Common;
     using DRARINIX.OpenGL;
     using Infragistics.Win.UltraWinToolbars;
     using Infragistics.Win.UltraWinEditors;
     using DRARINIX.EnSuiteUIUtility;
     using UnifiedInterop;
     using DRARINIX.DisplayUtility;
-    using DRARINIX.EnSuiteUIUtility.ViewPreferences;
 
     public partial class OpenGlDisplayControl : DisplayControlBase, IDisplayControlBase, ICADDisplayControlBase
     {

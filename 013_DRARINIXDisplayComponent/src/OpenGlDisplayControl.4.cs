@@ -12,7 +12,6 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 using DRARINIX.OpenGL;
 
-using EnSuiteInteropClass;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -12,7 +12,6 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
 using DRARINIX.DisplayUtility;
 using DRARINIX.OpenGL;
-using DRARINIX.DRARINIXEntity.Utility;
 using DRARINIX.MathUtil;
 using DRARINIX.MelveTor;
 

@@ -1,15 +1,11 @@
-using UnifiedInterop.EntityHandle;
 using UnifiedInterop;
 using DRARINIX.MathUtil;
 using System.Windows.Forms;
-using DRARINIX.MelveTor.DataManager;
 using Infragistics.Win.UltraWinTree;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.DisplayUtility;
-using DRARINIX.EnSuiteClientControl;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
-using DRARINIX.Manager.PropertyGridControl;
 namespace DRARINIX.DisplayComponent
 {
     /// <summary>

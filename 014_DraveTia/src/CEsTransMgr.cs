@@ -3,13 +3,14 @@ using DRARINIX.LorlaLio;
 using System.Windows.Forms;
 using DRARINIX.EnSuiteUIUtility;
 using UnifiedInterop;
-using DraveTia;
+using DRARINIX.DraveTia;
+using DRARINIX.MelveTor;
 
 /// <summary>
 /// The status and verbose callbacks are static and reach the progress dialog through m_gCurrMgr,
 /// which is the most recently constructed manager.
 /// </summary>
-unsafe class CEsTransMgr : IDisposable
+unsafe partial class CEsTransMgr : IDisposable
 {
     //Access member to get the Active EsTraansMgr instance
     public static CEsTransMgr m_gCurrMgr = null;

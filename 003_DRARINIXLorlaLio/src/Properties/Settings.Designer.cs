@@ -15,7 +15,7 @@ namespace DRARINIX.LorlaLio.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://www.keyservice.example/webkeygen/WKG_DBAccess.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8731/webkeygen/WKG_DBAccess.asmx")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
         public string LorlaLio_WKG_DBAccess_WKG_DBAccess {
             get {

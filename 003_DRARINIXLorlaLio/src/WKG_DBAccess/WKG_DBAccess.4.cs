@@ -473,10 +473,10 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess
 
         private void OnSLIMS_GetProductDetailsOperationCompleted(object arg)
         {
-            if (this.SLIMS_GetProductDetailsCompleted != null)
+            if (this.ab != null)
             {
                 InvokeCompletedEventArgs args = (InvokeCompletedEventArgs) arg;
-                this.SLIMS_GetProductDetailsCompleted(this, new SLIMS_GetProductDetailsCompletedEventArgs(args.Results, args.Error, args.Cancelled, args.UserState));
+                this.ab(this, new SLIMS_GetProductDetailsCompletedEventArgs(args.Results, args.Error, args.Cancelled, args.UserState));
             }
         }
 
@@ -505,10 +505,10 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess
 
         private void OnSLIMS_GetProductVersionsOperationCompleted(object arg)
         {
-            if (this.SLIMS_GetProductVersionsCompleted != null)
+            if (this.ac != null)
             {
                 InvokeCompletedEventArgs args = (InvokeCompletedEventArgs) arg;
-                this.SLIMS_GetProductVersionsCompleted(this, new SLIMS_GetProductVersionsCompletedEventArgs(args.Results, args.Error, args.Cancelled, args.UserState));
+                this.ac(this, new SLIMS_GetProductVersionsCompletedEventArgs(args.Results, args.Error, args.Cancelled, args.UserState));
             }
         }
 
@@ -537,10 +537,10 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess
 
         private void OnSLIMS_GetLicenseHistoryOperationCompleted(object arg)
         {
-            if (this.SLIMS_GetLicenseHistoryCompleted != null)
+            if (this.ad != null)
             {
                 InvokeCompletedEventArgs args = (InvokeCompletedEventArgs) arg;
-                this.SLIMS_GetLicenseHistoryCompleted(this, new SLIMS_GetLicenseHistoryCompletedEventArgs(args.Results, args.Error, args.Cancelled, args.UserState));
+                this.ad(this, new SLIMS_GetLicenseHistoryCompletedEventArgs(args.Results, args.Error, args.Cancelled, args.UserState));
             }
         }
 

@@ -7,13 +7,13 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             /// notice.
             /// </summary>
             private void OnSLIMS_GetLicenseMoveHistoryOperationCompleted(object arg) {
-                if ((this.SLIMS_GetLicenseMoveHistoryCompleted != null)) {
+                if ((this.ae != null)) {
                     // The library always passes an InvokeCompletedEventArgs here, so this cast
                     // holds for every callback built in this class.
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                     // Error and Cancelled are passed along unchanged. The typed Result on the
                     // event args should only be read when both show success.
-                    this.SLIMS_GetLicenseMoveHistoryCompleted(this, new SLIMS_GetLicenseMoveHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.ae(this, new SLIMS_GetLicenseMoveHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -58,9 +58,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_GetOrderDetailsListOperationCompleted(object arg) {
-                if ((this.SLIMS_GetOrderDetailsListCompleted != null)) {
+                if ((this.af != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_GetOrderDetailsListCompleted(this, new SLIMS_GetOrderDetailsListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.af(this, new SLIMS_GetOrderDetailsListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -96,9 +96,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_GetCurrentActiveLicenseForProductOperationCompleted(object arg) {
-                if ((this.SLIMS_GetCurrentActiveLicenseForProductCompleted != null)) {
+                if ((this.ag != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_GetCurrentActiveLicenseForProductCompleted(this, new SLIMS_GetCurrentActiveLicenseForProductCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.ag(this, new SLIMS_GetCurrentActiveLicenseForProductCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -147,9 +147,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_InsertLicHistoryOperationCompleted(object arg) {
-                if ((this.SLIMS_InsertLicHistoryCompleted != null)) {
+                if ((this.ah != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_InsertLicHistoryCompleted(this, new SLIMS_InsertLicHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.ah(this, new SLIMS_InsertLicHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -175,9 +175,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_GetUsersListOperationCompleted(object arg) {
-                if ((this.SLIMS_GetUsersListCompleted != null)) {
+                if ((this.ai != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_GetUsersListCompleted(this, new SLIMS_GetUsersListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.ai(this, new SLIMS_GetUsersListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -213,9 +213,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_MoveLicenseOperationCompleted(object arg) {
-                if ((this.SLIMS_MoveLicenseCompleted != null)) {
+                if ((this.aj != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_MoveLicenseCompleted(this, new SLIMS_MoveLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.aj(this, new SLIMS_MoveLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -255,9 +255,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_MoveLicense_OptionsOperationCompleted(object arg) {
-                if ((this.SLIMS_MoveLicense_OptionsCompleted != null)) {
+                if ((this.ak != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_MoveLicense_OptionsCompleted(this, new SLIMS_MoveLicense_OptionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.ak(this, new SLIMS_MoveLicense_OptionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -289,9 +289,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_SetMaxMovesOperationCompleted(object arg) {
-                if ((this.SLIMS_SetMaxMovesCompleted != null)) {
+                if ((this.al != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_SetMaxMovesCompleted(this, new SLIMS_SetMaxMovesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.al(this, new SLIMS_SetMaxMovesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -322,9 +322,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_UpdateMaintenanceOperationCompleted(object arg) {
-                if ((this.SLIMS_UpdateMaintenanceCompleted != null)) {
+                if ((this.am != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_UpdateMaintenanceCompleted(this, new SLIMS_UpdateMaintenanceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.am(this, new SLIMS_UpdateMaintenanceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -352,9 +352,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_UpgradeVersionForLicIDOperationCompleted(object arg) {
-                if ((this.SLIMS_UpgradeVersionForLicIDCompleted != null)) {
+                if ((this.an != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_UpgradeVersionForLicIDCompleted(this, new SLIMS_UpgradeVersionForLicIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.an(this, new SLIMS_UpgradeVersionForLicIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -386,9 +386,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_UpdateLicTimeOperationCompleted(object arg) {
-                if ((this.SLIMS_UpdateLicTimeCompleted != null)) {
+                if ((this.ao != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_UpdateLicTimeCompleted(this, new SLIMS_UpdateLicTimeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.ao(this, new SLIMS_UpdateLicTimeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -422,9 +422,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_UpdateFloatingLicOperationCompleted(object arg) {
-                if ((this.SLIMS_UpdateFloatingLicCompleted != null)) {
+                if ((this.ap != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_UpdateFloatingLicCompleted(this, new SLIMS_UpdateFloatingLicCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.ap(this, new SLIMS_UpdateFloatingLicCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -466,9 +466,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_AddNewUserOperationCompleted(object arg) {
-                if ((this.SLIMS_AddNewUserCompleted != null)) {
+                if ((this.aq != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_AddNewUserCompleted(this, new SLIMS_AddNewUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.aq(this, new SLIMS_AddNewUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -496,9 +496,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_DeleteUserOperationCompleted(object arg) {
-                if ((this.SLIMS_DeleteUserCompleted != null)) {
+                if ((this.ar != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_DeleteUserCompleted(this, new SLIMS_DeleteUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.ar(this, new SLIMS_DeleteUserCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             
@@ -528,9 +528,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
             }
             
             private void OnSLIMS_DeleteLicenseOperationCompleted(object arg) {
-                if ((this.SLIMS_DeleteLicenseCompleted != null)) {
+                if ((this.at != null)) {
                     System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                    this.SLIMS_DeleteLicenseCompleted(this, new SLIMS_DeleteLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                    this.at(this, new SLIMS_DeleteLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
                 }
             }
             

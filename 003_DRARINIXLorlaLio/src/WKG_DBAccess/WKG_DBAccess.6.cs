@@ -11,10 +11,6 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.17929")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="WKG_DBAccessSoap", Namespace="http://www.vendor.example/WebKeygen")]
     public partial class WKG_DBAccess : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>
@@ -37,9 +33,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_AddNewUserLicenseOperationCompleted(object arg) {
-            if ((this.SLIMS_AddNewUserLicenseCompleted != null)) {
+            if ((this.au != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SLIMS_AddNewUserLicenseCompleted(this, new SLIMS_AddNewUserLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.au(this, new SLIMS_AddNewUserLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -86,9 +82,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_AddNewUserLicense2OperationCompleted(object arg) {
-            if ((this.SLIMS_AddNewUserLicense2Completed != null)) {
+            if ((this.av != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SLIMS_AddNewUserLicense2Completed(this, new SLIMS_AddNewUserLicense2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.av(this, new SLIMS_AddNewUserLicense2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -137,9 +133,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_UpdateUserLicenseOperationCompleted(object arg) {
-            if ((this.SLIMS_UpdateUserLicenseCompleted != null)) {
+            if ((this.aw != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SLIMS_UpdateUserLicenseCompleted(this, new SLIMS_UpdateUserLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aw(this, new SLIMS_UpdateUserLicenseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -170,9 +166,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_GetRIDOperationCompleted(object arg) {
-            if ((this.SLIMS_GetRIDCompleted != null)) {
+            if ((this.ax != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SLIMS_GetRIDCompleted(this, new SLIMS_GetRIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ax(this, new SLIMS_GetRIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -209,9 +205,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_GetRegIDOperationCompleted(object arg) {
-            if ((this.SLIMS_GetRegIDCompleted != null)) {
+            if ((this.ay != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SLIMS_GetRegIDCompleted(this, new SLIMS_GetRegIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ay(this, new SLIMS_GetRegIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -252,9 +248,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_GetRegID2OperationCompleted(object arg) {
-            if ((this.SLIMS_GetRegID2Completed != null)) {
+            if ((this.az != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SLIMS_GetRegID2Completed(this, new SLIMS_GetRegID2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.az(this, new SLIMS_GetRegID2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -9,10 +9,6 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.17929")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="WKG_DBAccessSoap", Namespace="http://www.licensing-vendor.example/WebKeygen")]
     public partial class WKG_DBAccess : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>

@@ -51,13 +51,13 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         private void OnSLIMS_GetUserIDOperationCompleted(object arg) {
             // If no handler is attached, the result and any error of the call are dropped without
             // notice.
-            if ((this.SLIMS_GetUserIDCompleted != null)) {
+            if ((this.bx != null)) {
                 // The protocol always posts an InvokeCompletedEventArgs through the delegate set
                 // up in the async method, so this cast holds.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are passed on unchanged, and the sender
                 // is this client.
-                this.SLIMS_GetUserIDCompleted(this, new SLIMS_GetUserIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bx(this, new SLIMS_GetUserIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -87,9 +87,9 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_GetOrderDetailsFromOrderIDOperationCompleted(object arg) {
-            if ((this.SLIMS_GetOrderDetailsFromOrderIDCompleted != null)) {
+            if ((this.bz != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.SLIMS_GetOrderDetailsFromOrderIDCompleted(this, new SLIMS_GetOrderDetailsFromOrderIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bz(this, new SLIMS_GetOrderDetailsFromOrderIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -120,11 +120,11 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_GetOrderDetailsOperationCompleted(object arg) {
-            if ((this.SLIMS_GetOrderDetailsCompleted != null)) {
+            if ((this.ca != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The handler receives the DataSet through the event args and not as a return
                 // value. Any error is carried in Error.
-                this.SLIMS_GetOrderDetailsCompleted(this, new SLIMS_GetOrderDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ca(this, new SLIMS_GetOrderDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -158,11 +158,11 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_UpdatePaymentDetailsOperationCompleted(object arg) {
-            if ((this.SLIMS_UpdatePaymentDetailsCompleted != null)) {
+            if ((this.cb != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The bool reaches the handler through the event args. A fault arrives in Error
                 // and is not thrown on the UI thread.
-                this.SLIMS_UpdatePaymentDetailsCompleted(this, new SLIMS_UpdatePaymentDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cb(this, new SLIMS_UpdatePaymentDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -201,11 +201,11 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnUpdateSubscriptionDateOperationCompleted(object arg) {
-            if ((this.UpdateSubscriptionDateCompleted != null)) {
+            if ((this.cc != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Handlers that run on the UI thread can update controls directly, because the
                 // call was started there.
-                this.UpdateSubscriptionDateCompleted(this, new UpdateSubscriptionDateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cc(this, new UpdateSubscriptionDateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -237,11 +237,11 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_DeleteEmptySessionOrderOperationCompleted(object arg) {
-            if ((this.SLIMS_DeleteEmptySessionOrderCompleted != null)) {
+            if ((this.cd != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The event args carry both a possible false reply and a possible fault, and
                 // handlers need to consider both.
-                this.SLIMS_DeleteEmptySessionOrderCompleted(this, new SLIMS_DeleteEmptySessionOrderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cd(this, new SLIMS_DeleteEmptySessionOrderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -274,11 +274,11 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_ExtendSubsPeriodOperationCompleted(object arg) {
-            if ((this.SLIMS_ExtendSubsPeriodCompleted != null)) {
+            if ((this.ce != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Cancelled is reported as it was passed in, and this class never cancels a call
                 // on its own.
-                this.SLIMS_ExtendSubsPeriodCompleted(this, new SLIMS_ExtendSubsPeriodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ce(this, new SLIMS_ExtendSubsPeriodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -307,10 +307,10 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_GetStartEndDateTimeOperationCompleted(object arg) {
-            if ((this.SLIMS_GetStartEndDateTimeCompleted != null)) {
+            if ((this.cf != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The event args are built fresh for each completion and are not reused.
-                this.SLIMS_GetStartEndDateTimeCompleted(this, new SLIMS_GetStartEndDateTimeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cf(this, new SLIMS_GetStartEndDateTimeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -340,10 +340,10 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_GetMaintTimeOperationCompleted(object arg) {
-            if ((this.SLIMS_GetMaintTimeCompleted != null)) {
+            if ((this.cg != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The string reply is handed to the handler without trimming or parsing.
-                this.SLIMS_GetMaintTimeCompleted(this, new SLIMS_GetMaintTimeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cg(this, new SLIMS_GetMaintTimeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -379,10 +379,10 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_DecreaseLicensesOperationCompleted(object arg) {
-            if ((this.SLIMS_DecreaseLicensesCompleted != null)) {
+            if ((this.ch != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The array reply reaches the handler by reference through the event args.
-                this.SLIMS_DecreaseLicensesCompleted(this, new SLIMS_DecreaseLicensesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ch(this, new SLIMS_DecreaseLicensesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -418,10 +418,10 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_IncreaseLicensesOperationCompleted(object arg) {
-            if ((this.SLIMS_IncreaseLicensesCompleted != null)) {
+            if ((this.ci != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The single string reply is forwarded exactly as received.
-                this.SLIMS_IncreaseLicensesCompleted(this, new SLIMS_IncreaseLicensesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ci(this, new SLIMS_IncreaseLicensesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -453,10 +453,10 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_ModifySubsPeriodOperationCompleted(object arg) {
-            if ((this.SLIMS_ModifySubsPeriodCompleted != null)) {
+            if ((this.cj != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Sender is always this client, so one handler can serve several clients.
-                this.SLIMS_ModifySubsPeriodCompleted(this, new SLIMS_ModifySubsPeriodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cj(this, new SLIMS_ModifySubsPeriodCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -493,11 +493,11 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_DeleteLicensesOperationCompleted(object arg) {
-            if ((this.SLIMS_DeleteLicensesCompleted != null)) {
+            if ((this.ck != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // UserState is the value the caller passed to the async method, or null when the
                 // short overload was used.
-                this.SLIMS_DeleteLicensesCompleted(this, new SLIMS_DeleteLicensesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ck(this, new SLIMS_DeleteLicensesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -527,11 +527,11 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_GetUnreleasedCPUIDOperationCompleted(object arg) {
-            if ((this.SLIMS_GetUnreleasedCPUIDCompleted != null)) {
+            if ((this.cl != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Handlers attached after the call was started still run, because the event field
                 // is read at completion time.
-                this.SLIMS_GetUnreleasedCPUIDCompleted(this, new SLIMS_GetUnreleasedCPUIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cl(this, new SLIMS_GetUnreleasedCPUIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -561,10 +561,10 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_GetProductCode_FromRIDOperationCompleted(object arg) {
-            if ((this.SLIMS_GetProductCode_FromRIDCompleted != null)) {
+            if ((this.cn != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The string result is forwarded as received from the reply.
-                this.SLIMS_GetProductCode_FromRIDCompleted(this, new SLIMS_GetProductCode_FromRIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cn(this, new SLIMS_GetProductCode_FromRIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -596,11 +596,11 @@ namespace DRARINIX.LorlaLio.WKG_DBAccess {
         }
         
         private void OnSLIMS_GetRegProdListForCPUIDOperationCompleted(object arg) {
-            if ((this.SLIMS_GetRegProdListForCPUIDCompleted != null)) {
+            if ((this.co != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The DataSet is forwarded as built from the reply, so handlers read its tables
                 // there.
-                this.SLIMS_GetRegProdListForCPUIDCompleted(this, new SLIMS_GetRegProdListForCPUIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.co(this, new SLIMS_GetRegProdListForCPUIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

@@ -1,9 +1,10 @@
 using System;
 using DRARINIX.LorlaLio;
 using DRARINIX.EnSuiteUIUtility;
+using DRARINIX.MelveTor;
 using UnifiedInterop;
 
-namespace DraveTia
+namespace DRARINIX.DraveTia
 {
     public partial class CInteropMgr : IDisposable
     {

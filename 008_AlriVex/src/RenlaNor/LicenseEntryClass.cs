@@ -16,7 +16,7 @@ namespace RenlaNor
     /// first, because every other member uses the page manager, the licensing client and the
     /// library wrapper that they create.
     /// </summary>
-    public class LicenseEntryClass : ILicenseEntry
+    public partial class LicenseEntryClass : ILicenseEntry
     {
 
         public string m_CPUid;

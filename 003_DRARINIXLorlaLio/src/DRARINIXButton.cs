@@ -1,0 +1,7 @@
+namespace DRARINIX.LorlaLio
+{
+    /// <summary>The product's push button.</summary>
+    public class DRARINIXButton : Infragistics.Win.Misc.UltraButton
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace DRARINIX.LorlaLio
+{
+    /// <summary>The product's check box.</summary>
+    public class DRARINIXCheckBox : Infragistics.Win.UltraWinEditors.UltraCheckEditor
+    {
+    }
+}

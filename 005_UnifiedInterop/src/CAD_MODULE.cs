@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace UnifiedInterop
+{
+    // CAD_MODULE
+    // - the CAD application module an instance meta property comes from.
+    [ComVisible(true)]
+    public enum CAD_MODULE
+    {
+        UNDEFINED
+    };
+}
+
+namespace UnifiedInterop.AuthorNVisRenderingEnums
+{
+}

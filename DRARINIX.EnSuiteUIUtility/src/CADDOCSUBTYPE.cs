@@ -1,0 +1,34 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    /// <summary>
+    /// Sub type of a CAD document or file format. The numbers are those of the DOCSUBTYPE
+    /// elements in the extension filter list (ExtensionFilters.xml).
+    /// </summary>
+    public enum CADDOCSUBTYPE
+    {
+        INVALID = -1,
+        UNKNOWN = 0,
+        ES3D = 1,
+        CAD3DIGITIZER = 2,
+        CAD3DLIMITEDPLUS = 3,
+        CLOUDPOINT = 4,
+        TESSELATED = 5,
+        TESSELLATED = TESSELATED,
+        JT = 6,
+        COLLECTION = 7,
+        STANDALONE = 8,
+        NATIVE = 9,
+        Manufmodel = 10,
+        ASSEMBLY = 11,
+        SOLID = 12,
+        SHEETMETAL = 13,
+        PMI = 14,
+        PATHSANDPMI = 15,
+        TEMPLATE = 16,
+        WRAP = 17,
+        LIST = 18,
+        CADDOCSUBTYPE_PS = 19,
+        CADDOC_LAVA = 20,
+        SUBTYPE_DW = 21
+    }
+}

@@ -1,0 +1,7 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    /// <summary>A node of a document's model tree.</summary>
+    public interface ITreeItem
+    {
+    }
+}

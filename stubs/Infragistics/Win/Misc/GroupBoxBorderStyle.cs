@@ -1,0 +1,8 @@
+// Stand-in for Infragistics' Infragistics.Win.Misc.GroupBoxBorderStyle (commercial WinForms library, served by no registry): the values its callers use.
+namespace Infragistics.Win.Misc
+{
+    public enum GroupBoxBorderStyle
+    {
+        Default, None, Rectangular3D, RectangularInset, RectangularSolid, Rounded, RoundedSolid, HeaderSolid, HeaderDouble
+    }
+}

@@ -1,0 +1,42 @@
+// Stand-in for Infragistics' Infragistics.Win.Misc.UltraButton (commercial WinForms library, served by no registry):
+// a WinForms button whose Appearance sets its colours.
+using System;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.Misc
+{
+    public class UltraButton : Button
+    {
+        private Appearance appearance;
+
+        public UltraButton()
+        {
+        }
+
+        public Appearance Appearance
+        {
+            get
+            {
+                if (appearance == null)
+                    Appearance = new Appearance();
+                return appearance;
+            }
+            set
+            {
+                appearance = value;
+                if (appearance != null && !appearance.BackColor.IsEmpty)
+                    BackColor = appearance.BackColor;
+                if (appearance != null && !appearance.ForeColor.IsEmpty)
+                    ForeColor = appearance.ForeColor;
+            }
+        }
+
+        public Appearance HotTrackAppearance { get; set; }
+        public Appearance PressedAppearance { get; set; }
+        public UIElementButtonStyle ButtonStyle { get; set; }
+        public bool ShowFocusRect { get; set; }
+        public bool ShowOutline { get; set; }
+        public DefaultableBoolean UseOsThemes { get; set; }
+        public bool UseAppStyling { get; set; }
+    }
+}

@@ -1,0 +1,60 @@
+// Stand-in for Infragistics' Infragistics.Win.UltraWinEditors.UltraComboEditor (commercial WinForms library, served
+// by no registry): a WinForms combo box listing ValueListItems; ValueChanged follows the selection.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinEditors
+{
+    public class UltraComboEditor : ComboBox, ISupportInitialize
+    {
+        private readonly ValueListItemsCollection items = new ValueListItemsCollection();
+
+        public UltraComboEditor()
+        {
+            items.Changed += delegate
+            {
+                base.Items.Clear();
+                base.Items.AddRange(items.ToArray());
+            };
+        }
+
+        public event EventHandler ValueChanged;
+
+        public new ValueListItemsCollection Items
+        {
+            get { return items; }
+        }
+
+        public new DropDownStyle DropDownStyle
+        {
+            get { return base.DropDownStyle == ComboBoxStyle.DropDownList ? DropDownStyle.DropDownList : DropDownStyle.DropDown; }
+            set { base.DropDownStyle = value == DropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
+        }
+
+        public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
+
+        /// <summary>The text shown while nothing is selected.</summary>
+        public string NullText { get; set; }
+
+        public object Value
+        {
+            get { return SelectedItem is ValueListItem ? ((ValueListItem)SelectedItem).DataValue : null; }
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (ValueChanged != null)
+                ValueChanged(this, e);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+}

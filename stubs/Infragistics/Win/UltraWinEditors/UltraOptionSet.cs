@@ -1,0 +1,115 @@
+// Stand-in for Infragistics' Infragistics.Win.UltraWinEditors.UltraOptionSet (commercial WinForms library, served by no
+// registry): a set of radio buttons, one per item, of which CheckedIndex is the one checked.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinEditors
+{
+    public class UltraOptionSet : Control, ISupportInitialize
+    {
+        private readonly ValueListItemsCollection items = new ValueListItemsCollection();
+        private int checkedIndex = -1;
+        private bool updating;
+        private Appearance appearance;
+
+        /// <summary>Raised when the checked item changes, by the user or by code.</summary>
+        public event EventHandler ValueChanged;
+
+        public UltraOptionSet()
+        {
+            items.Changed += delegate { BuildButtons(); };
+        }
+
+        public ValueListItemsCollection Items
+        {
+            get { return items; }
+        }
+
+        /// <summary>Index of the checked item, -1 for none.</summary>
+        public int CheckedIndex
+        {
+            get { return checkedIndex; }
+            set
+            {
+                if (value == checkedIndex)
+                    return;
+                checkedIndex = value;
+                SyncButtons();
+                if (ValueChanged != null)
+                    ValueChanged(this, EventArgs.Empty);
+            }
+        }
+
+        public ValueListItem CheckedItem
+        {
+            get { return checkedIndex >= 0 && checkedIndex < items.Count ? items[checkedIndex] : null; }
+            set { CheckedIndex = items.IndexOf(value); }
+        }
+
+        public object Value
+        {
+            get { return CheckedItem == null ? null : CheckedItem.DataValue; }
+        }
+
+        public Appearance Appearance
+        {
+            get { return appearance ?? (appearance = new Appearance()); }
+            set { appearance = value; }
+        }
+
+        public Appearance ItemAppearance { get; set; }
+        public UIElementBorderStyle BorderStyle { get; set; }
+        public int ItemSpacingVertical { get; set; }
+        public int ItemSpacingHorizontal { get; set; }
+        public int TextIndentation { get; set; }
+        public bool UseAppStyling { get; set; }
+        public DefaultableBoolean UseOsThemes { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
+        private void BuildButtons()
+        {
+            Controls.Clear();
+            int y = 0;
+            for (int i = 0; i < items.Count; i++)
+            {
+                RadioButton button = new RadioButton();
+                button.Text = items[i].ToString();
+                button.AutoSize = true;
+                button.Location = new Point(0, y);
+                button.Tag = i;
+                button.CheckedChanged += Button_CheckedChanged;
+                Controls.Add(button);
+                y += button.PreferredSize.Height + ItemSpacingVertical;
+            }
+            SyncButtons();
+        }
+
+        private void SyncButtons()
+        {
+            updating = true;
+            foreach (Control control in Controls)
+            {
+                RadioButton button = control as RadioButton;
+                if (button != null)
+                    button.Checked = (int)button.Tag == checkedIndex;
+            }
+            updating = false;
+        }
+
+        private void Button_CheckedChanged(object sender, EventArgs e)
+        {
+            RadioButton button = (RadioButton)sender;
+            if (!updating && button.Checked)
+                CheckedIndex = (int)button.Tag;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Infragistics' Infragistics.Win.UltraWinListView.UltraListViewItemSettings (commercial WinForms library, served by no registry).
+namespace Infragistics.Win.UltraWinListView
+{
+    public class UltraListViewItemSettings
+    {
+        public SelectionType SelectionType { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Infragistics' Infragistics.Win.UltraWinListView.UltraListViewListSettings (commercial WinForms library, served by no registry).
+namespace Infragistics.Win.UltraWinListView
+{
+    public class UltraListViewListSettings
+    {
+        public bool MultiColumn { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Infragistics' Infragistics.Win.UltraWinTabControl.UltraTabControlStyle (commercial WinForms library, served by no registry): the values its callers use.
+namespace Infragistics.Win.UltraWinTabControl
+{
+    public enum UltraTabControlStyle
+    {
+        Default, Flat, Wizard, Office2007Ribbon, VisualStudio2005, PropertyPage, Office2003
+    }
+}

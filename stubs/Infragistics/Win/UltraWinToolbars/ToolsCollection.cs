@@ -1,0 +1,51 @@
+// Stand-in for Infragistics' Infragistics.Win.UltraWinToolbars tools collections (commercial WinForms library, served by no registry).
+using System.Collections.Generic;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+    /// <summary>The tools of a manager or toolbar, reached by index or key.</summary>
+    public class ToolsCollection : List<ToolBase>
+    {
+        private readonly UltraToolbarsManager manager;
+        private readonly UltraToolbar toolbar;
+
+        internal ToolsCollection(UltraToolbarsManager manager, UltraToolbar toolbar)
+        {
+            this.manager = manager;
+            this.toolbar = toolbar;
+        }
+
+        /// <summary>The manager of the tools: the owner itself, or the manager of the owning toolbar.</summary>
+        internal UltraToolbarsManager Manager
+        {
+            get { return manager ?? (toolbar == null ? null : toolbar.Manager); }
+        }
+
+        /// <summary>The tool with the key; null when there is none.</summary>
+        public ToolBase this[string key]
+        {
+            get { return Find(tool => tool.Key == key); }
+        }
+
+        public bool Exists(string key)
+        {
+            return this[key] != null;
+        }
+
+        public new void Add(ToolBase tool)
+        {
+            base.Add(tool);
+            if (Manager != null)
+            {
+                tool.ToolbarsManager = Manager;
+                Manager.RefreshDockAreas();
+            }
+        }
+
+        public new void AddRange(IEnumerable<ToolBase> tools)
+        {
+            foreach (ToolBase tool in tools)
+                Add(tool);
+        }
+    }
+}

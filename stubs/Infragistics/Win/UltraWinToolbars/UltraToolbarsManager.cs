@@ -1,0 +1,99 @@
+// Stand-in for Infragistics' Infragistics.Win.UltraWinToolbars.UltraToolbarsManager (commercial WinForms library, served by
+// no registry): holds the tools and toolbars, which its dock areas show, and raises the tools' events.
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+    public class UltraToolbarsManager : Component, ISupportInitialize
+    {
+        private readonly ToolsCollection tools;
+        private readonly ToolbarsCollection toolbars;
+        private readonly ToolbarSettings toolbarSettings = new ToolbarSettings();
+        private readonly List<UltraToolbarsDockArea> dockAreas = new List<UltraToolbarsDockArea>();
+        private bool initializing;
+
+        public event ToolClickEventHandler ToolClick;
+        public event AfterToolExitEditModeEventHandler AfterToolExitEditMode;
+
+        public UltraToolbarsManager()
+        {
+            tools = new ToolsCollection(this, null);
+            toolbars = new ToolbarsCollection(this);
+        }
+
+        public UltraToolbarsManager(IContainer container)
+            : this()
+        {
+            if (container != null)
+                container.Add(this);
+        }
+
+        /// <summary>The root tools, one per key.</summary>
+        public ToolsCollection Tools
+        {
+            get { return tools; }
+        }
+
+        public ToolbarsCollection Toolbars
+        {
+            get { return toolbars; }
+        }
+
+        public ToolbarSettings ToolbarSettings
+        {
+            get { return toolbarSettings; }
+        }
+
+        public Control DockWithinContainer { get; set; }
+        public object ImageListSmall { get; set; }
+        public int DesignerFlags { get; set; }
+        public bool LockToolbars { get; set; }
+        public RuntimeCustomizationOptions RuntimeCustomizationOptions { get; set; }
+        public int ShowFullMenusDelay { get; set; }
+        public ToolbarStyle Style { get; set; }
+        public DefaultableBoolean UseOsThemes { get; set; }
+        public bool UseAppStyling { get; set; }
+
+        public void BeginInit()
+        {
+            initializing = true;
+        }
+
+        public void EndInit()
+        {
+            initializing = false;
+            RefreshDockAreas();
+        }
+
+        internal void Register(UltraToolbarsDockArea dockArea)
+        {
+            if (!dockAreas.Contains(dockArea))
+                dockAreas.Add(dockArea);
+            if (!initializing)
+                dockArea.Build();
+        }
+
+        internal void RefreshDockAreas()
+        {
+            if (initializing)
+                return;
+            foreach (UltraToolbarsDockArea dockArea in dockAreas)
+                dockArea.Build();
+        }
+
+        /// <summary>Raises ToolClick for the root tool of the clicked instance.</summary>
+        internal void OnToolClick(ToolBase tool)
+        {
+            if (ToolClick != null)
+                ToolClick(this, new ToolClickEventArgs(tool.RootTool));
+        }
+
+        internal void OnAfterToolExitEditMode(ToolBase tool)
+        {
+            if (AfterToolExitEditMode != null)
+                AfterToolExitEditMode(this, new AfterToolExitEditModeEventArgs(tool.RootTool));
+        }
+    }
+}

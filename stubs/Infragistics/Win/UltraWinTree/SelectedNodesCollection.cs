@@ -1,0 +1,9 @@
+// Stand-in for Infragistics' Infragistics.Win.UltraWinTree.SelectedNodesCollection (commercial WinForms library, served by no registry).
+using System.Collections.Generic;
+
+namespace Infragistics.Win.UltraWinTree
+{
+    public class SelectedNodesCollection : List<UltraTreeNode>
+    {
+    }
+}
