@@ -25,7 +25,7 @@ namespace DRARINIX.CADDocuments
     public partial class Batch :
         DRARINIX.EnSuiteUIUtility.DocumentBase,
         DRARINIX.EnSuiteUIUtility.IDocument,
-        DRARINIX.LorlaLio.ICCEProgressDialog, IUIElementCreationFilter
+        DRARINIX.MelveTor.ICCEProgressDialog, IUIElementCreationFilter
     {
         #region Private Methods
         private void checkEditor_BeforeCheckStateChanged(object sender, System.ComponentModel.CancelEventArgs e)

@@ -1,6 +1,7 @@
 namespace DRARINIX.CADDocuments
 {
     using DRARINIX.LorlaLio;
+    using DRARINIX.MelveTor;
     using DRARINIX.EnSuiteUIUtility;
     using Infragistics.Win;
     using Infragistics.Win.Misc;
@@ -722,7 +723,7 @@ namespace DRARINIX.CADDocuments
             this.SaveBatchSettings();
             // The core count is stored only when multi-file processing is available; otherwise the
             // saved value is left as is.
-            if (base.IsMultiFileProcessingAvailable())
+            if (this.IsMultiFileProcessingAvailable())
             {
                 GeneralSettings.CommonSettings.NoofCoresUsed = this.m_ProcessManager.MaximumThreadsAllowed;
             }

@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabControl;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
+using DRARINIX.MelveTor;
 using System.Linq;
 
 namespace DRARINIX.CADDocuments

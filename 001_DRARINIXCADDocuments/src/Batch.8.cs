@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinProgressBar;
 using Infragistics.Win.UltraWinTree;
 
 using DRARINIX.LorlaLio;
+using DRARINIX.MelveTor;
 using DRARINIX.EnSuiteUIUtility;
 
 #endregion Namespace Declartions

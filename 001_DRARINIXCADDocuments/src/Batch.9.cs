@@ -5,6 +5,7 @@ using Infragistics.Win;
 //DRARINIX Libraries
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
+using DRARINIX.MelveTor;
 
 namespace DRARINIX.CADDocuments
 {

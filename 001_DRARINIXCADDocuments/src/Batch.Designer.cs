@@ -1,6 +1,6 @@
 namespace DRARINIX.CADDocuments
 {
-    public partial class Batch : DRARINIX.EnSuiteUIUtility.DocumentBase, DRARINIX.EnSuiteUIUtility.IDocument, DRARINIX.LorlaLio.ICCEProgressDialog, Infragistics.Win.IUIElementCreationFilter
+    public partial class Batch : DRARINIX.EnSuiteUIUtility.DocumentBase, DRARINIX.EnSuiteUIUtility.IDocument, DRARINIX.MelveTor.ICCEProgressDialog, Infragistics.Win.IUIElementCreationFilter
     {
         #region Private Variables
 

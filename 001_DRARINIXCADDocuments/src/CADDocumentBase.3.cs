@@ -638,7 +638,7 @@ namespace DRARINIX.CADDocuments
             return dllName;
         }
 
-        private static int HandleTessellatedFormatSave(string OutputFileType_in, string OutputFilename_in, string sFilterName, bool IsEdgeTessReqd_in, LorlaLio.ICCEProgressDialog ProgressBar_in,
+        private static int HandleTessellatedFormatSave(string OutputFileType_in, string OutputFilename_in, string sFilterName, bool IsEdgeTessReqd_in, MelveTor.ICCEProgressDialog ProgressBar_in,
             string version, DraveTia.CInteropMgr interopMgrObj, MelveTor.MelveTor l_MelveTorObj, FileItemNode rootnode,
             int OutPutFileType)       
         {
@@ -819,7 +819,7 @@ namespace DRARINIX.CADDocuments
                         EntityItemNode entityNode = childNode as EntityItemNode;
                         // Only body and face entities are tessellated; other entity subtypes add
                         // no points.
-                        if (entityNode.GetEsDataSubtype() == ESDATASUBTYPE.BODY || entityNode.GetEsDataSubtype() == ESDATASUBTYPE.FACE)
+                        if (entityNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids || entityNode.GetEsDataSubtype() == ESDATASUBTYPE.Sheets)
                         {
                             int[] currentbody = { entityNode.GetOriginalBody() };
                             PsUtility.GetTopologyTessiliatedPoint(currentbody, cloudDensity, ref l_aCollectionPoints, false);
@@ -925,7 +925,7 @@ namespace DRARINIX.CADDocuments
         }
         #region Native Method Invocations... 
 
-        private static int SaveTreeToOutPutType(int format, int version, string DLLName, LorlaLio.ICCEProgressDialog progress, ref string outputFilename,
+        private static int SaveTreeToOutPutType(int format, int version, string DLLName, MelveTor.ICCEProgressDialog progress, ref string outputFilename,
            DraveTia.CInteropMgr interopMgrObj, MelveTor.MelveTor l_MelveTorObj, FileItemNode rootnode, int OutPutFileType)
         {
             return interopMgrObj.ExportESTreeToFile(rootnode, DLLName, l_MelveTorObj, format, version, progress, ref outputFilename, OutPutFileType);

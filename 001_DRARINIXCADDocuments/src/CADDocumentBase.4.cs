@@ -818,7 +818,7 @@ namespace DRARINIX.CADDocuments
             {
                 EntityItemNode entnode = ienumsolids.Current.Key as EntityItemNode;
                 ESDATASUBTYPE esDataSubtype = entnode.GetEsDataSubtype();
-                if (esDataSubtype == ESDATASUBTYPE.SOLID)
+                if (esDataSubtype == ESDATASUBTYPE.Solids)
                 {
                     solidEsnodes.Add(entnode);
                 }

@@ -429,7 +429,7 @@ namespace DRARINIX.CADDocuments
             switch (e.Tool.Key)
             {
                 case "Point":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.PIDPOINT, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.Points, l_CRootNode, useFlag);
                     if (useFlag)
                     {
                         EntityToolbarsManager.Tools["Point"].SharedProps.ToolTipText = "Hide Point";
@@ -440,7 +440,7 @@ namespace DRARINIX.CADDocuments
                     }
                     break;
                 case "Axis":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.PIDAXIS, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.Axis, l_CRootNode, useFlag);
                     if (useFlag)
                     {
                         EntityToolbarsManager.Tools["Axis"].SharedProps.ToolTipText = "Hide Axis";
@@ -451,7 +451,7 @@ namespace DRARINIX.CADDocuments
                     }
                     break;
                 case "Plane":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.PIDSURFACE, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.Planes, l_CRootNode, useFlag);
                     if (useFlag)
                     {
                         EntityToolbarsManager.Tools["Plane"].SharedProps.ToolTipText = "Hide Plane";
@@ -462,7 +462,7 @@ namespace DRARINIX.CADDocuments
                     }
                     break;
                 case "C-Sys":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.CCSYS, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.CSys, l_CRootNode, useFlag);
                     if (useFlag)
                     {
                         EntityToolbarsManager.Tools["C-Sys"].SharedProps.ToolTipText = "Hide C-Sys";
@@ -473,7 +473,7 @@ namespace DRARINIX.CADDocuments
                     }
                     break;
                 case "Annotation Note":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.ANNOTENOTE, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.AnnotationNote, l_CRootNode, useFlag);
                     if (useFlag)
                     {
                         EntityToolbarsManager.Tools["Annotation Note"].SharedProps.ToolTipText = "Hide Annotation Notes";
@@ -488,7 +488,7 @@ namespace DRARINIX.CADDocuments
                     AttachFileClick();
                     break;
                 case "Curve":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.PIDCURVE, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.Curves, l_CRootNode, useFlag);
                     if (useFlag)
                     {
                         EntityToolbarsManager.Tools["Curve"].SharedProps.ToolTipText = "Hide Curves";
@@ -499,7 +499,7 @@ namespace DRARINIX.CADDocuments
                     }
                     break;
                 case "Sheet":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.PIDSHEET, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.Sheets, l_CRootNode, useFlag);
                     if (useFlag)
                     {
                         EntityToolbarsManager.Tools["Sheet"].SharedProps.ToolTipText = "Hide Sheets";
@@ -552,25 +552,25 @@ namespace DRARINIX.CADDocuments
             switch (e.Item.Key)
             {
                 case "Point":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.PIDPOINT, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.Points, l_CRootNode, useFlag);
                     break;
                 case "Axis":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.PIDAXIS, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.Axis, l_CRootNode, useFlag);
                     break;
                 case "Plane":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.PIDSURFACE, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.Planes, l_CRootNode, useFlag);
                     break;
                 case "C-Sys":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.CCSYS, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.CSys, l_CRootNode, useFlag);
                     break;
                 case "Annotation":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.ANNOTENOTE, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.AnnotationNote, l_CRootNode, useFlag);
                     break;
                 case "Curves":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.PIDCURVE, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.Curves, l_CRootNode, useFlag);
                     break;
                 case "Sheets":
-                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.PIDSHEET, l_CRootNode, useFlag);
+                    ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE.Sheets, l_CRootNode, useFlag);
                     if (!useFlag)
                     {
                         DisplayControl.COMBINEDGRAYORHIDDENOPTID = 0;

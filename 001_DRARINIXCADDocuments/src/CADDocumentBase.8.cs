@@ -17,7 +17,6 @@ using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
 using DRARINIX.CybeLor;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.Layout;
 using Infragistics.Win.UltraWinEditors;
 using UnifiedInterop;
 using DRARINIX.DraveTia;

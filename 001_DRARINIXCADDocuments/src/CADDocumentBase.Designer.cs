@@ -1,4 +1,3 @@
-using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinTabs;
 using DRARINIX.EnSuiteUIUtility;
 using System;

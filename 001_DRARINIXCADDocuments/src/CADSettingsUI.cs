@@ -79,7 +79,7 @@ namespace DRARINIX.CADDocuments
             this.drarinixShowOnlyAsmStructureCheckBox.Checked = DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.TreeViewOnOff.ShowOnlyAsmStructure;
             
             drarinixDefaultDocumentUnitsComboBox.SelectedIndex = DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.units.defaultUnitIdx;
-            StandardViewRB.CheckedIndex = DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.standardView.Mode;
+            StandardViewRB.CheckedIndex = (int)DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.standardView.Mode;
             selectCB.SelectedIndex = (int)DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.standardView.ViewAsCAD;
             // The horizontal index is set before the vertical one because setting it fires
             // horizontalCB_ValueChanged. That handler rebuilds verticalCB and resets it to index
@@ -101,7 +101,7 @@ namespace DRARINIX.CADDocuments
             DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.TreeViewOnOff.ShowOnlyAsmStructure = this.drarinixShowOnlyAsmStructureCheckBox.Checked;
 
             DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.units.defaultUnitIdx = drarinixDefaultDocumentUnitsComboBox.SelectedIndex;
-            DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.standardView.Mode = StandardViewRB.CheckedIndex;
+            DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.standardView.Mode = (DRARINIX.EnSuiteUIUtility.VIEW_AS_CAD_MODE)StandardViewRB.CheckedIndex;
             // The SelectedIndex casts assume the item order matches the enum's declared values.
             // Reordering the enum or adding items by hand breaks this mapping.
             DRARINIX.EnSuiteUIUtility.CADSettings.m_CADSettings.standardView.ViewAsCAD = (DRARINIX.EnSuiteUIUtility.VIEW_AS_CAD_TYPE)selectCB.SelectedIndex;

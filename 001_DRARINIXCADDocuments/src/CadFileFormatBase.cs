@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.IO;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinLabel;
 #endregion
 
 #region EnSuite Namespaces

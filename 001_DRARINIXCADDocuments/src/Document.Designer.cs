@@ -247,10 +247,10 @@ namespace DRARINIX.CADDocuments
                 EntityItemNode entityItemNode = node.Key as EntityItemNode;
                 switch (entityItemNode.GetEsDataSubtype())
                 {
-                    case ESDATASUBTYPE.SOLIDBODYNODE:
+                    case ESDATASUBTYPE.Solids:
                         solidCount++;
                         break;
-                    case ESDATASUBTYPE.SHEETBODYNODE:
+                    case ESDATASUBTYPE.Sheets:
                         sheetCount++;
                         break;
                 }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DRARINIX.LorlaLio;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
-using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win;
 using System.ComponentModel;

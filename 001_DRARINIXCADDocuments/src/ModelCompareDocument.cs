@@ -17,7 +17,7 @@ namespace DRARINIX.CADDocuments
 	public class ModelCompareDocument : DRARINIX.EnSuiteUIUtility.DocumentBase, IDocument, DRARINIX.EnSuiteUIUtility.IPrintableDocument
 	{
         private System.ComponentModel.IContainer components = null;
-        private CompareDisplayControl m_displayCtrl;
+        private OpenGlDisplayControl m_displayCtrl;
 		#region ICADFeatureProvider Specific
 		private IFeatureUI ActiveFeature = null;
 
@@ -149,7 +149,7 @@ namespace DRARINIX.CADDocuments
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(ModelCompareDocument));
-            this.m_displayCtrl = new CompareDisplayControl();
+            this.m_displayCtrl = new OpenGlDisplayControl();
             this.SuspendLayout();
             // 
             // m_displayCtrl

@@ -2,7 +2,6 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.Drivers;
 using DRARINIX.MelveTor;
 using DRARINIX.CybeLor;
-using DRARINIX.Parasolid;
 using PLMComponents.Parasolid.PK_.Unsafe;
 using System.Windows.Forms;
 

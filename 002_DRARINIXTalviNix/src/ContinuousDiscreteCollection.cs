@@ -1,10 +1,5 @@
 using System.Windows.Controls;
 using System.Windows.Forms;
-using NS_DRARINIX_SESSION;
-using NS_DMS_DICTIONARY;
-using NS_SDAIPARTQUERY;
-using NS_SDAI_ENTITYDEFINITION;
-using NS_IMAGE_UTILITY;
 
 
 namespace DRARINIX.TalviNix

@@ -21,7 +21,7 @@ using Pair = System.Web.UI.Pair;
 
 namespace DRARINIX.TalviNix
 {
-    public partial class CreateCSys : DRARINIX.EnSuiteUIUtility.CADFeatureBase, DRARINIX.EnSuiteUIUtility.IFeatureUI, DRARINIX.EnSuiteUIUtility.ICADFeature, DRARINIX.EnSuiteUIUtility.ITreeEvents
+    public partial class CreateCSys : CADFeatureBase, DRARINIX.EnSuiteUIUtility.IFeatureUI, DRARINIX.EnSuiteUIUtility.ICADFeature, DRARINIX.EnSuiteUIUtility.ITreeEvents
     {
         /// <summary>
         /// Returns true only when something is under the cursor and the point combo or the second

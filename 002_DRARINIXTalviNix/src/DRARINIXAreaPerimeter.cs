@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 using DRARINIX.EnSuiteUIUtility;
-using CADDocuments;
 
 using DRARINIX.Drivers;
 using DRARINIX.CybeLor;
@@ -19,7 +18,7 @@ namespace DRARINIX.TalviNix
 	/// <summary>
 	/// Summary description for AreaPerimeter.
 	/// </summary>
-	public class DRARINIXAreaPerimeter : DRARINIX.EnSuiteUIUtility.CADFeatureBase, DRARINIX.EnSuiteUIUtility.IFeatureUI, DRARINIX.EnSuiteUIUtility.ICADFeature, DRARINIX.EnSuiteUIUtility.ITreeEvents
+	public class DRARINIXAreaPerimeter : CADFeatureBase, DRARINIX.EnSuiteUIUtility.IFeatureUI, DRARINIX.EnSuiteUIUtility.ICADFeature, DRARINIX.EnSuiteUIUtility.ITreeEvents
 	{
 		private System.ComponentModel.IContainer components;
 		System.Data.DataTable AreaPerimeterTable = new System.Data.DataTable("AreaPerimeter Table");

@@ -13,7 +13,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 
 using DRARINIX.DisplayUtility;
-using DRARINIX.ClassUtility;
 using DRARINIX.CADDocuments;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;

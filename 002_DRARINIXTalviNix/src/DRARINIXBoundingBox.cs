@@ -12,8 +12,6 @@ using DRARINIX.CADDocuments;
 using System.Configuration.Assemblies;
 using DRARINIX.CCEGLTK;
 using DRARINIX.CybeLor;
-using pskernel;
-using DRARINIX.EnSuiteUIUtility.DisplayDynamics;
 
 namespace DRARINIX.TalviNix {
     public sealed partial class DRARINIXBoundingBox

@@ -12,8 +12,6 @@ using DRARINIX.MelveTor;
 using DRARINIX.CybeLor;
 using DRARINIX.TalviNix.Properties;
 using DRARINIX.LorlaLio;
-using DRARINIX.DRARINIXDocuments;
-using DRARINIX.DRARINIXDocuments.Operations;
 using DRARINIX.EnSuiteUIUtility;
 
 using DRARINIX.Drivers;

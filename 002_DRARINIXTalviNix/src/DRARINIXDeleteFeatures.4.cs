@@ -14,7 +14,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinListView;
 using PLMComponents.Parasolid.PK_.Unsafe;
-using PLMComponents.Parasolid.PK_.Unsafe.MFStructsEnum;
 
 namespace DRARINIX.TalviNix
 {

@@ -1,7 +1,6 @@
 using DRARINIX.LorlaLio;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.GLTK;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using System;

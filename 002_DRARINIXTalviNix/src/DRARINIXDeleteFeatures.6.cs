@@ -1,6 +1,5 @@
 namespace DRARINIX.TalviNix
 {
-    using Drivers;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -13,7 +12,6 @@ namespace DRARINIX.TalviNix
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinListView;
     using Infragistics.Win.UltraWinTabControl;
-    using Trace=DRARINIX.EnSuiteUIUtility.DRARINIXInternalTracer;
     using Infragistics.Win;
     using DRARINIX.LorlaLio;
     public partial class DRARINIXDeleteFeatures : CADFeatureBase, IFeatureUI, ICADFeature

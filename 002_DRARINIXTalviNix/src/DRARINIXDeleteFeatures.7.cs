@@ -1,14 +1,11 @@
 using DRARINIX.EnSuiteUIUtility;
-using CADDocuments;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using DRARINIX.LorlaLio;
-using DRARINIX.PSKernel;
 using DRARINIX.DisplayUtility;
 using DRARINIX.DraveTia;
 using DRARINIX.CoreProfileDisplayUtility;
 using Infragistics.Win;
-using DRARINIX.CCEPS;
 
 namespace DRARINIX.TalviNix
 {

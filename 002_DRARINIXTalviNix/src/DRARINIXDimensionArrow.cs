@@ -6,15 +6,12 @@ using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
 using DRARINIX.DisplayComponent;
 using DRARINIX.DisplayUtility;
-using DRARINIX.HELIOSProfileBasedParts;
 using DRARINIX.MathUtil;
-using DRARINIX.DRARINIXCounterBoreHole;
 using DRARINIX.CybeLor;
 using DRARINIX.DraveTia;
 using System.Collections;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.CADDocuments;
-using DRARINIX.CADDocuments.Part2D;
 using DRARINIX.OpenGL;
 using UnifiedInterop;
 

@@ -9,7 +9,6 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
 using DRARINIX.LorlaLio;
 using DRARINIX.CybeLor;
-using CADDocuments;
 using PLMComponents.Parasolid.PK_.Unsafe;
 using TOPOL_t = PLMComponents.Parasolid.PK_.Unsafe.TOPOL_t;
 using TOPOL_array_t = PLMComponents.Parasolid.PK_.Unsafe.TOPOL_array_t;

@@ -13,7 +13,6 @@ using PLMComponents.Parasolid.PK_.Unsafe;
 using Infragistics.Win.Misc;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
-using DRARINIX.GLTK;
 
 namespace DRARINIX.TalviNix
 {

@@ -20,10 +20,7 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
 using DRARINIX.DraveTia;
 using DRARINIX.DisplayUtility;
-using DRARINIX.DisplayComponents;
 using DRARINIX.LorlaLio;
-using DRARINIX.NxGLTK;
-using DRARINIX.WindowExceptions;
 using UnifiedInterop;
 
 namespace DRARINIX.TalviNix

@@ -18,8 +18,6 @@ using Infragistics.Win;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
 using UnifiedInterop;
-using DRARINIX.UnifiedUtility;
-using DRARINIXApplyMaterial;
 using DRARINIX.DisplayUtility;
 
 #endregion

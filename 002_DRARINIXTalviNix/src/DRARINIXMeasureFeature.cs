@@ -19,7 +19,6 @@ using DRARINIX.MathUtil;
 using DRARINIX.OpenGL;
 using PLMComponents.Parasolid.PK_;
 using PLMComponents.Parasolid.PK_.Unsafe;
-using PLMComponents.Parasolid.PK_.Unsafe.CONSTANTS;
 namespace DRARINIX.TalviNix
 {
     public partial class DRARINIXMeasureFeature : CADFeatureBase, IFeatureUI, ICADFeature

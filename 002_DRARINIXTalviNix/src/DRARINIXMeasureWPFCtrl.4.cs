@@ -5,10 +5,8 @@ using System.Collections;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
 using DRARINIX.LorlaLio;
-using DRARINIX.EnSuiteUIUtility.ES_Logger;
 using DRARINIX.OpenGL;
 using PLMComponents.Parasolid.PK_.Unsafe;
-using DRARINIX.DRARINIXFileViewer;
 using DRARINIX.CADDocuments;
 using Infragistics.Win.UltraWinGrid;
 using DRARINIX.DisplayComponent;
@@ -22,11 +20,9 @@ using System.Windows.Media;
 using DRARINIX.CybeLor;
 using System.Windows.Input;
 using System.Drawing;
-using DRARINIX.Properties;
 using DRARINIX.MathUtil;
 using System.Collections.Specialized;
 using System.Xml;
-using DRARINIX.MenuXmlUtil;
 
 namespace DRARINIX.TalviNix
 {

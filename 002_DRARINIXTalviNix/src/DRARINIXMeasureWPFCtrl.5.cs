@@ -13,8 +13,6 @@ using DRARINIX.Drivers;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Infragistics.Win;
-using DRARINIX.DRARINIXHelper;
-using DRARINIX.ConfigurationManager;
 using DRARINIX.MelveTor;
 
 namespace DRARINIX.TalviNix

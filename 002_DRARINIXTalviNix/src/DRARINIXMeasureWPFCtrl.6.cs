@@ -1,6 +1,6 @@
 namespace DRARINIX.TalviNix
 {
-    public partial class DRARINIXMeasureWPFCtrl : DRARINIX.EnSuiteUIUtility.CADFeatureBase, DRARINIX.EnSuiteUIUtility.IFeatureUI, DRARINIX.EnSuiteUIUtility.ICADFeature, DRARINIX.EnSuiteUIUtility.ITreeEvents
+    public partial class DRARINIXMeasureWPFCtrl : CADFeatureBase, DRARINIX.EnSuiteUIUtility.IFeatureUI, DRARINIX.EnSuiteUIUtility.ICADFeature, DRARINIX.EnSuiteUIUtility.ITreeEvents
     {
         /// <summary>
         /// Computes the shortest distance or intersection between the two picked items in

@@ -4,40 +4,25 @@ namespace DRARINIX.TalviNix
 	using System.Windows.Forms;
 	using System.Web.UI;
 
-	using Ensuite.Xms;
-	using Ensuite.Services;
 	using DRARINIX.Drivers;
-	using Ensuite.Configuration;
 	using DRARINIX.MathUtil;
 	using DRARINIX.EnSuiteUIUtility;
 	using DRARINIX.DisplayUtility;
 	using PLMComponents.Parasolid.PK_.Unsafe;
 	using DRARINIX.DisplayComponent;
-	using DRARINIX.ComponentModel.ElementData;
 
-	using CADDocuments;
-	using Ensuite.DataConversion;
 	using PLMComponents.Parasolid;
-	using Ensuite.Definitions;
-	using Ensuite;
-	using DRARINIX.EsManagerLib.SysMgrTypeLib;
-	using DRARINIX.Transactions;
 
-	using DRARINIX.EsManagerLib;
-	using Ensuite.NXDirect;
 	using Infragistics.Win.UltraWinTree;
 
-	using DRARINIX.WPFDlgComponents;
-	using DRARINIX.ComponentModel;
 	using System.Windows.Media.Media3D;
-	using DRARINIX.Controls.Infragistics;
 	using CSERegion2 = DRARINIX.MathUtil.Region2;
 
 	using PKIDATA_2tag = System.IntPtr;
 	using ENTITY_2tag = System.Int32;
 	using EDGE_2tag = System.Int32;
 
-	public partial class DRARINIXMeasureWPFCtrl : DRARINIX.EnSuiteUIUtility.CADFeatureBase, DRARINIX.EnSuiteUIUtility.IFeatureUI, DRARINIX.EnSuiteUIUtility.ICADFeature, DRARINIX.EnSuiteUIUtility.ITreeEvents
+	public partial class DRARINIXMeasureWPFCtrl : CADFeatureBase, DRARINIX.EnSuiteUIUtility.IFeatureUI, DRARINIX.EnSuiteUIUtility.ICADFeature, DRARINIX.EnSuiteUIUtility.ITreeEvents
 	{
 		/// <summary>
 		/// A class value outside the entity classes checked below. It marks "not yet classified".

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using CDDocuments = DRARINIX.CADDocuments;
-using DRARINIX.Core;
 using System.Collections.Specialized;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.EsManager;
 using DRARINIX.MathUtil;
 using DRARINIX.Drivers;
-using DRARINIX.DisplayComponent.Settings;
 using DRARINIX.DisplayUtility;
 using System.Drawing;
 

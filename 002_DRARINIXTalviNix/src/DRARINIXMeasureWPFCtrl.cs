@@ -6,10 +6,8 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 using DRARINIX.OpenGL;
 using DRARINIX.LorlaLio;
-using TalviNix.Properties;
 using System.Drawing;
 using System.Collections;
-using DRARINIX.Application;
 using Infragistics.Win.UltraWinToolbars;
 using DRARINIX.Drivers;
 using System.Windows.Forms;
@@ -18,7 +16,6 @@ using Infragistics.Win.UltraWinGrid;
 using System.Windows.Controls;
 using System.Windows;
 using DRARINIX.TalviNix.WPFUserControls;
-using TableWindow;
 using System.Windows.Media;
 using WindowsFormsIntegration = System.Windows.Forms.Integration;
 using System.Windows.Input;
@@ -108,12 +105,6 @@ namespace DRARINIX.TalviNix
         System.Windows.Forms.ColorDialog colorDlg = new System.Windows.Forms.ColorDialog();
         private int m_EntityCnt = default(int);
 
-        private enum MeasureAngleType
-        {
-            None,
-            Anglular,
-            FaceAngle
-        }
         private MeasureAngleType eMeasureFeatureRedrawOption = MeasureAngleType.None;
 
         private bool isEntityPickMeasure = false;

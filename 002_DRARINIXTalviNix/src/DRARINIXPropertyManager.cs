@@ -1349,11 +1349,11 @@ namespace DRARINIX.TalviNix
 				}
 				else
 				{
-					rootFileNode.SetOverrides((tNode as UnifiedInterop.ITreeNode), UnifiedInterop.OVERRIDE_PROPERTY.TRANSPARENCY, sFaceTransp, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
+					rootFileNode.SetOverrides((tNode as UnifiedInterop.ITreeNode), UnifiedInterop.PROPERTY.TRANSPARENCY, sFaceTransp, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
 				}
 				(tNode.RootNode as DRARINIX.MelveTor.FileItemNode).ResetTransparencyStatusFlag();
 
-                UnifiedInterop.OVERRIDE_PROPERTY localOverrideProperty = UnifiedInterop.OVERRIDE_PROPERTY.TRANSPARENCY;
+                UnifiedInterop.PROPERTY localOverrideProperty = UnifiedInterop.PROPERTY.TRANSPARENCY;
 				if (!AreInstanceProperties)
 				{
                     SetParentColorTransOverrideState(tNode, localOverrideProperty);
@@ -1390,7 +1390,7 @@ namespace DRARINIX.TalviNix
 			}
 		}
 
-        private void RemoveChildColorTransOverrides(MelveTor.DRARINIXTreeNode tNode, MelveTor.FileItemNode rootFileNode, UnifiedInterop.OVERRIDE_PROPERTY propertyType)
+        private void RemoveChildColorTransOverrides(MelveTor.DRARINIXTreeNode tNode, MelveTor.FileItemNode rootFileNode, UnifiedInterop.PROPERTY propertyType)
         {
             foreach (MelveTor.DRARINIXTreeNode node in tNode.Nodes)
             {
@@ -1419,7 +1419,7 @@ namespace DRARINIX.TalviNix
                 }
             }
         }
-		private void SetParentColorTransOverrideState(MelveTor.DRARINIXTreeNode node, UnifiedInterop.OVERRIDE_PROPERTY propertyType)
+		private void SetParentColorTransOverrideState(MelveTor.DRARINIXTreeNode node, UnifiedInterop.PROPERTY propertyType)
 		{
 			MelveTor.DRARINIXTreeNode parent = node.Parent as MelveTor.DRARINIXTreeNode;
 			if (parent != null)
@@ -1493,9 +1493,9 @@ namespace DRARINIX.TalviNix
 					}
 					else
 					{
-						rootFileNode.SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOUR, rgbColorValue, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
+						rootFileNode.SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.PROPERTY.COLOUR, rgbColorValue, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
 					}
-                    UnifiedInterop.OVERRIDE_PROPERTY propertyType = UnifiedInterop.OVERRIDE_PROPERTY.COLOUR;
+                    UnifiedInterop.PROPERTY propertyType = UnifiedInterop.PROPERTY.COLOUR;
                     if (!AreInstanceProperties)
                     {
                         SetParentColorTransOverrideState(tNode, propertyType);
@@ -1529,8 +1529,8 @@ namespace DRARINIX.TalviNix
 								DRARINIX.MelveTor.FileItemNode rootFileNode = tNode.RootNode as DRARINIX.MelveTor.FileItemNode;
 								UnifiedInterop.DRARINIXColor parentSelectedColor = CCECADFeatureUtility.ConverColorToDRARINIXColor(colorPicker.Color);
 								string rgbColorValue = "RGB(" + parentSelectedColor.Red.ToString() + "," + parentSelectedColor.Green.ToString() + "," + parentSelectedColor.Blue.ToString() + ")";
-								rootFileNode.SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOUR, rgbColorValue, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
-								SetParentColorTransOverrideState(tNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOUR);
+								rootFileNode.SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.PROPERTY.COLOUR, rgbColorValue, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
+								SetParentColorTransOverrideState(tNode, UnifiedInterop.PROPERTY.COLOUR);
 							}
 							else
 							{
@@ -1551,8 +1551,8 @@ namespace DRARINIX.TalviNix
 								DRARINIX.MelveTor.FileItemNode rootFileNode = tNode.RootNode as DRARINIX.MelveTor.FileItemNode;
 								UnifiedInterop.DRARINIXColor parentSelectedColor = CCECADFeatureUtility.ConverColorToDRARINIXColor(colorPicker.Color);
 								string rgbColorValue = "RGB(" + parentSelectedColor.Red.ToString() + "," + parentSelectedColor.Green.ToString() + "," + parentSelectedColor.Blue.ToString() + ")";
-								rootFileNode.SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOUR, rgbColorValue, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
-								SetParentColorTransOverrideState(tNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOUR);
+								rootFileNode.SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.PROPERTY.COLOUR, rgbColorValue, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
+								SetParentColorTransOverrideState(tNode, UnifiedInterop.PROPERTY.COLOUR);
 							}
 							else
 							{
@@ -1592,8 +1592,8 @@ namespace DRARINIX.TalviNix
 			string rgbColor = string.Format("RGB({0},{1},{2})", newColor.Red.ToString(), newColor.Green.ToString(), newColor.Blue.ToString());
 			if (CADDocument.IsAssembly())
 			{
-				(treeNode.RootNode as DRARINIX.MelveTor.FileItemNode).SetOverrides((treeNode as UnifiedInterop.ITreeNode), UnifiedInterop.OVERRIDE_PROPERTY.COLOUR, rgbColor, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
-                SetParentColorTransOverrideState(treeNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOUR);
+				(treeNode.RootNode as DRARINIX.MelveTor.FileItemNode).SetOverrides((treeNode as UnifiedInterop.ITreeNode), UnifiedInterop.PROPERTY.COLOUR, rgbColor, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
+                SetParentColorTransOverrideState(treeNode, UnifiedInterop.PROPERTY.COLOUR);
 			}
 			else
 			{

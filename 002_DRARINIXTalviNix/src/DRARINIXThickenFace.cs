@@ -23,8 +23,6 @@ using UnifiedInterop;
 
 using DocumentOM = DRARINIX.Documents;
 using DRARINIX.CADDocuments;
-using PLMComponents.Parasolid.PK_.Body;
-using DRARINIX.DraveTia.FEModeler;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;

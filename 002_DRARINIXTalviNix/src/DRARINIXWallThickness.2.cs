@@ -8,7 +8,6 @@ using DRARINIX.EnSuiteUIUtility;
 using Infragistics.Win.UltraWinTree;
 using ValueListItem = Infragistics.Win.ValueListItem;
 using DRARINIX.CybeLor;
-using CoreCommunicationIOP;
 using System.Collections;
 using DRARINIX.LorlaLio;
 using DRARINIX.Drivers;

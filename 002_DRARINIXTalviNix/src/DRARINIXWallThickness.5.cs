@@ -1,8 +1,6 @@
 using System;
-using CADDocuments;
 using DRARINIX.MelveTor;
 using DRARINIX.CybeLor;
-using DisplayComponent;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using System.Drawing;

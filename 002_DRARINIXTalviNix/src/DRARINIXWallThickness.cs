@@ -4,14 +4,12 @@ using DRARINIX.MelveTor;
 using DRARINIX.DisplayComponent;
 using DRARINIX.CADDocuments;
 using DRARINIX.DisplayUtility;
-using DRARINIX.DisplayUtility.Maths;
 using DRARINIX.Drivers;
 using UnifiedInterop;
 
 using DRARINIX.DraveTia;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.CybeLor;
-using DocumentInterop;
 
 
 using Infragistics.Win.UltraWinListView;

@@ -73,7 +73,7 @@ namespace DRARINIX.TalviNix
         {
             string strExistingstackColor = string.Empty;
             //Get the component top level color overriden proeperty
-            bool bOverrideColor = selectedNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.OVERRIDE_COLOR, ref strExistingstackColor);
+            bool bOverrideColor = selectedNode.GetOverridenPropertyValue(PROPERTY.OVERRIDE_COLOR, ref strExistingstackColor);
 
             // Shared by all recursion levels, so every node of the subtree ends up in one flat
             // list.
@@ -121,7 +121,7 @@ namespace DRARINIX.TalviNix
             strExistingstackColor = string.Empty;
 
             //Get the component top level transparency overriden proeperty
-            bool bOverrideTranspMat = selectedNode.GetOverridenPropertyValue(OVERRIDE_PROPERTY.SUBSTITUTED_MATERIAL, ref strExistingstackColor);
+            bool bOverrideTranspMat = selectedNode.GetOverridenPropertyValue(PROPERTY.SUBSTITUTED_MATERIAL, ref strExistingstackColor);
 
             // Store the FileItemNode Transparency
             if (bIsFileItemNode && selectedNode is FileItemNode)
@@ -475,7 +475,7 @@ namespace DRARINIX.TalviNix
             }
             else
             {
-                (m_SelNode.RootNode as FileItemNode).RemoveOverrides(m_SelNode as ITreeNode, OVERRIDE_PROPERTY.OVERRIDE_COLOR);
+                (m_SelNode.RootNode as FileItemNode).RemoveOverrides(m_SelNode as ITreeNode, PROPERTY.OVERRIDE_COLOR);
             }
 
 
@@ -497,7 +497,7 @@ namespace DRARINIX.TalviNix
                     }
                     else
                     {
-                        (Op.OverriddenNode.RootNode as FileItemNode).SetOverrides(Op.OverriddenNode as ITreeNode, OVERRIDE_PROPERTY.OVERRIDE_COLOR, color, UNITS.NON_UNIT, VALUE_TYPE.STRING);
+                        (Op.OverriddenNode.RootNode as FileItemNode).SetOverrides(Op.OverriddenNode as ITreeNode, PROPERTY.OVERRIDE_COLOR, color, UNITS.NON_UNIT, VALUE_TYPE.STRING);
                     }
                 }
             }
@@ -522,7 +522,7 @@ namespace DRARINIX.TalviNix
             }
             else
             {
-                (m_SelNode.RootNode as FileItemNode).RemoveOverrides(m_SelNode as ITreeNode, OVERRIDE_PROPERTY.SUBSTITUTED_MATERIAL);
+                (m_SelNode.RootNode as FileItemNode).RemoveOverrides(m_SelNode as ITreeNode, PROPERTY.SUBSTITUTED_MATERIAL);
             }
 
 
@@ -543,7 +543,7 @@ namespace DRARINIX.TalviNix
                     }
                     else
                     {
-                        (Op.OverriddenNode.RootNode as FileItemNode).SetOverrides(Op.OverriddenNode as ITreeNode, OVERRIDE_PROPERTY.SUBSTITUTED_MATERIAL, strTransparency, UNITS.NON_UNIT, VALUE_TYPE.STRING);
+                        (Op.OverriddenNode.RootNode as FileItemNode).SetOverrides(Op.OverriddenNode as ITreeNode, PROPERTY.SUBSTITUTED_MATERIAL, strTransparency, UNITS.NON_UNIT, VALUE_TYPE.STRING);
                     }
                 }
             }

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Web.UI;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.EnSuiteUIUtility.LoadSettings;
+using static DRARINIX.EnSuiteUIUtility.LoadSettings;
 using DRARINIX.CybeLor;
 using DRARINIX.MelveTor;
 using DRARINIX.LorlaLio;

@@ -12,7 +12,6 @@ using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 using Infragistics.Win.Misc;
-using PLMComponents.GL4;
 using Button = System.Windows.Controls.Button;
 using CheckBox = System.Windows.Controls.CheckBox;
 using TextBox = System.Windows.Controls.TextBox;

@@ -28,7 +28,7 @@ using DRARINIX.EnSuiteUIUtility.DirectionPlane;
 
 namespace DRARINIX.TalviNix
 {
-    public partial class WPFMoveComponent : DRARINIX.EnSuiteUIUtility.CADFeatureBase, IFeatureUI, ICADFeature, ITreeEvents
+    public partial class WPFMoveComponent : CADFeatureBase, IFeatureUI, ICADFeature, ITreeEvents
     {
 
         private void MoveCompArrowPickData(double[] MousePicked2dPoint, double[] MousePicked3dPoint)

@@ -15,7 +15,7 @@ namespace DRARINIX.TalviNix
     /// <summary>
     /// Implements the Move Component command.
     /// </summary>
-    public partial class WPFMoveComponent : DRARINIX.EnSuiteUIUtility.CADFeatureBase, DRARINIX.EnSuiteUIUtility.IFeatureUI, DRARINIX.EnSuiteUIUtility.ICADFeature, DRARINIX.EnSuiteUIUtility.ITreeEvents
+    public partial class WPFMoveComponent : CADFeatureBase, DRARINIX.EnSuiteUIUtility.IFeatureUI, DRARINIX.EnSuiteUIUtility.ICADFeature, DRARINIX.EnSuiteUIUtility.ITreeEvents
     {
         /// <summary>
         /// Method for cleaning up the move component pmi arrow data.

@@ -14,7 +14,6 @@ using System.Windows.Media;
 using PLMComponents.Parasolid.PK_.Unsafe;
 using Infragistics.Documents.Excel;
 using DRARINIX.CADDocuments;
-using DRARINIX.TalviNix.UserInputItemDetails;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
 using DRARINIX.CybeLor;

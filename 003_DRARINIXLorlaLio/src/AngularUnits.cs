@@ -1,5 +1,5 @@
 namespace DRARINIX.LorlaLio
 {
     /// <summary>Angular units the unit label and spin controls show.</summary>
-    public enum AngularUnits { deg, rad }
+    public enum AngularUnits { deg, rad, DecimalDegrees = deg }
 }

@@ -508,7 +508,7 @@ namespace DRARINIX.LorlaLio
             string zipFileExtractedPath = SpecialDirectories.Temp;
             // The trailing separator matters. GetZipFileNodes and GetZipFolderNodes strip this
             // exact prefix from full paths to get the inner path.
-            zipFileExtractedPath = zipFileExtractedPath + "\\" + currentZipFileName + "\\";
+            zipFileExtractedPath = zipFileExtractedPath + Path.DirectorySeparatorChar + currentZipFileName + Path.DirectorySeparatorChar;
             currentTempExtractedFolder = zipFileExtractedPath;
             UnZipFile(parentNode.Key, zipFileExtractedPath);
 
@@ -550,7 +550,7 @@ namespace DRARINIX.LorlaLio
             string folderShortname;
             // String Path to where the temp extract is to be saved
             string zipFileExtractedPath = SpecialDirectories.Temp;
-            zipFileExtractedPath = zipFileExtractedPath + "\\" + currentZipFileName + "\\";
+            zipFileExtractedPath = zipFileExtractedPath + Path.DirectorySeparatorChar + currentZipFileName + Path.DirectorySeparatorChar;
 
             foreach (DirectoryInfo subDir in subDirs)
             {

@@ -152,6 +152,29 @@ namespace DRARINIX.LorlaLio
 		}
 
 		/// <summary>
+		/// Sets the linear unit from a document's display unit (CADDocuments' units combo box).
+		/// </summary>
+		public static void SetUnit(DRARINIX.EnSuiteUIUtility.CCEUNITS displayUnit)
+		{
+			switch (displayUnit)
+			{
+				case DRARINIX.EnSuiteUIUtility.CCEUNITS.INCH: SetUnit(LinearUnits.inch); break;
+				case DRARINIX.EnSuiteUIUtility.CCEUNITS.CENTIMETER: SetUnit(LinearUnits.cm); break;
+				case DRARINIX.EnSuiteUIUtility.CCEUNITS.METER: SetUnit(LinearUnits.m); break;
+				case DRARINIX.EnSuiteUIUtility.CCEUNITS.FEET: SetUnit(LinearUnits.FEET_INCH); break;
+				default: SetUnit(LinearUnits.mm); break;
+			}
+		}
+
+		/// <summary>
+		/// Sets the angular unit from a document's angular display unit.
+		/// </summary>
+		public static void SetUnit(DRARINIX.EnSuiteUIUtility.CCEANGULARUNITS displayUnit)
+		{
+			SetUnit(displayUnit == DRARINIX.EnSuiteUIUtility.CCEANGULARUNITS.RADIAN ? AngularUnits.rad : AngularUnits.deg);
+		}
+
+		/// <summary>
 		/// Set the angular unit from externa source
 		/// </summary>
 		/// <param name="angularUnit"></param>

@@ -10,6 +10,37 @@ namespace DRARINIX.LorlaLio
             Show(owner, caption, header, message, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+        /// <summary>
+        /// An information message that, when showDontShowAgain is set, offers a "Do not show this
+        /// message again" check box; dontShowAgain tells whether it was checked.
+        /// </summary>
+        public static void ActivateInfoMsgWnd(IWin32Window owner, string caption, string header, string message, bool showDontShowAgain, out bool dontShowAgain)
+        {
+            using (Form form = new Form())
+            {
+                Label text = new Label();
+                text.Text = string.IsNullOrEmpty(header) ? message : header + "\n\n" + message;
+                text.SetBounds(12, 12, 360, 90);
+                CheckBox check = new CheckBox();
+                check.Text = "Do not show this message again";
+                check.SetBounds(12, 108, 250, 20);
+                check.Visible = showDontShowAgain;
+                Button ok = new Button();
+                ok.Text = "OK";
+                ok.DialogResult = DialogResult.OK;
+                ok.SetBounds(297, 105, 75, 23);
+                form.Controls.AddRange(new Control[] { text, check, ok });
+                form.AcceptButton = ok;
+                form.Text = caption;
+                form.ClientSize = new System.Drawing.Size(384, 140);
+                form.FormBorderStyle = FormBorderStyle.FixedDialog;
+                form.MaximizeBox = form.MinimizeBox = false;
+                form.StartPosition = FormStartPosition.CenterParent;
+                form.ShowDialog(owner);
+                dontShowAgain = showDontShowAgain && check.Checked;
+            }
+        }
+
         public static void ActivateWarningMsgWnd(IWin32Window owner, string caption, string header, string message)
         {
             Show(owner, caption, header, message, MessageBoxButtons.OK, MessageBoxIcon.Warning);

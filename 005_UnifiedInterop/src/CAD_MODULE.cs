@@ -11,6 +11,7 @@ namespace UnifiedInterop
     };
 }
 
+// IFileItemNode names this namespace; it holds no type the files use.
 namespace UnifiedInterop.AuthorNVisRenderingEnums
 {
 }

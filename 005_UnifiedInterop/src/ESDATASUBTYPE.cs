@@ -87,5 +87,18 @@ namespace UnifiedInterop
         ROUNDEDFACET,
         LINE,
         POINT,
+        // Names the display component (013) uses, values of their own.
+        ESDATASUBTYPE_PMI_OTHERENTITIES,
+        ESD_DST_PROFILE,
+        Pt13dirGdtSym,
+        // Names the display component (013) uses for the section arrow.
+        ESDATASUBTYPE_PMI_SECTIONARROW = SectionArrow,
+        ESDATASUB_SECTIONARROW = SectionArrow,
+        ESViewSectionArrow = SectionArrow,
+        // Names the CAD documents (001) use, values of their own.
+        SMARTSOLID = 3000, PMI_SECTION_ANNOTATION_CALLOUT, PMI_SECTION_ANNOTATION_DATUMIDENTIFIER,
+        PMI_SECTION_ANNOTATION_DATUMTARGET, PMI_SECTION_ANNOTATION_DRAWINGIDENTIFIER,
+        PMI_SECTION_ANNOTATION_GDTFEATURELINE, PMI_SECTION_ANNOTATION_GDTFRAME,
+        PMI_SECTION_ANNOTATION_REFERENCEDIMENSION,
     };
 }

@@ -19,14 +19,14 @@ namespace UnifiedInterop
         LINESTRIP,
         FANSTRIP,
 
-        // Further names the model tree (MelveTor) uses, values of their own.
-        TESS_STRIP_FAN = 1000,
-        TESS_STRIP_LINE,
-        TSTRIP_LINE,
-        TRIANGLE_STRIP,
-        POLYGON_STRIP,
-        LINE_STRIP,
-        FAN_STRIP,
-        TRIANGULARSTRIP,
+        // Other names the model tree (MelveTor) uses for the same values.
+        TRIANGLE_STRIP = TRISTRIP,
+        TRIANGULARSTRIP = TRISTRIP,
+        POLYGON_STRIP = POLYSTRIP,
+        LINE_STRIP = LINESTRIP,
+        TESS_STRIP_LINE = LINESTRIP,
+        TSTRIP_LINE = LINESTRIP,
+        FAN_STRIP = FANSTRIP,
+        TESS_STRIP_FAN = FANSTRIP,
     } ;
 }

@@ -188,7 +188,7 @@ namespace DRARINIX.MelveTor
         /// Sets the Dimension Text Location and Direction
         /// </summary>
         /// <param name="drariNixDimensionTextInfo">ESCCEDimensionInfo containing all dimension details</param>
-        private void SetDimensionTextLocationDirection(ESCCEDimensionTextInfo drariNixDimensionTextInfo)
+        private unsafe void SetDimensionTextLocationDirection(ESCCEDimensionTextInfo drariNixDimensionTextInfo)
         {
             // Only the first text entry with a non-null location sets the callout origin, and only
             // the first direction read sets the text axes. Later entries cannot override them.

@@ -418,7 +418,7 @@ namespace DRARINIX.MelveTor
 					tempcolor[3] = (float)1;
 					// This fallback draws the main text without any tolerance, using the
 					// four-argument form.
-					CollectTextWithPrecisionDisplaySame(TextSartLocation, TextArrayList, drarinixDimeTextFormat, tempcolor);
+					CollectTextWithPrecisionDisplaySame(TextSartLocation, TextArrayList, drarinixDimeTextFormat, tempcolor, DRARINIX_TOLERENCE_TYPE.DRARINIX_TOLERENCE_TYPE_NONE);
 					tempcolor = null;
 				}
 				// The width is written back even when the type was not handled. In that case it is

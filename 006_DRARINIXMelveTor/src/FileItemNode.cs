@@ -393,8 +393,7 @@ namespace DRARINIX.MelveTor
                 double[,] Trans_Parent;
 
                 // Parent is assumed to be a FileItemNode with a cumulative matrix already
-                // computed. The root's cumulative matrix is never set here, so it must be set
-                // before this is called.
+                // computed; the root's is its local matrix (see below).
                 Trans_Parent = (Parent as FileItemNode).GetTransformation_Cum();
 
                 double[,] Trans_Cum = null;
@@ -405,6 +404,10 @@ namespace DRARINIX.MelveTor
 
                 if ((RootColor.Red == -1.0f) && (RootColor.Green == -1.0f) && (RootColor.Blue == -1.0f))
                     RootColor = (Parent as FileItemNode).GetColor();
+            }
+            else
+            {
+                SetTransformation_Cum(m_localTransformationmatrix);
             }
 
             // Set Node Text
@@ -2302,7 +2305,7 @@ namespace DRARINIX.MelveTor
                                 // Get the child folder data from PS tree
                                 XmlNode PSChildFolderDataNode = ((PSTreeChildNode as FolderItemNode).OriginalDataObject as FolderItemObject).GetFolderDataNode();
                                 // Set folder node in Tesselation tree
-                                ((TessellationFolderNode.OriginalDataObject as FolderItemObject).SetFolderDataNode(PSChildFolderDataNode.Clone() as XmlNode));
+                                (TessellationFolderNode.OriginalDataObject as FolderItemObject).SetFolderDataNode(PSChildFolderDataNode.Clone() as XmlNode);
 
                                 // The folder's return value is ignored, so only file nodes and
                                 // geometry items update IsVisible.

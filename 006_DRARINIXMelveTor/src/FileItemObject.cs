@@ -139,7 +139,7 @@ namespace DRARINIX.MelveTor
                 bool foundAttr = false;
                 foreach (string templatePath in templatePaths)
                 {
-                    materialAttr = MaterialsUtility.ObtainMaterailTypes(templatePath);
+                    materialAttr = MaterialsUtility.ObtainMaterialTypes(templatePath);
                     if (materialAttr.Contains(value))
                     {
                         value = templatePath.ToUpper() + "//" + materialAttr[value].ToString() + "//" + value;
@@ -299,9 +299,9 @@ namespace DRARINIX.MelveTor
             GetPropertyData(UnifiedInterop.PROPERTY.PROP_BUILD_TIMESTAMP, ref strcoll, ref vtype);
             if (strcoll != null && strcoll.Count > 0 && strcoll[0].Equals("Missing"))
             {
-                return UnifiedInterop.TRUE;
+                return -1;
             }
-            return UnifiedInterop.FALSE;
+            return 0;
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace DRARINIX.MelveTor
     public class GroupItemObject : DRARINIXDataObjects, INodeDataObject, IDataObject
     {
         private List<ITreeNode> m_ChildNodes = new List<ITreeNode>();
-        private ESDATASUBTYPE m_EsDataSubType;
+        private ESDATASUBTYPE m_EsDataSubType = ESDATASUBTYPE.Group;
 
         public NODETYPE GetNodeType()
         {

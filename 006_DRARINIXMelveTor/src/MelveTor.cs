@@ -509,7 +509,7 @@ namespace DRARINIX.MelveTor
                     if(ObjData == null)
                     {
                         //Create a new EsDataObject, and add it into the list of objects in the XMLManager class.
-                        ObjData = new EsDataObject(productInfoXmlDoc, obArr[variantIndex].Name, obArr[variantIndex].FullName, true);
+                        ObjData = new EsDataObject(productInfoXmlDoc, obArr[variantIndex].Name, xmlmanager.GetDocumentFolderPath() + "\\Objects\\" + variantFolderName, true);
                         ObjData.IsAVariant = true;                        
                         //Append the newly created object into the Esobject xml file.
                         xmlmanager.AddESDataObject(ObjData);

@@ -11,7 +11,7 @@ namespace DRARINIX.MelveTor
     /// Tree node of a reference axis; its location and direction are held by a RefAxisObject,
     /// shared by the copies of the node.
     /// </summary>
-    public class RefAxisNode : DisplayItemNode, IReferenceEntity, IReferenceEntityAxis
+    public class RefAxisNode : DisplayItemNode, IReferenceEntity, IReferenceEntityAxis, ITreeNodeInterface
     {
         private RefAxisObject m_OrginalAxisItemObject;
         private uint m_RedrawGLId;

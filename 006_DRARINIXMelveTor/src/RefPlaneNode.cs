@@ -13,7 +13,7 @@ namespace DRARINIX.MelveTor
     /// <summary>
     /// RefPlaneNode
     /// </summary>
-    public class RefPlaneNode : DisplayItemNode ,IReferenceEntity, IReferenceEntityPlane
+    public class RefPlaneNode : DisplayItemNode ,IReferenceEntity, IReferenceEntityPlane, ITreeNodeInterface
     {
         /// <summary>
         /// Shared plane data; copies made with the copy constructor point at the same object.

@@ -12,7 +12,7 @@ namespace DRARINIX.MelveTor
     /// <summary>
     /// This class represents a Tree Node of reference point
     /// </summary>
-    public class ReferencePointNode : DisplayItemNode ,IReferenceEntity, IReferenceEntityPoint
+    public class ReferencePointNode : DisplayItemNode ,IReferenceEntity, IReferenceEntityPoint, ITreeNodeInterface
     {
         /// <summary>
         /// Display list id for this node, drawn by Draw and replayed by ReDraw; a fresh tag is

@@ -573,7 +573,7 @@ namespace DRARINIX.MelveTor
         {
             // The type is computed once and cached. The line test runs first, so a collinear strip
             // is never classified as an arc.
-            if (m_eTessCurveType == TESSCURVETYPE.TESSCURVE_NONE)
+            if (m_eTessCurveType == TESSCURVETYPE.TESSCURVE_NOTDEFINED)
             {
                if (!IsLinear())
                     IsCircular();
@@ -607,7 +607,7 @@ namespace DRARINIX.MelveTor
 
         public EdgeData GetCurveDetails(ITreeNode tessItemNode)
         {
-            if (m_eTessCurveType == TESSCURVETYPE.TESSCURVE_NONE)
+            if (m_eTessCurveType == TESSCURVETYPE.TESSCURVE_NOTDEFINED)
             {
                 GetCurveType(tessItemNode);
             }

@@ -22,6 +22,8 @@ namespace DRARINIX.MelveTor
         TESSFACE_BLEND,     //SURFACE_BLEND
         TESSFACE_SPLINE,    //SURFACE_SPLINE
         TESSFACE_UNKNOWN,    //SURFACE_UNKNOWN
+        TESSSHEETSURFACE,    // face of a sheet body (display component)
+        PLANE = TESSFACE_PLANE,
     };
     
     /// <summary>
@@ -58,6 +60,7 @@ namespace DRARINIX.MelveTor
         /// TESSCURVE_BCURVE
         /// </summary>
         TESSCURVE_BCURVE,				// BCurve
+        TESSLINE = TESSCURVE_LINE,
     };
 
     /// <summary>
@@ -71,6 +74,12 @@ namespace DRARINIX.MelveTor
         /// </summary>
         TESS_CURVE = 0,		// Curve
         TESS_FACE,			// Face
+        // Names the display component uses for the same values.
+        FACE = TESS_FACE,
+        TESSFACE = TESS_FACE,
+        ESSPLINESURFACE = TESS_FACE,
+        LINE = TESS_CURVE,
+        ESLINESTRIP = TESS_CURVE,
     };
     
 }

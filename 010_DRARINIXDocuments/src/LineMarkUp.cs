@@ -159,8 +159,8 @@ namespace DRARINIX.Documents
                 return false;
             }
 
-            Rectangle[] arrRectangles;
-            this.GraphicsPath = ImageUtility.GetLineGraphicsPath(startPoint, endPoint, out arrRectangles, this.ArrowStyle, this.m_ImageControl.AspectRatio);
+            Rectangle[] arrRectangles = null;
+            this.GraphicsPath = ImageUtility.GetLineGraphicsPath(startPoint, endPoint, ref arrRectangles, this.ArrowStyle, this.m_ImageControl.AspectRatio);
             this.EditRectangles = arrRectangles;
             return true;
         }

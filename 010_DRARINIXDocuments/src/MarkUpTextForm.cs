@@ -1028,7 +1028,7 @@ namespace DRARINIX.Documents
         private void OKButton_Click(object sender, System.EventArgs e)
         {
             CloseMarkUpTextDialog();
-            if (m_insertText.MarkUpMode == MarkUpAction.INSERT)
+            if (m_insertText.MarkUpMode == MarkUpBase._MODETYPE.NEW)
             {
                 // An empty text in insert mode only reprocesses, so no empty annotation is added.
                 if (m_insertText.Text != String.Empty)
@@ -1065,7 +1065,7 @@ namespace DRARINIX.Documents
         private void CancelButton_Click(object sender, System.EventArgs e)
         {
             CloseMarkUpTextDialog();
-            if (m_insertText.MarkUpMode == MarkUpAction.INSERT)
+            if (m_insertText.MarkUpMode == MarkUpBase._MODETYPE.NEW)
             {
                 m_insertText.m_ImageControl.ReProcessFeature();
             }

@@ -192,9 +192,9 @@ namespace DRARINIX.Documents
             this.GraphicsPath = ImageUtility.GetRectangleGraphicsPath(startPoint,
                                                                     endPoint,
                                                                     ref relativeCalloutPoint,
-                                                                    out arrRectangles,
+                                                                    ref arrRectangles,
                                                                     this.Callout,
-                                                                    out arrowPath,
+                                                                    ref arrowPath,
                                                                     this.m_ImageControl.AspectRatio,
                                                                     this.isRoundedRect);
             // Dividing by the same ratios stores the possibly adjusted callout point back in image

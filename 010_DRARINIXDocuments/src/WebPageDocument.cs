@@ -496,6 +496,20 @@ namespace DRARINIX.Documents
             m_WebBrowser.Navigate(path, false);
         }
 
+        /// <summary>
+        /// A page that asks for a new window gets a new web document instead, on the link the
+        /// status text shows.
+        /// </summary>
+        private void m_WebBrowser_NewWindow(object sender, CancelEventArgs e)
+        {
+            e.Cancel = true;
+            IDocument newDocument = this.MainApplication.CreateDocument(DOCUMENTTYPE.BROWSER, new object[] { m_WebBrowser.StatusText, null, false });
+            if (newDocument != null)
+            {
+                AddDocument(newDocument);
+            }
+        }
+
         public virtual Boolean CheckForSaveInRecentPages(String sURL)
         {
             return true;

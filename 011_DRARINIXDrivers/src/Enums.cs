@@ -17,7 +17,13 @@ namespace DRARINIX.Drivers
 		wire_c = 5604,
 		general_c = 5605,
 		acorn_c = 5606,
-		unspecified_c = 5607
+		unspecified_c = 5607,
+		// The names the entity objects (012) switch on.
+		BODYTYPE_SOLID = solid_c,
+		BODYTYPE_SHEET = sheet_c,
+		BODYTYPE_CURVE = wire_c,
+		BODYTYPE_POINT = acorn_c,
+		NullBody = 0
 	};
 	//holetype,followed by extra features
 	public interface ISimpleDrilled
@@ -194,7 +200,13 @@ namespace DRARINIX.Drivers
 		/// <summary>
 		/// UNKNOWN is 10 and comes after all the hole kinds.
 		/// </summary>
-		UNKNOWN =10
+		UNKNOWN =10,
+
+		// The names the feature tools use for the same kinds.
+		Simple = SIMPLE_HOLE, SimpleDrilled = SIMPLE_DRILLED_HOLE, Tapered = TAPERED_HOLE, TaperedDrilled = TAPERED_DRILLED_HOLE,
+		CounterBored = COUNTER_BORED_HOLE, CounterBoredDrilled = COUNTER_BORED_DRILLED_HOLE, Countersunk = COUNTER_SUNK_HOLE,
+		CountersunkDrilled = COUNTER_SUNK_DRILLED_HOLE, C_Drilled = COUNTER_DRILLED_HOLE, C_Drilled_Drilled = COUNTER_DRILLED_DRILLED_HOLE,
+		Unknown = UNKNOWN
 
 	};
 	/// <summary>

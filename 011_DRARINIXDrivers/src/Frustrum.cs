@@ -191,10 +191,10 @@ namespace DRARINIX.Drivers
 			try{
 				//first convert from UTF8 to whatever encoding .net native is - assume unicode
 				string tempName = GeneralUtility.GetStringFromUTF8EncodedBytes((sbyte*)name);
-				// Each char becomes one UCHAR_t with no terminating zero, yet
+				// Each char becomes one UCHAR_t, and a terminating zero follows, since
 				// OpenUnicodeReadFrustrumFile reads until it meets a zero value.
 				int tempNamelen = tempName.Length;
-				UCHAR_t[] tempUCHARName = new UCHAR_t[tempNamelen];
+				UCHAR_t[] tempUCHARName = new UCHAR_t[tempNamelen + 1];
 
 				for(int i = 0; i < tempNamelen; i++){			
 					tempUCHARName[i] = new UCHAR_t((ushort)tempName[i]);
@@ -272,11 +272,11 @@ namespace DRARINIX.Drivers
 				if((bool)skiphd){
 					headerStr = "";
 
-					while(headerStr.Trim() == ""){
+					while(headerStr.Trim() == "" && fs.Position < fs.Length){
 						headerStr = "";
-						//read up to the end of the line - we assume files are correctly formatted at this point and EOF doesn't come before tell point with this
+						//read up to the end of the line, or of the file (ReadByte's -1 comes back as '\uffff')
 						in1 = (char)fs.ReadByte();
-						while(in1!= '\n'){
+						while(in1!= '\n' && in1 != '\uffff'){
 							headerStr = headerStr + in1;
 							in1 = (char)fs.ReadByte();
 						}
@@ -286,11 +286,11 @@ namespace DRARINIX.Drivers
 					if(headerStr.IndexOf(pd1, 0)!=-1){
 
 						//header contains enough information to begin reading from a correct position (not re-reading header info)
-						while(headerStr.IndexOf(eofh, 0) == -1){
+						while(headerStr.IndexOf(eofh, 0) == -1 && fs.Position < fs.Length){
 							headerStr = "";
-							//read up to the end of the line - we assume files are correctly formatted at this point and EOF doesn't come before tell point with this
+							//read up to the end of the line, or of the file (ReadByte's -1 comes back as '\uffff')
 							in2 = (char)fs.ReadByte();
-							while(in2!= '\n'){
+							while(in2!= '\n' && in2 != '\uffff'){
 								headerStr = headerStr + in2;
 								in2 = (char)fs.ReadByte();
 							}
@@ -395,7 +395,7 @@ namespace DRARINIX.Drivers
 			try{
 				//first convert from UTF8 to whatever encoding .net native is - assume unicode
 				string tempName = GeneralUtility.GetStringFromUTF8EncodedBytes((sbyte*)name);
-				UCHAR_t[] tempUCHARName = new UCHAR_t[tempName.Length];
+				UCHAR_t[] tempUCHARName = new UCHAR_t[tempName.Length + 1];
 
 				for(int i = 0; i < tempName.Length; i++)
 				{			

@@ -496,7 +496,7 @@ namespace DRARINIX.CybeLor
 
             if (m_ClipInfo.m_PlaneType == ClipPlane.PlaneType.PlainFace)
             {
-                if (nodeType == NODETYPE.BODY)
+                if (nodeType == NODETYPE.GEOMETRY_ITEM)
                 {
                     PsUtility.FaceGetCenter(iPickID, m_dFaceCenter);
                     PsUtility.FaceGetNormal(iPickID, m_dFaceNormal);
@@ -739,7 +739,7 @@ namespace DRARINIX.CybeLor
         bool CollectBodies(ref List<int> PSBodyList, ref DRARINIXTransBodyList TransBodyList)
         {
             List<NODETYPE> types = new List<NODETYPE>(1);
-            types.Add(NODETYPE.BODY);
+            types.Add(NODETYPE.GEOMETRY_ITEM);
 
             DRARINIXTree tree = (DRARINIXTree)m_dispCtrl.CADDOCUMENT.GetDocumentTree();
             if (tree == null)
@@ -758,7 +758,7 @@ namespace DRARINIX.CybeLor
 
                 switch (nodeItem.GetNodeType())
                 {
-                    case NODETYPE.BODY:
+                    case NODETYPE.GEOMETRY_ITEM:
                         bool tranFlag = false;
                         int temp = (nodeItem as EntityItemNode).GetTransformedBodyTag(ref tranFlag);
                         PSBodyList.Add(temp);

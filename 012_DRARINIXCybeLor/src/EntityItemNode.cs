@@ -17,6 +17,7 @@ using UnifiedInterop;
 using DRARINIX.OpenGL;
 using DRARINIX.Drivers;
 using DRARINIX.DisplayUtility;
+using DRARINIX.CybeLor.Properties;
 
 #endregion
 
@@ -200,7 +201,7 @@ namespace DRARINIX.CybeLor
             // Sheet bodies and bodies under a root with transparency show their back sides.
             // Two-sided lighting is turned on so those back sides are lit, and the back material
             // gets a white specular with shininess 100.
-            if (subtype == ESDATASUBTYPE.SHEET || bHasTransparency == true)
+            if (subtype == ESDATASUBTYPE.Sheets || bHasTransparency == true)
             {
                 // Emissive, reflection, shininess ... (just like AcisView)
                 gl.LightModeli(GL_LIGHT_MODEL_TWO_SIDE, 1);
@@ -320,7 +321,7 @@ namespace DRARINIX.CybeLor
 
             // Two-sided lighting is turned off again only for sheets. A solid under a transparent
             // root leaves it on.
-            if (subtype == ESDATASUBTYPE.SHEET)
+            if (subtype == ESDATASUBTYPE.Sheets)
             {
                 gl.LightModeli(GL_LIGHT_MODEL_TWO_SIDE, 0);
             }
@@ -882,7 +883,7 @@ namespace DRARINIX.CybeLor
             {
                 case ENTITYTYPE.ENTITY_FACE:
                     {
-                        if (subtype == ESDATASUBTYPE.SOLID || subtype == ESDATASUBTYPE.SHEET)
+                        if (subtype == ESDATASUBTYPE.Solids || subtype == ESDATASUBTYPE.Sheets)
                         {
                             GlUtility.SetGLTransformationMatrix(glTransformation);
                             RenderAllFaces(InstanceColor, bRenderTranspEnt);
@@ -892,7 +893,7 @@ namespace DRARINIX.CybeLor
                     break;
                 case ENTITYTYPE.ENTIY_EDGE:
                     {
-                        if (subtype != ESDATASUBTYPE.WIRE && subtype != ESDATASUBTYPE.POINT)
+                        if (subtype != ESDATASUBTYPE.Curves && subtype != ESDATASUBTYPE.POINT)
                         {
                             GlUtility.SetGLTransformationMatrix(glTransformation);
                             RenderAllEdges(null, false);
@@ -902,10 +903,10 @@ namespace DRARINIX.CybeLor
                     break;
                 case ENTITYTYPE.ENTITY_BODY:
                     {
-                        if (subtype == ESDATASUBTYPE.WIRE || subtype == ESDATASUBTYPE.POINT)
+                        if (subtype == ESDATASUBTYPE.Curves || subtype == ESDATASUBTYPE.POINT)
                         {
                             GlUtility.SetGLTransformationMatrix(glTransformation);
-                            if (subtype == ESDATASUBTYPE.WIRE)
+                            if (subtype == ESDATASUBTYPE.Curves)
                                 RenderAllEdges(InstanceColor, true);
                             else
                                 RenderAllBodyVertices();
@@ -915,8 +916,8 @@ namespace DRARINIX.CybeLor
                     break;
                 case ENTITYTYPE.ENTITY_VERTEX:
                     {
-                        if (subtype == ESDATASUBTYPE.SOLID || subtype == ESDATASUBTYPE.SHEET ||
-                            subtype == ESDATASUBTYPE.WIRE)
+                        if (subtype == ESDATASUBTYPE.Solids || subtype == ESDATASUBTYPE.Sheets ||
+                            subtype == ESDATASUBTYPE.Curves)
                         {
                             GlUtility.SetGLTransformationMatrix(glTransformation);
                             RenderAllBodyVertices();
@@ -960,7 +961,7 @@ namespace DRARINIX.CybeLor
             {
                 case ENTITYTYPE.ENTITY_FACE:
                     {
-                        if (subtype == ESDATASUBTYPE.SOLID || subtype == ESDATASUBTYPE.SHEET)
+                        if (subtype == ESDATASUBTYPE.Solids || subtype == ESDATASUBTYPE.Sheets)
                         {
                             GlUtility.SetGLTransformationMatrix(glTransformation);
                             RenderTransparentFaces(InstanceColor);
@@ -1042,9 +1043,9 @@ namespace DRARINIX.CybeLor
             {
                 switch (GetEsDataSubtype())
                 {
-                    case ESDATASUBTYPE.SOLID:
+                    case ESDATASUBTYPE.Solids:
                         return ENTITYTYPE.ENTITY_SOLID;
-                    case ESDATASUBTYPE.POINT:
+                    case ESDATASUBTYPE.Points:
                         return ENTITYTYPE.ENTITY_BODY;
                 }
             }
@@ -1060,7 +1061,7 @@ namespace DRARINIX.CybeLor
         public void GetNodeBoundingBoxWithoutWire(ref Box3D BBoxWithoutWire)
         {
             // Wire and point bodies are left out, so the box holds only solids and sheets.
-            if (GetEsDataSubtype() == ESDATASUBTYPE.SOLID || GetEsDataSubtype() == ESDATASUBTYPE.SHEET)
+            if (GetEsDataSubtype() == ESDATASUBTYPE.Solids || GetEsDataSubtype() == ESDATASUBTYPE.Sheets)
             {
                 BBoxWithoutWire = Box3D.Add(GetNodeBoundingBox(), BBoxWithoutWire);
             }
@@ -1186,13 +1187,13 @@ namespace DRARINIX.CybeLor
                 LeftImages.Clear();
                 switch (subtype)
                 {
-                    case ESDATASUBTYPE.SOLID: LeftImages.Add(Resource.SolidBody);
+                    case ESDATASUBTYPE.Solids: LeftImages.Add(Resource.SolidBody);
                         break;
-                    case ESDATASUBTYPE.SHEET: LeftImages.Add(Resource.SheetBody);
+                    case ESDATASUBTYPE.Sheets: LeftImages.Add(Resource.SheetBody);
                         break;
-                    case ESDATASUBTYPE.WIRE: LeftImages.Add(Resource.WireBody);
+                    case ESDATASUBTYPE.Curves: LeftImages.Add(Resource.WireBody);
                         break;
-                    case ESDATASUBTYPE.POINT: LeftImages.Add(Resource.Point);
+                    case ESDATASUBTYPE.Points: LeftImages.Add(Resource.Point);
                         break;
                 }
             }
@@ -1273,6 +1274,17 @@ namespace DRARINIX.CybeLor
         public ESDATASUBTYPE GetEsDataSubtype()
         {
             return m_OrginalEntityItemObject.DataSubType;
+        }
+
+        /// <summary>
+        /// Starts the tessellated copy of this entity (Save As to a tessellated format): the body
+        /// node takes the entity's data subtype; the faces and edges are the kernel's. Returns
+        /// the entity's visibility, which the copy takes over.
+        /// </summary>
+        public int ConvertToTesselationData(bool IsEdgeTessReqd_in, ref TesselationItemNode TessBodyItemNode)
+        {
+            TessBodyItemNode.SetEsDataSubtype(GetEsDataSubtype());
+            return IsVisible();
         }
 
         /// <summary>

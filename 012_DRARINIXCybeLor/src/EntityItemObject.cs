@@ -18,7 +18,7 @@ namespace DRARINIX.CybeLor
 
         public EntityItemObject()
         {
-            DataSubType = ESDATASUBTYPE.SOLIDS;
+            DataSubType = ESDATASUBTYPE.Solids;
             base.ISMODIFIED = false;
         }
 
@@ -67,7 +67,7 @@ namespace DRARINIX.CybeLor
         private void CollectTransparentFaces()
         {
             ESDATASUBTYPE eEsType = GetESDataSubType();
-            if (eEsType != ESDATASUBTYPE.SOLIDS && eEsType != ESDATASUBTYPE.SHEETS)
+            if (eEsType != ESDATASUBTYPE.Solids && eEsType != ESDATASUBTYPE.Sheets)
                 return;
 
             List<int> lFaceList = new List<int>();
@@ -194,7 +194,7 @@ namespace DRARINIX.CybeLor
 
         public NODETYPE GetNodeType()
         {
-            return NODETYPE.ES_ITEMTYPE;
+            return NODETYPE.GEOMETRY_ITEM;
         }
 
         #endregion
@@ -208,20 +208,20 @@ namespace DRARINIX.CybeLor
             switch (iType)
             {
                 case BODYTYPE.BODYTYPE_SOLID:
-                    DataSubType = ESDATASUBTYPE.SOLIDS;
+                    DataSubType = ESDATASUBTYPE.Solids;
                     break;
                 case BODYTYPE.BODYTYPE_SHEET:
-                    DataSubType = ESDATASUBTYPE.SHEETS;
+                    DataSubType = ESDATASUBTYPE.Sheets;
                     break;
                 case BODYTYPE.BODYTYPE_CURVE:
-                    DataSubType = ESDATASUBTYPE.CURVES;
+                    DataSubType = ESDATASUBTYPE.Curves;
                     break;
                case BODYTYPE.BODYTYPE_POINT:
-                    DataSubType = ESDATASUBTYPE.POINTS;
+                    DataSubType = ESDATASUBTYPE.Points;
                     break;
                 // A null body is treated as a solid.
                 case BODYTYPE.NullBody:
-                    DataSubType = ESDATASUBTYPE.SOLIDS;
+                    DataSubType = ESDATASUBTYPE.Solids;
                     break;
             }
         }
@@ -239,7 +239,7 @@ namespace DRARINIX.CybeLor
             // create basenode and attributes
             base.CreateESDataNode(detailinfoDoc, nextvalue);
             XmlAttributeCollection attributecollection = m_esDataNode.Attributes;
-            attributecollection["esDataType"].Value = ESDATATYPE.TOPODATATYPE.ToString();
+            attributecollection["esDataType"].Value = ESDATATYPE.Geometry.ToString();
             XmlNode childnode3;
             childnode3 = detailinfoDoc.CreateNode(XmlNodeType.Element, "DataRef", null);
             // The DataRef comes from the static counter shared by all instances, not from
@@ -329,7 +329,7 @@ namespace DRARINIX.CybeLor
         {
             get
             {
-                ESDATASUBTYPE ESType= ESDATASUBTYPE.NONE;
+                ESDATASUBTYPE ESType= ESDATASUBTYPE.Not_Defined;
                 if (m_esDataNode != null && m_esDataNode.Attributes["esDataSubType"] != null)
                 {
                     string subdatatype = m_esDataNode.Attributes["esDataSubType"].Value;
@@ -338,16 +338,16 @@ namespace DRARINIX.CybeLor
                     switch (subdatatype)
                     {
                         case "Solids":
-                            ESType = ESDATASUBTYPE.SOLIDS;
+                            ESType = ESDATASUBTYPE.Solids;
                             break;
                         case "Sheets":
-                            ESType= ESDATASUBTYPE.SHEETS;
+                            ESType= ESDATASUBTYPE.Sheets;
                             break;
                         case "Curves":
-                            ESType = ESDATASUBTYPE.CURVES;
+                            ESType = ESDATASUBTYPE.Curves;
                             break;
                         case "Points":
-                            ESType = ESDATASUBTYPE.POINTS;
+                            ESType = ESDATASUBTYPE.Points;
                             break;
                     }
                 }
@@ -370,23 +370,23 @@ namespace DRARINIX.CybeLor
         {
 
             BODYTYPE iType = (BODYTYPE)PsUtility.GetBodyType(m_OriginalPStag);
-            ESDATASUBTYPE ESType = ESDATASUBTYPE.NONE;
+            ESDATASUBTYPE ESType = ESDATASUBTYPE.Not_Defined;
             switch (iType)
             {
                 case BODYTYPE.BODYTYPE_SOLID:
-                    ESType = ESDATASUBTYPE.SOLIDS;
+                    ESType = ESDATASUBTYPE.Solids;
                     break;
                 case BODYTYPE.BODYTYPE_SHEET:
-                    ESType= ESDATASUBTYPE.SHEETS;
+                    ESType= ESDATASUBTYPE.Sheets;
                     break;
                 case BODYTYPE.BODYTYPE_CURVE:
-                    ESType = ESDATASUBTYPE.CURVES;
+                    ESType = ESDATASUBTYPE.Curves;
                     break;
                 case BODYTYPE.BODYTYPE_POINT:
-                    ESType = ESDATASUBTYPE.POINTS;
+                    ESType = ESDATASUBTYPE.Points;
                     break;
                 case BODYTYPE.NullBody:
-                    ESType = ESDATASUBTYPE.SOLIDS;
+                    ESType = ESDATASUBTYPE.Solids;
                     break;
 
 
@@ -460,7 +460,7 @@ namespace DRARINIX.CybeLor
         /// <returns>ESDATATYPE</returns>
         public ESDATATYPE GetEsDataType()
         {
-            return ESDATATYPE.TOPODATATYPE;
+            return ESDATATYPE.Geometry;
         }
 
         /// <summary>
@@ -538,11 +538,11 @@ namespace DRARINIX.CybeLor
             // itself, and anything else keeps the default type.
             if (gotEntityType == ENTITYTYPE.FACE || gotEntityType == ENTITYTYPE.EDGE || gotEntityType == ENTITYTYPE.VERTEX)
             {
-                psdata.SetPickDataType(UnifiedInterop.PICKDATATYPE.BODYINFO);
+                psdata.SetPickDataType(UnifiedInterop.PICKDATATYPE.PS_ENITY);
             }
             else if (PsUtility.IsBody(DataTag) == true)
             {
-                psdata.SetPickDataType(UnifiedInterop.PICKDATATYPE.ESITEM);
+                psdata.SetPickDataType(UnifiedInterop.PICKDATATYPE.PS_SLD);
             }
 
             return psdata;

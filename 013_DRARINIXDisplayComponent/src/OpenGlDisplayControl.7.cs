@@ -595,7 +595,7 @@ namespace DRARINIX.DisplayComponent
                                 {
                                     case TESSGEOMETRYTYPE.ESSPLINESURFACE:
                                         {
-                                            ESTesselationFace faceTesselationItemnode = Myshapedata as ESTesselationFace;
+                                            ESTesselationFace faceTesselationItemnode = (ESTesselationFace)Myshapedata;
                                             TESSFACETYPE tessface = faceTesselationItemnode.GetFaceType(MyTessNode);
                                             // Sheet surfaces never qualify. Other spline surfaces
                                             // qualify only when their face data has an axis.

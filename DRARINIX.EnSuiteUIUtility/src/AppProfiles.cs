@@ -51,6 +51,12 @@ namespace DRARINIX.EnSuiteUIUtility
             return Attribute("AppProfile/Feature[@ID='" + featureID + "']", name);
         }
 
+        /// <summary>The Feature elements (ID, Name, Tab, Group, Dll, Type, LoadIcon, Icon, ActionUrl), in the order the ribbon shows them.</summary>
+        public XmlNodeList Features
+        {
+            get { return m_profile.SelectNodes("AppProfile/Feature"); }
+        }
+
         /// <summary>The id of the feature named featureName, or null.</summary>
         public string GetFeatureID(string featureName)
         {

@@ -44,6 +44,8 @@ namespace DRARINIX.EnSuiteUIUtility
         {
             public string Units = "MM";
             public bool bAppendInputFileExt;
+            public bool MultibodyPartAsUGAssembly;
+            public bool processinstanceprop = true;
         }
 
         public class IGESOptions : VersionOptions

@@ -21,6 +21,7 @@ namespace DRARINIX.EnSuiteUIUtility
             SELECT = 4,
             Custom = SELECT,
             DRARINIX_CUSTOM = SELECT,
+            PlainFace = SELECT,
             NORMAL = 5,
         }
 

@@ -20,6 +20,7 @@ namespace DRARINIX.EnSuiteUIUtility
         DISPLAY_DIRTY,
         CHANGED,
         CHANGED_AND_UPDATED,
-        DOCUMENT_SNAPSHOTIMAGE
+        DOCUMENT_SNAPSHOTIMAGE,
+        IDLE
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DRARINIX.EnSuiteUIUtility
@@ -30,9 +31,13 @@ namespace DRARINIX.EnSuiteUIUtility
             get { return m_sharedControls; }
         }
 
+        /// <summary>The last mouse position over the display, in its client coordinates.</summary>
+        public Point CursorPosition { get; private set; }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            CursorPosition = e.Location;
             IDisplayControlBase display = this as IDisplayControlBase;
             if (display != null)
             {
@@ -47,6 +52,7 @@ namespace DRARINIX.EnSuiteUIUtility
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            CursorPosition = e.Location;
             IDisplayControlBase display = this as IDisplayControlBase;
             if (display != null)
             {

@@ -9,5 +9,13 @@ namespace DRARINIX.EnSuiteUIUtility
         public string eFileType;
         public CADDOCSUBTYPE eCadDocSubType = CADDOCSUBTYPE.UNKNOWN;
         public ArrayList fileExtList = new ArrayList();
+
+        public void Clear()
+        {
+            eDocType = DOCUMENTTYPE.UNKNOWN;
+            eFileType = null;
+            eCadDocSubType = CADDOCSUBTYPE.UNKNOWN;
+            fileExtList.Clear();
+        }
     }
 }

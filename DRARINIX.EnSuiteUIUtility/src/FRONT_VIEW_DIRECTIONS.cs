@@ -2,8 +2,8 @@ namespace DRARINIX.EnSuiteUIUtility
 {
     /// <summary>
     /// An axis direction of the model. The settings page lists PosX..NegZ by value; the other
-    /// names are the same six directions as the view code names them (the front view normal
-    /// FRONT is -X, TOP is +Z, and so on).
+    /// names are the same six directions as the view code names them: FRONT..BOTTOM name the
+    /// view normal by the turn that brings it to the screen (FRONT is +X, TOP is +Z).
     /// </summary>
     public enum FRONT_VIEW_DIRECTIONS
     {
@@ -19,10 +19,10 @@ namespace DRARINIX.EnSuiteUIUtility
         NEGTIVE_01_DIRECTION = NegY,
         POSITIVE_001_DIRECTION = PosZ,
         NEGTIVE_001_DIRECTION = NegZ,
-        BACK = PosX,
-        FRONT = NegX,
-        RIGHT = PosY,
-        LEFT = NegY,
+        FRONT = PosX,
+        BACK = NegX,
+        LEFT = PosY,
+        RIGHT = NegY,
         TOP = PosZ,
         BOTTOM = NegZ,
     }

@@ -84,6 +84,19 @@ namespace DRARINIX.EnSuiteUIUtility
             }
         }
 
+        /// <summary>Asks where to save the document (mode is the dialog's title); null when cancelled.</summary>
+        protected string DisplaySaveAsDialog(string mode, short documentType)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                string extension = Path.GetExtension(SourceFileName);
+                dialog.Title = mode;
+                dialog.FileName = Path.GetFileName(SourceFileName);
+                dialog.Filter = string.IsNullOrEmpty(extension) ? "All Files (*.*)|*.*" : "*" + extension + "|*" + extension;
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : null;
+            }
+        }
+
         protected virtual void SetFeatureTitleAndImage(string featureName)
         {
         }

@@ -41,6 +41,13 @@ namespace DRARINIX.EnSuiteUIUtility
             {
                 Pages = ReadList("Recent_Page_List", "Page");
             }
+
+            /// <summary>Puts the page first in the list (once).</summary>
+            public static void InsertPage(string page)
+            {
+                Pages.Remove(page);
+                Pages.Insert(0, page);
+            }
         }
 
         private static List<string> ReadList(string listName, string itemName)

@@ -19,6 +19,10 @@ namespace DRARINIX.EnSuiteUIUtility
             /// <summary>True draws the background gradient over the whole view.</summary>
             public bool NeedCADBackGroundColor;
             public bool ShowCopytoClipboardNotify = true;
+            /// <summary>Shows the note on quick-view mode when a file is opened in it.</summary>
+            public bool ShowQuickViewNotifyState = true;
+            /// <summary>Cores the batch translation runs files on at once.</summary>
+            public int NoofCoresUsed = 1;
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text;
+using System.Runtime.InteropServices;
 using System.Xml;
 
 namespace DRARINIX.EnSuiteUIUtility
@@ -80,14 +81,16 @@ namespace DRARINIX.EnSuiteUIUtility
             return node;
         }
 
-        /// <summary>The UTF-8 bytes of text, each widened to a char (the multibyte form native code reads).</summary>
-        public static char[] GetUTF8EncodedBytes(string text)
+        /// <summary>
+        /// The UTF-8 bytes of text, zero-terminated, in memory that stays for the process (the
+        /// multibyte form native code reads; callers pass it on or make a string of it).
+        /// </summary>
+        public static unsafe sbyte* GetUTF8EncodedBytes(string text)
         {
-            byte[] bytes = Encoding.UTF8.GetBytes(text ?? "");
-            char[] chars = new char[bytes.Length];
-            for (int i = 0; i < bytes.Length; i++)
-                chars[i] = (char)bytes[i];
-            return chars;
+            byte[] bytes = Encoding.UTF8.GetBytes((text ?? "") + "\0");
+            IntPtr memory = Marshal.AllocHGlobal(bytes.Length);
+            Marshal.Copy(bytes, 0, memory, bytes.Length);
+            return (sbyte*)memory;
         }
     }
 }

@@ -20,6 +20,10 @@ namespace DRARINIX.EnSuiteUIUtility
         APPLICATIONINVOCATION AppInvokationMethod { get; }
         bool IsFullScreenMode { get; }
         UltraToolbarsManager ApplicationMenu { get; }
+        /// <summary>Whether a LAN licence is used offline.</summary>
+        bool GetWorkOfflineStatus();
+        /// <summary>The licensee's key strings for the translators; false when there are none.</summary>
+        bool GetKeyStrings(ref string[] keyStrings);
 
         IDocument CreateDocument(IFileFormatProcessor fileFormat);
         IDocument CreateDocument(short docType, object parameters);
@@ -29,7 +33,7 @@ namespace DRARINIX.EnSuiteUIUtility
         ArrayList GetDocumentsList();
         bool IsDocumentOpened(string fileName, ArrayList openedDocuments);
         void ViewFile(string[] fileNames, bool quickView, ArrayList accessList);
-        ArrayList FilterSearchFileList(string file);
+        ArrayList FilterSearchFileList(ArrayList files);
         string ShowPreviewPane();
 
         void InfrastructureItemsToolClick(object sender, ToolClickEventArgs e);

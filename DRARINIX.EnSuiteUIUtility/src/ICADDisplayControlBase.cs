@@ -18,6 +18,7 @@ namespace DRARINIX.EnSuiteUIUtility
         List<Pair> HighlightedList { get; }
         List<Pair> SelectedList { get; }
         void MakeRenderingContextCurrent();
+        void RefreshDisplay();
         HybridDictionary GetPickedIDs(Point pt, int pickFilter, bool isselOther);
         void ClearHighLightedEntities();
         void ClearSelectedEntities();

@@ -17,5 +17,6 @@ namespace DRARINIX.EnSuiteUIUtility
         bool ShowInNewTab { get; set; }
         string DocumentName { get; set; }
         bool IsActiveTab { get; set; }
+        void CloseDocument();
     }
 }

@@ -17,5 +17,7 @@ namespace DRARINIX.EnSuiteUIUtility
         void UpdateDocumentTools();
         IDisplayControlBase GetDisplayControl();
         void FileProperties();
+        /// <summary>Saves the document as SelectedFile (of the filter SelectedFileterText, in version SelVersion).</summary>
+        bool SaveAs(ref string SelectedFile, string SelVersion = "", string SelectedFileterText = null);
     }
 }

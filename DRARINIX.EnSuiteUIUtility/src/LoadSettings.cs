@@ -8,6 +8,9 @@ namespace DRARINIX.EnSuiteUIUtility
 
         public static LoadSettings m_LoadSettings = SettingsFile.Load<LoadSettings>("LoadSettings.xml");
 
+        /// <summary>When set, a moved node's box is refit from its geometry rather than transformed whole.</summary>
+        public static bool m_PSBoxComputation;
+
         public LoadCADSettings loadCADSettings = new LoadCADSettings();
         public SewingSettings SewTrimmedSurfacesAsSolid = new SewingSettings();
         public SearchFolderSettings searchFoldersCollection = new SearchFolderSettings();

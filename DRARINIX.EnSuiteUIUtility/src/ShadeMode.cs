@@ -13,5 +13,12 @@ namespace DRARINIX.EnSuiteUIUtility
         WIREFRAME_ONLY = wireframe,
         WIREFRAME_WITH_HIDDEN_LINE_IN_GRAY = HiddenlineGray,
         WIREFRAME_WITHOUT_HIDDEN_LINES = Hiddenlineremove,
+        // Names the geometry-kernel driver (011) uses for the shaded modes that draw edges with silhouettes.
+        Gouraudshaded = shading,
+        wireframeshadedWithEdges = wireframeshading,
+        FlatshadedWithEdges = 5,
+        // Names the CAD documents (001) use.
+        Shaded = shading,
+        SHADED_OPENGL = shading,
     }
 }

@@ -24,5 +24,9 @@ namespace DRARINIX.EnSuiteUIUtility
         SVD_RHS = Right,
         SVD_Top = Top,
         SVD_Bottom = Bottom,
+        // Names the CAD documents (001) use: the axonometric view, and the view they set before
+        // printing or saving an image when started from the file explorer.
+        Axo = Isometric,
+        eADJUST_NAX_ZAX = Isometric,
     }
 }

@@ -30,9 +30,22 @@ namespace DRARINIX.EnSuiteUIUtility
             manager.Tools[toolKey].SharedProps.Enabled = enable;
         }
 
+        public static void SetToolBarVisibleState(UltraToolbarsManager manager, string toolbarKey, bool visible)
+        {
+            manager.Toolbars[toolbarKey].Visible = visible;
+        }
+
         public static void SetToolVisibleState(UltraToolbarsManager manager, string toolKey, bool visible)
         {
             manager.Tools[toolKey].SharedProps.Visible = visible;
+        }
+
+        /// <summary>Shows or hides the group groupKey of the ribbon tab tabKey; nothing when either is missing.</summary>
+        public static void ShowHideRibbonGroup(string groupKey, string tabKey, UltraToolbarsManager manager, bool visible)
+        {
+            if (manager == null || !manager.Ribbon.Tabs.Exists(tabKey) || !manager.Ribbon.Tabs[tabKey].Groups.Exists(groupKey))
+                return;
+            manager.Ribbon.Tabs[tabKey].Groups[groupKey].Visible = visible;
         }
     }
 }

@@ -37,7 +37,7 @@ namespace LicenceServer
             {
                 return; // stopped
             }
-            string body;
+            string body = null;
             try
             {
                 XmlDocument request = new XmlDocument();
@@ -47,14 +47,14 @@ namespace LicenceServer
                     body = Result(call, "-3");
                 else if (call.LocalName == "SLIMS_GetLastErrorMessage")
                     body = Result(call, Refusal);
-                else
-                    body = Fault(Refusal);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                body = Fault(ex.Message);
             }
-            context.Response.StatusCode = body.Contains(":Fault>") ? 500 : 200;
+            // Any other call, or a request that is no SOAP call, is refused with a fault.
+            context.Response.StatusCode = (body == null) ? 500 : 200;
+            if (body == null)
+                body = "<soap:Fault><faultcode>soap:Server</faultcode><faultstring>" + Refusal + "</faultstring></soap:Fault>";
             context.Response.ContentType = "text/xml; charset=utf-8";
             byte[] bytes = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"" + SoapNs + "\"><soap:Body>" + body + "</soap:Body></soap:Envelope>");
             context.Response.ContentLength64 = bytes.Length;
@@ -66,11 +66,6 @@ namespace LicenceServer
         {
             string name = call.LocalName;
             return "<" + name + "Response xmlns=\"" + call.NamespaceURI + "\"><" + name + "Result>" + SecurityElement.Escape(value) + "</" + name + "Result></" + name + "Response>";
-        }
-
-        static string Fault(string message)
-        {
-            return "<soap:Fault><faultcode>soap:Server</faultcode><faultstring>" + SecurityElement.Escape(message) + "</faultstring></soap:Fault>";
         }
 
         public void Dispose()

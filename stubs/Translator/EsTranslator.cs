@@ -160,7 +160,7 @@ namespace Translator
             writer.WriteStartElement("Node");
             IFileItemNode fileNode = node as IFileItemNode;
             writer.WriteAttributeString("Name", fileNode != null ? fileNode.GetName() : string.Empty);
-            writer.WriteAttributeString("Type", node.GetNodeType().ToString());
+            writer.WriteAttributeString("Type", ((int)node.GetNodeType()).ToString());
             for (int i = 0; i < node.GetChildCount(); i++)
                 WriteNode(writer, node.GetChild(i));
             writer.WriteEndElement();

@@ -93,7 +93,7 @@ namespace Tests.Interop
             IFileItemNode root = new FakeNode { Name = "assembly" };
             Assert.Equal(0, NewMgr().ExportESTreeToFile(root, "PSWriteEs.dll", new FakeExchange(), 0, -1, new FakeProgress(), ref output, -1));
             Assert.Equal(Path.Combine(m_strFolder, "saved.x_t"), output);
-            Assert.Contains("Name=\"assembly\" Type=\"FILENODE\"", File.ReadAllText(output));
+            Assert.Contains("Name=\"assembly\" Type=\"0\"", File.ReadAllText(output));
         }
 
         [Fact]

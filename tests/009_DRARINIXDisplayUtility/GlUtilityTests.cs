@@ -184,6 +184,7 @@ namespace Tests.DisplayUtility
             public void ClearDocumentProperties() { }
             public void AttachCallBackFunction() { }
             public void DetactCallBackFunction() { }
+            public void CloseDocument() { }
             public SetDocumentProperties SetProperty { get { return null; } }
             public StoreDocumentProperties StoreProperty { get { return null; } }
             public bool ShowInNewTab { get; set; }

@@ -718,12 +718,12 @@ namespace DRARINIX.TalviNix.CCECADControls
                 }
                 
                 double[] arrowDirection = GetDirection();
-                double[] rotation;
-                double[] translation;
-                double[] zoom;
+                double[] rotation = new double[3];
+                double[] translation = new double[3];
+                double[] zoom = new double[3];
                 // The arrow is drawn through the display's current rotation, translation and zoom
                 // so it lines up with the model view.
-                displayControl.GetCurrentTransformation(out rotation, out translation, out zoom);
+                displayControl.GetCurrentTransformation(ref rotation, ref translation, ref zoom);
                 ScreenTransforms screenTransforms = new ScreenTransforms(rotation, translation, zoom);
 
                 CoreProfileUtility.GLSettingsOn();

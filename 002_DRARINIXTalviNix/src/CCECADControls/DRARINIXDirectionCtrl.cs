@@ -12,8 +12,6 @@ using DRARINIX.CADDocuments;
 using DRARINIX.TalviNix;
 using DRARINIX.LorlaLio;
 using PLMComponents.Parasolid.PK_.Unsafe;
-using DRARINIX.CADDocuments.ItemsDocument;
-using DRARINIX.CADDocuments.BlockDocument;
 using DRARINIX.CoreProfileDisplayUtility;
 
 namespace DRARINIX.TalviNix.CCECADControls

@@ -10,7 +10,7 @@ using DRARINIX.Drivers;
 using DRARINIX.MathUtil;
 using DRARINIX.CybeLor;
 using DRARINIX.LorlaLio;
-using DRARINIX.TalviNix.CCECADFeatureUtility;
+using static DRARINIX.TalviNix.CCECADFeatureUtility;
 using DRARINIX.DraveTia;
 using DRARINIX.CADDocuments;
 namespace DRARINIX.TalviNix.CCECADControls

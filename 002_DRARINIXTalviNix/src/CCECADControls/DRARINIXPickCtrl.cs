@@ -7,8 +7,6 @@ using Infragistics.Shared;
 using Infragistics.Win;
 using DRARINIX.LorlaLio;
 using DRARINIX.CADDocuments;
-using DisplayComponent;
-using DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
 using MathUtil = DRARINIX.MathUtil;
 using System.Web.UI;

@@ -16,7 +16,6 @@ using DRARINIX.DraveTia;
 using DRARINIX.CADDocuments;
 using System.Drawing;
 using DRARINIX.MathUtil;
-using DRARINIX.CCEGLTK;
 using UnifiedInterop;
 #endregion
 namespace DRARINIX.TalviNix.CCECADControls {

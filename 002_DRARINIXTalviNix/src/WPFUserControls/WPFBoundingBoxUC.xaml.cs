@@ -1,7 +1,5 @@
-using DRARINIX.TalviNix.CCECADComands;
 using DRARINIX.TalviNix.CCECADControls;
 using DRARINIX.LorlaLio;
-using DRARINIX.Common;
 using System.Windows;
 using System.Windows.Controls;
 

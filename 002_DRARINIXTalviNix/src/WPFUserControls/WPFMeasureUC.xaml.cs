@@ -8,21 +8,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Media3D;
 using System.Windows.Threading;
 using System.Xml.Serialization;
-using DRARINIX.CCECADControls;
 using DRARINIX.TalviNix;
-using DRARINIX_APP_FEATURES.SDAIPartObjViewerHelper;
-using DRARINIX_APP_FEATURES.WPFUserControls;
-using NS_DRARINIX_SESSION;
-using NS_CPDISPLAYUTILITY;
-using NS_DESIGN_UTILITY;
-using NS_DMS_DICTIONARY;
-using NS_ENTITY;
-using NS_EXCHANGE_CADDATA;
-using NS_EXCHANGE_DATA;
-using NS_IModelAdaptor;
-using NS_IModelAdaptor_UI;
-using NS_IevloModelInterface;
-using NS_SDAIPARTQUERY;
 
 
 namespace DRARINIX.TalviNix.WPFUserControls

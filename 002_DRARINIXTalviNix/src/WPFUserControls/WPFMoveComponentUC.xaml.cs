@@ -1,4 +1,3 @@
-using DRARINIX.TalviNix.CCECADComands;
 using DRARINIX.TalviNix.CCECADControls;
 using DRARINIX.LorlaLio;
 using System.Windows;

@@ -1,5 +1,3 @@
-using DRARINIX.BaseCommands;
-using DRARINIX.TalviNix.CCECADComands;
 using DRARINIX.TalviNix.CCECADControls;
 using DRARINIX.LorlaLio;
 using System.Windows;

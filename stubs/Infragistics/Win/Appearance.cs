@@ -20,6 +20,7 @@ namespace Infragistics.Win
         public override Color BackColor { get { return backColor; } set { backColor = value; NotifyChanged(); } }
         public override Color ForeColor { get { return foreColor; } set { foreColor = value; NotifyChanged(); } }
         public override object Image { get { return image; } set { image = value; NotifyChanged(); } }
+        public string Key { get; set; }
         public Color BackColor2 { get; set; }
         public Color BorderColor { get; set; }
         public Color BorderColor2 { get; set; }

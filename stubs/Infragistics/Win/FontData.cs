@@ -7,6 +7,12 @@ namespace Infragistics.Win
         public string Name { get; set; }
         public float SizeInPoints { get; set; }
         public DefaultableBoolean Bold { get; set; }
+
+        public string BoldAsString
+        {
+            get { return Bold.ToString(); }
+            set { Bold = (DefaultableBoolean)System.Enum.Parse(typeof(DefaultableBoolean), value, true); }
+        }
         public DefaultableBoolean Italic { get; set; }
         public DefaultableBoolean Underline { get; set; }
     }

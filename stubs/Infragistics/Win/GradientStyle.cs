@@ -3,6 +3,6 @@ namespace Infragistics.Win
 {
     public enum GradientStyle
     {
-        Default, None, Vertical, Horizontal, GlassTop37, GlassTop50
+        Default, None, Vertical, Horizontal, GlassTop37, GlassTop50, GlassLeft37, GlassRight37, GlassRight50, VerticalWithGlassLeft50, VerticalWithGlassBottom50, GlassTop50Bright, GlassTop37Bright, WindowsVista, VerticalWithGlassTop50, VerticalBump, Horizontal3DWithReflection
     }
 }

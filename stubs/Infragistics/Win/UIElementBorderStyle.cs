@@ -3,6 +3,6 @@ namespace Infragistics.Win
 {
     public enum UIElementBorderStyle
     {
-        Default, None, Solid, InsetSoft, Inset, Raised, Rounded1, RaisedSoft, Etched, Dotted, Dashed
+        Default, None, Solid, InsetSoft, Inset, Raised, Rounded1, RaisedSoft, Etched, Dotted, Dashed, RoundedSoft, Etched3D
     }
 }

@@ -3,6 +3,6 @@ namespace Infragistics.Win
 {
     public enum UIElementButtonStyle
     {
-        Default, Flat, Button, Office2007ScrollbarButton, Office2007Button
+        Default, Flat, Button, Office2007ScrollbarButton, Office2007Button, Office2007RibbonButton, FlatBorderless, Borderless, WindowsXPCommandButton, Office2003ToolbarButton
     }
 }

@@ -17,6 +17,13 @@ namespace Infragistics.Win
         public object DataValue { get; set; }
         public string DisplayText { get; set; }
         public object Tag { get; set; }
+        private Appearance appearance;
+
+        public Appearance Appearance
+        {
+            get { return appearance ?? (appearance = new Appearance()); }
+            set { appearance = value; }
+        }
 
         public override string ToString()
         {

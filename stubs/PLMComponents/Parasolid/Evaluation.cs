@@ -158,6 +158,30 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return ERROR.code_t.no_errors;
         }
 
+        /// <summary>Where two curves cross, with the parameter on each; answered for two lines.</summary>
+        public static ERROR.code_t intersect_curve(CURVE_t first, CURVE_t second, int* n_points, VECTOR_t** points, double** first_params, double** second_params)
+        {
+            *n_points = 0;
+            var a = Kernel.Get(first.Value, CLASS_t.CURVE);
+            var b = Kernel.Get(second.Value, CLASS_t.CURVE);
+            if (a == null || b == null) return Kernel.BadTag("CURVE.intersect_curve");
+            if (a.Class != CLASS_t.LINE || b.Class != CLASS_t.LINE) return Kernel.NotDone("CURVE.intersect_curve");
+            double[] p = a.Doubles.Take(3).ToArray(), u = a.Doubles.Skip(3).Take(3).ToArray();
+            double[] q = b.Doubles.Take(3).ToArray(), v = b.Doubles.Skip(3).Take(3).ToArray();
+            var n = Kernel.Cross(u, v);
+            double nn = Kernel.Dot(n, n);
+            if (nn <= 1e-24) return ERROR.code_t.no_errors;
+            var w = Kernel.Sub(q, p);
+            double s = Kernel.Dot(Kernel.Cross(w, v), n) / nn, t = Kernel.Dot(Kernel.Cross(w, u), n) / nn;
+            var hit = Kernel.Add(p, u, s);
+            if (Kernel.Length(Kernel.Sub(hit, Kernel.Add(q, v, t))) > Math.Max(Kernel.Precision, 1e-6)) return ERROR.code_t.no_errors;
+            *n_points = 1;
+            *points = Kernel.Array(new[] { new VECTOR_t(hit) });
+            *first_params = Kernel.Array(new[] { s });
+            *second_params = Kernel.Array(new[] { t });
+            return ERROR.code_t.no_errors;
+        }
+
         /// <summary>Lines are unbounded (the interval is the kernel's size box); circles and ellipses run 0 to 2 pi.</summary>
         public static ERROR.code_t ask_interval(CURVE_t curve, INTERVAL_t* interval)
         {

@@ -47,16 +47,16 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         internal static bool MemoryRegistered;
         internal static double Precision = 1e-8;
         internal static int CurrentPartition;
+        internal static int Threads = 1;
         internal static readonly Dictionary<int, Ent> Ents = new Dictionary<int, Ent>();
         internal static readonly Dictionary<int, List<BB.Event>> BBEvents = new Dictionary<int, List<BB.Event>>();
-        internal static readonly Dictionary<int, DELTA_t> PmarkDeltas = new Dictionary<int, DELTA_t>();
         static int nextTag = 1;
 
         internal static void Reset()
         {
             Ents.Clear();
             BBEvents.Clear();
-            PmarkDeltas.Clear();
+            MARK.States.Clear();
             nextTag = 1;
             CurrentPartition = 0;
         }
@@ -226,6 +226,8 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         #endregion
 
         #region the kernel's text form of entities
+        // The signature line, then one line per entity:
+        // tag|class|body|owner|partition|type|geom|kids,...|ints,...|doubles,...|text (URI-escaped).
         internal const string Signature = "PLMCOMPONENTS-STANDIN-PART 1";
 
         internal static string Write(IEnumerable<Ent> ents)

@@ -25,9 +25,16 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
     public static unsafe partial class TOPOL
     {
         public struct track_r_t { public int n_track_records; public void* track_records; }
-        public struct local_r_t { public int n_results; public void* results; }
+        public struct local_r_t { public local_status_t status; public int n_results; public void* results; }
+
+        public enum local_status_t { success = 0, failure = 1 }
+
+        /// <summary>The good local status under its other name.</summary>
+        public static class local_check_t { public const local_status_t PK_TOPOL_local_ok_c = local_status_t.success; }
 
         public static ERROR.code_t track_r_f(track_r_t* track) { track->n_track_records = 0; return ERROR.code_t.no_errors; }
+        public static ERROR.code_t track_r_f(ref track_r_t track) { track.n_track_records = 0; return ERROR.code_t.no_errors; }
+        public static ERROR.code_t local_r_f(ref local_r_t local) { local.n_results = 0; return ERROR.code_t.no_errors; }
         public static ERROR.code_t local_r_f(local_r_t* local) { local->n_results = 0; return ERROR.code_t.no_errors; }
 
         public static ERROR.code_t delete_redundant(TOPOL_t topol) => Kernel.Get(topol.Value) == null ? Kernel.BadTag("TOPOL.delete_redundant") : ERROR.code_t.no_errors;
@@ -86,8 +93,9 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public struct boolean_o_t
         {
             public boolean_function_t function;
-            public LOGICAL_t allow_disjoint;
-            public boolean_o_t(bool defaults) { function = boolean_function_t.unite; allow_disjoint = LOGICAL_t.@false; }
+            public LOGICAL_t allow_disjoint, merge_imprinted;
+            public double default_tol, max_tol;
+            public boolean_o_t(bool defaults) { function = boolean_function_t.unite; allow_disjoint = merge_imprinted = LOGICAL_t.@false; default_tol = max_tol = 0; }
         }
 
         public struct section_o_t
@@ -180,8 +188,9 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
     public static unsafe partial class FACE
     {
-        public struct identify_blends_o_t { public LOGICAL_t want_radii; public identify_blends_o_t(bool defaults) { want_radii = LOGICAL_t.@false; } }
-        public struct identify_blends_r_t { public int n_blend_facesets; public array_t* blend_facesets; public double* blend_radii; }
+        public struct identify_blends_o_t { public LOGICAL_t want_radii; public double_constraint_t limit_radii; public identify_blends_o_t(bool defaults) { want_radii = LOGICAL_t.@false; limit_radii = default(double_constraint_t); } }
+        public struct identifier_array_t { public int length; public FACE_t* array; }
+        public struct identify_blends_r_t { public int n_blend_facesets; public identifier_array_t* blend_facesets; public double* blend_radii; }
         public struct classify_details_o_t { public int max_details; public classify_details_o_t(bool defaults) { max_details = 0; } }
         public struct classify_details_r_t { public int n_detail_defs; public detail_def_t* detail_defs; }
         public struct delete_blends_o_t { public int unused; public delete_blends_o_t(bool defaults) { unused = 0; } }
@@ -201,6 +210,9 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         public static ERROR.code_t identify_blends(int n_faces, FACE_t[] faces, blend_identify_t identify, identify_blends_o_t* options, identify_blends_r_t* results)
+        { *results = default(identify_blends_r_t); return Kernel.NotDone("FACE.identify_blends"); }
+
+        public static ERROR.code_t identify_blends(int n_faces, FACE_t* faces, blend_identify_t identify, identify_blends_o_t* options, identify_blends_r_t* results)
         { *results = default(identify_blends_r_t); return Kernel.NotDone("FACE.identify_blends"); }
 
         public static ERROR.code_t identify_blends_r_f(identify_blends_r_t* results) { *results = default(identify_blends_r_t); return ERROR.code_t.no_errors; }

@@ -26,6 +26,8 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             public UCOPWR.f_t ucopwr;
         }
 
+        static readonly string[] SystemAttdefs = { "SDL/TYSA_COLOUR", "SDL/TYSA_COLOUR_2", "SDL/TYSA_TRANSLUCENCY" };
+
         public struct start_o_t
         {
             public LOGICAL_t journalling;
@@ -51,6 +53,9 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             Kernel.Reset();
             Kernel.Started = true;
             Kernel.CurrentPartition = Kernel.New(CLASS_t.PARTITION).Tag;
+            // The kernel's system attribute definitions, made in the same order every session so
+            // that their tags stay the same across a restart.
+            foreach (var name in SystemAttdefs) Kernel.New(CLASS_t.ATTDEF).Text = name;
             return ERROR.code_t.no_errors;
         }
 
@@ -62,6 +67,15 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             Kernel.Frustrum.fstop?.Invoke(&ifail);
             Kernel.Started = false;
             Kernel.Reset();
+            return ERROR.code_t.no_errors;
+        }
+
+        /// <summary>How many threads the kernel may use; the stand-in keeps the number and works on one.</summary>
+        public static ERROR.code_t set_smp(int n_threads)
+        {
+            if (!Kernel.Started) return Kernel.NotStarted("SESSION.set_smp");
+            if (n_threads < 1) return Kernel.Fail(ERROR.code_t.bad_value, "SESSION.set_smp");
+            Kernel.Threads = n_threads;
             return ERROR.code_t.no_errors;
         }
 

@@ -83,3 +83,12 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         };
     }
 }
+
+namespace PLMComponents.Parasolid.PK_.Unsafe
+{
+    // Counted arrays of tags.
+    public unsafe struct TOPOL_array_t { public int length; public TOPOL_t* array; }
+    public unsafe struct FACE_array_t { public int length; public FACE_t* array; }
+    public unsafe struct SHELL_array_t { public int length; public SHELL_t* array; }
+    public unsafe struct BODY_array_t { public int length; public BODY_t* array; }
+}

@@ -3,6 +3,6 @@ namespace Infragistics.Win.IGControls
 {
     public enum MenuStyle
     {
-        Default, Standard, OfficeXp, Office2003, VisualStudio2005
+        Default, Standard, OfficeXp, Office2003, VisualStudio2005, ExplorerBar
     }
 }

@@ -3,6 +3,6 @@ namespace Infragistics.Win.Misc
 {
     public enum GroupBoxBorderStyle
     {
-        Default, None, Rectangular3D, RectangularInset, RectangularSolid, Rounded, RoundedSolid, HeaderSolid, HeaderDouble
+        Default, None, Rectangular3D, RectangularInset, RectangularSolid, Rounded, RoundedSolid, HeaderSolid, HeaderDouble, RoundedSoft, RectangleSolid, Rounded4
     }
 }

@@ -38,5 +38,7 @@ namespace Infragistics.Win.Misc
         public bool ShowOutline { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
         public bool UseAppStyling { get; set; }
+        public DefaultableBoolean UseHotTracking { get; set; }
+        public System.Drawing.Size ImageSize { get; set; }
     }
 }

@@ -9,6 +9,12 @@ namespace Infragistics.Win.UltraWinEditors
     {
         public event EventHandler Changed;
 
+        /// <summary>The button of the given key, or null.</summary>
+        public EditorButtonBase this[string key]
+        {
+            get { return Find(button => button.Key == key); }
+        }
+
         public new void Add(EditorButtonBase button)
         {
             base.Add(button);

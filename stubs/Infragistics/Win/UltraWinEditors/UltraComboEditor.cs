@@ -12,6 +12,8 @@ namespace Infragistics.Win.UltraWinEditors
 
         public UltraComboEditor()
         {
+            // Infragistics controls take a transparent BackColor.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             items.Changed += delegate
             {
                 base.Items.Clear();
@@ -33,6 +35,14 @@ namespace Infragistics.Win.UltraWinEditors
         }
 
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
+        public Appearance Appearance { get; set; }
+        public UIElementBorderStyle BorderStyle { get; set; }
+
+        public new ValueListItem SelectedItem
+        {
+            get { return base.SelectedItem as ValueListItem; }
+            set { base.SelectedItem = value; }
+        }
 
         /// <summary>The text shown while nothing is selected.</summary>
         public string NullText { get; set; }

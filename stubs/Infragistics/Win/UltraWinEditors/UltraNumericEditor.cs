@@ -25,6 +25,8 @@ namespace Infragistics.Win.UltraWinEditors
 
         public UltraNumericEditor()
         {
+            // Infragistics controls take a transparent BackColor.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             textBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
             textBox.Leave += delegate { CommitText(); };
             textBox.KeyDown += TextBox_KeyDown;

@@ -19,6 +19,8 @@ namespace Infragistics.Win.UltraWinEditors
 
         public UltraOptionSet()
         {
+            // Infragistics controls take a transparent BackColor.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             items.Changed += delegate { BuildButtons(); };
         }
 

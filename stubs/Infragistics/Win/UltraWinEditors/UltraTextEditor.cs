@@ -11,6 +11,8 @@ namespace Infragistics.Win.UltraWinEditors
 
         public UltraTextEditor()
         {
+            // Infragistics controls take a transparent BackColor.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public Appearance Appearance
@@ -24,9 +26,85 @@ namespace Infragistics.Win.UltraWinEditors
             }
         }
 
+        /// <summary>Raised when the text changes.</summary>
+        public event System.EventHandler ValueChanged;
+
+        /// <summary>Raised when the editor loses focus.</summary>
+        public event System.EventHandler AfterExitEditMode;
+
+        public ScrollBars Scrollbars
+        {
+            get { return ScrollBars; }
+            set { ScrollBars = value; }
+        }
+
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (ValueChanged != null)
+                ValueChanged(this, e);
+        }
+
+        protected override void OnLeave(System.EventArgs e)
+        {
+            base.OnLeave(e);
+            if (AfterExitEditMode != null)
+                AfterExitEditMode(this, e);
+        }
+
         public bool UseAppStyling { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
+        public DefaultableBoolean UseFlatMode { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
+
+        /// <summary>The text shown, as the editor's value.</summary>
+        public object Value
+        {
+            get { return Text; }
+            set { Text = value == null ? string.Empty : value.ToString(); }
+        }
+
+        private EditorButtonsCollection buttonsRight;
+
+        /// <summary>The buttons at the right; a drop-down button belongs to this editor once added, and a click on the editor opens it.</summary>
+        public EditorButtonsCollection ButtonsRight
+        {
+            get
+            {
+                if (buttonsRight == null)
+                {
+                    buttonsRight = new EditorButtonsCollection();
+                    buttonsRight.Changed += delegate
+                    {
+                        foreach (EditorButtonBase button in buttonsRight)
+                            if (button is DropDownEditorButton)
+                                ((DropDownEditorButton)button).Editor.Owner = this;
+                    };
+                }
+                return buttonsRight;
+            }
+        }
+
+        /// <summary>Raised before one of this editor's drop-down buttons opens.</summary>
+        public event BeforeEditorButtonDropDownEventHandler BeforeEditorButtonDropDown;
+
+        internal void RaiseBeforeEditorButtonDropDown(BeforeEditorButtonDropDownEventArgs e)
+        {
+            if (BeforeEditorButtonDropDown != null)
+                BeforeEditorButtonDropDown(this, e);
+        }
+
+        protected override void OnClick(System.EventArgs e)
+        {
+            base.OnClick(e);
+            if (buttonsRight != null)
+                foreach (EditorButtonBase button in buttonsRight)
+                    if (button is DropDownEditorButton)
+                    {
+                        ((DropDownEditorButton)button).DropDown();
+                        break;
+                    }
+        }
 
         public void BeginInit()
         {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinListView
 {
-    public class UltraListView : ListBox, ISupportInitialize
+    public partial class UltraListView : ListBox, ISupportInitialize
     {
         private readonly UltraListViewItemsCollection items;
         private readonly UltraListViewItemSettings itemSettings = new UltraListViewItemSettings();
@@ -16,6 +16,8 @@ namespace Infragistics.Win.UltraWinListView
         public UltraListView()
         {
             items = new UltraListViewItemsCollection(this);
+            // Like the list view it stands in for, several items can be selected (extended selection).
+            SelectionMode = SelectionMode.MultiExtended;
         }
 
         public new UltraListViewItemsCollection Items

@@ -4,7 +4,7 @@ using System;
 
 namespace Infragistics.Win.UltraWinListView
 {
-    public class UltraListViewItem : IDisposable
+    public partial class UltraListViewItem : IDisposable
     {
         private Appearance appearance;
 

@@ -4,5 +4,8 @@ namespace Infragistics.Win.UltraWinListView
     public class UltraListViewItemSettings
     {
         public SelectionType SelectionType { get; set; }
+        public bool SubItemsVisibleInToolTipByDefault { get; set; }
+        public bool HideSelection { get; set; }
+        public Appearance SelectedAppearance { get; set; }
     }
 }

@@ -14,8 +14,28 @@ namespace Infragistics.Win.UltraWinListView
             this.owner = owner;
         }
 
+        /// <summary>The list view of the items.</summary>
+        public UltraListView Control
+        {
+            get { return owner as UltraListView; }
+        }
+
+        public UltraListViewItem Add(string key, object value)
+        {
+            UltraListViewItem item = new UltraListViewItem(value, null);
+            item.Key = key;
+            Add(item);
+            return item;
+        }
+
+        public bool Exists(string key)
+        {
+            return Find(item => item.Key == key) != null;
+        }
+
         public new void Add(UltraListViewItem item)
         {
+            item.Control = Control;
             base.Add(item);
             owner.Items.Add(item);
         }

@@ -4,5 +4,6 @@ namespace Infragistics.Win.UltraWinListView
     public class UltraListViewListSettings
     {
         public bool MultiColumn { get; set; }
+        public System.Drawing.Size ImageSize { get; set; }
     }
 }

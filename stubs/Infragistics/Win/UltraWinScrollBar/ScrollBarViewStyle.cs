@@ -6,5 +6,6 @@ namespace Infragistics.Win.UltraWinScrollBar
         Default,
         Standard,
         Office2007,
+        Office2010,
     }
 }

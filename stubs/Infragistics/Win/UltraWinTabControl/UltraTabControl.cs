@@ -18,9 +18,12 @@ namespace Infragistics.Win.UltraWinTabControl
         private Appearance appearance;
 
         public event SelectedTabChangedEventHandler SelectedTabChanged;
+        public event ActiveTabChangedEventHandler ActiveTabChanged;
 
         public UltraTabControl()
         {
+            // Infragistics controls take a transparent BackColor.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             tabs = new UltraTabsCollection(this);
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
         }
@@ -44,6 +47,8 @@ namespace Infragistics.Win.UltraWinTabControl
                 Invalidate();
                 if (SelectedTabChanged != null)
                     SelectedTabChanged(this, new SelectedTabChangedEventArgs(value, previous));
+                if (ActiveTabChanged != null)
+                    ActiveTabChanged(this, new ActiveTabChangedEventArgs(value, previous));
             }
         }
 
@@ -54,6 +59,8 @@ namespace Infragistics.Win.UltraWinTabControl
         }
 
         /// <summary>Wizard hides the tab headers.</summary>
+        public NavigationStyle NavigationStyle { get; set; }
+
         public UltraTabControlStyle Style
         {
             get { return style; }

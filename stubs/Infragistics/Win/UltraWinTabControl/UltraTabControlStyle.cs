@@ -3,6 +3,6 @@ namespace Infragistics.Win.UltraWinTabControl
 {
     public enum UltraTabControlStyle
     {
-        Default, Flat, Wizard, Office2007Ribbon, VisualStudio2005, PropertyPage, Office2003
+        Default, Flat, Wizard, Office2007Ribbon, VisualStudio2005, PropertyPage, Office2003, Office2010Ribbon
     }
 }

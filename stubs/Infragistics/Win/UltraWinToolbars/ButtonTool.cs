@@ -8,5 +8,11 @@ namespace Infragistics.Win.UltraWinToolbars
             : base(key)
         {
         }
+
+        public string CustomizedCaption
+        {
+            get { return SharedProps.Caption; }
+            set { SharedProps.Caption = value; }
+        }
     }
 }

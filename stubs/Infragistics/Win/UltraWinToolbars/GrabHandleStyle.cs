@@ -3,6 +3,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
     public enum GrabHandleStyle
     {
-        Default, None, Office2000, OfficeXP
+        Default, None, Office2000, OfficeXP, Hidden
     }
 }

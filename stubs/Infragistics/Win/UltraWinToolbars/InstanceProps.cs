@@ -6,5 +6,7 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         public int Width { get; set; }
         public string Caption { get; set; }
+        /// <summary>True puts a separator before the tool.</summary>
+        public bool IsFirstInGroup { get; set; }
     }
 }

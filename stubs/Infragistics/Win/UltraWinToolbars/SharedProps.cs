@@ -32,6 +32,9 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         public string ToolTipText { get; set; }
+        public int Width { get; set; }
+        public System.Windows.Forms.Shortcut Shortcut { get; set; }
+        public ToolDisplayStyle DisplayStyle { get; set; }
 
         public AppearancesSmall AppearancesSmall
         {

@@ -11,6 +11,11 @@ namespace Infragistics.Win.UltraWinToolbars
         {
         }
 
+        public StateButtonTool(string key, string customizerCaption)
+            : base(key)
+        {
+        }
+
         public bool Checked
         {
             get { return RootTool == this ? isChecked : ((StateButtonTool)RootTool).Checked; }

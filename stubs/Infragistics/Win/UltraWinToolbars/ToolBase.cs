@@ -1,5 +1,7 @@
 // Stand-in for Infragistics' Infragistics.Win.UltraWinToolbars.ToolBase (commercial WinForms library, served by no registry).
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
@@ -20,8 +22,46 @@ namespace Infragistics.Win.UltraWinToolbars
         public string Key { get; private set; }
         public object Tag { get; set; }
 
+        /// <summary>Whether the tool is being edited (its drop down or text has the focus).</summary>
+        public bool IsActiveTool { get; internal set; }
+
         /// <summary>The manager this tool belongs to (set when it is added to the manager or one of its toolbars).</summary>
-        public UltraToolbarsManager ToolbarsManager { get; internal set; }
+        private UltraToolbarsManager toolbarsManager;
+
+        public UltraToolbarsManager ToolbarsManager
+        {
+            get { return toolbarsManager; }
+            internal set
+            {
+                toolbarsManager = value;
+                OnManagerSet();
+            }
+        }
+
+        /// <summary>The toolbar, menu or manager whose tools collection holds this tool.</summary>
+        public object Owner { get; internal set; }
+
+        /// <summary>Where the tool was last shown, in its toolbar's coordinates.</summary>
+        public Rectangle Bounds { get; internal set; }
+
+        public int Height
+        {
+            get { return Bounds.Height; }
+        }
+
+        public int WidthResolved
+        {
+            get { return Bounds.Width; }
+        }
+
+        public AccessibleRole AccessibleRoleResolved
+        {
+            get { return this is PopupMenuTool ? AccessibleRole.MenuItem : AccessibleRole.PushButton; }
+        }
+
+        internal virtual void OnManagerSet()
+        {
+        }
 
         /// <summary>The root tool of this key in the manager (this tool when it is the root or not in a manager).</summary>
         public ToolBase RootTool

@@ -10,7 +10,7 @@ namespace Infragistics.Win.UltraWinToolbars
             Tool = tool;
         }
 
-        /// <summary>The clicked tool (the manager's root tool of that key).</summary>
+        /// <summary>The clicked tool: the toolbar's or menu's tool, whose Owner tells where it was clicked.</summary>
         public ToolBase Tool { get; private set; }
     }
 }

@@ -16,5 +16,11 @@ namespace Infragistics.Win.UltraWinToolbars
         public int PaddingRight { get; set; }
         public int PaddingLeft { get; set; }
         public Appearance Appearance { get; set; }
+        public Appearance HotTrackAppearance { get; set; }
+        public Appearance PressedAppearance { get; set; }
+        public UIElementBorderStyle BorderStyleDocked { get; set; }
+        public DefaultableBoolean UseLargeImages { get; set; }
+        public int ToolSpacing { get; set; }
+        public Appearance ToolAppearance { get; set; }
     }
 }

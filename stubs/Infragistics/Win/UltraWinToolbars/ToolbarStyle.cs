@@ -3,6 +3,6 @@ namespace Infragistics.Win.UltraWinToolbars
 {
     public enum ToolbarStyle
     {
-        Default, Office2000, OfficeXP, Office2003, Office2007, VisualStudio2005, Office2010
+        Default, Office2000, OfficeXP, Office2003, Office2007, VisualStudio2005, Office2010, Plain
     }
 }

@@ -4,7 +4,7 @@ using System.Drawing;
 namespace Infragistics.Win.UltraWinToolbars
 {
     /// <summary>A toolbar: the tool instances shown in one row of a dock area.</summary>
-    public class UltraToolbar
+    public class UltraToolbar : UltraToolbarBase
     {
         private readonly ToolsCollection tools;
         private readonly ToolbarSettings settings = new ToolbarSettings();
@@ -33,6 +33,15 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             get { return tools; }
         }
+
+        public ToolsCollection NonInheritedTools
+        {
+            get { return tools; }
+        }
+
+        /// <summary>The size the toolbar was last shown at.</summary>
+        public int Width { get; internal set; }
+        public int Height { get; internal set; }
 
         public ToolbarSettings Settings
         {

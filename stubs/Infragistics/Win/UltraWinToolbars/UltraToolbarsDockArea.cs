@@ -1,6 +1,7 @@
 // Stand-in for Infragistics' Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea (commercial WinForms library, served by
 // no registry): shows the manager's toolbars of its side as tool strips whose items raise the tools' events.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -13,6 +14,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public UltraToolbarsDockArea()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public UltraToolbarsManager ToolbarsManager
@@ -48,26 +50,119 @@ namespace Infragistics.Win.UltraWinToolbars
             Controls.Clear();
             if (toolbarsManager == null)
                 return;
+            bool ribbonShown = dockedPosition == DockedPosition.Top && toolbarsManager.Ribbon.Visible;
+            if (ribbonShown)
+                BuildRibbon();
             foreach (UltraToolbar toolbar in toolbarsManager.Toolbars)
             {
                 if (toolbar.DockedPosition != dockedPosition || !toolbar.Visible)
                     continue;
                 ToolStrip strip = new ToolStrip();
                 strip.GripStyle = ToolStripGripStyle.Hidden;
-                strip.Dock = DockStyle.Fill;
+                strip.Dock = ribbonShown ? DockStyle.Bottom : DockStyle.Fill;
                 strip.Text = toolbar.Text;
-                foreach (ToolBase tool in toolbar.Tools)
-                {
-                    ToolStripItem item = CreateItem(tool);
-                    if (item != null)
-                        strip.Items.Add(item);
-                }
+                AddItems(strip.Items, toolbar.Tools, toolbarsManager);
                 Controls.Add(strip);
+                if (ribbonShown)
+                    Height += strip.PreferredSize.Height;
+                toolbar.Width = strip.PreferredSize.Width;
+                toolbar.Height = strip.PreferredSize.Height;
+                foreach (ToolStripItem item in strip.Items)
+                {
+                    ToolBase tool = item.Tag as ToolBase;
+                    if (tool != null)
+                        tool.Bounds = item.Bounds;
+                }
             }
         }
 
-        private ToolStripItem CreateItem(ToolBase tool)
+        private string selectedRibbonTab;
+
+        private void BuildRibbon()
         {
+            TabControl tabs = new TabControl();
+            tabs.Dock = DockStyle.Top;
+            foreach (RibbonTab tab in toolbarsManager.Ribbon.Tabs)
+            {
+                if (!tab.Visible)
+                    continue;
+                TabPage page = new TabPage(tab.Caption);
+                page.Name = tab.Key;
+                ToolStrip strip = new ToolStrip();
+                strip.GripStyle = ToolStripGripStyle.Hidden;
+                strip.Dock = DockStyle.Fill;
+                foreach (RibbonGroup group in tab.Groups)
+                {
+                    if (!group.Visible)
+                        continue;
+                    if (strip.Items.Count > 0)
+                        strip.Items.Add(new ToolStripSeparator());
+                    AddItems(strip.Items, group.Tools, toolbarsManager);
+                }
+                page.Controls.Add(strip);
+                tabs.TabPages.Add(page);
+                if (tab.Key == selectedRibbonTab)
+                    tabs.SelectedTab = page;
+            }
+            tabs.Height = 52;
+            tabs.SelectedIndexChanged += delegate { selectedRibbonTab = tabs.SelectedTab == null ? null : tabs.SelectedTab.Name; };
+            Controls.Add(tabs);
+            Height = tabs.Height;
+        }
+
+        /// <summary>Adds an item per tool, with a separator before each tool that starts a group.</summary>
+        internal static void AddItems(ToolStripItemCollection items, IEnumerable<ToolBase> tools, UltraToolbarsManager toolbarsManager)
+        {
+            foreach (ToolBase tool in tools)
+            {
+                ToolStripItem item = CreateItem(tool, toolbarsManager);
+                if (item == null)
+                    continue;
+                if (tool.InstanceProps.IsFirstInGroup && items.Count > 0)
+                    items.Add(new ToolStripSeparator());
+                item.Tag = tool;
+                items.Add(item);
+            }
+        }
+
+        private static ToolStripItem CreateItem(ToolBase tool, UltraToolbarsManager toolbarsManager)
+        {
+            PopupMenuTool menuTool = tool as PopupMenuTool;
+            if (menuTool != null)
+            {
+                ToolStripDropDownItem menu = menuTool.DropDownArrowStyle == DropDownArrowStyle.Segmented
+                    ? (ToolStripDropDownItem)new ToolStripSplitButton() : new ToolStripDropDownButton();
+                menu.DropDownItems.Add(new ToolStripSeparator());
+                menu.DropDownOpening += delegate
+                {
+                    menu.DropDownItems.Clear();
+                    if (menuTool.OnBeforeToolDropdown())
+                        AddItems(menu.DropDownItems, menuTool.Tools, toolbarsManager);
+                };
+                menu.DropDownClosed += delegate { menuTool.OnAfterToolCloseup(); };
+                ToolStripSplitButton split = menu as ToolStripSplitButton;
+                if (split != null)
+                    split.ButtonClick += delegate { menuTool.OnToolClick(); toolbarsManager.OnToolClick(tool); };
+                tool.SharedProps.Changed += delegate { Apply(menu, tool); };
+                Apply(menu, tool);
+                return menu;
+            }
+            PopupColorPickerTool colorTool = tool as PopupColorPickerTool;
+            if (colorTool != null)
+            {
+                ToolStripButton colorButton = new ToolStripButton();
+                colorButton.Click += delegate
+                {
+                    using (ColorDialog dialog = new ColorDialog())
+                    {
+                        dialog.Color = colorTool.SelectedColor;
+                        if (dialog.ShowDialog() == DialogResult.OK)
+                            colorTool.SelectedColor = dialog.Color;
+                    }
+                };
+                Apply(colorButton, tool);
+                return colorButton;
+            }
             TextBoxTool textBoxTool = tool as TextBoxTool;
             if (textBoxTool != null)
             {
@@ -89,6 +184,36 @@ namespace Infragistics.Win.UltraWinToolbars
                 };
                 Apply(box, tool);
                 return box;
+            }
+            ComboBoxTool comboTool = tool as ComboBoxTool;
+            if (comboTool != null)
+            {
+                ToolStripComboBox combo = new ToolStripComboBox(tool.Key);
+                foreach (ValueListItem listItem in comboTool.ValueList.ValueListItems)
+                    combo.Items.Add(listItem.ToString());
+                combo.Text = comboTool.Text;
+                if (tool.InstanceProps.Width > 0)
+                    combo.Width = tool.InstanceProps.Width;
+                combo.SelectedIndexChanged += delegate
+                {
+                    if (combo.SelectedIndex >= 0 && combo.SelectedIndex != comboTool.SelectedIndex)
+                        comboTool.SelectedIndex = combo.SelectedIndex;
+                };
+                combo.Enter += delegate { tool.IsActiveTool = true; };
+                combo.Leave += delegate
+                {
+                    tool.IsActiveTool = false;
+                    if (combo.Text != comboTool.Text)
+                        comboTool.Text = combo.Text;
+                };
+                tool.SharedProps.Changed += delegate
+                {
+                    if (combo.Text != comboTool.Text)
+                        combo.Text = comboTool.Text;
+                    Apply(combo, tool);
+                };
+                Apply(combo, tool);
+                return combo;
             }
             if (tool is ButtonTool)
             {
@@ -112,7 +237,7 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             SharedProps props = tool.SharedProps;
             Image image = props.AppearancesSmall.Appearance.Image as Image;
-            if (!(item is ToolStripTextBox))
+            if (!(item is ToolStripTextBox) && !(item is ToolStripComboBox))
             {
                 item.Text = props.Caption ?? tool.Key;
                 item.Image = image;

@@ -8,7 +8,8 @@ namespace Infragistics.Win.UltraWinToolbars
 {
     public class UltraToolbarsManager : Component, ISupportInitialize
     {
-        private readonly ToolsCollection tools;
+        private readonly RootToolsCollection tools;
+        private readonly PopupMenuSettings menuSettings = new PopupMenuSettings();
         private readonly ToolbarsCollection toolbars;
         private readonly ToolbarSettings toolbarSettings = new ToolbarSettings();
         private readonly List<UltraToolbarsDockArea> dockAreas = new List<UltraToolbarsDockArea>();
@@ -16,11 +17,13 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public event ToolClickEventHandler ToolClick;
         public event AfterToolExitEditModeEventHandler AfterToolExitEditMode;
+        public event ToolEventHandler ToolValueChanged;
 
         public UltraToolbarsManager()
         {
-            tools = new ToolsCollection(this, null);
+            tools = new RootToolsCollection(this);
             toolbars = new ToolbarsCollection(this);
+            ribbon = new Ribbon(this);
         }
 
         public UltraToolbarsManager(IContainer container)
@@ -31,9 +34,27 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         /// <summary>The root tools, one per key.</summary>
-        public ToolsCollection Tools
+        public RootToolsCollection Tools
         {
             get { return tools; }
+        }
+
+        public PopupMenuSettings MenuSettings
+        {
+            get { return menuSettings; }
+        }
+
+        public Appearance Appearance { get; set; }
+        public Appearance DockAreaAppearance { get; set; }
+        public System.Drawing.Size ImageSizeSmall { get; set; }
+        public bool ShowQuickCustomizeButton { get; set; }
+
+        private readonly Ribbon ribbon;
+
+        /// <summary>The ribbon's tabs and groups.</summary>
+        public Ribbon Ribbon
+        {
+            get { return ribbon; }
         }
 
         public ToolbarsCollection Toolbars
@@ -48,6 +69,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public Control DockWithinContainer { get; set; }
         public object ImageListSmall { get; set; }
+        public System.Drawing.Color ImageTransparentColor { get; set; }
         public int DesignerFlags { get; set; }
         public bool LockToolbars { get; set; }
         public RuntimeCustomizationOptions RuntimeCustomizationOptions { get; set; }
@@ -87,7 +109,13 @@ namespace Infragistics.Win.UltraWinToolbars
         internal void OnToolClick(ToolBase tool)
         {
             if (ToolClick != null)
-                ToolClick(this, new ToolClickEventArgs(tool.RootTool));
+                ToolClick(this, new ToolClickEventArgs(tool));
+        }
+
+        internal void OnToolValueChanged(ToolBase tool)
+        {
+            if (ToolValueChanged != null)
+                ToolValueChanged(this, new ToolEventArgs(tool));
         }
 
         internal void OnAfterToolExitEditMode(ToolBase tool)

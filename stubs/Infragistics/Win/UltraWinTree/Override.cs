@@ -41,6 +41,12 @@ namespace Infragistics.Win.UltraWinTree
         }
 
         public Appearance ActiveNodeAppearance { get; set; }
+
+        public void ResetActiveNodeAppearance()
+        {
+            ActiveNodeAppearance = null;
+        }
+
         public Appearance HotTrackingNodeAppearance { get; set; }
         public Appearance SelectedNodeAppearance { get; set; }
         public SelectType SelectionType { get; set; }

@@ -20,10 +20,13 @@ namespace Infragistics.Win.UltraWinTree
         public new event BeforeNodeChangedEventHandler BeforeCollapse;
         public new event AfterNodeChangedEventHandler AfterCollapse;
         public new event AfterNodeSelectEventHandler AfterSelect;
+        private readonly TreeEventManager eventManager = new TreeEventManager();
         public event EventHandler SelectionDragStart;
 
         public UltraTree()
         {
+            // Infragistics controls take a transparent BackColor.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public new TreeNodesCollection Nodes
@@ -74,6 +77,11 @@ namespace Infragistics.Win.UltraWinTree
         public Infragistics.Win.UltraWinScrollBar.ScrollBarLook ScrollBarLook { get; set; }
         public bool UseAppStyling { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
+
+        public TreeEventManager EventManager
+        {
+            get { return eventManager; }
+        }
 
         public UltraTreeNode GetNodeFromPoint(Point point)
         {
@@ -185,7 +193,7 @@ namespace Infragistics.Win.UltraWinTree
             UltraTreeNode node = e.Node as UltraTreeNode;
             if (node != null)
                 activeNode = node;
-            if (AfterSelect != null)
+            if (AfterSelect != null && eventManager.IsEnabled(TreeEventIds.AfterSelect))
                 AfterSelect(this, new SelectEventArgs(SelectedNodes));
             base.OnAfterSelect(e);
         }

@@ -2,6 +2,7 @@
 // registry): a WinForms tree node with a key, per-node settings and expansion that raises the tree's events.
 using System.Drawing;
 using System.Windows.Forms;
+using Infragistics.Win;
 
 namespace Infragistics.Win.UltraWinTree
 {
@@ -148,6 +149,30 @@ namespace Infragistics.Win.UltraWinTree
                 if (child.Nodes.Count > 0)
                     child.ExpandAll();
             }
+        }
+
+        /// <summary>Images shown left of the node's text; the first is the node's image in the tree.</summary>
+        public ImagesCollection LeftImages
+        {
+            get
+            {
+                if (leftImages == null)
+                    leftImages = new ImagesCollection();
+                return leftImages;
+            }
+        }
+
+        private ImagesCollection leftImages;
+
+        /// <summary>True when node lies somewhere below this node.</summary>
+        public bool IsAncestorOf(UltraTreeNode node)
+        {
+            for (UltraTreeNode parent = node == null ? null : node.Parent; parent != null; parent = parent.Parent)
+            {
+                if (parent == this)
+                    return true;
+            }
+            return false;
         }
 
         /// <summary>Releases the node; derived nodes free what they hold in OnDispose.</summary>

@@ -1,0 +1,7 @@
+namespace DRARINIX.LorlaLio
+{
+    /// <summary>The product's WPF label.</summary>
+    public class WPFLabel : System.Windows.Controls.Label
+    {
+    }
+}

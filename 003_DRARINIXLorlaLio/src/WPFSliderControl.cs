@@ -1,0 +1,7 @@
+namespace DRARINIX.LorlaLio
+{
+    /// <summary>The product's WPF slider.</summary>
+    public class WPFSliderControl : System.Windows.Controls.Slider
+    {
+    }
+}

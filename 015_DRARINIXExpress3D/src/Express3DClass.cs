@@ -1,0 +1,487 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using DRARINIX.CADDocuments;
+using DRARINIX.Documents;
+using DRARINIX.Drivers;
+using DRARINIX.EnSuiteUIUtility;
+using DRARINIX.LorlaLio;
+using Infragistics.Win.UltraWinToolbars;
+
+namespace DRARINIX.Express3D
+{
+    /// <summary>
+    /// The program's main window, the shell every document calls as its MainApplication: an MDI
+    /// parent that opens files into documents, creates the documents the parts ask for by type,
+    /// holds the ribbon whose feature tools start in the active document, and runs the licence
+    /// check and the geometry kernel's session.
+    /// </summary>
+    public class Express3DClass : Form, IAppInterface
+    {
+        private const string ApplicationName = "Express3D";
+        private const string ProductCode = "Express3D";
+
+        /// <summary>The document class each document type is created as; its constructor takes CreateDocument's parameters.</summary>
+        private static readonly Dictionary<short, Type> DocumentTypes = new Dictionary<short, Type>
+        {
+            { DOCUMENTTYPE.CAD3D, typeof(Document) },
+            { DOCUMENTTYPE.LARGEASSEMBLY, typeof(LargeAssemblyDocument) },
+            { DOCUMENTTYPE.BILLOFMATERIALS, typeof(BOMDocument) },
+            { DOCUMENTTYPE.MODELCOMPARE, typeof(ModelCompareDocument) },
+            { DOCUMENTTYPE.BATCH, typeof(Batch) },
+            { DOCUMENTTYPE.FORMAT, typeof(WebFormattedDocument) },
+            { DOCUMENTTYPE.BROWSER, typeof(WebPageDocument) },
+            { DOCUMENTTYPE.HELP, typeof(HelpDocument) },
+            { DOCUMENTTYPE.SUPPORT, typeof(SupportDocument) },
+            { DOCUMENTTYPE.SEARCH, typeof(SearchFiles) },
+            { DOCUMENTTYPE.ESPUBLISH, typeof(EsPublicationDocument) },
+        };
+
+        private readonly UltraToolbarsManager m_applicationMenu = new UltraToolbarsManager();
+        private readonly ImageList m_appDocsImageList = new ImageList();
+        private readonly ImageList m_infrastructureImageList = new ImageList();
+        private readonly ArrayList m_documents = new ArrayList();
+        private readonly string[] m_commandLineFiles;
+        private GeneralSettings.LicenseType m_licensing = GeneralSettings.LicenseType.NONE;
+        private APPLICATIONINVOCATION m_invocation = APPLICATIONINVOCATION.BYCOMMAND;
+        private Session m_kernelSession;
+
+        public Express3DClass(string[] args)
+        {
+            m_commandLineFiles = args ?? new string[0];
+            if (m_commandLineFiles.Length > 0)
+                m_invocation = APPLICATIONINVOCATION.COMMANDLINE;
+            Text = ApplicationName;
+            IsMdiContainer = true;
+            WindowState = FormWindowState.Maximized;
+            InitializeMenus();
+            InitializePanes();
+        }
+
+        #region Start
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            CheckLicense();
+            m_kernelSession = new Session();
+            m_kernelSession.Start();
+            if (m_commandLineFiles.Length > 0)
+                ViewFile(m_commandLineFiles, false, new ArrayList());
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (m_kernelSession != null)
+                m_kernelSession.Stop();
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>The product's licence key data, as the licence module and the diagnostics wizard take it.</summary>
+        private object[] KeyInfo
+        {
+            get
+            {
+                return new object[] { ApplicationName, GetApplicationVersion(), GetApplicationBuildDate(), "0",
+                    Application.StartupPath, ProductCode, ApplicationName, GetApplicationCategory().ToString() };
+            }
+        }
+
+        /// <summary>
+        /// Runs the licence module (RenlaNor.dll in the program's folder): a valid local licence gives
+        /// the full mode; anything else leaves the program in the mode of an unlicensed user.
+        /// </summary>
+        private void CheckLicense()
+        {
+            string dllPath = Path.Combine(Application.StartupPath, "RenlaNor.dll");
+            if (!File.Exists(dllPath))
+                return;
+            Type licenseType = ApplicationDocument.GetTypeFromDocType("RenlaNor.LicenseEntryClass", Assembly.LoadFrom(dllPath));
+            ILicenseEntry license = licenseType == null ? null : Activator.CreateInstance(licenseType) as ILicenseEntry;
+            if (license == null)
+                return;
+            List<string> environment = new List<string>();
+            foreach (object key in KeyInfo)
+                environment.Add(key.ToString());
+            environment.RemoveAt(7);
+            environment.AddRange(new[] { "", "", "", "", "", "" });
+            environment.AddRange(new[] { "0", "", "", "", "", "", "0" });
+            license.Initialize2(environment.ToArray(), ShowLicensePage);
+            int regStatus = -1;
+            license.DRARINIXValidateSubscriptionLicense(7, ref regStatus);
+            m_licensing = regStatus == 0 ? GeneralSettings.LicenseType.FULL : GeneralSettings.LicenseType.NONE;
+        }
+
+        /// <summary>Shows a licence page: its title, its text and the one button it offers, which is the answer.</summary>
+        private void ShowLicensePage(string[] pSA)
+        {
+            string[] text = new string[Math.Max(0, pSA.Length - 4)];
+            Array.Copy(pSA, 3, text, 0, text.Length);
+            MessageBox.Show(this, string.Join(Environment.NewLine, text), pSA[1]);
+        }
+
+        #endregion
+
+        #region Menus and panes
+
+        private void InitializeMenus()
+        {
+            MenuStrip menu = new MenuStrip();
+            ToolStripMenuItem file = new ToolStripMenuItem("&File");
+            file.DropDownItems.Add("&Open...", null, delegate { OpenFile(); });
+            file.DropDownItems.Add("&Search Files", null, delegate { CreateDocument(DOCUMENTTYPE.SEARCH, new object[] { "Search Files" }); });
+            file.DropDownItems.Add("&Batch Translation", null, delegate { CreateDocument(DOCUMENTTYPE.BATCH, null); });
+            file.DropDownItems.Add("E&xit", null, delegate { Close(); });
+            ToolStripMenuItem documents = new ToolStripMenuItem("&Documents");
+            documents.DropDownItems.Add("&Web Page", null, delegate { CreateDocument(DOCUMENTTYPE.BROWSER, new object[] { "about:blank" }); });
+            documents.DropDownItems.Add("&Help", null, delegate { CreateDocument(DOCUMENTTYPE.HELP, new object[] { GetApplicationHelpUrlPath(), "Help", false }); });
+            documents.DropDownItems.Add("S&upport", null, delegate { CreateDocument(DOCUMENTTYPE.SUPPORT, null); });
+            documents.DropDownItems.Add("&Publication", null, delegate { CreateDocument(DOCUMENTTYPE.ESPUBLISH, new object[] { null, DOCUMENTSTATE.NEW }); });
+            documents.DropDownItems.Add("&Image Markup...", null, delegate { OpenFile(); });
+            ToolStripMenuItem configure = new ToolStripMenuItem("&Configure");
+            configure.DropDownItems.Add("&Settings...", null, delegate { ShowCustomSettingsUI("General", "General", false); });
+            configure.DropDownItems.Add("&Diagnostics", null, delegate
+            {
+                new CydaLin.Diagnostics(ProductCode, ApplicationName, KeyInfo, new object[0]).Show(this);
+            });
+            menu.Items.AddRange(new ToolStripItem[] { file, documents, configure });
+            MainMenuStrip = menu;
+
+            // The ribbon: the feature tools of the application profile, on the tab and in the group
+            // the profile gives; the documents show and hide the groups.
+            m_applicationMenu.Ribbon.Visible = true;
+            foreach (XmlNode feature in AppProfiles.GetAppProfileObj().Features)
+            {
+                string key = feature.Attributes["Name"].Value;
+                string tab = feature.Attributes["Tab"].Value;
+                string group = feature.Attributes["Group"].Value;
+                StateButtonTool tool = new StateButtonTool(key);
+                tool.SharedProps.Caption = key;
+                m_applicationMenu.Tools.Add(tool);
+                RibbonTab ribbonTab = m_applicationMenu.Ribbon.Tabs.Exists(tab) ? m_applicationMenu.Ribbon.Tabs[tab] : m_applicationMenu.Ribbon.Tabs.Add(tab);
+                RibbonGroup ribbonGroup = ribbonTab.Groups.Exists(group) ? ribbonTab.Groups[group] : ribbonTab.Groups.Add(group);
+                ribbonGroup.Tools.AddTool(key);
+            }
+            // The web documents' navigation tools: the "Browser Toolbar" that they show and hide with
+            // the ribbon button of that name.
+            StateButtonTool browserToolbarTool = new StateButtonTool("Browser Toolbar");
+            browserToolbarTool.Checked = true;
+            m_applicationMenu.Tools.Add(browserToolbarTool);
+            UltraToolbar browserToolbar = new UltraToolbar("Browser Toolbar");
+            browserToolbar.DockedPosition = DockedPosition.Top;
+            m_applicationMenu.Toolbars.Add(browserToolbar);
+            RibbonGroup navigate = m_applicationMenu.Ribbon.Tabs.Add("Browser").Groups.Add("Navigate");
+            navigate.Tools.AddTool(browserToolbarTool.Key);
+            foreach (string key in new[] { "GoBackward", "GoForward", "Stop", "Refresh" })
+            {
+                m_applicationMenu.Tools.Add(new ButtonTool(key));
+                browserToolbar.Tools.AddTool(key);
+            }
+            m_applicationMenu.ToolClick += InfrastructureItemsToolClick;
+            UltraToolbarsDockArea ribbonArea = new UltraToolbarsDockArea();
+            ribbonArea.DockedPosition = DockedPosition.Top;
+            ribbonArea.ToolbarsManager = m_applicationMenu;
+            Controls.Add(ribbonArea);
+            Controls.Add(menu);
+        }
+
+        /// <summary>The explorer bar and the file organizer, docked left; both open what they are asked to.</summary>
+        private void InitializePanes()
+        {
+            DRARINIXExplorerBar explorerBar = new DRARINIXExplorerBar(this);
+            explorerBar.documentOpen += ViewFiles;
+            DRARINIXFileOrganizer fileOrganizer = new DRARINIXFileOrganizer();
+            fileOrganizer.documentOpen += ViewFiles;
+            TabControl panes = new TabControl();
+            panes.Dock = DockStyle.Left;
+            panes.Width = 260;
+            foreach (Control pane in new Control[] { explorerBar, fileOrganizer })
+            {
+                TabPage page = new TabPage(pane == explorerBar ? "Explorer" : "File Organizer");
+                pane.Dock = DockStyle.Fill;
+                page.Controls.Add(pane);
+                panes.TabPages.Add(page);
+            }
+            Controls.Add(panes);
+        }
+
+        private void ViewFiles(string[] files, bool isQuickView)
+        {
+            ViewFile(files, isQuickView, new ArrayList());
+        }
+
+        /// <summary>File > Open: View opens the model, Quick View opens it in quick-view mode.</summary>
+        private void OpenFile()
+        {
+            using (OpenFileDialogwithOptionButton dialog = new OpenFileDialogwithOptionButton(this))
+            {
+                ArrayList filters = FileDialogs.GetSupportedFilterList(DOCUMENTTYPE.UNKNOWN, FILEDIALOGOPTION.OPEN);
+                dialog.Filter = string.Join("|", (string[])filters.ToArray(typeof(string)));
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    ViewFile(new[] { dialog.FileName }, dialog.IsQuickView, new ArrayList());
+            }
+        }
+
+        /// <summary>
+        /// The settings dialog: the pages of the common preferences, the CAD settings and the Load
+        /// settings, opened on the page whose tab text is pageKey; OK saves them, Cancel restores them.
+        /// </summary>
+        public void ShowCustomSettingsUI(string tabKey, string pageKey, bool isFromDocument)
+        {
+            ISettingsUI[] parts = { new CommonPreferences(ApplicationName), new CADSettingsUI(ApplicationName), new LoadSettingsUI(ApplicationName) };
+            using (Form dialog = new Form())
+            {
+                dialog.Text = "Settings";
+                dialog.ClientSize = new Size(640, 480);
+                dialog.StartPosition = FormStartPosition.CenterParent;
+                TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+                foreach (ISettingsUI part in parts)
+                {
+                    foreach (Control page in part.GetSettingsPages())
+                    {
+                        string text = page is Infragistics.Win.UltraWinTabControl.UltraTabPageControl && ((Infragistics.Win.UltraWinTabControl.UltraTabPageControl)page).Tab != null
+                            ? ((Infragistics.Win.UltraWinTabControl.UltraTabPageControl)page).Tab.Text : page.Text;
+                        TabPage tabPage = new TabPage(text);
+                        page.Dock = DockStyle.Fill;
+                        page.Visible = true;
+                        tabPage.Controls.Add(page);
+                        tabs.TabPages.Add(tabPage);
+                        if (text == pageKey || text == tabKey)
+                            tabs.SelectedTab = tabPage;
+                    }
+                }
+                FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
+                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+                buttons.Controls.AddRange(new Control[] { cancel, ok });
+                dialog.Controls.Add(tabs);
+                dialog.Controls.Add(buttons);
+                dialog.AcceptButton = ok;
+                dialog.CancelButton = cancel;
+                DialogResult result = dialog.ShowDialog(this);
+                foreach (ISettingsUI part in parts)
+                {
+                    if (result == DialogResult.OK)
+                        part.SaveValues();
+                    else
+                        part.RestoreUISettings();
+                }
+            }
+        }
+
+        #endregion
+
+        #region IAppInterface
+
+        public string GetApplicationName()
+        {
+            return ApplicationName;
+        }
+
+        public string GetApplicationVersion()
+        {
+            return Assembly.GetExecutingAssembly().GetName().Version.ToString();
+        }
+
+        public string GetApplicationBuildDate()
+        {
+            return File.GetLastWriteTime(Assembly.GetExecutingAssembly().Location).ToShortDateString();
+        }
+
+        public string GetApplicationHelpUrlPath()
+        {
+            return Path.Combine(Application.StartupPath, "Help", "index.html");
+        }
+
+        public ApplicationCategory GetApplicationCategory()
+        {
+            return ApplicationCategory.VIEWER;
+        }
+
+        public GeneralSettings.LicenseType GetApplicationLicensing()
+        {
+            return m_licensing;
+        }
+
+        /// <summary>Whether a LAN licence works offline; the program holds no LAN licence.</summary>
+        public bool GetWorkOfflineStatus()
+        {
+            return false;
+        }
+
+        /// <summary>The licensed customer names the translator takes; none without a licence.</summary>
+        public bool GetKeyStrings(ref string[] keyStrings)
+        {
+            return false;
+        }
+
+        public APPLICATIONINVOCATION AppInvokationMethod
+        {
+            get { return m_invocation; }
+        }
+
+        public bool IsFullScreenMode
+        {
+            get { return WindowState == FormWindowState.Maximized && FormBorderStyle == FormBorderStyle.None; }
+        }
+
+        public UltraToolbarsManager ApplicationMenu
+        {
+            get { return m_applicationMenu; }
+        }
+
+        /// <summary>Creates the document that shows the file the processor has read.</summary>
+        public IDocument CreateDocument(IFileFormatProcessor fileFormat)
+        {
+            FileFormatBase format = fileFormat as FileFormatBase;
+            bool largeAssembly = format != null && format.FileInformation != null && format.FileInformation.eDocType == DOCUMENTTYPE.LARGEASSEMBLY;
+            IDocument document = largeAssembly ? (IDocument)new LargeAssemblyDocument(fileFormat) : new Document(fileFormat);
+            AddDocument(document);
+            return document;
+        }
+
+        /// <summary>Creates a document of the type, with the parameters as its constructor's arguments.</summary>
+        public IDocument CreateDocument(short docType, object parameters)
+        {
+            Type type;
+            if (!DocumentTypes.TryGetValue(docType, out type))
+                return null;
+            object[] arguments = parameters as object[] ?? (parameters == null ? new object[0] : new[] { parameters });
+            IDocument document = (IDocument)Activator.CreateInstance(type, arguments);
+            AddDocument(document);
+            return document;
+        }
+
+        public IDocument CreateDocument(short docType, string fileName, DOCUMENTSTATE docState)
+        {
+            return CreateDocument(docType, new object[] { fileName, docState });
+        }
+
+        /// <summary>Makes the document a child of this window and shows it; a document that fails to prepare is closed.</summary>
+        public void AddDocument(IDocument document)
+        {
+            DocumentBase documentBase = document as DocumentBase;
+            if (documentBase == null || m_documents.Contains(document))
+                return;
+            documentBase.MainApplication = this;
+            documentBase.MdiParent = this;
+            documentBase.FormClosed += delegate { m_documents.Remove(document); };
+            m_documents.Add(document);
+            if (!document.PreProcessDocument() || !document.ShowDocument())
+                documentBase.Close();
+        }
+
+        public void SetActiveDocument(IDocument document)
+        {
+            Form form = document as Form;
+            if (form != null)
+                form.Activate();
+        }
+
+        public ArrayList GetDocumentsList()
+        {
+            return new ArrayList(m_documents);
+        }
+
+        /// <summary>Adds the open documents whose source file is fileName to openedDocuments.</summary>
+        public bool IsDocumentOpened(string fileName, ArrayList openedDocuments)
+        {
+            bool opened = false;
+            foreach (object document in m_documents)
+            {
+                IFormatDocument formatDocument = document as IFormatDocument;
+                if (formatDocument != null && string.Compare(formatDocument.SourceFileName, fileName, true) == 0)
+                {
+                    openedDocuments.Add(document);
+                    opened = true;
+                }
+            }
+            return opened;
+        }
+
+        /// <summary>
+        /// Opens each file in the document its type needs: CAD files are read by the CAD format
+        /// processor first (quick view or full model); the other types open from the file.
+        /// </summary>
+        public void ViewFile(string[] fileNames, bool quickView, ArrayList accessList)
+        {
+            foreach (string fileName in fileNames)
+            {
+                FILEINFO fileInfo = new FILEINFO();
+                FileDialogs.GetDoctypeFiletypeAndExtensions(fileName, fileInfo);
+                switch (fileInfo.eDocType)
+                {
+                    case DOCUMENTTYPE.CAD3D:
+                    case DOCUMENTTYPE.POINTCLOUD:
+                    case DOCUMENTTYPE.LARGEASSEMBLY:
+                    case DOCUMENTTYPE.TESSELATION:
+                        CAD3dFormat format = new CAD3dFormat(fileName);
+                        format.Owner = this;
+                        format.Application = this;
+                        format.DocumentState = DOCUMENTSTATE.OPEN;
+                        format.DocumentMode = quickView ? DOCUMENTMODE.QUICKVIEWMODE : DOCUMENTMODE.MODELMODE;
+                        if (format.ProcessFile())
+                            CreateDocument(format);
+                        break;
+                    case DOCUMENTTYPE.UNKNOWN:
+                        GeneralUI.ActivateInfoMsgWnd(this, ApplicationName, "Open", Path.GetFileName(fileName) + " is not a supported file type.");
+                        break;
+                    default:
+                        CreateDocument(fileInfo.eDocType, fileName, DOCUMENTSTATE.OPEN);
+                        break;
+                }
+            }
+        }
+
+        /// <summary>The files the search found that the program can open.</summary>
+        public ArrayList FilterSearchFileList(string file)
+        {
+            ArrayList files = new ArrayList();
+            FILEINFO fileInfo = new FILEINFO();
+            FileDialogs.GetDoctypeFiletypeAndExtensions(file, fileInfo, true);
+            if (fileInfo.eDocType != DOCUMENTTYPE.UNKNOWN)
+                files.Add(file);
+            return files;
+        }
+
+        public string ShowPreviewPane()
+        {
+            return "No";
+        }
+
+        /// <summary>A ribbon feature tool starts the feature the application profile gives for it in the active document.</summary>
+        public void InfrastructureItemsToolClick(object sender, ToolClickEventArgs e)
+        {
+            IFormatDocument document = ActiveMdiChild as IFormatDocument;
+            string featureID = AppProfiles.GetAppProfileObj().GetFeatureID(e.Tool.Key);
+            if (document == null || featureID == null)
+                return;
+            int id = Convert.ToInt32(featureID);
+            document.ProcessFeature(AppProfiles.GetAppProfileObj().GetAssemblyDll(id), AppProfiles.GetAppProfileObj().GetAssemblyName(id), e.Tool, null);
+        }
+
+        public ImageList GetInfrastructureImageList()
+        {
+            return m_infrastructureImageList;
+        }
+
+        public ImageList GetAppDocsImageList()
+        {
+            return m_appDocsImageList;
+        }
+
+        /// <summary>The images of the program's Images folder, by name; null for a missing one.</summary>
+        public Image GetAppImageFromResource(string imageName)
+        {
+            string path = Path.Combine(Application.StartupPath, "Images", imageName + ".png");
+            return File.Exists(path) ? Image.FromFile(path) : null;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,10 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    /// <summary>What a core-profile draw of a node draws.</summary>
+    public enum DRAWCATEGORY
+    {
+        NORMAL,
+        NONSELECTED,
+        ShadedMode
+    }
+}

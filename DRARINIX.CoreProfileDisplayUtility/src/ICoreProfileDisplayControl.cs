@@ -1,0 +1,8 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    /// <summary>A display control that draws through the core-profile path.</summary>
+    public interface ICoreProfileDisplayControl
+    {
+        void GetCurrentTransformation(ref double[] x, ref double[] y, ref double[] z);
+    }
+}

@@ -1,0 +1,25 @@
+namespace DRARINIX.EnSuiteUIUtility
+{
+    public static partial class UnitConvert
+    {
+        /// <summary>The short name of a linear unit, as the unit combo boxes show it.</summary>
+        public static string GetUnitAsString(CCEUNITS unit)
+        {
+            switch (unit)
+            {
+                case CCEUNITS.MILLIMETER: return "mm";
+                case CCEUNITS.CENTIMETER: return "cm";
+                case CCEUNITS.METER: return "m";
+                case CCEUNITS.INCH: return "inch";
+                case CCEUNITS.FEET: return "ft";
+                default: return "";
+            }
+        }
+
+        /// <summary>The name of an angular unit.</summary>
+        public static string GetUnitAsString(CCEANGULARUNITS unit)
+        {
+            return unit == CCEANGULARUNITS.RADIAN ? "radian" : "degree";
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRARINIX.Documents;
+using DRARINIX.EnSuiteUIUtility;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Tests.Documents
+{
+    // Image markup on a picture the test makes, through the image document and the ribbon's tools.
+    public class MarkupTests : IDisposable
+    {
+        readonly string m_file = Path.Combine(Path.GetTempPath(), "markup_" + Guid.NewGuid().ToString("N") + ".bmp");
+        readonly FakeShell m_shell = new FakeShell("Line", "Rectangle", "Rounded Rectangle", "Ellipse", "Cloud", "Text", "Select", "Crop", "3", "DoubleHead", "Delete", "Undo", "Redo");
+        readonly ImageDocument m_doc;
+        readonly ImageControl m_ctrl;
+
+        public MarkupTests()
+        {
+            using (var bmp = new Bitmap(400, 300))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                g.FillRectangle(Brushes.Blue, 100, 100, 50, 50);
+                bmp.Save(m_file);
+            }
+            m_doc = m_shell.Open(new ImageDocument(m_file, DOCUMENTSTATE.NEW));
+            m_ctrl = m_doc.ImageControl;
+        }
+
+        public void Dispose()
+        {
+            m_doc.Close();
+            File.Delete(m_file);
+        }
+
+        void Mouse(string what, int x, int y, MouseButtons button = MouseButtons.Left)
+        {
+            typeof(Control).GetMethod("OnMouse" + what, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(m_ctrl.m_PictureBox, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
+        }
+
+        void Drag(int x1, int y1, int x2, int y2)
+        {
+            Mouse("Down", x1, y1);
+            Mouse("Move", (x1 + x2) / 2, (y1 + y2) / 2);
+            Mouse("Move", x2, y2);
+            Mouse("Up", x2, y2);
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void DrawsEachShapeFromTheRibbon_AndKeepsItInImageSpace()
+        {
+            // The picture is fitted to the window, and the fitted size is the markups' space.
+            Assert.Equal(new Size(800, 600), m_ctrl.ApparentImageSize);
+            string[] tools = { "Line", "Rectangle", "Rounded Rectangle", "Ellipse", "Cloud" };
+            foreach (string tool in tools)
+            {
+                m_shell.Click(tool);
+                Drag(20, 20, 120, 90);
+            }
+            // A click without a drag makes no markup.
+            Mouse("Down", 50, 50);
+            Mouse("Up", 50, 50);
+            Assert.Equal(5, m_ctrl.IMarkUpList.Count);
+            Assert.Equal(new[] { "CLOUD", "ELLIPSE", "ROUNDED_RECTANGLE", "RECTANGLE", "LINE" },
+                new[] { 0, 1, 2, 3, 4 }.Select(i => m_ctrl.IMarkUpList[i].Name).ToArray());
+            Assert.Equal(new Point(21, 21), m_ctrl.IMarkUpList[4].StartPoint);
+            // Save As writes the picture at its own size with the markups on it.
+            string saved = Path.ChangeExtension(m_file, ".png");
+            string name = saved;
+            m_doc.SaveAs(ref name, null, null);
+            using (var image = new Bitmap(saved))
+            {
+                Assert.Equal(new Size(400, 300), image.Size);
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(30, 10).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), image.GetPixel(30, 200).ToArgb());
+            }
+            File.Delete(saved);
+        }
+
+        [Fact]
+        public void SelectMovesDeletesAndUndoes_TheMarkupUnderTheMouse()
+        {
+            m_shell.Click("Line");
+            Drag(20, 20, 120, 20);
+            m_shell.Click("Select");
+            // A press beside every markup selects nothing.
+            Mouse("Down", 200, 200);
+            Mouse("Up", 200, 200);
+            Assert.False(m_ctrl.EditPropertyVisible);
+            Mouse("Move", 70, 20, MouseButtons.None);
+            Mouse("Down", 70, 20);
+            Assert.True(m_ctrl.EditPropertyVisible);
+            Assert.Equal("None", m_ctrl.EditPropertyArrowStyle);
+            Mouse("Move", 70, 60);
+            Mouse("Up", 70, 60);
+            MarkUpBase moved = m_ctrl.IMarkUpList[0];
+            Assert.Equal(61, moved.StartPoint.Y);
+            m_shell.Click("DoubleHead");
+            Assert.Equal(MarkUpBase.ARROWTYPE.DoubleHead, m_ctrl.IMarkUpList[0].ArrowStyle);
+            m_shell.Click("Delete");
+            Assert.Equal(0, m_ctrl.IMarkUpList.Count);
+            m_shell.Click("Undo");
+            Assert.Equal(MarkUpBase.ARROWTYPE.DoubleHead, m_ctrl.IMarkUpList[0].ArrowStyle);
+            m_shell.Click("Undo");
+            m_shell.Click("Undo");
+            Assert.Equal(21, m_ctrl.IMarkUpList[0].StartPoint.Y);
+            m_shell.Click("Redo");
+            Assert.Equal(61, m_ctrl.IMarkUpList[0].StartPoint.Y);
+        }
+    }
+}

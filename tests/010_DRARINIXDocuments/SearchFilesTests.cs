@@ -1,0 +1,101 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRARINIX.Documents;
+using Infragistics.Win.UltraWinListView;
+using Xunit;
+
+namespace Tests.Documents
+{
+    // The search document on a folder the test fills, and the file search's filter rules.
+    public class SearchFilesTests : IDisposable
+    {
+        readonly string m_dir = Path.Combine(Path.GetTempPath(), "search_" + Guid.NewGuid().ToString("N"));
+
+        public SearchFilesTests()
+        {
+            Directory.CreateDirectory(Path.Combine(m_dir, "sub"));
+            File.WriteAllText(Path.Combine(m_dir, "pump.txt"), "a Valve inside\nsecond line");
+            File.WriteAllText(Path.Combine(m_dir, "sub", "pump2.txt"), "nothing here");
+            File.WriteAllText(Path.Combine(m_dir, "gear.txt"), "valve");
+            File.WriteAllText(Path.Combine(m_dir, "pump.prt.3"), "x");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_dir, true);
+        }
+
+        // The search document with its protected controls reachable, as a derived document has them.
+        class Search : SearchFiles
+        {
+            public Search() : base("Search") { }
+            public void Run(string folder, string name, string phrase)
+            {
+                m_comDrives.SelectedIndex = -1;
+                m_comDrives.Text = folder;
+                m_partfileName.Text = name;
+                m_phrasefile.Text = phrase;
+                m_btnSearch_Click(this, EventArgs.Empty);
+            }
+            public string[] Found
+            {
+                get { return m_lstView.Items.Select(i => i.Tag as FileInfo).Where(f => f != null).Select(f => f.Name).OrderBy(n => n).ToArray(); }
+            }
+            public UltraListView List { get { return m_lstView; } }
+            public int Extensions { get { return m_lstExtension.Items.Count; } }
+        }
+
+        [Fact]
+        public void SearchesAFolderByNameAndPhrase_AndOpensAFoundFile()
+        {
+            var shell = new FakeShell();
+            var search = shell.Open(new Search());
+            Assert.True(search.Extensions > 0);
+            search.Run(m_dir, "pump*", "");
+            Assert.Equal(new[] { "pump.txt", "pump2.txt" }, search.Found);
+            search.Run(m_dir, "", "valve");
+            Assert.Equal(new[] { "gear.txt", "pump.txt" }, search.Found);
+            // A phrase of two words matches nothing, and the list says so.
+            search.Run(m_dir, "", "a valve");
+            Assert.Empty(search.Found);
+            Assert.Equal("Search is complete. There are no results to display", search.List.Items.Single().Text);
+
+            search.Run(m_dir, "gear.txt", "");
+            UltraListViewItem item = search.List.Items.Single();
+            typeof(SearchFiles).GetMethod("m_lstView_ItemDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(search, new object[] { search.List, new ItemDoubleClickEventArgs(item) });
+            int view = shell.Calls.LastIndexOf("ViewFile");
+            Assert.Equal(Path.Combine(m_dir, "gear.txt"), ((string[])shell.Arguments[view][0])[0]);
+            search.Close();
+        }
+
+        static ArrayList Scan(string dir, string names, params string[] extensions)
+        {
+            var found = new ArrayList();
+            var search = new FileSearch(dir, names, new ArrayList(extensions), true);
+            search.UserFileterFun += files => found.AddRange(files.Cast<string>().Select(Path.GetFileName).ToArray());
+            search.ScanFile();
+            found.Sort();
+            return found;
+        }
+
+        [Fact]
+        public void FileSearch_MatchesNamesAndExtensionPatterns_InSubFolders_UntilStopped()
+        {
+            Assert.Equal(new[] { "gear.txt", "pump.prt.3", "pump.txt", "pump2.txt" }, Scan(m_dir, "*.*", "*").Cast<string>());
+            Assert.Equal(new[] { "pump.prt.3" }, Scan(m_dir, "*.*", "prt.*").Cast<string>());
+            Assert.Equal(new[] { "gear.txt", "pump.txt" }, Scan(m_dir, "gear*, pump.*", "TXT").Cast<string>());
+            Assert.True(new FileSearch(m_dir, "*", new ArrayList(), false).IsExtensionMatched("prt.*", "prt.3"));
+
+            var stopped = new FileSearch(m_dir, "*.*", new ArrayList { "*" }, true);
+            int batches = 0;
+            stopped.UserFileterFun += files => { batches++; stopped.Stop_Search = true; };
+            stopped.ScanFile();
+            Assert.Equal(1, batches);
+        }
+    }
+}
