@@ -1283,7 +1283,7 @@ namespace DRARINIX.CADDocuments
             e.Layout.Bands[0].Columns["Component"].CellActivation = Activation.NoEdit;
             e.Layout.Bands[0].Columns["Component"].Width = 270;
 
-            e.Layout.Bands[0].Columns["Open"].Style = ColumnStyle.Button;
+            e.Layout.Bands[0].Columns["Open"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
             e.Layout.Bands[0].Columns["Open"].ButtonDisplayStyle = ButtonDisplayStyle.Always;
             e.Layout.Bands[0].Columns["Open"].CellButtonAppearance.TextHAlign = HAlign.Center;
             e.Layout.Bands[0].Columns["Open"].Header.Caption = "Open";
@@ -1297,7 +1297,7 @@ namespace DRARINIX.CADDocuments
 
             e.Layout.Bands[0].Columns["Type"].CellActivation = Activation.NoEdit;
 
-            e.Layout.Bands[0].Columns["Built/Purchased"].Style = ColumnStyle.DropDownList;
+            e.Layout.Bands[0].Columns["Built/Purchased"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             e.Layout.Bands[0].Columns["Built/Purchased"].ValueList = GetStatesValueList();
             e.Layout.Bands[0].Columns["Built/Purchased"].ButtonDisplayStyle = ButtonDisplayStyle.Always;
             e.Layout.Bands[0].Columns["Built/Purchased"].CellAppearance.BackColor = Color.FromArgb(255, 255, 192);
@@ -1305,20 +1305,20 @@ namespace DRARINIX.CADDocuments
 
             e.Layout.Bands[0].Columns["Quantity"].CellActivation = Activation.NoEdit;
 
-            e.Layout.Override.SelectTypeRow = SelectType.Single;
+            e.Layout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;
             e.Layout.Override.CellMultiLine = DefaultableBoolean.False;
             e.Layout.Override.CellSpacing = 1;
             e.Layout.Override.CellPadding = 2;
             e.Layout.Override.BorderStyleCell = UIElementBorderStyle.None;
             e.Layout.Override.BorderStyleRow = UIElementBorderStyle.None;
-            e.Layout.Override.CellClickAction = CellClickAction.RowSelect;
+            e.Layout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
 
 
         }
 
         void bomGrid_ClickCellButton(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e)
         {
-            if (e.Cell.StyleResolved == ColumnStyle.Button)
+            if (e.Cell.StyleResolved == Infragistics.Win.UltraWinGrid.ColumnStyle.Button)
             {
                 // The row's list index is used straight as an index into m_BOMList, so table rows
                 // and list entries must stay in step.

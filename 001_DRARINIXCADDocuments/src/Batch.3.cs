@@ -321,7 +321,7 @@ namespace DRARINIX.CADDocuments
             // The tree uses this form as its creation filter, so cell UI elements can be changed
             // when they are created.
             this.foldersTreeView.CreationFilter = this;
-            this.foldersTreeView.Override.CellClickAction = CellClickAction.EditCell;
+            this.foldersTreeView.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditCell;
             this.foldersTreeView.Override.SelectionType = SelectType.Single;
             this.foldersTreeView.ColumnSettings.AutoFitColumns = AutoFitColumns.ResizeAllColumns;
             UltraTreeColumnSet columnSet = this.foldersTreeView.ColumnSettings.RootColumnSet;

@@ -51,6 +51,15 @@ namespace DRARINIX.CADDocuments
         /// continue from 3, so CATIAV5 is 4 and DWFX is 17. Inserting or reordering a member shifts
         /// every later value.
         /// </summary>
+        /// <summary>The wizard's pages, by tab index: input, status (files and outputs), summary (translation).</summary>
+        private enum WizardStages
+        {
+            Input = 0,
+            Status = 1,
+            Summary = 2,
+            Action = 3
+        }
+
         internal enum OUTPUTFILETYPE : int
         {
             None = -1,

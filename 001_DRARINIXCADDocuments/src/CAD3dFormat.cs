@@ -1079,6 +1079,9 @@ namespace DRARINIX.CADDocuments
 			{
 				this.m_RootNode = objRootNode;
 				(activeDoc as CADDocumentBase).ChildNode = objRootNode;
+				// The project opens at its root object, as the translated and point-cloud paths set it.
+				FileItemObject rootObject = objRootNode.OriginalDataObject as FileItemObject;
+				m_DataExchange.SetStartupObjectData(objRootNode.GetEsDataObject().GetObjectFolderName(), rootObject.OBJECTNAME);
 				m_DataExchange.xmlmanager.SaveProject();
 			}
 

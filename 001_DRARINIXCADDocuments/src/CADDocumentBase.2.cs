@@ -451,7 +451,7 @@ namespace DRARINIX.CADDocuments
         /// Rebuilds all four entity lists in this order; faces come first because they also set up
         /// the transparent and combined face lists.
         /// </summary>
-        protected virtual void ReGenerateAllEntities()
+        public virtual void ReGenerateAllEntities()
         {
             ArrayList typeList = new ArrayList { ENTITYTYPE.ENTITYTYPE_FACE, ENTITYTYPE.ENTITYTYPE_EDGE, ENTITYTYPE.ENTITYTYPE_POINT, ENTITYTYPE.ENTITYTYPE_VERTEX };
             RegenerateDocument(typeList);
@@ -626,6 +626,10 @@ namespace DRARINIX.CADDocuments
         {
             DisplayItemNode dispnode = pNode as DisplayItemNode;
             if (dispnode == null)
+                return;
+            // A disposed display has no list left (on Mono the MDI parent disposes a closed child
+            // before the child's own Closed handlers run); its GL lists went with it.
+            if (DisplayControl == null || DisplayControl.m_DisplayNodes == null)
                 return;
             // The node's GL list and id are freed only when the node was in the display list, so a
             // second removal does nothing.

@@ -57,9 +57,12 @@ namespace DRARINIX.CADDocuments
         {
             get
             {
-                ITreeNodeInterface RootNode = GetTree().Nodes[0] as ITreeNodeInterface;
-                // Only the first root node is checked; GetTree().Nodes must hold at least one
-                // node.
+                // Only the first root node is checked. The display may paint before the model
+                // tree is made or filled (when it is first docked); then nothing is transparent.
+                DRARINIXTree tree = GetTree();
+                if (tree == null || tree.Nodes.Count == 0)
+                    return false;
+                ITreeNodeInterface RootNode = tree.Nodes[0] as ITreeNodeInterface;
                 return (RootNode != null && RootNode.HasTransparency == true) ? true : false;
 
             }
@@ -624,7 +627,7 @@ namespace DRARINIX.CADDocuments
             else
             {
                 FileDialogs.GetDoctypeFiletypeAndExtensions(outputFileName, outFileInfo);
-                FILETYPE fileType = outFileInfo.eFileType;
+                string fileType = outFileInfo.eFileType;
                 string ext = outFileInfo.fileExtList[0].ToString();
             }
 

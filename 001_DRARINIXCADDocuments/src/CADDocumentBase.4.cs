@@ -136,7 +136,7 @@ namespace DRARINIX.CADDocuments
                                    VALUE_TYPE.STRING);
                 EsDataObject startupObj = null;
                 string startupComponentName = null;
-                m_MelveTorObj.xmlmanager.GetStartUpObject(out startupObj, out startupComponentName);
+                m_MelveTorObj.xmlmanager.GetStartUpObject(ref startupObj, ref startupComponentName);
                 if (startupObj != null)
                     startupObj.SetComponentPartName(assyName);
             }
@@ -276,7 +276,7 @@ namespace DRARINIX.CADDocuments
                 }
 
                 List<IEntityItemNode> entityNodes = null;
-                bool sel = rootnode.CollectEntityNodes(out entityNodes);
+                bool sel = rootnode.CollectEntityNodes(ref entityNodes);
                 // The tessellated save path is taken for a collection source outside quick view,
                 // or for a tessellated source when CollectEntityNodes returns true. Every other
                 // standalone target goes through the UIOp translation.
@@ -372,7 +372,7 @@ namespace DRARINIX.CADDocuments
             }
             fileInfoIn = null;
 
-            string dllName = GetExportDllName(inputFileName, outputFileName, out outDocType);
+            string dllName = GetExportDllName(inputFileName, outputFileName, ref outDocType);
             inputFileName = DRARINIX.EnSuiteUIUtility.FileDialogs.RemoveInvalidCharacters(inputFileName);
 
             FileInfo tmpImageFileInfo = new FileInfo(inputFileName);
@@ -809,7 +809,7 @@ namespace DRARINIX.CADDocuments
             List<UnifiedInterop.NODETYPE> lstnodetype = new List<NODETYPE>(1);
             lstnodetype.Add(NODETYPE.PART);
             Dictionary<MelveTor.DRARINIXTreeNode, NODETYPE> solidnodeList = new Dictionary<DRARINIXTreeNode, NODETYPE>();
-            partFileNode.GetNodesOfTypes(lstnodetype, true, out solidnodeList);
+            partFileNode.GetNodesOfTypes(lstnodetype, true, ref solidnodeList);
             lstnodetype.Clear();
 
             Dictionary<MelveTor.DRARINIXTreeNode, NODETYPE>.Enumerator ienumsolids = solidnodeList.GetEnumerator();
@@ -838,7 +838,7 @@ namespace DRARINIX.CADDocuments
                     // named "Sheet 1", "Sheet 2" and so on. Numbering restarts for every solid, so
                     // several solids in one part produce duplicate names.
                     int t3dEntity = item.GetOriginalBody();
-                    PsUtility.GetSheetsFromSolid(t3dEntity, out ListofSheets);
+                    PsUtility.GetSheetsFromSolid(t3dEntity, ref ListofSheets);
                     for (int didx = 0; didx < ListofSheets.Count; didx++)
                     {
                         bool bNew = false;

@@ -410,6 +410,42 @@ namespace DRARINIX.CADDocuments
         }
 
         /// <summary>
+        /// Shows or hides, under node, every entity of the data subtype (the reference points,
+        /// axes, planes and coordinate systems, the annotations, the wire and sheet bodies), as
+        /// the tree's Show and Hide do for a node.
+        /// </summary>
+        protected void ChangeVisibilityStatus(UnifiedInterop.ESDATASUBTYPE subtype, DRARINIXTreeNode node, bool show)
+        {
+            if (node == null)
+                return;
+            if (GetNodeDataSubtype(node) == subtype && (node.ISVISIBILE != 0) != show)
+                node.OnInvokeShowOrHideMenuItem(show, false);
+            foreach (UltraTreeNode child in node.Nodes)
+                ChangeVisibilityStatus(subtype, child as DRARINIXTreeNode, show);
+        }
+
+        /// <summary>The data subtype of the entity a tree node stands for; Not_Defined for the others.</summary>
+        private static UnifiedInterop.ESDATASUBTYPE GetNodeDataSubtype(DRARINIXTreeNode node)
+        {
+            IEntityItem entity = node as IEntityItem;
+            if (entity != null)
+                return entity.GetEsDataSubtype();
+            PMIItemNode pmi = node as PMIItemNode;
+            if (pmi != null)
+                return pmi.GetEsDataSubType();
+            object data = node.OriginalDataObject;
+            if (data is ReferencePointObject)
+                return (data as ReferencePointObject).GetEsDataSubtype();
+            if (data is RefAxisObject)
+                return (data as RefAxisObject).GetEsDataSubtype();
+            if (data is RefPlaneObject)
+                return (data as RefPlaneObject).GetEsDataSubtype();
+            if (data is RefCoordSysObject)
+                return (data as RefCoordSysObject).GetEsDataSubtype();
+            return UnifiedInterop.ESDATASUBTYPE.Not_Defined;
+        }
+
+        /// <summary>
         /// Called when any of the tool clicks in the entityToolbarsManager.
         /// </summary>
         protected virtual void EntityToolbarsManager_ToolClick(object sender, ToolClickEventArgs e)

@@ -252,7 +252,6 @@ namespace DRARINIX.CADDocuments
             this.modelTreePanelContainer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.modelTreePanelContainer.Controls.Add(this.m_LeftPaneContainer);
             this.modelTreePanelContainer.Controls.Add(this.ReferencesListView);
-            this.modelTreePanelContainer.Controls.Add(this.drarinixAttachmentstabListView);
             this.modelTreePanelContainer.Controls.Add(this.searchPanel);
             this.modelTreePanelContainer.Controls.Add(this.UnitsDropDownBtn);
             this.modelTreePanelContainer.Controls.Add(this.ultraTabSharedControlsPage1);
@@ -326,6 +325,7 @@ namespace DRARINIX.CADDocuments
             this.ClientSize = new System.Drawing.Size(900, 600);
             this.Controls.Add(this.splitContainer1);
             this.Controls.Add(this.dummyfeaturepanel);
+            this.Controls.Add(this.drarinixAttachmentstabListView);
             this.Controls.Add(this._DocumentBase_Toolbars_Dock_Area_Left);
             this.Controls.Add(this._DocumentBase_Toolbars_Dock_Area_Right);
             this.Controls.Add(this._DocumentBase_Toolbars_Dock_Area_Top);
@@ -351,6 +351,12 @@ namespace DRARINIX.CADDocuments
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // A document that was never prepared (PreProcessDocument docks the display) still owns
+            // its display control; it is disposed here, not left to the finalizer.
+            if (disposing && DisplayControl != null && DisplayControl.Parent == null && !DisplayControl.IsDisposed)
+            {
+                DisplayControl.Dispose();
             }
             if (ApplicationSubToolbarsManager != null)
             {

@@ -14,7 +14,7 @@ using DRARINIX.EnSuiteUIUtility;
 
 namespace DRARINIX.CADDocuments
 {
-    class CADFileProcess
+    partial class CADFileProcess
     {
         #region Members
         private UIOpAccess.AccessUIOpIntegrationTranslation m_ObjAcc;
@@ -964,6 +964,9 @@ namespace DRARINIX.CADDocuments
             {
                 try
                 {
+                    // Elsewhere than Windows the whole translator process is stopped instead.
+                    if (SignalTranslatorProcess("SIGSTOP"))
+                        return;
                     if (cmdProcess.Responding)
                     {
                         for (int t = 0; t < cmdProcess.Threads.Count; ++t)
@@ -1009,6 +1012,8 @@ namespace DRARINIX.CADDocuments
             {
                 try
                 {
+                    if (SignalTranslatorProcess("SIGCONT"))
+                        return;
                     if (cmdProcess.Responding)
                     {
                         for (int t = 0; t < cmdProcess.Threads.Count; ++t)

@@ -256,10 +256,10 @@ namespace DRARINIX.CADDocuments
             }
             finally
             {
-                // Runs on both success and failure. This assumes
-                // ApplicationAssociationRegistrationUI is a COM wrapper, since ReleaseComObject
-                // throws for non-COM objects.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(fileAssoc);
+                // Runs on both success and failure. ReleaseComObject throws for non-COM objects:
+                // the stand-in (FileAssociation.cs) releases the shell's object itself.
+                if (System.Runtime.InteropServices.Marshal.IsComObject(fileAssoc))
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(fileAssoc);
             }
             return;
         }

@@ -111,6 +111,42 @@ namespace DRARINIX.CADDocuments
             }
         }
         /// <summary>
+        /// The BOM list as GetBOMStructure builds it; with considerVariants, like parts whose
+        /// design variants (configurations) differ are listed apart, one entry a variant.
+        /// </summary>
+        public static void GetBOMStructure(DRARINIXTreeNode activenode, List<BOMStruct> l_BOMList, bool considerVariants)
+        {
+            GetBOMStructure(activenode, l_BOMList);
+            if (!considerVariants)
+                return;
+            List<BOMStruct> byVariant = new List<BOMStruct>();
+            foreach (BOMStruct entry in l_BOMList)
+            {
+                Dictionary<string, int> variantIndex = new Dictionary<string, int>();
+                foreach (FileItemNode node in entry.nodes)
+                {
+                    string variantName = node.Variant != null ? node.Variant.GetVariantName() : "";
+                    int index;
+                    if (!variantIndex.TryGetValue(variantName, out index))
+                    {
+                        BOMStruct variantEntry = entry;
+                        variantEntry.count = 0;
+                        variantEntry.nodes = new List<FileItemNode>();
+                        index = byVariant.Count;
+                        variantIndex[variantName] = index;
+                        byVariant.Add(variantEntry);
+                    }
+                    BOMStruct current = byVariant[index];
+                    current.count++;
+                    current.nodes.Add(node);
+                    byVariant[index] = current;
+                }
+            }
+            l_BOMList.Clear();
+            l_BOMList.AddRange(byVariant);
+        }
+
+        /// <summary>
         /// This method recurses accross the tree to create the BOM along with the levels at which
         /// the parts and sub assemblies are referenced.
         /// </summary>

@@ -171,7 +171,7 @@ namespace DRARINIX.CADDocuments
             ParasolidKernel.CreateKernelObject();
 
             // Create Parasolid partition
-            PsUtility.GetPartition(out partitionID);
+            PsUtility.GetPartition(ref partitionID);
 
             // Set current session partition to newly created partition
             PsUtility.SetPartition(partitionID);
@@ -211,7 +211,7 @@ namespace DRARINIX.CADDocuments
             //Check if the FileItemObject Parasolid partition is the Current Parasolid partition, 
             //if yes then set the Current partition to some other partition and then try to delete it.
             int currentPartitionID = -1;
-            PsUtility.GetSesCurntPartition(out currentPartitionID);
+            PsUtility.GetSesCurntPartition(ref currentPartitionID);
 
             // The session's current partition is switched away before deletion when it is the one
             // being removed.

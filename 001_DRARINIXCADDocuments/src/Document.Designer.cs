@@ -515,7 +515,7 @@ namespace DRARINIX.CADDocuments
             this.searchFeatureDropDownButton = new Infragistics.Win.Misc.UltraDropDownButton();
             this.CreateDatumEntityDropDownButton = new Infragistics.Win.Misc.UltraDropDownButton();
             this.DeleteFeaturesDropDownButton = new Infragistics.Win.Misc.UltraDropDownButton();
-            this.DisplayControl = new DRARINIX.CybeLor.Cad3DDisplayControl();
+            this.DisplayControl = new DRARINIX.DisplayComponent.OpenGlDisplayControl();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.ultraToolTipManager1 = new Infragistics.Win.UltraWinToolTip.UltraToolTipManager(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.displayToolbarsManager)).BeginInit();

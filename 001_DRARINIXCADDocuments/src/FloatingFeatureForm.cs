@@ -12,7 +12,7 @@ namespace DRARINIX.CADDocuments
     /// Borderless tool window that floats over its document window. It is held inside that
     /// document's client area by clipping the cursor and correcting the move rectangle.
     /// </summary>
-    public class FloatingFeatureForm : Form
+    public partial class FloatingFeatureForm : Form
     {
         #region DLLImports
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
@@ -176,6 +176,12 @@ namespace DRARINIX.CADDocuments
             // client area move the window as if by its title bar.
             if (e.Button == MouseButtons.Left)
             {
+                // Without user32 (Mono elsewhere than Windows) the form follows the mouse itself.
+                if (!HasUser32)
+                {
+                    BeginManualDrag(sender as Control ?? this);
+                    return;
+                }
                 ReleaseCapture();
                 FloatingFeatureForm.SendMessage(this.Handle, FloatingFeatureForm.WM_NCLBUTTONDOWN, FloatingFeatureForm.HT_CAPTION, 0);
             }

@@ -1130,7 +1130,7 @@ namespace DRARINIX.CADDocuments
         /// Lines, arcs, points and normals are always regenerated. Spheres are added only while
         /// bounding boxes are on, so the toggle takes effect on the next regeneration.
         /// </summary>
-        protected override void ReGenerateAllEntities()
+        public override void ReGenerateAllEntities()
         {
             ArrayList arrayList = new ArrayList();
             arrayList.Add(ENTITYTYPE.ET_LINE);

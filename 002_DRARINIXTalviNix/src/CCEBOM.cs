@@ -33,14 +33,14 @@ namespace DRARINIX.TalviNix
                 if (nsubs > 0)
                 {
                     bool isAssembly = false;
-                    // Only direct children of the root are checked; an assembly nested deeper is
-                    // not found.
+                    // A component (a file node, NODETYPE_TREE) among the root's direct children
+                    // makes the document an assembly; a part's children are its bodies.
                     for (int i = 0; i < nsubs; i++)
                     {
                         // A child that does not implement ITreeNode becomes null and throws on
                         // GetNodeType.
                         UnifiedInterop.ITreeNode pnode = proot.Nodes[i] as UnifiedInterop.ITreeNode;
-                        if (pnode.GetNodeType() == UnifiedInterop.NODETYPE.NODETYPE_ASSEMBLY)
+                        if (pnode.GetNodeType() == UnifiedInterop.NODETYPE.NODETYPE_TREE)
                         {
                             isAssembly = true;
                             // One assembly is enough, so the scan stops at the first match.

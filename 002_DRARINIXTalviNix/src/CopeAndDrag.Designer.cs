@@ -107,16 +107,16 @@ namespace DRARINIX.TalviNix
             // myDialog
             // 
             this.myDialog.BorderStyle = Infragistics.Win.UIElementBorderStyle.None;
-            this.myDialog.Controls.Add(this.drarinixCopeNDragGroupBox);
-            this.myDialog.Controls.Add(this.CSysHeaderLabel);
+            this.myDialog.ClientArea.Controls.Add(this.drarinixCopeNDragGroupBox);
+            this.myDialog.ClientArea.Controls.Add(this.CSysHeaderLabel);
             this.myDialog.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.myDialog.Size = new System.Drawing.Size(204, 183);
             this.myDialog.Text = "";
-            this.myDialog.Controls.SetChildIndex(this.Cancel, 0);
-            this.myDialog.Controls.SetChildIndex(this.Ok, 0);
-            this.myDialog.Controls.SetChildIndex(this.CSysHeaderLabel, 0);
-            this.myDialog.Controls.SetChildIndex(this.drarinixCopeNDragGroupBox, 0);
-            this.myDialog.Controls.SetChildIndex(this.helpButton, 0);
+            this.myDialog.ClientArea.Controls.SetChildIndex(this.Cancel, 0);
+            this.myDialog.ClientArea.Controls.SetChildIndex(this.Ok, 0);
+            this.myDialog.ClientArea.Controls.SetChildIndex(this.CSysHeaderLabel, 0);
+            this.myDialog.ClientArea.Controls.SetChildIndex(this.drarinixCopeNDragGroupBox, 0);
+            this.myDialog.ClientArea.Controls.SetChildIndex(this.helpButton, 0);
             // 
             // Ok
             // 

@@ -11,8 +11,6 @@ using DRARINIX.EnSuiteUIUtility;
 using Infragistics.Win;
 using UnifiedInterop;
 using DRARINIX.DisplayUtility;
-using DRARINIX.DisplayDrivers;
-using DRARINIX.CybeLor.Utilities;
 using DRARINIX.LorlaLio;
 using Pair = System.Web.UI.Pair;
 
@@ -177,7 +175,7 @@ namespace DRARINIX.TalviNix
             NodeAndNodetype.Clear();
 
             // Set pick filter
-            SetPickFilter(PICKFILTER.PF_FACE_EDGE_VERTEX | PICKFILTER.PF_REFERENCE_PLANE_LIB);
+            SetPickFilter((int)(PICKFILTER.PF_FACE_EDGE_VERTEX | PICKFILTER.PF_REFERENCE_PLANE_LIB));
         }
 
         /// <summary>
@@ -524,7 +522,7 @@ namespace DRARINIX.TalviNix
                                 int tagId = Convert.ToInt32(psPair.First);
                                 ENTITYTYPE entType = ENTITYTYPE.ET_INVALID;
 
-                                if (true == eNode.IsFaceEdgeVertex(tagId, out entType))
+                                if (true == eNode.IsFaceEdgeVertex(tagId, ref entType))
                                 {
                                     if (drarinixCopeNDragPlanePickCtrl.IsUserDefPlaneVisible())
                                     {
@@ -554,6 +552,44 @@ namespace DRARINIX.TalviNix
         }
 
         
+        // Handle OK button event: the pattern body is cut with the parting plane; the bodies in
+        // front of the plane (along its normal) become the cope part, the others the drag part,
+        // named from the two text boxes, in a new document made from this one.
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            int plane = 0;
+            if (m_PatternBodyNode == null || !PsUtility.CreatePlane(m_PPlaneLoc, m_PPlaneRefDir, m_PPlaneNormal, ref plane))
+                return;
+
+            int bodyCopy = 0;
+            PsUtility.CopyEntity(m_PatternBodyNode.GetOriginalBody(), ref bodyCopy);
+            int[] copeBodies = null;
+            int[] dragBodies = null;
+            int[] sectionFaces = null;
+            if (!PsUtility.SectionBodyWithPlane(bodyCopy, plane, ref copeBodies, ref dragBodies, ref sectionFaces, true, false))
+            {
+                System.Windows.Forms.MessageBox.Show("The body could not be cut with the parting plane.", GetFeatureName());
+                return;
+            }
+
+            FileItemNode fileNode = CADDocument.GetTree().Nodes[0] as FileItemNode;
+            CADDocumentBase newDocument = null;
+            FileItemNode newRootNode = CADDocument.CreateNewDocumentFromExistingFileNode(fileNode, fileNode.GetName() + "_CopeAndDrag.ES3D", ref newDocument);
+            DRARINIX.MelveTor.MelveTor newExchange = newDocument.GetMelveTorObject();
+            string copeName = copeNameTextBox.Text;
+            string dragName = dragNameEditBox.Text;
+            CreatePartNode(newRootNode, newExchange, ref copeName, copeBodies);
+            CreatePartNode(newRootNode, newExchange, ref dragName, dragBodies);
+            newDocument.ChildNode = newRootNode;
+            CADDocument.AddDocument(newDocument as IDocument);
+
+            DRARINIX.CADDocuments.Document cadDoc = this.Document as DRARINIX.CADDocuments.Document;
+            if (cadDoc != null)
+            {
+                cadDoc.ResetFeature();
+            }
+        }
+
         // Handle Cancel button event.
         private void cancelButton_Click(object sender, EventArgs e)
         {
@@ -576,7 +612,7 @@ namespace DRARINIX.TalviNix
 
             FileItemNode partFileItemNode = null;
             bool duplicate = false;
-            partFileItemNode = (FileItemNode)newDocExchangeObj.CreateNewNode(fileItemNode, NODETYPE.NT_FILE, partNodeName, out duplicate);
+            partFileItemNode = (FileItemNode)newDocExchangeObj.CreateNewNode(fileItemNode, NODETYPE.NT_FILE, partNodeName, ref duplicate);
             partFileItemNode.AddInternalProperty(PROPERTY.PROP_FILENAME_PATH,
                                             partNodeName, 0, VALUE_TYPE.VT_STRING);
 
@@ -596,7 +632,7 @@ namespace DRARINIX.TalviNix
                     // SectionedBody sets the names.
                     EntityItemNode ReferencePlaneEntityItemNode = (EntityItemNode)newDocExchangeObj.CreateNewNode(fileItemNode,
                                                                    NODETYPE.NT_BODY,
-                                                                   "Solid" + (i + 1).ToString(), out duplicate);
+                                                                   "Solid" + (i + 1).ToString(), ref duplicate);
                     int tagValue = Convert.ToInt32(SectionedBody[i]);
 
                     ReferencePlaneEntityItemNode.AddEntity((uint)tagValue);
@@ -634,7 +670,7 @@ namespace DRARINIX.TalviNix
             }
 
             if (eCSysFocusInfo == CSysFocusInfo.PartingPlane)
-                SetPickFilter(PICKFILTER.PF_FACE_EDGE_VERTEX | PICKFILTER.PF_REFERENCE_PLANE_LIB);
+                SetPickFilter((int)(PICKFILTER.PF_FACE_EDGE_VERTEX | PICKFILTER.PF_REFERENCE_PLANE_LIB));
 
             if (m_PatternBodyNode != null
                 && m_PartingPlane && drarinixCopeNDragPlanePickCtrl.Pick_Text.Length > 0)

@@ -12,24 +12,15 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.Misc;
-using Infragistics.Shared.Serialization;
-using Esprit = DRARINIX.Esprit.UI.UIInterop;
-using DisplayItem = DRARINIX.CADDocuments.DisplayItem;
 using DRARINIX.MathUtil;
 using DRARINIX.MelveTor;
 using DRARINIX.DraveTia;
 using DRARINIX.CybeLor;
-using DRARINIX.DocumentInfrastructure;
 using UnifiedInterop;
 using DRARINIX.DisplayComponent;
-using DRARINIX.EsDocument;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.TalviNix;
-using DRARINIX.CCECADConstants;
-using DRARINIX.DRARINIXDisplayUtility;
 using DRARINIX.CADDocuments;
-using DRARINIX.EsprtDataKernel;
-using DRARINIX.DRARINIXDisplayGlTK;
 using DRARINIX.DisplayUtility;
 
 namespace DRARINIX.TalviNix
@@ -149,7 +140,7 @@ namespace DRARINIX.TalviNix
                 this.Document.RefreshDisplay();
 
                 this.eCSysFocusInfo = CSysFocusInfo.Location;
-                this.SetPickFilter((int)SelectionFilters.DRARINIX_RESET_FEATURE_FILTERS);
+                this.SetPickFilter((int)PICKFILTER.DRARINIX_RESET_FEATURE_FILTERS);
             }
         }
 
@@ -222,7 +213,7 @@ namespace DRARINIX.TalviNix
 
                 this.referenceComboBox.SelectedIndex = 0;
                 this.eCSysFocusInfo = CSysFocusInfo.ReferenceEntity;
-                int iFilter = (int)(SelectionFilters.DRARINIX_COMP_EXPLORER_FILTERS);
+                int iFilter = (int)(PICKFILTER.DRARINIX_COMP_EXPLORER_FILTERS);
                 this.SetPickFilter(iFilter);
             }
 
@@ -262,7 +253,7 @@ namespace DRARINIX.TalviNix
 
                 this.referenceComboBox.SelectedIndex = 0;
                 this.eCSysFocusInfo = CSysFocusInfo.ReferenceEntity;
-                int iFilter = (int)(SelectionFilters.DRARINIX_COMP_EXPLORER_FILTERS);
+                int iFilter = (int)(PICKFILTER.DRARINIX_COMP_EXPLORER_FILTERS);
                 this.SetPickFilter(iFilter);
             }
 

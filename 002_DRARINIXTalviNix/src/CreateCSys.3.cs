@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Infragistics.Win.UltraWinEditors;
 
-using TreeNames = DRARINIX.DisplayComponent.StaticUITree;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
 using DRARINIX.DisplayComponent;
@@ -15,8 +14,6 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MathUtil;
 using OpenTK;
 using DRARINIX.CoreProfileDisplayUtility;
-using DRARINIX.EnSuiteNativeExportUtil;
-using CADDocuments;
 using UnifiedInterop;
 
 namespace DRARINIX.TalviNix

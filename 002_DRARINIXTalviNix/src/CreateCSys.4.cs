@@ -9,7 +9,6 @@ using UnifiedInterop;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.CCEGLTK;
 using System.Collections.Generic;
 using DRARINIX.CybeLor;
 using PLMComponents.Parasolid;

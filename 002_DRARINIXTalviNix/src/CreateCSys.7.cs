@@ -74,30 +74,6 @@ namespace DRARINIX.TalviNix
         #endregion
 
         #region Enum
-        private enum CSysFocusInfo
-        {
-            Location,
-            XDirection,
-            ZDirection,
-            PointCombo,
-            ReferenceEntity,
-            MoveAboutRefCSys,
-            Location2
-        };
-
-        /// <summary>
-        /// The values skip 2, so values must not be taken as a dense index and a new member must
-        /// not reuse an existing number.
-        /// </summary>
-        private enum PointSelection
-        {
-            EdgeMidpoint = 0,
-            EdgeCircle = 1,
-            FacePoint = 3,
-            EdgePoint = 4,
-            CoOrdinates = 5
-        }
-
         /// <summary>
         /// NONE is 0, so a zero or default value means no reference entity.
         /// </summary>

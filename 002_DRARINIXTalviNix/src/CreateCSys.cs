@@ -5,14 +5,12 @@ using System.Windows.Forms;
 using DRARINIX.LorlaLio;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.Globals;
 using Infragistics.Win.UltraWinTabControl;
 using DRARINIX.OpenGL;
 using DRARINIX.MelveTor;
-using System.Web;
+using Pair = System.Web.UI.Pair;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
-using DRARINIX.AconSafeNativeApi;
 using DRARINIX.Drivers;
 using PLMComponents.Parasolid;
 using DRARINIX.MathUtil;
@@ -593,7 +591,7 @@ namespace DRARINIX.TalviNix
                                             double dRadius = 0;
                                             PsUtility.GetCircleParameters(lfPKEntity, ref dRadius, dPickedPoint, null, null, null, null);
                                         }
-                                        else if (PsUtility.EdgeGetCurveType(lfPKEntity) == CurveType.ELLIPSE)
+                                        else if (PsUtility.EdgeGetCurveType(lfPKEntity) == PLMComponents.Parasolid.PK_.Unsafe.CLASS_t.ELLIPSE)
                                         {
                                             double dAxis1Length = 0, dAxis2Length = 0;
                                             PsUtility.GetEllipseParameters(lfPKEntity, ref dAxis1Length, ref dAxis2Length, dPickedPoint, null, null, null, null);

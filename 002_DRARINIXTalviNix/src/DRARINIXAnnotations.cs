@@ -433,6 +433,24 @@ namespace DRARINIX.TalviNix
         #endregion IFeatureUI implementations
 
         #region Private Methods
+        /// <summary>
+        /// Places the annotation as a note PMI of the model: the text at the leader's end (or at
+        /// the picked point without a leader), in the current view's plane, with its font, size,
+        /// style and colour, and a leader back to the picked point.
+        /// </summary>
+        private void CreateSelectedAnnotationNode()
+        {
+            if (string.IsNullOrEmpty(m_sNoteString) || m_dLeaderStartPoint == null || (m_bIsLeader && m_dLeaderEndPoint == null))
+                return;
+            double[] ScreenX = new double[3];
+            double[] ScreenY = new double[3];
+            double[] ScreenZ = new double[3];
+            GlUtility.GetCurrentTransformation(ref ScreenX, ref ScreenY, ref ScreenZ);
+            string fontName = fontEditor.SelectedIndex >= 0 ? fontEditor.Items[fontEditor.SelectedIndex].DisplayText : fontEditor.Text;
+            AnnotationPMINode.Create(CADDocument, m_sNoteString, m_bIsLeader ? m_dLeaderEndPoint : m_dLeaderStartPoint, m_bIsLeader ? m_dLeaderStartPoint : null,
+                ScreenX, ScreenY, ScreenZ, m_bIsViewNormal, fontName, Convert.ToDouble(annotTextSizeNumSpinCtrl.Value), Bold.Checked, Italic.Checked, m_fPickedTextColor);
+        }
+
         private void Button_Click(object sender, System.EventArgs e)
         {
             DRARINIX.LorlaLio.DRARINIXButton clickedButton = (sender as DRARINIX.LorlaLio.DRARINIXButton);

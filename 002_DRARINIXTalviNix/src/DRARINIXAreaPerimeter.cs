@@ -11,6 +11,7 @@ using DRARINIX.CybeLor;
 using DRARINIX.MelveTor;
 
 using PLMComponents.Parasolid;
+using PK_ = PLMComponents.Parasolid.PK_;
 using Infragistics.Win.UltraWinGrid;
 
 namespace DRARINIX.TalviNix

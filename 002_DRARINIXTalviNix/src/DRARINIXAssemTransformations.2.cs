@@ -294,7 +294,7 @@ namespace DRARINIX.TalviNix
                     double[] screenZaxis = new double[3], screenYaxis = new double[3], screenXaxis = new double[3];
                     m_dispCtrl.GetCurrentTransformation(ref screenXaxis, ref screenYaxis, ref screenZaxis);
                     ScreenTransforms screenTrans = new ScreenTransforms(screenXaxis, screenYaxis, screenZaxis);
-                    MovePlaneInfo planeInfo = m_CompMovePlaneInfo;
+                    MoveCompPlane planeInfo = m_CompMovePlaneInfo;
                     
                     // Rotation is measured around the handle's circle centre. The previous and
                     // current pick points are projected onto the rotation plane along screen Z.
@@ -643,7 +643,7 @@ namespace DRARINIX.TalviNix
                         FileItemNode fileItemNode = m_FileItemNodeList[0] as FileItemNode;
                         SetMoveCompArrowPosition(fileItemNode);
                     }
-                    SetPickFilter((int)DRARINIXTreeNode.NodeType.GEOMETRIC_CONSTRUCT_NODE);
+                    SetPickFilter((int)UnifiedInterop.NODETYPE.GEOMETRIC_CONSTRUCT_NODE);
                     m_ControlFocusInfo = ControlFocusInfo.AboutCoordCompNameComboBox;
                     
                     break;

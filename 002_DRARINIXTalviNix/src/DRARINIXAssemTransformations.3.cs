@@ -11,11 +11,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.EnSuiteUIUtility.ENSUITEDATA;
-using DRARINIX.EnSuiteUIUtility.PLATFORM;
-using DRARINIX.EnSuiteUIUtility.UI;
-using DRARINIX.EnSuiteUIUtility.UI.ENSUITEMESSAGEBOX;
-using DRARINIX.EnSuiteUIUtility.UI.ENSUITEPROGRESSINDICATOR;
 
 using DRARINIX.CADDocuments;
 using DRARINIX.MelveTor;
@@ -558,7 +553,7 @@ namespace DRARINIX.TalviNix
                 // override is kept as a string property with no units.
                 string finalstmatrix = XMLUtil.ConvertDoubleArrayToString(coordNodeOverriddenTransMatrix);
                 ((selectedNode).RootNode as FileItemNode).SetOverrides(selectedNode as UnifiedInterop.ITreeNode, 
-                    UnifiedInterop.OVERRIDE_PROPERTY.TRANSFORMATIONMATRIX, finalstmatrix, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
+                    UnifiedInterop.PROPERTY.TRANSFORMATIONMATRIX, finalstmatrix, UnifiedInterop.UNITS.NONE, UnifiedInterop.VALUE_TYPE.STRING);
                
                 nFileItemSelectedNode.SetTransformOverrideFlag(true);
                 nFileItemSelectedNode.m_OverriddenTransMatrix = finalstmatrix;

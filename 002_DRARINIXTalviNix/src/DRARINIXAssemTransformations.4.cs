@@ -10,7 +10,6 @@ using DRARINIX.CybeLor;
 using DRARINIX.DisplayUtility;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.EnSuiteUIUtility.Resources;
 using DRARINIX.MathUtil;
 
 namespace DRARINIX.TalviNix
@@ -550,7 +549,7 @@ namespace DRARINIX.TalviNix
         private void MoveValue_ValueChanged()
         {
             TRANSFORMTYPE transformType = GetSubOptionType();
-            if (transformType == TRANSFORMTYPE.TRANSLATION)
+            if (transformType == TRANSFORMTYPE.Translation)
             {
                 // Displacements are given in display units and are divided by ConvFactor to get
                 // model units. For example, with ConvFactor 25.4, a typed value of 25.4 moves the

@@ -14,7 +14,6 @@ using DRARINIX.CADDocuments;
 using DRARINIX.DraveTia;
 using UnifiedInterop;
 using OpenTK;
-using gl = DRARINIX.DisplayComponent.GLTK;
 using Pair = System.Web.UI.Pair;
 using System.Windows.Media.Media3D;
 using System.Windows;

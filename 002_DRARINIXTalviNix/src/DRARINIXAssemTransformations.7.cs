@@ -13,7 +13,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using EnversionSuiteUI;
 using System.Drawing.Drawing2D;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
@@ -141,8 +140,8 @@ namespace DRARINIX.TalviNix
             };
             this.m_dispCtrl.GetCurrentTransformation(ref planeOrigin, ref glCamVec, ref glCamHorzVec);
             ScreenTransforms screenTransformations = new ScreenTransforms(planeOrigin, glCamVec, glCamHorzVec);            
-            DRARINIX.OpenTK.Matrix4 MvPMatrix = new Matrix4();
-            DRARINIX.OpenTK.Vector4 MultipliedViewport=new Vector4();
+            OpenTK.Matrix4 MvPMatrix = new Matrix4();
+            OpenTK.Vector4 MultipliedViewport=new Vector4();
             CoreProfileUtility.ShaderInputs TransformationShader = new CoreProfileUtility.ShaderInputs();
             // Core-profile rendering needs an explicit model-view-projection matrix and viewport
             // for the shader path. The immediate-mode path uses GL state instead.

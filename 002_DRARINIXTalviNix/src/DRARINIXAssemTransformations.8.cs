@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DRARINIX.EnSuiteUIUtility;
 using UnifiedInterop;
-using NMAPI;
 using DRARINIX.MelveTor;
 using DRARINIX.DisplayComponent;
 using DRARINIX.DisplayUtility;

@@ -5,40 +5,29 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Web.UI;
-using DRARINIX.CCEGLTK;
 using DRARINIX.Drivers;
 using UnifiedInterop;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.OpenGlUtility;
 using DRARINIX.LorlaLio;
 using Infragistics.Win.UltraWinEditors;
 using DRARINIX.TalviNix.CCECADControls;
 using DRARINIX.MelveTor;
 using DRARINIX.CybeLor;
-using static DRARINIX.MelveTor.DRARINIXUtility;
 using Infragistics.Win.UltraWinTabControl;
-using DRARINIX.CCEGLTK.GraphicalUtilities;
 using System.Linq;
 using Infragistics.Win;
-using DRARINIX.LorlaLio.Common.DRARINIXSettingManager;
 using Infragistics.Win.UltraWinToolbars;
 using System.Security.Policy;
-using DRARINIX.DrawingInteractor;
 using DRARINIX.MathUtil;
 using System.Windows.Media.Media3D;
 using System.Windows.Media;
 using DRARINIX.DisplayComponent;
-using DRARINIX.EnSuite.Common;
-using DRARINIX.PreProcess;
-using static DRARINIX.UseCases.TalviNix;
 using System.Windows.Input;
-using static DRARINIX.UseCases.DRARINIXComponentOperation;
 using Point = System.Drawing.Point;
 using System.Windows.Shapes;
 using Path = System.Windows.Shapes.Path;
 using System.Windows;
 using DRARINIX.DraveTia;
-using Application = UnifiedInterop.Application;
 
 namespace DRARINIX.TalviNix
 {
@@ -90,11 +79,6 @@ namespace DRARINIX.TalviNix
         /// m_ControlFocusInfo is used to Identify the Control selected for Editing.
         /// All the PickControls have the value as "AboutCoordCompNameComboBox".
         /// </summary>
-        enum ControlFocusInfo
-        {
-            AboutCoordCompNameComboBox,
-            AboutCSysCoordinateCtrl
-        }
         ControlFocusInfo m_ControlFocusInfo;
 
         private bool m_FireValueChanged;

@@ -939,7 +939,7 @@ namespace DRARINIX.TalviNix
             //Trying to do Local Interference from some other node. Not allowed.
             switch (m_SelectedNode.GetNodeType())
             {
-                case NODETYPE.PART:
+                case NODETYPE.FILENODE:
                     break;
                 case NODETYPE.ENTITYTYPE:
                     // After this line, m_SelectedNode refers to the component, so later list
@@ -1149,6 +1149,51 @@ namespace DRARINIX.TalviNix
         /// m_ArrayDistancePointStructure at the same index, so entries there must be in the same
         /// order as m_BodiesWithinSpecifiedDistance.
         /// </summary>
+        /// <summary>
+        /// The smallest distance between a host body and a tool body (see FindNearestRange).
+        /// A distance within the specified distance is kept with its two end points, so that
+        /// m_ArrayDistancePointStructure stays in step with the bodies listed as within the distance.
+        /// </summary>
+        private double FindTopolRange(List<int> hostBodies, System.Collections.ArrayList toolBodies)
+        {
+            DistancePointStructure nearest = new DistancePointStructure(true);
+            nearest.distance = FindNearestRange(hostBodies, toolBodies, nearest.startPoint, nearest.endPoint);
+            if (nearest.distance <= m_SpecifiedDistance)
+            {
+                m_ArrayDistancePointStructure.Add(nearest);
+            }
+            return nearest.distance;
+        }
+
+        /// <summary>
+        /// The smallest distance between a host body and a tool body, found by the kernel's range of
+        /// each pair, with its end points; double.MaxValue when no pair gives one. Shared by the
+        /// interference tools.
+        /// </summary>
+        internal static unsafe double FindNearestRange(List<int> hostBodies, System.Collections.ArrayList toolBodies, double[] startPoint, double[] endPoint)
+        {
+            double nearest = double.MaxValue;
+            foreach (int host in hostBodies)
+            {
+                foreach (int tool in toolBodies)
+                {
+                    range_result_t result;
+                    range_2_r_t range;
+                    if (TOPOL.range((TOPOL_t)host, (TOPOL_t)tool, new TOPOL.range_o_t(true), out result, out range) == ERROR.code_t.no_errors
+                        && result == range_result_t.DISTANCE_RESULT && range.distance < nearest)
+                    {
+                        nearest = range.distance;
+                        for (int i = 0; i < 3; i++)
+                        {
+                            startPoint[i] = range.endsI0.vector.coord[i];
+                            endPoint[i] = range.endsI1.vector.coord[i];
+                        }
+                    }
+                }
+            }
+            return nearest;
+        }
+
         private void AddItemToAssemreqdistListView()
         {
             if (m_BodiesWithinSpecifiedDistance.Count == 0)
@@ -1309,7 +1354,7 @@ namespace DRARINIX.TalviNix
                     arrTempNodes.Add(bodyNode);
                     if (!(CADDocument.DisplayControl is ICoreProfileDisplayControl))
                     {
-                        DRARINIXPsGLOperations.TessellateDocument(arrTempNodes, null);
+                        DRARINIXNodeGLTools.TessellateDocument(arrTempNodes, null);
                     }
                     else
                     {

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using System.Collections;
 
 using DRARINIX.MelveTor;
+using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
 using DRARINIX.CADDocuments;
 using Infragistics.Win.UltraWinTree;

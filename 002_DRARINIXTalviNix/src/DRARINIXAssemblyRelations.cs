@@ -9,7 +9,6 @@ using DRARINIX.CADDocuments;
 using Infragistics.Win.UltraWinTree;
 using System.Drawing;
 using System.Reflection;
-using DRARINIX.CADDocuments.CADDocuments;
 using System.Web.UI;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
@@ -55,7 +54,7 @@ namespace DRARINIX.TalviNix
         public void Initialize()
         {
             // Picking is limited to leaf entities, so PickedEntities receives only leaf picks.
-            SetPickFilter(EntityType.Entity_Leaf);
+            SetPickFilter((int)PICKFILTER.Entity_Leaf);
             this.Focus();
             this.Dock = DockStyle.Fill;
             // The whole structure is flattened once from the root node into m_ComponentsList.
@@ -323,7 +322,7 @@ namespace DRARINIX.TalviNix
             SetAutoResizeColoumns();
             if (node is DRARINIX.CybeLor.EntityItemNode)
             {
-                BOMStruct parent;
+                BOMStruct parent = new BOMStruct();
                 parent.count = 1;
                 parent.name = (node.Parent as DRARINIXTreeNode).OriginalDataObject.NODENAME;
                 parent.nodes = new List<MelveTor.FileItemNode>();
@@ -378,7 +377,7 @@ namespace DRARINIX.TalviNix
                                         }
                                         if (!found)
                                         {
-                                            BOMStruct tempList;
+                                            BOMStruct tempList = new BOMStruct();
                                             tempList.name = single.nodes[k].OriginalDataObject.NODENAME;
                                             tempList.count = 1;
                                             tempList.nodes = new List<DRARINIX.MelveTor.FileItemNode>();
@@ -439,7 +438,7 @@ namespace DRARINIX.TalviNix
                             // extra new row with the same name as well.
                             if (!found)
                             {
-                                BOMStruct tempList;
+                                BOMStruct tempList = new BOMStruct();
                                 tempList.count = 1;
                                 tempList.name = parentName;
                                 tempList.nodes = new List<DRARINIX.MelveTor.FileItemNode>();

@@ -618,6 +618,22 @@ namespace DRARINIX.TalviNix
 		#region Private methods/handlers
 
 		/// <summary>
+		/// A node selected in the model tree is taken as a pick: it aligns the box to a C-Sys or
+		/// selects the entity to box, then the box is shown again.
+		/// </summary>
+		public bool OnTreeNodeSelected(object sender, ITreeItem node)
+		{
+			DRARINIXTreeNode selectedTreeNode = node as DRARINIXTreeNode;
+			if(selectedTreeNode == null)
+				return false;
+			bool bBoxvalid = m_CaseSelected == BoxComputationType.SELCSYS ? FillAlignUI(selectedTreeNode) : FillSpecifiDirUI(new Pair(0, selectedTreeNode));
+			if(bBoxvalid)
+				ShowBBox(true);
+			return true;
+		}
+
+
+		/// <summary>
 		/// A pick either feeds the focused direction control or selects the entity to box. It
 		/// returns false for a node type that cannot be used in the current context.
 		/// </summary>

@@ -159,7 +159,7 @@ namespace DRARINIX.TalviNix
 
             ShaderInputs input = new ShaderInputs();
             input.mvpMat = (displayCtl as CoreProfileGLControl).ModelViewMatrix * (displayCtl as CoreProfileGLControl).ProjectionMatrix;
-            input.viewport = new DRARINIX.OpenTK.Vector4(0, 0, (displayCtl as CoreProfileGLControl).Width, (displayCtl as CoreProfileGLControl).Height);
+            input.viewport = new OpenTK.Vector4(0, 0, (displayCtl as CoreProfileGLControl).Width, (displayCtl as CoreProfileGLControl).Height);
             input.shaderList = (displayCtl as CoreProfileGLControl).ShaderList;
 
             CoreProfileUtility.GLSettingsOn();
@@ -228,7 +228,7 @@ namespace DRARINIX.TalviNix
 
             ShaderInputs input = new ShaderInputs();
             input.mvpMat = (displayCtl as CoreProfileGLControl).ModelViewMatrix * (displayCtl as CoreProfileGLControl).ProjectionMatrix;
-            input.viewport = new DRARINIX.OpenTK.Vector4(0, 0, (displayCtl as CoreProfileGLControl).Width, (displayCtl as CoreProfileGLControl).Height);
+            input.viewport = new OpenTK.Vector4(0, 0, (displayCtl as CoreProfileGLControl).Width, (displayCtl as CoreProfileGLControl).Height);
             input.shaderList = (displayCtl as CoreProfileGLControl).ShaderList;
 
             float fArrowSacle = 1.5F;

@@ -105,7 +105,7 @@ namespace DRARINIX.TalviNix
         private const int m_iArrowPixels = 65;
         private double m_dDiagonalLength = 0.0;
 
-        MouseFocus focus = null;
+        MouseFocus focus;
         DRARINIX.MelveTor.RefCoordSysNode m_SelectedCsys = null;
         DRARINIX.MelveTor.DRARINIXTreeNode m_SelectedEntity = null;
         DRARINIX.MathUtil.EsAxis1 m_pickDirArrowX = null;

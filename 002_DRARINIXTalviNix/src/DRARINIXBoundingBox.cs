@@ -261,7 +261,7 @@ namespace DRARINIX.TalviNix {
             this.partVolabtCsysEditBox.Appearance = appearance14;
             this.partVolabtCsysEditBox.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2007;
             this.partVolabtCsysEditBox.IsNumeric = false;
-            this.partVolabtCsysEditBox.Location = new System.Drawing.Point(this.m_iArrowPixels, 46);
+            this.partVolabtCsysEditBox.Location = new System.Drawing.Point(m_iArrowPixels, 46);
             this.partVolabtCsysEditBox.Name = "partVolabtCsysEditBox";
             this.partVolabtCsysEditBox.ReadOnly = true;
             this.partVolabtCsysEditBox.Size = new System.Drawing.Size(124, 21);
@@ -331,7 +331,7 @@ namespace DRARINIX.TalviNix {
             this.bboxcloseButton.ShowFocusRect = false;
             this.bboxcloseButton.ShowOutline = false;
             this.bboxcloseButton.Size = new System.Drawing.Size(16, 16);
-            this.bboxcloseButton.TabIndex = this.m_iArrowPixels;
+            this.bboxcloseButton.TabIndex = m_iArrowPixels;
             this.bboxcloseButton.TabStop = false;
             this.bboxcloseButton.UseAppStyling = false;
             this.bboxcloseButton.UseHotTracking = Infragistics.Win.DefaultableBoolean.True;
@@ -531,7 +531,7 @@ namespace DRARINIX.TalviNix {
             this.partVolabtDirEditBox.Appearance = appearance69;
             this.partVolabtDirEditBox.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Office2007;
             this.partVolabtDirEditBox.IsNumeric = false;
-            this.partVolabtDirEditBox.Location = new System.Drawing.Point(this.m_iArrowPixels, 46);
+            this.partVolabtDirEditBox.Location = new System.Drawing.Point(m_iArrowPixels, 46);
             this.partVolabtDirEditBox.Name = "partVolabtDirEditBox";
             this.partVolabtDirEditBox.ReadOnly = true;
             this.partVolabtDirEditBox.Size = new System.Drawing.Size(126, 21);

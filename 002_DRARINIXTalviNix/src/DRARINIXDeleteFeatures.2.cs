@@ -137,7 +137,7 @@ namespace DRARINIX.TalviNix
             // body.
             if (BodyNodeList.Count > 0)
             {
-                DRARINIXPsGLOperations.TessellateDocument(BodyNodeList, null);
+                DRARINIXNodeGLTools.TessellateDocument(BodyNodeList, null);
                 // Faces, edges and then bodies are regenerated after tessellation so every display
                 // list reflects the new mesh.
                 CADDocument.RegenerateGL(ENTITYTYPE.enFace);

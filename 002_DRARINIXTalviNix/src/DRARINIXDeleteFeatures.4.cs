@@ -692,14 +692,14 @@ namespace DRARINIX.TalviNix
             else
             {
                 // Clear all selection
-                List<Pair> pSelectedEntity = ((CADDocument)this.Document).GetSelectedEntities();
+                List<Pair> pSelectedEntity = CADDocument.GetSelectedEntities();
 
                 // The list and document are cleared and redrawn only when something was selected,
                 // which avoids needless refreshes.
                 if (pSelectedEntity != null && pSelectedEntity.Count > 0)
                 {
                     pListViw.SelectedItems.Clear();
-                    ((CADDocument)this.Document).ClearSelectedEntities();
+                    CADDocument.ClearSelectedEntities();
                     this.Document.RefreshDisplay();
                 }
             }

@@ -34,7 +34,10 @@ namespace DRARINIX.TalviNix
             WITH_DIAMETER,
             WITH_DEPTH,
             WITH_TAPER_ANGLE,
-            ALL_HOLES_WITH_TAPER_ANGLE
+            ALL_HOLES_WITH_TAPER_ANGLE,
+            // The holes the user picked.
+            SELECTED_HOLES = SELECTED,
+            WITH_USER_SELECTED_HOLES = SELECTED_FACE,
         }
 
         enum FILLET_SEARCH_TYPE
@@ -48,7 +51,9 @@ namespace DRARINIX.TalviNix
         {
             AUTO_SELECT_FEATURE,
             FEATURES_ON_SELECTED_FACE,
-            SELECTED_FACES_ONLY
+            SELECTED_FACES_ONLY,
+            // The feature found from one picked face.
+            PMI_FEATURE = AUTO_SELECT_FEATURE,
         }
 
         /// <summary>

@@ -99,7 +99,12 @@ namespace DRARINIX.TalviNix
         {
             LINE,
             DIAMETER,
-            RADIUS
+            RADIUS,
+            // Curve lengths (arcs, circles, closed curves) are drawn as a line dimension between their end points.
+            ARC = LINE,
+            CIRCLE = LINE,
+            LINE_CLOSED = LINE,
+            ANGLE_2PTS = LINE,
         }
         double[] m_dTextDir = null;
         double[] m_dVerticalDir = null;

@@ -11,6 +11,7 @@ using System.Data;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using DRARINIX.CybeLor;
 using PLMComponents.Parasolid.PK_.Unsafe;
 using DRARINIX.Drivers;
@@ -1118,6 +1119,36 @@ namespace DRARINIX.TalviNix
 
         }
 
+        /// <summary>
+        /// The check box of a row shows or hides the faces of its draft type.
+        /// </summary>
+        private void colorSchemeInfoGrid_CellChange(object sender, CellEventArgs e)
+        {
+            if (e.Cell.StyleResolved != ColumnStyle.CheckBox)
+                return;
+            bool bShow = Convert.ToBoolean(e.Cell.Text);
+            switch ((DRAFT_TYPE)e.Cell.Row.Index)
+            {
+                case DRAFT_TYPE.POSITIVE_DRAFT:
+                    bShowPositeFaces = bShow;
+                    break;
+                case DRAFT_TYPE.NEGATIVE_DRAFT:
+                    bShowNegativeFaces = bShow;
+                    break;
+                case DRAFT_TYPE.REQUIRES_DRAFT:
+                    bShowDraftRequiredFaces = bShow;
+                    break;
+                case DRAFT_TYPE.CROSSOVER:
+                    bShowCrossoverFaces = bShow;
+                    break;
+            }
+            if (GlUtility.IsGLList(m_featureDisplayNode.m_NodeID))
+            {
+                GlUtility.DeleteGLList(m_featureDisplayNode.m_NodeID);
+            }
+            Document.RefreshDisplay();
+        }
+
         private void colorSchemeInfoGrid_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
             e.Layout.Bands[0].Columns[0].SortIndicator = SortIndicator.Disabled;
@@ -1135,7 +1166,7 @@ namespace DRARINIX.TalviNix
             e.Layout.Bands[0].Columns[2].Style = ColumnStyle.Button;
             e.Layout.Bands[0].Columns[2].CellButtonAppearance.ThemedElementAlpha = Alpha.UseAlphaLevel;
             e.Layout.Bands[0].Columns[2].CellButtonAppearance.BorderColor3DBase = Color.Transparent;
-            e.Layout.Bands[0].Columns[2].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
+            e.Layout.Bands[0].Columns[2].ButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
             e.Layout.Bands[0].Columns[2].Header.Caption = "";
             e.Layout.Bands[0].Columns[2].Width = 20;
 

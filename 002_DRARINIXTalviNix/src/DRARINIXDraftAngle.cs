@@ -267,7 +267,7 @@ public partial class DRARINIXDraftAngle : CADFeatureBase, IFeatureUI, ICADFeatur
 			
 		// Rotating the arc start point by -20 degrees about Z_Dir gives a point between the two
 		// directions where the label sits.
-		double[] PolygonCenter = MathUtility.CreateRotationAboutArbitraryAxis(draftStruct.Position,Z_Dir,-20*Math.PI/180);
+		double[,] PolygonCenter = MathUtility.CreateRotationAboutArbitraryAxis(draftStruct.Position,Z_Dir,-20*Math.PI/180);
 		double[] xformpt = VectorMath.Point3DTran( PolygonCenter,StPos);
 		ArrayList points = PsUtility.ArcComputePolyLine(draftStruct.Position,EndPos,xformpt);
 		GlUtility.DrawDimensionArc(draftStruct.Position,StPos,EndPos,points, false);
@@ -462,6 +462,35 @@ public partial class DRARINIXDraftAngle : CADFeatureBase, IFeatureUI, ICADFeatur
 	/// <summary>
 	/// ClearGLEntity
 	/// </summary>
+	/// <summary>
+	/// The angle between the face and the next face across the edge: the two faces' normals at
+	/// the point that lies the given fraction of the way along the edge's interval. False when the
+	/// edge or a normal cannot be evaluated there.
+	/// </summary>
+	private unsafe bool FindDraftAngle(FACE_t face, double fraction, FACE_t nextFace, EDGE_t edge, ref m_DraftStruct draftStruct)
+	{
+		CURVE_t curve;
+		CLASS_t curveClass;
+		INTERVAL_t interval;
+		LOGICAL_t sense;
+		if (EDGE.ask_geometry(edge, LOGICAL_t.@true, &curve, &curveClass, null, &interval, &sense) != ERROR.code_t.no_errors)
+			return false;
+		VECTOR_t point;
+		double t = interval.value[0] + fraction * (interval.value[1] - interval.value[0]);
+		if (CURVE.eval(curve, t, 0, &point) != ERROR.code_t.no_errors)
+			return false;
+		double[] position = new double[] { point.coord[0], point.coord[1], point.coord[2] };
+		double[] faceNormal = new double[3];
+		double[] nextFaceNormal = new double[3];
+		if (!PsUtility.FaceGetNormalAt(face.Value, position, faceNormal) || !PsUtility.FaceGetNormalAt(nextFace.Value, position, nextFaceNormal))
+			return false;
+		draftStruct.Position = position;
+		draftStruct.Direction_1 = faceNormal;
+		draftStruct.Direction_2 = nextFaceNormal;
+		draftStruct.Angle = Vector.FindAngleBtwn2Vect(faceNormal, nextFaceNormal);
+		return true;
+	}
+
 	private void ClearGLEntity()
 	{
 		// Clears results, both GL lists, highlight and selection so ReDraw draws nothing.

@@ -1,6 +1,5 @@
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.Drivers;
-using DRARINIX.Parasolid;
 
 using PLMComponents.Parasolid;
 using PLMComponents.Parasolid.PK_.Unsafe;
@@ -80,6 +79,28 @@ namespace DRARINIX.TalviNix
                     ApplyExplodeTransformation(ChildFNode, NewlyCreatedNode.Nodes[i] as DRARINIX.MelveTor.FileItemNode, CG_Total);
                 }
             }
+        }
+
+        /// <summary>
+        /// The explode move of a part: a translation by the offset of the part's centre of
+        /// gravity from the assembly's (CG_Total), so each part ends twice as far from the
+        /// assembly's centre as it was.
+        /// </summary>
+        TRANSF_sf_t GetExplodeTransf(DRARINIX.MelveTor.FileItemNode fNode, VECTOR_t CG_Total)
+        {
+            DRARINIXTransBodyList body_list = new DRARINIXTransBodyList();
+            VECTOR_t CG_Part = PsUtility.GetC_of_G(GetBodiesOfFileNode(fNode, ref body_list));
+            body_list.DeleteAllBodies();
+
+            TRANSF_sf_t transf = new TRANSF_sf_t();
+            transf.matrixI0J0 = transf.matrixI1J1 = transf.matrixI2J2 = transf.matrixI3J3 = 1.0;
+            unsafe
+            {
+                transf.matrixI0J3 = CG_Part.coord[0] - CG_Total.coord[0];
+                transf.matrixI1J3 = CG_Part.coord[1] - CG_Total.coord[1];
+                transf.matrixI2J3 = CG_Part.coord[2] - CG_Total.coord[2];
+            }
+            return transf;
         }
 
         /// <summary>

@@ -96,7 +96,7 @@ namespace DRARINIX.TalviNix
                 displayTitle += "_Flattened.ES3D";
 
             CADDocumentBase newDoc = null;
-            DRARINIXTreeNode newAssemblyNode = CADDocument.CreateNewDocumentFromExistingFileNode(m_SelectedAssemblyFileItem, displayTitle, out newDoc);
+            DRARINIXTreeNode newAssemblyNode = CADDocument.CreateNewDocumentFromExistingFileNode(m_SelectedAssemblyFileItem, displayTitle, ref newDoc);
             (newAssemblyNode as FileItemNode).ComputeCummulativeMatrix();
             MelveTor.MelveTor newDocExchange = newDoc.GetMelveTorObject();
             // From here on every helper reads the copy, including the tree-root comparison in
@@ -207,7 +207,7 @@ namespace DRARINIX.TalviNix
                         // cumulative matrix.
                         if (((cNode.Parent as DRARINIX.MelveTor.DRARINIXTreeNode).OriginalDataObject != m_SelectedAssemblyFileItem.OriginalDataObject))
                         {
-                            (cNode.Parent as FileItemNode).ComputeCummulativeMatrix(m_SelectedAssemblyFileItem, out matrix);
+                            (cNode.Parent as FileItemNode).ComputeCummulativeMatrix(m_SelectedAssemblyFileItem, ref matrix);
                             double[,] dCumTransf = matrix.MATRIX;
                             ProcessAChildNode(cNode, ref PartNodeList, dCumTransf);  //for unique processing
                             dCumTransf = null;
@@ -310,7 +310,7 @@ namespace DRARINIX.TalviNix
                         break;
                     case UnifiedInterop.NODETYPE.ENTITY:
                         EsTransfMatrix entmatrix = null;
-                        (child.Parent as DRARINIX.MelveTor.FileItemNode).ComputeCummulativeMatrix(m_SelectedAssemblyFileItem, out entmatrix);
+                        (child.Parent as DRARINIX.MelveTor.FileItemNode).ComputeCummulativeMatrix(m_SelectedAssemblyFileItem, ref entmatrix);
                         double[,] dsingleCumTransf = entmatrix.MATRIX;
 
                         if (bFlattenToSingleBody == true)   // accumulate the bodies to further combine them
@@ -338,7 +338,7 @@ namespace DRARINIX.TalviNix
                     case UnifiedInterop.NODETYPE.REFERENCEPOINTNODE:
                     case UnifiedInterop.NODETYPE.REFERENCEPLANENODE:
                         EsTransfMatrix matrix = null;
-                        (child.Parent as DRARINIX.MelveTor.FileItemNode).ComputeCummulativeMatrix(m_SelectedAssemblyFileItem, out matrix);
+                        (child.Parent as DRARINIX.MelveTor.FileItemNode).ComputeCummulativeMatrix(m_SelectedAssemblyFileItem, ref matrix);
                         double[,] dCumTransf = matrix.MATRIX;
                         ProcessAChildNode(child, ref NonFileItemNodeList, dCumTransf);  //for unique processing
                         dCumTransf = null;
@@ -686,7 +686,7 @@ namespace DRARINIX.TalviNix
                 nTypeList.Add(UnifiedInterop.NODETYPE.FILEITEM);
 
                 Dictionary<DRARINIX.MelveTor.DRARINIXTreeNode, UnifiedInterop.NODETYPE> foundNodes = new Dictionary<DRARINIX.MelveTor.DRARINIXTreeNode, UnifiedInterop.NODETYPE>();
-                root.GetNodesOfTypes(nTypeList, true, out foundNodes);
+                root.GetNodesOfTypes(nTypeList, true, ref foundNodes);
                 nTypeList.Clear();
 
                 foreach (KeyValuePair<DRARINIX.MelveTor.DRARINIXTreeNode, UnifiedInterop.NODETYPE> nodeWithPath in foundNodes)
@@ -766,7 +766,7 @@ namespace DRARINIX.TalviNix
 
             Dictionary<DRARINIX.MelveTor.DRARINIXTreeNode, UnifiedInterop.NODETYPE> foundNodes = new Dictionary<DRARINIX.MelveTor.DRARINIXTreeNode, UnifiedInterop.NODETYPE>();
 
-            (m_SelectedAssemblyFileItem as DRARINIX.MelveTor.DRARINIXTreeNode).GetNodesOfTypes(nTypeList, true, out foundNodes);
+            (m_SelectedAssemblyFileItem as DRARINIX.MelveTor.DRARINIXTreeNode).GetNodesOfTypes(nTypeList, true, ref foundNodes);
 
             foreach (var ktype in foundNodes)
             {
@@ -907,7 +907,7 @@ namespace DRARINIX.TalviNix
 
             Dictionary<DRARINIX.MelveTor.DRARINIXTreeNode, UnifiedInterop.NODETYPE> foundNodes = new Dictionary<DRARINIX.MelveTor.DRARINIXTreeNode, UnifiedInterop.NODETYPE>();
 
-            root.GetNodesOfTypes(nTypeList, true, out foundNodes);
+            root.GetNodesOfTypes(nTypeList, true, ref foundNodes);
             nTypeList.Clear();
 
             foreach (KeyValuePair<DRARINIX.MelveTor.DRARINIXTreeNode, UnifiedInterop.NODETYPE> nodeWithPath in foundNodes)
@@ -1080,7 +1080,7 @@ namespace DRARINIX.TalviNix
                 list.Add(UnifiedInterop.NODETYPE.REFERENCEPOINTNODE);
                 list.Add(UnifiedInterop.NODETYPE.REFERENCEPLANENODE);
                 Dictionary<DRARINIXTreeNode, UnifiedInterop.NODETYPE> foundNodes = new Dictionary<DRARINIXTreeNode, UnifiedInterop.NODETYPE>();
-                assemblyNode.GetAllNodesOfTypes(list, true, out foundNodes);
+                assemblyNode.GetAllNodesOfTypes(list, true, ref foundNodes);
                 list.Clear();
 
                 foreach (DRARINIXTreeNode node in foundNodes.Keys)
@@ -1095,7 +1095,7 @@ namespace DRARINIX.TalviNix
                 List<UnifiedInterop.IEntityItemNode> entityNodeList = null;
 
 
-                if (assemblyNode.CollectEntityNodes(out entityNodeList))
+                if (assemblyNode.CollectEntityNodes(ref entityNodeList))
                 {
                     DRARINIXProgress progress = null;
                     List<EntityItemNode> lEntityNode = new List<EntityItemNode>(entityNodeList.Count);
@@ -1105,7 +1105,7 @@ namespace DRARINIX.TalviNix
 
                     }
 
-                    DRARINIXPsGLOperations.TessellateDocument(lEntityNode, progress);
+                    DRARINIXNodeGLTools.TessellateDocument(lEntityNode, progress);
                 }
 
                 if (CADDocument.CADRenderer is ICADGL4Operations)
@@ -1148,7 +1148,7 @@ namespace DRARINIX.TalviNix
                 if (soldbodyCount > 0)
                 {
                     bool bNewNode = false;
-                    EntityItemNode soldbodyNode = newDocExchange.CreateNewNode(m_SelectedAssemblyFileItem, UnifiedInterop.NODETYPE.ENTITY, "Solid", out bNewNode) as EntityItemNode;
+                    EntityItemNode soldbodyNode = newDocExchange.CreateNewNode(m_SelectedAssemblyFileItem, UnifiedInterop.NODETYPE.ENTITY, "Solid", ref bNewNode) as EntityItemNode;
                     soldbodyNode.AddEntity((uint)soldbodyCount);
                     soldbodyNode.AddInternalProperty(UnifiedInterop.PROPERTY.TYPE, "Solid", UnifiedInterop.UNITS.DISTANCE, UnifiedInterop.VALUE_TYPE.STRING);
                 }
@@ -1161,7 +1161,7 @@ namespace DRARINIX.TalviNix
                 if (sheetbodyCount > 0)
                 {
                     bool bNewNode = false;
-                    EntityItemNode sheetbodyNode = newDocExchange.CreateNewNode(m_SelectedAssemblyFileItem, UnifiedInterop.NODETYPE.ENTITY, "Sheet", out bNewNode) as EntityItemNode;
+                    EntityItemNode sheetbodyNode = newDocExchange.CreateNewNode(m_SelectedAssemblyFileItem, UnifiedInterop.NODETYPE.ENTITY, "Sheet", ref bNewNode) as EntityItemNode;
                     sheetbodyNode.AddEntity((uint)sheetbodyCount);
                     sheetbodyNode.AddInternalProperty(UnifiedInterop.PROPERTY.TYPE, "Sheet", UnifiedInterop.UNITS.DISTANCE, UnifiedInterop.VALUE_TYPE.STRING);
                 }
@@ -1174,7 +1174,7 @@ namespace DRARINIX.TalviNix
                 if (wirebodyCount > 0)
                 {
                     bool bNewNode = false;
-                    EntityItemNode wirebodyNode = newDocExchange.CreateNewNode(m_SelectedAssemblyFileItem, UnifiedInterop.NODETYPE.ENTITY, "Wire", out bNewNode) as EntityItemNode;
+                    EntityItemNode wirebodyNode = newDocExchange.CreateNewNode(m_SelectedAssemblyFileItem, UnifiedInterop.NODETYPE.ENTITY, "Wire", ref bNewNode) as EntityItemNode;
                     wirebodyNode.AddEntity((uint)wirebodyCount);
                     wirebodyNode.AddInternalProperty(UnifiedInterop.PROPERTY.TYPE, "Wire", UnifiedInterop.UNITS.DISTANCE, UnifiedInterop.VALUE_TYPE.STRING);
                 }

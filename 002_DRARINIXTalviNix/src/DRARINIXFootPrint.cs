@@ -555,7 +555,7 @@ namespace DRARINIX.TalviNix
             }
             else
             {
-                DRARINIXPsGLOperations.TessellateDocument(new List<EntityItemNode>() { entityNode }, null);
+                CADDocuments.DRARINIXNodeGLTools.TessellateDocument(new List<EntityItemNode>() { entityNode }, null);
                 CADDocument.ReGenerateAllEntities();
             }
 

@@ -824,6 +824,95 @@ namespace DRARINIX.TalviNix
 
         }
 
+        /// <summary>
+        /// The trim loop of each curve, in the order of the curves: curves whose ends meet within
+        /// maxSeparation are in one loop, and loops are numbered from 0 in the order their first
+        /// curve comes.
+        /// </summary>
+        private unsafe List<int> FindTrimLoops(List<CURVE_t> curves, List<INTERVAL_t> intervals, double maxSeparation)
+        {
+            int n = curves.Count;
+            double[][] ends = new double[2 * n][];
+            for (int i = 0; i < n; i++)
+            {
+                INTERVAL_t interval = intervals[i];
+                ends[2 * i] = EvaluateCurve(curves[i], interval.value[0]);
+                ends[2 * i + 1] = EvaluateCurve(curves[i], interval.value[1]);
+            }
+            int[] loopOf = new int[n];
+            for (int i = 0; i < n; i++)
+                loopOf[i] = i;
+            for (int i = 0; i < n; i++)
+            {
+                for (int j = i + 1; j < n; j++)
+                {
+                    if (loopOf[j] != loopOf[i] && EndsMeet(ends, i, j, maxSeparation))
+                    {
+                        int merged = loopOf[j];
+                        for (int k = 0; k < n; k++)
+                        {
+                            if (loopOf[k] == merged)
+                                loopOf[k] = loopOf[i];
+                        }
+                    }
+                }
+            }
+            List<int> trimLoops = new List<int>(n);
+            List<int> loopNumbers = new List<int>();
+            for (int i = 0; i < n; i++)
+            {
+                if (!loopNumbers.Contains(loopOf[i]))
+                    loopNumbers.Add(loopOf[i]);
+                trimLoops.Add(loopNumbers.IndexOf(loopOf[i]));
+            }
+            return trimLoops;
+        }
+
+        private static bool EndsMeet(double[][] ends, int curve1, int curve2, double maxSeparation)
+        {
+            for (int a = 0; a < 2; a++)
+            {
+                for (int b = 0; b < 2; b++)
+                {
+                    if (Vector.Distance(ends[2 * curve1 + a], ends[2 * curve2 + b]) <= maxSeparation)
+                        return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The box { min x, min y, min z, max x, max y, max z } of the curves over their intervals,
+        /// from the points of each curve at 16 equal steps of its interval.
+        /// </summary>
+        private unsafe double[] FindBoundingBox(List<CURVE_t> curves, List<INTERVAL_t> intervals)
+        {
+            const int steps = 16;
+            double[] box = new double[] { double.MaxValue, double.MaxValue, double.MaxValue, double.MinValue, double.MinValue, double.MinValue };
+            for (int i = 0; i < curves.Count; i++)
+            {
+                INTERVAL_t interval = intervals[i];
+                for (int step = 0; step <= steps; step++)
+                {
+                    double t = interval.value[0] + (interval.value[1] - interval.value[0]) * step / steps;
+                    double[] point = EvaluateCurve(curves[i], t);
+                    for (int axis = 0; axis < 3; axis++)
+                    {
+                        box[axis] = Math.Min(box[axis], point[axis]);
+                        box[axis + 3] = Math.Max(box[axis + 3], point[axis]);
+                    }
+                }
+            }
+            return box;
+        }
+
+        private static unsafe double[] EvaluateCurve(CURVE_t curve, double t)
+        {
+            VECTOR_t point;
+            CURVE.eval(curve, t, 0, &point);
+            return new double[] { point.coord[0], point.coord[1], point.coord[2] };
+        }
+
         //Compares two bounding boxes
         private bool CompareBBox(double[] BBox1, double[] BBox2)
         {
@@ -1065,6 +1154,74 @@ namespace DRARINIX.TalviNix
         }
 
 
+
+        /// <summary>
+        /// The projection plane: a planar sheet body on the four corner points. False when the
+        /// kernel makes none.
+        /// </summary>
+        private bool CreateProjectionPlane(List<EsPoint> planePoints, ref int plane)
+        {
+            if (planePoints == null || planePoints.Count < 3)
+                return false;
+            VECTOR_t[] corners = new VECTOR_t[planePoints.Count];
+            for (int i = 0; i < planePoints.Count; i++)
+                corners[i] = new VECTOR_t(planePoints[i].coord);
+            BODY_t sheet;
+            if (BODY.create_sheet_polygon(corners.Length, corners, out sheet) != ERROR.code_t.no_errors)
+                return false;
+            plane = sheet.Value;
+            return true;
+        }
+
+        /// <summary>
+        /// The bounding rectangle of the footprint faces on the plane through ptOnPlane: its sides
+        /// run along the reference direction and across it in the plane, its corners go to
+        /// m_BoundaryPoints in order, and the longer side (1-2 and 3-0) is the length, the shorter
+        /// (0-1 and 2-3) the breadth.
+        /// </summary>
+        private bool ComputePlaneBoundingDimensions(List<int> faces, EsPoint ptOnPlane)
+        {
+            if (faces == null || faces.Count == 0 || ptOnPlane == null)
+                return false;
+            TOPOL_t[] topols = new TOPOL_t[faces.Count];
+            for (int i = 0; i < faces.Count; i++)
+                topols[i] = new TOPOL_t(faces[i]);
+            ArrayList points = new ArrayList();
+            PsUtility.GetTopologyTessiliatedPoints(topols, DRARINIXCloudPntDensity.COARSE, ref points, false);
+            if (points.Count == 0)
+                return false;
+
+            double[] u = (double[])m_RefDir.coord.Clone();
+            Vector.Normalize(ref u);
+            double[] v = VectorMath.VectorCross(m_ViewDirection.coord, u);
+            Vector.Normalize(ref v);
+            double uMin = double.MaxValue, uMax = double.MinValue, vMin = double.MaxValue, vMax = double.MinValue;
+            foreach (double[] point in points)
+            {
+                double[] d = VectorMath.VectorSubtract(point, ptOnPlane.coord);
+                double a = VectorMath.VectorDot(d, u);
+                double b = VectorMath.VectorDot(d, v);
+                uMin = Math.Min(uMin, a);
+                uMax = Math.Max(uMax, a);
+                vMin = Math.Min(vMin, b);
+                vMax = Math.Max(vMax, b);
+            }
+            // Corner 0 is the low corner; 0-1 runs along the shorter side.
+            bool uLonger = (uMax - uMin) >= (vMax - vMin);
+            double[][] corners = uLonger
+                ? new double[][] { new[] { uMin, vMin }, new[] { uMin, vMax }, new[] { uMax, vMax }, new[] { uMax, vMin } }
+                : new double[][] { new[] { uMin, vMin }, new[] { uMax, vMin }, new[] { uMax, vMax }, new[] { uMin, vMax } };
+            m_BoundaryPoints = new List<EsPoint>(4);
+            foreach (double[] corner in corners)
+            {
+                m_BoundaryPoints.Add(new EsPoint(ptOnPlane.coord[0] + corner[0] * u[0] + corner[1] * v[0],
+                    ptOnPlane.coord[1] + corner[0] * u[1] + corner[1] * v[1],
+                    ptOnPlane.coord[2] + corner[0] * u[2] + corner[1] * v[2]));
+            }
+            m_dFootPrintBoxLength = Math.Max(uMax - uMin, vMax - vMin);
+            m_dFootPrintBoxBreadth = Math.Min(uMax - uMin, vMax - vMin);
+            return true;
+        }
 
         /// <summary> 
         /// Function to Make the Reference Direction if it is not given by the user or for corrections if it is given

@@ -418,7 +418,7 @@ namespace DRARINIX.TalviNix
                                     case TESSGEOMETRYTYPE.TESS_CURVE:
                                         {
                                             LineStrip Edge = TessGeom as LineStrip;
-                                            m_eTesselationEdgeType = Edge.GetCurveType(m_SelectedNode);
+                                            m_eTesselationEdgeType = Edge.GetCurveType(m_SelectedNode as ITreeNode);
                                             SetTesslatedEdgeInfo(Edge);
                                         }
                                         break;
@@ -427,8 +427,8 @@ namespace DRARINIX.TalviNix
                                             ESTesselationFace theFace = (ESTesselationFace)TessGeom;
                                             ESTesselationFace.FaceData fd = new ESTesselationFace.FaceData();
 
-                                            TESSFACETYPE eFaceType = theFace.GetFaceTypeAndDetails(m_SelectedNode, ref fd);
-                                            double faceArea = theFace.GetSurfaceArea(m_SelectedNode);
+                                            TESSFACETYPE eFaceType = theFace.GetFaceTypeAndDetails(m_SelectedNode as ITreeNode, ref fd);
+                                            double faceArea = theFace.GetSurfaceArea(m_SelectedNode as ITreeNode);
                                             SetTesselatedEntityInfo(eFaceType, fd, faceArea);
 
                                         }
@@ -1461,9 +1461,9 @@ namespace DRARINIX.TalviNix
             if (m_dDimTextSize > 0)
                 GlUtility.SetGlTextSize(m_dDimTextSize);
 
-            TESSCURVETYPE eCurveType = edge.GetCurveType(m_SelectedNode);
-            double dLength = edge.GetCurveLength(m_SelectedNode);
-            LineStrip.EdgeData ED = edge.GetCurveDetails(m_SelectedNode);
+            TESSCURVETYPE eCurveType = edge.GetCurveType(m_SelectedNode as ITreeNode);
+            double dLength = edge.GetCurveLength(m_SelectedNode as ITreeNode);
+            LineStrip.EdgeData ED = edge.GetCurveDetails(m_SelectedNode as ITreeNode);
 
             // Prepare the display data that need to be mentioned in the metadata.
             int iPrecision = CADDocument.GetDocumentPrecession();

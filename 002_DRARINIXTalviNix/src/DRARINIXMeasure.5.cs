@@ -1,6 +1,7 @@
 using DRARINIX.MelveTor;
 using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
+using static DRARINIX.CybeLor.CommonUtil;
 using DRARINIX.MathUtil;
 using DRARINIX.OpenGL;
 using Infragistics.Win.UltraWinGrid.ExcelExport;

@@ -662,7 +662,7 @@ namespace DRARINIX.TalviNix
             // Multi-threading is turned on only for CAD3D documents with more than one thread
             // available. No branch of the switch returns early, so the DisableSMP check at the end
             // always runs after it, under the same condition.
-            if (CADDocument.GetDocumentType() == DOCUMENTTYPE.CAD3D)
+            if (Document.GetDocumentType() == DOCUMENTTYPE.CAD3D)
             {
                 iThreadCount = GeneralUtility.GetOptimumThreadCountForSMP();
                 if (iThreadCount > 1)

@@ -64,7 +64,7 @@ namespace DRARINIX.TalviNix
                             {
                                 if (geom.GetTessGeometryType() == TESSGEOMETRYTYPE.TESSCURVE)
                                 {
-                                    TESSCURVETYPE curveType = (geom as LineStrip).GetCurveType(node);
+                                    TESSCURVETYPE curveType = (geom as LineStrip).GetCurveType(node as ITreeNode);
                                     if (curveType == TESSCURVETYPE.VERTEX_TYPE_LINE ||
                                         curveType == TESSCURVETYPE.VERTEX_TYPE_ARC ||
                                          curveType == TESSCURVETYPE.VERTEX_TYPE_OFFSET_ARC)
@@ -181,7 +181,7 @@ namespace DRARINIX.TalviNix
         private void measureInfoGrid_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
             e.Layout.Bands[0].Columns[0].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
-            e.Layout.Bands[0].Columns[0].Style = ColumnStyle.CheckBox;
+            e.Layout.Bands[0].Columns[0].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox;
             e.Layout.Bands[0].Columns[0].CellClickAction = CellClickAction.Edit;
             e.Layout.Bands[0].Columns[0].Header.Caption = "";
             e.Layout.Bands[0].Columns[0].Width = 16;
@@ -198,7 +198,7 @@ namespace DRARINIX.TalviNix
             e.Layout.Bands[0].Columns[3].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
             e.Layout.Bands[0].Columns[3].CellButtonAppearance.ThemedElementAlpha = Alpha.Transparent;
             e.Layout.Bands[0].Columns[3].CellButtonAppearance.BorderColor3DBase = Color.Transparent;
-            e.Layout.Bands[0].Columns[3].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
+            e.Layout.Bands[0].Columns[3].ButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
             e.Layout.Bands[0].Columns[3].Header.Caption = "";
             e.Layout.Bands[0].Columns[3].Width = 20;
 
@@ -222,7 +222,7 @@ namespace DRARINIX.TalviNix
         }
         private void measureInfoGrid_ClickCellButton(object sender, CellEventArgs e)
         {
-            if (e.Cell.StyleResolved == ColumnStyle.Button)
+            if (e.Cell.StyleResolved == Infragistics.Win.UltraWinGrid.ColumnStyle.Button)
             {
                 colorDlg.FullOpen = true;
                 colorDlg.Color = e.Cell.ButtonAppearance.BackColor;

@@ -18,6 +18,7 @@ using Infragistics.Win;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
 using UnifiedInterop;
+using DRARINIXApplyMaterial;
 using DRARINIX.DisplayUtility;
 
 #endregion

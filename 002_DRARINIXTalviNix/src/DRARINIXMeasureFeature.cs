@@ -246,12 +246,12 @@ namespace DRARINIX.TalviNix
                     GlUtility.SetGlTextSize(m_dDiagonalLength / 85);
                 // Each leader is two segments: start to mid carries the leader arrow head, mid to
                 // end is a plain horizontal run toward the text.
-                GlUtility.DrawLine((m_ChamferDimParams.m_Arrow2Params.m_ArrowStPt.coord), (int)(GlUtility.ARROW_TYPE.LEADER), (m_ChamferDimParams.m_Arrow2Params.m_ArrowMidPt.coord), (int)(GlUtility.ARROW_TYPE.NONE), fBlack);
-                GlUtility.DrawLine((m_ChamferDimParams.m_Arrow2Params.m_ArrowMidPt.coord), (int)(GlUtility.ARROW_TYPE.NONE), (m_ChamferDimParams.m_Arrow2Params.m_ArrowEndPt.coord), (int)(GlUtility.ARROW_TYPE.NONE), fBlack);
+                GlUtility.DrawLine((m_ChamferDimParams.m_Arrow2Params.m_ArrowStPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_SOLID_ARROW), (m_ChamferDimParams.m_Arrow2Params.m_ArrowMidPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_ARROW_NONE), fBlack);
+                GlUtility.DrawLine((m_ChamferDimParams.m_Arrow2Params.m_ArrowMidPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_ARROW_NONE), (m_ChamferDimParams.m_Arrow2Params.m_ArrowEndPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_ARROW_NONE), fBlack);
                 GlUtility.Draw3DAnnotationNotes(m_ChamferDimParams.m_Arrow2Params.m_TextStPt.coord, fBlue, m_ChamferDimParams.m_Arrow2Params.m_sDistance, m_ChamferDimParams.m_Arrow2Params.m_GlTransf3DText,
                     m_ChamferDimParams.m_Arrow2Params.m_TextDir.coord);
-                GlUtility.DrawLine((m_ChamferDimParams.m_Arrow1Params.m_ArrowStPt.coord), (int)(GlUtility.ARROW_TYPE.LEADER), (m_ChamferDimParams.m_Arrow1Params.m_ArrowMidPt.coord), (int)(GlUtility.ARROW_TYPE.NONE), fBlack);
-                GlUtility.DrawLine((m_ChamferDimParams.m_Arrow1Params.m_ArrowMidPt.coord), (int)(GlUtility.ARROW_TYPE.NONE), (m_ChamferDimParams.m_Arrow1Params.m_ArrowEndPt.coord), (int)(GlUtility.ARROW_TYPE.NONE), fBlack);
+                GlUtility.DrawLine((m_ChamferDimParams.m_Arrow1Params.m_ArrowStPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_SOLID_ARROW), (m_ChamferDimParams.m_Arrow1Params.m_ArrowMidPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_ARROW_NONE), fBlack);
+                GlUtility.DrawLine((m_ChamferDimParams.m_Arrow1Params.m_ArrowMidPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_ARROW_NONE), (m_ChamferDimParams.m_Arrow1Params.m_ArrowEndPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_ARROW_NONE), fBlack);
                 GlUtility.Draw3DAnnotationNotes(m_ChamferDimParams.m_Arrow1Params.m_TextStPt.coord, fGreen, m_ChamferDimParams.m_Arrow1Params.m_sDistance, m_ChamferDimParams.m_Arrow1Params.m_GlTransf3DText,
                     m_ChamferDimParams.m_Arrow1Params.m_TextDir.coord);
                 fBlack = null;
@@ -279,8 +279,8 @@ namespace DRARINIX.TalviNix
             double dInputConvertFactor = CADDocument.GetDisplayConverFactor();
             if (m_dDiagonalLength > 0)
                 GlUtility.SetGlTextSize(m_dDiagonalLength / 85);
-            GlUtility.DrawLine((m_FilletArrowParams.m_ArrowStPt.coord), (int)(GlUtility.ARROW_TYPE.LEADER), (m_FilletArrowParams.m_ArrowMidPt.coord), (int)(GlUtility.ARROW_TYPE.NONE), fBlack);
-            GlUtility.DrawLine((m_FilletArrowParams.m_ArrowMidPt.coord), (int)(GlUtility.ARROW_TYPE.NONE), (m_FilletArrowParams.m_ArrowEndPt.coord), (int)(GlUtility.ARROW_TYPE.NONE), fBlack);
+            GlUtility.DrawLine((m_FilletArrowParams.m_ArrowStPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_SOLID_ARROW), (m_FilletArrowParams.m_ArrowMidPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_ARROW_NONE), fBlack);
+            GlUtility.DrawLine((m_FilletArrowParams.m_ArrowMidPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_ARROW_NONE), (m_FilletArrowParams.m_ArrowEndPt.coord), (int)(GlUtility.CCEARROWTYPE.DRARINIX_ARROW_NONE), fBlack);
             // The same colour array is reused: black for the leader lines, then switched to blue
             // for the radius text.
             fBlack[0] = 0.0f;

@@ -187,7 +187,7 @@ namespace DRARINIX.TalviNix
                 if (IntersectionBetweenEntities((PLMComponents.Parasolid.PK_.Unsafe.ENTITY_t)(int)((System.Web.UI.Pair)m_Measure2PntEnty[0]).First, (PLMComponents.Parasolid.PK_.Unsafe.ENTITY_t)(int)((System.Web.UI.Pair)m_Measure2PntEnty[1]).First))
                     GetDimInStringFormat(InitialPoint, "Intersection", ref m_ShtDistDimMsg);
                 else
-                    m_ShtDistDimMsg = "0 " + DRARINIX.PSDocuments.CADDocument.GetDocumentDisplayUnitAsString();
+                    m_ShtDistDimMsg = "0 " + CADDocument.GetDocumentDisplayUnitAsString();
 
                 // No arrow is drawn for a zero distance. This early return also skips the deletion
                 // of the temporary bodies below.
@@ -229,11 +229,11 @@ namespace DRARINIX.TalviNix
 
                 double[] ExtLineDir = CCECADFeatureUtility.GetExtensionLineDirection(InitialPoint, Vector);
                 double dDistanceFortext = (m_dShortDist);
-                string ModelUnit = DRARINIX.PSDocuments.CADDocument.GetDocumentDisplayUnitAsString();
+                string ModelUnit = CADDocument.GetDocumentDisplayUnitAsString();
                 // The arrow label is converted with the document factor and precision directly,
                 // not with m_dConversionFactor, so the two texts can differ if those factors
                 // differ.
-                string strText = DRARINIX.EnSuiteUIUtility.UnitConvert.GetRoundedValueAsString(dDistanceFortext * DRARINIX.PSDocuments.CADDocument.GetDisplayConverFactor(), DRARINIX.PSDocuments.CADDocument.GetDocumentPrecession()) + " " + ModelUnit;
+                string strText = DRARINIX.EnSuiteUIUtility.UnitConvert.GetRoundedValueAsString(dDistanceFortext * CADDocument.GetDisplayConverFactor(), CADDocument.GetDocumentPrecession()) + " " + ModelUnit;
                 //set the points for arrow and create the arrow
                 SetDimArrowParams(ref m_dimShrtDistArrow, ExtLineDir, strText, InitialPoint, Vector, DRARINIXDimensionArrow.DimensionLineType.LINE, true, System.Drawing.Color.Black, mColorShrtDist, false);
                 m_dimShrtDistArrow.DrawDimensionDisplayItem();

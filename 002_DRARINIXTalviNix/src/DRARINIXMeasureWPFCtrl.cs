@@ -484,7 +484,7 @@ namespace DRARINIX.TalviNix
             gl.Color4d(0.0, 0.0, 1.0, 1.0);
             double[] lineWidth = new double[1];
             // The current line width is saved so it can be restored after drawing thin 0.5 lines.
-            gl.GetDoublev(OpenGL.Enum.LINE_WIDTH, lineWidth);
+            gl.GetDoublev(gl.LINE_WIDTH, lineWidth);
             gl.LineWidth(0.5f);
             float[] fColor = new float[3] { 1.0f, 0, 0 };
             if (m_ExtLine1_StartPnt != null || m_ExtLine2_StartPnt != null)

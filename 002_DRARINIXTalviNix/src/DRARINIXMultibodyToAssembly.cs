@@ -1,7 +1,6 @@
 using DRARINIX.CADDocuments;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
-using DRARINIX.CCEGLTK;
 using DRARINIX.CybeLor;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
@@ -27,7 +26,6 @@ using System.Xml;
 using UnifiedInterop;
 using Misc = Infragistics.Win.Misc;
 using MenuItem = System.Windows.Forms.MenuItem;
-using UltraGroupBox = Infragistics.Win.Misc.UltraGroupBox;
 namespace DRARINIX.TalviNix
 {
     /// <summary>

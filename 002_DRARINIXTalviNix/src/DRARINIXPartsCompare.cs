@@ -10,6 +10,7 @@ namespace DRARINIX.TalviNix
     using Infragistics.Win;
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.UltraWinGrid;
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
     using Infragistics.Win.UltraWinTabControl;
     using System.Windows.Forms;
     using DRARINIX.CADDocuments;
@@ -1037,7 +1038,7 @@ namespace DRARINIX.TalviNix
                 SetCompareDocUnit(m_firstDocNode.GetFileUnit());
                 ArrayList collectionpoints = new ArrayList();
                 List<EntityItemNode> EntyItemColection = GetBodies(m_firstDocNode);
-                DRARINIXPsGLOperations.TessellateDocument(EntyItemColection, progress);
+                DRARINIXNodeGLTools.TessellateDocument(EntyItemColection, progress);
                
                 collectionpoints.Clear();
                 this.CreateCadDocGlList(firstdocFaceGLID, firstdocEdgeGLID, EntyItemColection);
@@ -1132,7 +1133,7 @@ namespace DRARINIX.TalviNix
                 if (!IsTesselationFileNode(m_firstDocNode))
                 {
                     List<EntityItemNode> EntyItemColection = GetBodies(m_firstDocNode);
-                    DRARINIXPsGLOperations.TessellateDocument(EntyItemColection, progress);
+                    DRARINIXNodeGLTools.TessellateDocument(EntyItemColection, progress);
                     this.CreateCadDocGlList(firstdocFaceGLID, firstdocEdgeGLID, EntyItemColection);
                     EntyItemColection.Clear();
                 }
@@ -1163,7 +1164,7 @@ namespace DRARINIX.TalviNix
                     if (!IsTesselationFileNode(m_SeconDocNode))
                     {
                         List<EntityItemNode> EntyItemColection = GetBodies(m_SeconDocNode);
-                        DRARINIXPsGLOperations.TessellateDocument(EntyItemColection, progress);
+                        DRARINIXNodeGLTools.TessellateDocument(EntyItemColection, progress);
                         this.CreateCadDocGlList(seconddocFaceGLID, seconddocEdgeGLID, EntyItemColection);
                         EntyItemColection.Clear();
                     }
@@ -2489,6 +2490,33 @@ namespace DRARINIX.TalviNix
         }
 
         /// <summary>
+        /// The check box of a row shows or hides the points of its category; the cloud is coloured again.
+        /// </summary>
+        private void acceptableGrid_CellChange(object sender, CellEventArgs e)
+        {
+            if (e.Cell.StyleResolved != ColumnStyle.CheckBox)
+                return;
+            bool bShow = Convert.ToBoolean(e.Cell.Text);
+            switch ((CATEGORY_TYPE)e.Cell.Row.Index)
+            {
+                case CATEGORY_TYPE.ACCEPTABLE:
+                    bShowAcceptable = bShow;
+                    break;
+                case CATEGORY_TYPE.WITHIN_LIMITS:
+                    bShowWithinLimits = bShow;
+                    break;
+                case CATEGORY_TYPE.NOT_ACCEPTABLE:
+                    bShowNotAcceptable = bShow;
+                    break;
+            }
+            ICoreProfileDisplayControl controlCoreprofile = (Document as ModelCompareDocument).GetDisplayControl() as ICoreProfileDisplayControl;
+            if (controlCoreprofile != null)
+                UpdatePointCloudColorCoreprofile(controlCoreprofile);
+            else
+                UpdatePointCloudColor();
+        }
+
+        /// <summary>
         /// InitializeLayout for acceptable grid
         /// </summary>
         private void acceptableGrid_InitializeLayout(object sender, InitializeLayoutEventArgs e)
@@ -2517,7 +2545,7 @@ namespace DRARINIX.TalviNix
             e.Layout.Bands[0].Columns[3].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
             e.Layout.Bands[0].Columns[3].CellButtonAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Opaque;
             e.Layout.Bands[0].Columns[3].CellButtonAppearance.BorderColor3DBase = Color.Transparent;
-            e.Layout.Bands[0].Columns[3].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
+            e.Layout.Bands[0].Columns[3].ButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
             e.Layout.Bands[0].Columns[3].Header.Caption = "";
             e.Layout.Bands[0].Columns[3].Width = 16;
 

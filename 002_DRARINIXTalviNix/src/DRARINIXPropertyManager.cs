@@ -978,7 +978,7 @@ namespace DRARINIX.TalviNix
             // The alpha channel is opacity, the complement of the stored transparency: a face at
             // transparency 0.8 gets alpha 0.2, and a face with no stored value keeps transValue 0
             // and gets alpha 1.
-            DRARINIX.OpenTK.Vector4 currentColor = new DRARINIX.OpenTK.Vector4((float)newColor.Red, (float)newColor.Green, (float)newColor.Blue, (float)(1 - transValue));
+            OpenTK.Vector4 currentColor = new OpenTK.Vector4((float)newColor.Red, (float)newColor.Green, (float)newColor.Blue, (float)(1 - transValue));
 
             // The indexer assumes the entity already has an entry in this node's GL index table;
             // an id not built into the VBO is not checked for here.
@@ -1290,7 +1290,7 @@ namespace DRARINIX.TalviNix
 						{
 							// The curve class of the edge decides only the label; any non-line
 							// curve is shown as ARC.
-							if ((int)Drivers.PsUtility.EdgeGetCurveType((PLMComponents.Parasolid.PK_.Unsafe.EDGE_t)SelctedEntyid) == (int)PLMComponents.Parasolid.PK_.Unsafe.PK_CLASS_t.PK_CLASS_line)
+							if ((int)Drivers.PsUtility.EdgeGetCurveType((PLMComponents.Parasolid.PK_.Unsafe.EDGE_t)SelctedEntyid) == (int)PLMComponents.Parasolid.PK_.Unsafe.CLASS_t.PK_CLASS_line)
 							{
 								listItem.Value = "LINE<" + SelctedEntyid.ToString() + ">";
 							}

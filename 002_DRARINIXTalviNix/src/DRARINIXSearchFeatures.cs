@@ -19,7 +19,7 @@ using Pair = System.Web.UI.Pair;
 
 namespace DRARINIX.TalviNix
 {
-    public class DRARINIXSearchFeatures : CADFeatureBase, IFeatureUI, ICADFeature
+    public partial class DRARINIXSearchFeatures : CADFeatureBase, IFeatureUI, ICADFeature
     {
         double aspectRatio;
         private struct BlendResultStruct

@@ -823,7 +823,7 @@ namespace DRARINIX.TalviNix
                     {
                         partNodes.Add(node as EntityItemNode);
                     }
-                    DRARINIXPsGLOperations.TessellateDocument(partNodes, drarinixProgress);
+                    DRARINIXNodeGLTools.TessellateDocument(partNodes, drarinixProgress);
                 }
                 // Extra GL data is appended only when the renderer supports that interface.
                 if (CADDocument.CADRenderer is ICADGL4Operations)

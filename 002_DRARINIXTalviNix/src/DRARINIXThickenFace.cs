@@ -21,7 +21,6 @@ using PLMComponents.Parasolid.PK_;
 using PLMComponents.Parasolid.PK_.Unsafe;
 using UnifiedInterop;
 
-using DocumentOM = DRARINIX.Documents;
 using DRARINIX.CADDocuments;
 
 using Infragistics.Win;
@@ -30,7 +29,6 @@ using Infragistics.Win.IGControls;
 using Infragistics.Win.UltraWinListView;
 using Document = DRARINIX.CADDocuments.Document;
 using IDocument = DRARINIX.EnSuiteUIUtility.IDocument;
-using Table = DRARINIX.DraveTia.FEModeler.Table;
 
 namespace DRARINIX.TalviNix
 {
@@ -220,7 +218,7 @@ namespace DRARINIX.TalviNix
             thicknessGroupBox.Enabled = true;
             m_FocusInfo = ThickenFaceFocusInfo.FaceCntl;
             // The dialog opens in the "Selected" mode, so picking is limited to faces.
-            this.SetPickFilter((int)ITEMTYPE.PART_SURF);
+            this.SetPickFilter((int)PICKFILTER.FACE);
         }
 
         public void End()
@@ -596,7 +594,7 @@ namespace DRARINIX.TalviNix
 
             if (nodesToRegen.Count > 0)
             {
-                DRARINIXPsGLOperations.TessellateDocument(nodesToRegen);
+                DRARINIXNodeGLTools.TessellateDocument(nodesToRegen, null);
                 CADDocument.RegenerateGL(ENTITYTYPE.SOLID_BODY);
                 CADDocument.RegenerateGL(ENTITYTYPE.SHEET_BODY);
                 CADDocument.RegenerateGL(ENTITYTYPE.ES_1D_FINITE_ELEMENT);
@@ -768,19 +766,19 @@ namespace DRARINIX.TalviNix
                         CADDocument.DisplayControl.AllowMultiSelect = true;
                     }
                     m_FocusInfo = ThickenFaceFocusInfo.FaceCntl;
-                    FilterMask = (int)ITEMTYPE.PART_SURF;
+                    FilterMask = (int)PICKFILTER.FACE;
                     selectFaceGroupBox.Text = "Select Face(s)";
                     break;
                 case FACESTOTHICKEN.AllFacesOfTheBody:
                     // In the whole-body mode, picks are filtered to parts and focus moves to the
                     // body control.
-                    FilterMask = (int)ITEMTYPE.PART;
+                    FilterMask = (int)PICKFILTER.PART;
                     m_FocusInfo = ThickenFaceFocusInfo.AllBdyFacCnt;
 
                     selectFaceGroupBox.Text = "Select a Body";
                     break;
                 case FACESTOTHICKEN.SameColorAsSelected:
-                    FilterMask = (int)ITEMTYPE.PART_SURF;
+                    FilterMask = (int)PICKFILTER.FACE;
                     m_FocusInfo = ThickenFaceFocusInfo.FaceCntl;
                     selectFaceGroupBox.Text = "Select Face(s)";
                     break;
@@ -853,7 +851,7 @@ namespace DRARINIX.TalviNix
                 if ((m_BodyOffset != 0) && (facesComboBox.SelectedIndex != 1))
                 {
                     m_FocusInfo = ThickenFaceFocusInfo.FaceCntl;
-                    SetPickFilter((int)ITEMTYPE.PART_SURF);
+                    SetPickFilter((int)PICKFILTER.FACE);
                 }
                 else if (facesComboBox.SelectedIndex == 1)
                 {

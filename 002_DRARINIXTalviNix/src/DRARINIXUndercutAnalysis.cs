@@ -6,6 +6,7 @@ using Infragistics.Win.UltraWinEditors;
 using DRARINIX.CybeLor;
 using Drivers = DRARINIX.Drivers;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System.Data;
 using Infragistics.Win;
 using System.Drawing;
@@ -828,7 +829,7 @@ namespace DRARINIX.TalviNix
         /// A face counts as vertical only when every vector in the coarse sample returned for it is
         /// at 90 degrees to the pull direction. Face id 0 is never vertical.
         /// </summary>
-        private Boolean isVerticalFaces(int faceId, double[] pullDirection)
+        private bool isVerticalFaces(int faceId, double[] pullDirection)
         {
             if (faceId == 0)
             {
@@ -865,6 +866,73 @@ namespace DRARINIX.TalviNix
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Classes each face of the selected body by the angles of its tessellation normals to the
+        /// pull direction (see ClassifyUndercutFaces).
+        /// </summary>
+        private void PerformUnderCutAnalysis()
+        {
+            double[] pullDirection = new double[3];
+            pullDirection[0] = Convert.ToDouble(undercutAnalysisDirectionCtrl.X_Direction);
+            pullDirection[1] = Convert.ToDouble(undercutAnalysisDirectionCtrl.Y_Direction);
+            pullDirection[2] = Convert.ToDouble(undercutAnalysisDirectionCtrl.Z_Direction);
+            ClassifyUndercutFaces(m_SelectedEntity, pullDirection, visibleInPullDir, visibleInRevDir, verticalFaces, undercutFaces);
+        }
+
+        /// <summary>
+        /// A face whose normals all stand at 90 degrees to the pull direction is vertical, one whose
+        /// normals are all below 90 is seen from the pull direction, all above 90 from the reverse
+        /// direction, and a face with normals on both sides is an undercut face. Shared by the
+        /// undercut tools.
+        /// </summary>
+        internal static void ClassifyUndercutFaces(EntityItemNode body, double[] pullDirection, Dictionary<int, EntityItemNode> visibleInPull,
+            Dictionary<int, EntityItemNode> visibleInReverse, Dictionary<int, EntityItemNode> vertical, Dictionary<int, EntityItemNode> undercut)
+        {
+            List<int> faceIDList = new List<int>();
+            Drivers.PsUtility.GetFaceList(body.GetOriginalBody(), ref faceIDList);
+            foreach (int faceId in faceIDList)
+            {
+                System.Collections.ArrayList points = new System.Collections.ArrayList();
+                System.Collections.ArrayList normals = Drivers.PsUtility.GetTopologyTessiliatedPoints(new PLMComponents.Parasolid.PK_.Unsafe.TOPOL_t[] { (PLMComponents.Parasolid.PK_.Unsafe.TOPOL_t)faceId },
+                    DRARINIXCloudPntDensity.VERY_FINE, ref points, true);
+                if (normals.Count == 0)
+                {
+                    continue;
+                }
+                bool towardsPull = false;
+                bool againstPull = false;
+                foreach (double[] normal in normals)
+                {
+                    // Rounded as in the vertical test, so that 90 degrees within noise is neither side.
+                    double angle = Math.Round(Vector.FindAngleBtwn2Vect(normal, pullDirection) * (180 / Math.PI), 11);
+                    if (angle < 90)
+                    {
+                        towardsPull = true;
+                    }
+                    else if (angle > 90)
+                    {
+                        againstPull = true;
+                    }
+                }
+                if (towardsPull && againstPull)
+                {
+                    undercut.Add(faceId, body);
+                }
+                else if (towardsPull)
+                {
+                    visibleInPull.Add(faceId, body);
+                }
+                else if (againstPull)
+                {
+                    visibleInReverse.Add(faceId, body);
+                }
+                else
+                {
+                    vertical.Add(faceId, body);
+                }
+            }
         }
 
         private void ClearUndercutFacesList()
@@ -1088,6 +1156,36 @@ namespace DRARINIX.TalviNix
         /// button that opens the colour dialog. Sorting is disabled so that row indexes keep
         /// matching the enum values.
         /// </summary>
+        /// <summary>
+        /// The check box of a row shows or hides the faces of its category.
+        /// </summary>
+        private void colorSchemeInfoGrid_CellChange(object sender, CellEventArgs e)
+        {
+            if (e.Cell.StyleResolved != ColumnStyle.CheckBox)
+                return;
+            bool bShow = Convert.ToBoolean(e.Cell.Text);
+            switch ((UNDERCUT_FACE_TYPE)e.Cell.Row.Index)
+            {
+                case UNDERCUT_FACE_TYPE.PULL_DIR:
+                    bShowPullVisibleFace = bShow;
+                    break;
+                case UNDERCUT_FACE_TYPE.REVERSE_DIR:
+                    bShowPullRvrsDirection = bShow;
+                    break;
+                case UNDERCUT_FACE_TYPE.VERTICAL_FACES:
+                    bShowVerticalFace = bShow;
+                    break;
+                case UNDERCUT_FACE_TYPE.UNDERCUT_FACES:
+                    bShowUndercutFace = bShow;
+                    break;
+            }
+            if (DisplayUtility.GlUtility.IsGLList(m_featureDisplayNode.m_NodeID))
+            {
+                DisplayUtility.GlUtility.DeleteGLList(m_featureDisplayNode.m_NodeID);
+            }
+            Document.RefreshDisplay();
+        }
+
         private void colorSchemeInfoGrid_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
           

@@ -16,12 +16,55 @@ using DRARINIX.MathUtil;
 using DRARINIX.DisplayUtility;
 using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.DraveTia;
-using DocumentUtils = DRARINIX.EnSuiteUIUtility.DocumentUtils;
 
 namespace DRARINIX.TalviNix
 {
     public partial class DRARINIXWallThickness : CADFeatureBase, IFeatureUI, ICADFeature, ITreeEvents
     {
+        /// <summary>
+        /// The wall thickness at the picked point of the face: the selected and opposite points
+        /// and their distance.
+        /// </summary>
+        private bool GetWallThickness(int faceTag, EntityItemNode bodyNode)
+        {
+            double[] normal = new double[3];
+            if (!PsUtility.FaceGetNormalAt(faceTag, m_MousePicked3DPoint, normal))
+                return false;
+            bool bIsFaceCylinder = false;
+            return GetWallThickness(faceTag, bodyNode, normal, m_MousePicked3DPoint, ref m_Distance1, false, false, ref bIsFaceCylinder);
+        }
+
+        /// <summary>
+        /// The wall thickness at a point of a face: the distance along the reversed face normal to
+        /// the opposite wall of the face's body, found within the body's box diagonal (callers move
+        /// edge and boundary points into the face first). bIsFaceCylinder tells whether the face is
+        /// cylindrical. The selected and opposite points are kept for the dimension.
+        /// </summary>
+        private bool GetWallThickness(int faceTag, EntityItemNode bodyNode, double[] normal, double[] point, ref double distance,
+            bool isEdgePoint, bool isThreeBoundaryPts, ref bool bIsFaceCylinder)
+        {
+            return MeasureWallThickness(faceTag, point, ref distance, ref m_dSelectedPoint, ref m_dAxialNextPoint, ref bIsFaceCylinder);
+        }
+
+        /// <summary>
+        /// The thickness of the face's body at a point of the face (see GetWallThickness); shared by
+        /// the wall thickness tools.
+        /// </summary>
+        internal static bool MeasureWallThickness(int faceTag, double[] point, ref double distance, ref double[] selectedPoint,
+            ref double[] oppositePoint, ref bool bIsFaceCylinder)
+        {
+            Box3D box = PsUtility.GetBoundingBox(PsUtility.GetParentBody(faceTag));
+            double diagonal = Vector.Distance(new double[] { box.xmin, box.ymin, box.zmin }, new double[] { box.xmax, box.ymax, box.zmax });
+            double[] start = new double[3];
+            double[] end = new double[3];
+            bIsFaceCylinder = PsUtility.IsCylindFace(faceTag);
+            if (!PsUtility.GetWallThickness(faceTag, point, diagonal, ref distance, ref start, ref end))
+                return false;
+            selectedPoint = start;
+            oppositePoint = end;
+            return true;
+        }
+
         private void ClearGLEntity()
         {
             // The display list is deleted only if it exists, so this can run again after the list
@@ -220,7 +263,7 @@ namespace DRARINIX.TalviNix
             double r = (entNode.OriginalDataObject as EntityItemObject).SPHERERADIUS;
             // Points and normals are flat xyz arrays, so tag n reads elements 3n to 3n+2. The
             // radius r also sets the move-in tolerance below.
-            PsUtility.TesselateTopologyCoreProfile_MeasureAnalysis(r, GraphicsSettings.displayQuality, entNode.GetOriginalBody(), ref vPoints, ref vNormals, ref facePointTags, ref faceNormalTags, ref BodyfacesMap, ref edgeVerticesTAGS, 1);
+            PsUtility.TesselateTopologyCoreProfile_MeasureAnalysis(r, LoadSettings.m_LoadSettings.displayQuality, entNode.GetOriginalBody(), ref vPoints, ref vNormals, ref facePointTags, ref faceNormalTags, ref BodyfacesMap, ref edgeVerticesTAGS, 1);
             ArrayList bodyFaces = new ArrayList(BodyfacesMap.Keys);
 
             int faceCnt = bodyFaces.Count;

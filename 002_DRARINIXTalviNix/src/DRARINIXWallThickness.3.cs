@@ -500,7 +500,7 @@ namespace DRARINIX.TalviNix
 
             if (m_nSelectedEntity == SelectedEntity.Body)
             {
-                SetPickFilter((int)CybeLor.DRARINIXPickFilter.BODY);
+                SetPickFilter((int)PICKFILTER.BODY);
             }
             ReCreateBodyColorBuffer();
             ClearThicknessDisplayNotes();

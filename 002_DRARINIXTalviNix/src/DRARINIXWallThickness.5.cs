@@ -23,7 +23,7 @@ namespace DRARINIX.TalviNix
     {
         private enum SelectedEntity
         {
-            Point, Face, Body
+            Point, Face, Body, None = Point
         };
 
         /// <summary>

@@ -54,8 +54,8 @@ namespace DRARINIX.TalviNix
         double dunitConv = 0;
         System.Windows.Forms.ToolTip thicknessTooltip = null;
         private bool IsModelMeshed = false;
-       private DiscreteColorValues discretecolor = null;
-        private ContinousColorValues continouscolor = null;
+       private DiscreteColorValues discretecolor;
+        private ContinousColorValues continouscolor;
         private bool IsDiscreteDistribution = false;
         private int m_3dListBaseData = 0;
 

@@ -727,6 +727,110 @@ namespace DRARINIX.TalviNix
         }
 
         /// <summary>
+        /// The wrap frame and the box of the bodies in it. The frame's origin is the world origin
+        /// and its z axis is the wrap axis; without an axis it is the world axis along which the
+        /// bodies extend furthest, so that the sections run along the body's length. The box holds
+        /// the corners of the bodies' world box taken into the frame.
+        /// </summary>
+        private void ComputeSmallestBoundingBox(List<int> collectedBodies, EsVector axis, ref EsPoint origin, ref EsVector xAxis,
+                                                ref EsVector yAxis, ref EsVector zAxis, ref Box3D box)
+        {
+            var bodies = new TOPOL_t[collectedBodies.Count];
+            for (var i = 0; i < collectedBodies.Count; i++)
+            {
+                bodies[i] = new TOPOL_t(collectedBodies[i]);
+            }
+            var worldBox = PsUtility.GetEntitiesBoundingBox(bodies);
+            var extents = new double[] { worldBox.xmax - worldBox.xmin, worldBox.ymax - worldBox.ymin, worldBox.zmax - worldBox.zmin };
+            if (axis != null && VectorMath.VectorMagnitude(axis.coord) > 0)
+            {
+                zAxis.coord = (double[])axis.coord.Clone();
+            }
+            else
+            {
+                var longest = extents[0] >= extents[1] && extents[0] >= extents[2] ? 0 : (extents[1] >= extents[2] ? 1 : 2);
+                zAxis.coord = new double[3];
+                zAxis.coord[longest] = 1;
+            }
+            Vector.Normalize(ref zAxis.coord);
+            CreateCoordinateSystem(zAxis, ref xAxis, ref yAxis);
+            Vector.Normalize(ref xAxis.coord);
+            Vector.Normalize(ref yAxis.coord);
+            origin = new EsPoint(0, 0, 0);
+
+            box = new Box3D();
+            box.xmin = box.ymin = box.zmin = double.MaxValue;
+            box.xmax = box.ymax = box.zmax = double.MinValue;
+            foreach (var x in new[] { worldBox.xmin, worldBox.xmax })
+            {
+                foreach (var y in new[] { worldBox.ymin, worldBox.ymax })
+                {
+                    foreach (var z in new[] { worldBox.zmin, worldBox.zmax })
+                    {
+                        var corner = new double[] { x, y, z };
+                        var u = VectorMath.VectorDot(corner, xAxis.coord);
+                        var v = VectorMath.VectorDot(corner, yAxis.coord);
+                        var w = VectorMath.VectorDot(corner, zAxis.coord);
+                        box.xmin = Math.Min(box.xmin, u);
+                        box.xmax = Math.Max(box.xmax, u);
+                        box.ymin = Math.Min(box.ymin, v);
+                        box.ymax = Math.Max(box.ymax, v);
+                        box.zmin = Math.Min(box.zmin, w);
+                        box.zmax = Math.Max(box.zmax, w);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The points where the bodies' edges cross the section plane through location with normal
+        /// zAxis: each edge is followed in 16 steps of its interval, and a step whose ends lie on
+        /// either side of the plane gives the point between them on the plane.
+        /// </summary>
+        private unsafe void CreatePointsOnSectionPlane(List<int> collectedBodies, EsPoint location, EsVector xAxis, EsVector zAxis,
+                                                      ref List<EsPoint> points)
+        {
+            const int steps = 16;
+            foreach (var body in collectedBodies)
+            {
+                var edges = new List<int>();
+                PsUtility.GetEdgeList(body, ref edges);
+                foreach (var edge in edges)
+                {
+                    CURVE_t curve;
+                    CLASS_t curveClass;
+                    INTERVAL_t interval;
+                    LOGICAL_t sense;
+                    if (EDGE.ask_geometry((EDGE_t)edge, LOGICAL_t.@true, &curve, &curveClass, null, &interval, &sense) != ERROR.code_t.no_errors)
+                    {
+                        continue;
+                    }
+                    double[] previous = null;
+                    var previousSide = 0.0;
+                    for (var step = 0; step <= steps; step++)
+                    {
+                        VECTOR_t point;
+                        var t = interval.value[0] + (interval.value[1] - interval.value[0]) * step / steps;
+                        if (CURVE.eval(curve, t, 0, &point) != ERROR.code_t.no_errors)
+                        {
+                            break;
+                        }
+                        var current = new double[] { point.coord[0], point.coord[1], point.coord[2] };
+                        var side = VectorMath.VectorDot(VectorMath.VectorSubtract(current, location.coord), zAxis.coord);
+                        if (previous != null && ((previousSide < 0 && side >= 0) || (previousSide > 0 && side <= 0)))
+                        {
+                            var f = previousSide / (previousSide - side);
+                            points.Add(new EsPoint(previous[0] + f * (current[0] - previous[0]), previous[1] + f * (current[1] - previous[1]),
+                                previous[2] + f * (current[2] - previous[2])));
+                        }
+                        previous = current;
+                        previousSide = side;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Spaces nPlanes plane points evenly between zmin and zmax, each pulled 0.00001 inward so
         /// the end planes cut the material rather than touching a face. It also sets _minDist, the
         /// gap in grid units that ends a run of short edges in thinning.
@@ -1869,6 +1973,41 @@ namespace DRARINIX.TalviNix
 				_PSID = CreatePSBodyFromFacetBody(shrinkWrapBody, vertices);
 				PsUtility.SimplifyBody(_PSID);
 			}
+		}
+
+		/// <summary>
+		/// Makes the exact solid of the wrapped body: a planar sheet for each facet (a triangle of
+		/// the side strips, or a whole convex cap polygon of a fan), sewn into one body. Returns the
+		/// body's tag, or -1 when the kernel makes none; the sheets are then deleted.
+		/// </summary>
+		private int CreatePSBodyFromFacetBody(EsShrinkWrapBody shrinkWrapBody, List<float> vertices)
+		{
+			var sheets = new List<BODY_t>();
+			foreach (var strip in shrinkWrapBody.strips)
+			{
+				var polygon = new VECTOR_t[strip.idxVertices.Count];
+				for (var i = 0; i < polygon.Length; i++)
+				{
+					var index = strip.idxVertices[i] * 3;
+					polygon[i] = new VECTOR_t(vertices[index], vertices[index + 1], vertices[index + 2]);
+				}
+				BODY_t sheet;
+				if (polygon.Length > 2 && BODY.create_sheet_polygon(polygon.Length, polygon, out sheet) == ERROR.code_t.no_errors)
+				{
+					sheets.Add(sheet);
+				}
+			}
+			var nSewn = 0;
+			BODY_t[] sewnBodies;
+			if (sheets.Count > 0 && BODY.sew_bodies(sheets.Count, sheets.ToArray(), _tolerance, out nSewn, out sewnBodies) == ERROR.code_t.no_errors && nSewn == 1)
+			{
+				return sewnBodies[0].Value;
+			}
+			foreach (var sheet in sheets)
+			{
+				PsUtility.DeleteEntity(sheet.Value);
+			}
+			return -1;
 		}
 
 		/// <summary>

@@ -14,11 +14,8 @@ using DRARINIX.LorlaLio;
 using DRARINIX.DraveTia;
 using DRARINIX.CybeLor;
 using DRARINIX.DisplayComponent;
-using DRARINIX.DisplayComponent.DisplayOptions;
 using DRARINIX.EnSuiteUIUtility;
-using ensDLFxLib;
 using Infragistics.Win.UltraWinTree;
-using PSDocKernel;
 
 namespace DRARINIX.TalviNix
 {

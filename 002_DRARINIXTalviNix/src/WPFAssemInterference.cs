@@ -1058,6 +1058,22 @@ namespace DRARINIX.TalviNix
         }
 
 
+        /// <summary>
+        /// The smallest distance between a host body and a tool body (see DRARINIXAssemblyInterference.FindNearestRange).
+        /// A distance within the specified distance is kept with its two end points, so that
+        /// m_ArrayDistancePointStructure stays in step with the bodies listed as within the distance.
+        /// </summary>
+        private double FindTopolRange(List<int> hostBodies, System.Collections.ArrayList toolBodies)
+        {
+            DistancePointStructure nearest = new DistancePointStructure(true);
+            nearest.distance = DRARINIXAssemblyInterference.FindNearestRange(hostBodies, toolBodies, nearest.startPoint, nearest.endPoint);
+            if (nearest.distance <= m_SpecifiedDistance)
+            {
+                m_ArrayDistancePointStructure.Add(nearest);
+            }
+            return nearest.distance;
+        }
+
         private void AddItemToAssemreqdistListView()
         {
             if (m_BodiesWithinSpecifiedDistance.Count != 0)
@@ -1223,7 +1239,7 @@ namespace DRARINIX.TalviNix
                     // the instance buffers are rebuilt once after the loop rather than once per
                     // body.
                     if (!(CADDocument.DisplayControl is ICoreProfileDisplayControl))
-                        DRARINIXPsGLOperations.TessellateDocument(cloneNodeList, null);
+                        CADDocuments.DRARINIXNodeGLTools.TessellateDocument(cloneNodeList, null);
                     else
                     {
                         if (dataTable == null)

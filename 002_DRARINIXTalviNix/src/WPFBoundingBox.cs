@@ -3021,7 +3021,7 @@ namespace DRARINIX.TalviNix
             CoreProfileUtility.ShaderInputs shaderData = new CoreProfileUtility.ShaderInputs();
             shaderData.mvpMat = (CPDisplay as CoreProfileGLControl).ModelViewMatrix
                                 * (CPDisplay as CoreProfileGLControl).ProjectionMatrix;
-            shaderData.viewport = new DRARINIX.OpenTK.Vector4(0.0f, 0.0f, (CPDisplay as CoreProfileGLControl).Width,
+            shaderData.viewport = new OpenTK.Vector4(0.0f, 0.0f, (CPDisplay as CoreProfileGLControl).Width,
             (CPDisplay as CoreProfileGLControl).Height);
             shaderData.shaderList = (CPDisplay as CoreProfileGLControl).ShaderList;
             CoreProfileUtility.GLSettingsOn();
@@ -3078,7 +3078,7 @@ namespace DRARINIX.TalviNix
             CoreProfileUtility.ShaderInputs shaderData = new CoreProfileUtility.ShaderInputs();
             shaderData.mvpMat = (CPDisplay as CoreProfileGLControl).ModelViewMatrix
                                 * (CPDisplay as CoreProfileGLControl).ProjectionMatrix;
-            shaderData.viewport = new DRARINIX.OpenTK.Vector4(0.0f, 0.0f, (CPDisplay as CoreProfileGLControl).Width,
+            shaderData.viewport = new OpenTK.Vector4(0.0f, 0.0f, (CPDisplay as CoreProfileGLControl).Width,
             (CPDisplay as CoreProfileGLControl).Height);
             shaderData.shaderList = (CPDisplay as CoreProfileGLControl).ShaderList;
 

@@ -152,7 +152,7 @@ namespace DRARINIX.TalviNix
                 PopulatePickFilterComboForAssemblyFiles();
             else
             {
-                SetPickFilter((int)(SelFilterType.sftFace));
+                SetPickFilter((int)(PICKFILTER.sftFace));
                 m_nSelectedEntity = SelectedEntity.Face;
                 PopulatePickFilterComboForPartFiles();
             }
@@ -754,13 +754,13 @@ namespace DRARINIX.TalviNix
                 switch (item.Content.ToString())
                 {
                     case "Body":
-                        SetPickFilter((int)SelFilterType.sftBody);
+                        SetPickFilter((int)PICKFILTER.sftBody);
                         m_nSelectedEntity = SelectedEntity.Body;
                         selectedEntityDataCollection.Clear();
                         break;
 
                     case "Component":
-                        SetPickFilter((int)SelFilterType.sftFileName);
+                        SetPickFilter((int)PICKFILTER.sftFileName);
                         m_nSelectedEntity = SelectedEntity.Part;
                         selectedEntityDataCollection.Clear();
                         break;
@@ -771,13 +771,13 @@ namespace DRARINIX.TalviNix
                 switch (item.Content.ToString())
                 {
                     case "Face":
-                        SetPickFilter((int)SelFilterType.sftFace);
+                        SetPickFilter((int)PICKFILTER.sftFace);
                         m_nSelectedEntity = SelectedEntity.Face;
                         selectedEntityDataCollection.Clear();
                         break;
 
                     case "Body":
-                        SetPickFilter((int)SelFilterType.sftBody);
+                        SetPickFilter((int)PICKFILTER.sftBody);
                         m_nSelectedEntity = SelectedEntity.Body;
                         selectedEntityDataCollection.Clear();
                         break;
@@ -1243,15 +1243,15 @@ namespace DRARINIX.TalviNix
                 // Deeper nodes get an override stored on the root file node.
                 if (bIsParentAssembly)
                 {
-                    (tNode as DRARINIX.MelveTor.FileItemNode).AddInstanceProperty(DRARINIX.EnSuiteUIUtility.UnifiedInterop.PROPERTY.STATE_TRANSPARENCY, strTranspValue, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
+                    (tNode as DRARINIX.MelveTor.FileItemNode).AddInstanceProperty(UnifiedInterop.PROPERTY.STATE_TRANSPARENCY, strTranspValue, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
                 }
                 else
-                    rootFileNode.SetOverrides(tNode as UnifiedInterop.ITreeNode, DRARINIX.EnSuiteUIUtility.UnifiedInterop.OVERRIDE_PROPERTY.TRANSPARENCY, strTranspValue, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
+                    rootFileNode.SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.PROPERTY.TRANSPARENCY, strTranspValue, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
 
                 (tNode.RootNode as FileItemNode).ResetTransparencyStatusFlag();
 
-                DRARINIX.EnSuiteUIUtility.UnifiedInterop.OVERRIDE_PROPERTY curOverrideProp =
-                               DRARINIX.EnSuiteUIUtility.UnifiedInterop.OVERRIDE_PROPERTY.TRANSPARENCY;
+                UnifiedInterop.PROPERTY curOverrideProp =
+                               UnifiedInterop.PROPERTY.TRANSPARENCY;
 
                 // Overrides are pushed down from ancestors before the child's own overrides are
                 // cleared, so siblings keep the value the parent used to give them.
@@ -1287,7 +1287,7 @@ namespace DRARINIX.TalviNix
 
             }
         }
-        private void RemoveChildColorTransOverrides(DRARINIXTreeNode tNode, DRARINIX.MelveTor.FileItemNode rootFileNode, DRARINIX.EnSuiteUIUtility.UnifiedInterop.OVERRIDE_PROPERTY propertyType)
+        private void RemoveChildColorTransOverrides(DRARINIXTreeNode tNode, DRARINIX.MelveTor.FileItemNode rootFileNode, UnifiedInterop.PROPERTY propertyType)
         {
             foreach (DRARINIX.MelveTor.DRARINIXTreeNode node in tNode.Nodes)
             {
@@ -1296,18 +1296,18 @@ namespace DRARINIX.TalviNix
                 if (node != null)
                 {
                     bool bIsChildColorAvailable = false;
-                    DRARINIX.EnSuiteUIUtility.UnifiedInterop.NODETYPE nodeType = node.GetNodeType();
+                    UnifiedInterop.NODETYPE nodeType = node.GetNodeType();
                     // Point nodes are never asked for an override here, but recursion still
                     // descends into them.
-                    if (nodeType != DRARINIX.EnSuiteUIUtility.UnifiedInterop.NODETYPE.NODETYPE_PMI_POINT)
+                    if (nodeType != UnifiedInterop.NODETYPE.NODETYPE_PMI_POINT)
                         bIsChildColorAvailable = node.GetOverridenPropertyValue(propertyType, ref getOverrideVal);
 
                     if (bIsChildColorAvailable)
                     {
-                        rootFileNode.RemoveOverrides(node as DRARINIX.MelveTor.DRARINIXTreeNode, propertyType);
+                        rootFileNode.RemoveOverrides(node as UnifiedInterop.ITreeNode, propertyType);
                     }
-                    if (nodeType == DRARINIX.EnSuiteUIUtility.UnifiedInterop.NODETYPE.NODETYPE_FILE
-                        || nodeType == DRARINIX.EnSuiteUIUtility.UnifiedInterop.NODETYPE.NODETYPE_PMI_POINT)
+                    if (nodeType == UnifiedInterop.NODETYPE.NODETYPE_FILE
+                        || nodeType == UnifiedInterop.NODETYPE.NODETYPE_PMI_POINT)
                     {
                         RemoveChildColorTransOverrides(node, rootFileNode, propertyType);
                     }
@@ -1316,7 +1316,7 @@ namespace DRARINIX.TalviNix
             }
         }
 
-        private void SetParentColorTransOverrideState(DRARINIXTreeNode node, DRARINIX.EnSuiteUIUtility.UnifiedInterop.OVERRIDE_PROPERTY propertyType)
+        private void SetParentColorTransOverrideState(DRARINIXTreeNode node, UnifiedInterop.PROPERTY propertyType)
         {
             DRARINIX.MelveTor.DRARINIXTreeNode parentFileNode = node.Parent as DRARINIX.MelveTor.DRARINIXTreeNode;
             if (parentFileNode != null && parentFileNode.Enabled)
@@ -1334,11 +1334,11 @@ namespace DRARINIX.TalviNix
                 if (bIsOverridenValueAvl)
                 {
                     // if file node set to other child node(can be either geometric node or point node).
-                    List<DRARINIX.MelveTor.DRARINIXTreeNode.NodeTypes> nodeTypeList = new List<DRARINIX.MelveTor.DRARINIXTreeNode.NodeTypes>(1);
-                    nodeTypeList.Add(DRARINIX.MelveTor.DRARINIXTreeNode.NodeTypes.FileNode);
-                    Dictionary<DRARINIX.MelveTor.DRARINIXTreeNode, DRARINIX.MelveTor.DRARINIXTreeNode.NodeTypes> nodeList = new Dictionary<DRARINIX.MelveTor.DRARINIXTreeNode, DRARINIX.MelveTor.DRARINIXTreeNode.NodeTypes>();
+                    List<UnifiedInterop.NODETYPE> nodeTypeList = new List<UnifiedInterop.NODETYPE>(1);
+                    nodeTypeList.Add(UnifiedInterop.NODETYPE.FILENODE);
+                    Dictionary<DRARINIX.MelveTor.DRARINIXTreeNode, UnifiedInterop.NODETYPE> nodeList = new Dictionary<DRARINIX.MelveTor.DRARINIXTreeNode, UnifiedInterop.NODETYPE>();
                     parentFileNode.GetAllNodesOfTypes(nodeTypeList, true, ref nodeList);
-                    foreach (KeyValuePair<DRARINIX.MelveTor.DRARINIXTreeNode, DRARINIX.MelveTor.DRARINIXTreeNode.NodeTypes> curTreeNode in nodeList)
+                    foreach (KeyValuePair<DRARINIX.MelveTor.DRARINIXTreeNode, UnifiedInterop.NODETYPE> curTreeNode in nodeList)
                     {
                         bool bIsStateTransValueAvail = false;
                         bIsStateTransValueAvail = curTreeNode.Key.GetOverridenPropertyValue(propertyType, ref getparOverrideVal);
@@ -1347,7 +1347,7 @@ namespace DRARINIX.TalviNix
                         if (bIsOverridenValueAvl && !bIsStateTransValueAvail &&
                             !(curTreeNode.Key as DRARINIX.MelveTor.FileItemNode).IsAssembly)
                         {
-                            rootFileNode.SetOverrides(curTreeNode.Key as DRARINIX.MelveTor.FileItemNode, propertyType, getOverrideVal, DRARINIX.EnSuiteUIUtility.UnifiedInterop.UNITS.UNITS_NONE, DRARINIX.EnSuiteUIUtility.UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
+                            rootFileNode.SetOverrides(curTreeNode.Key as DRARINIX.MelveTor.FileItemNode, propertyType, getOverrideVal, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
                         }
                     }
                     rootFileNode.RemoveOverrides(parentFileNode as UnifiedInterop.ITreeNode, propertyType);
@@ -1378,9 +1378,9 @@ namespace DRARINIX.TalviNix
                         (tNode as DRARINIX.MelveTor.FileItemNode).AddInstanceProperty(UnifiedInterop.PROPERTY.STATE_COLOR, strRGBValue, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
                     }
                     else
-                        rootFileNode.SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOR, strRGBValue, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
+                        rootFileNode.SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.PROPERTY.COLOR, strRGBValue, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
 
-                    UnifiedInterop.OVERRIDE_PROPERTY curOverrideType = UnifiedInterop.OVERRIDE_PROPERTY.COLOR;
+                    UnifiedInterop.PROPERTY curOverrideType = UnifiedInterop.PROPERTY.COLOR;
 
                     if (!bIsParentAssembly)
                         SetParentColorTransOverrideState(tNode, curOverrideType);
@@ -1414,9 +1414,9 @@ namespace DRARINIX.TalviNix
                         // override on the root. Otherwise each face's stored color is changed.
                         if (this.CADDocument.IsAssembly() && !bIsParentAssembly)
                         {
-                            (tNode.RootNode as FileItemNode).SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOR, strRGBValue, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
+                            (tNode.RootNode as FileItemNode).SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.PROPERTY.COLOR, strRGBValue, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
 
-                            SetParentColorTransOverrideState(tNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOR);
+                            SetParentColorTransOverrideState(tNode, UnifiedInterop.PROPERTY.COLOR);
                         }
                         else
                         {
@@ -1436,9 +1436,9 @@ namespace DRARINIX.TalviNix
                         {
                             if (this.CADDocument.IsAssembly())
                             {
-                                (tNode.RootNode as FileItemNode).SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOR, strRGBValue, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
+                                (tNode.RootNode as FileItemNode).SetOverrides(tNode as UnifiedInterop.ITreeNode, UnifiedInterop.PROPERTY.COLOR, strRGBValue, UnifiedInterop.UNITS.UNITS_NONE, UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
 
-                                SetParentColorTransOverrideState(tNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOR);
+                                SetParentColorTransOverrideState(tNode, UnifiedInterop.PROPERTY.COLOR);
                             }
                             else
                             {
@@ -1479,11 +1479,11 @@ namespace DRARINIX.TalviNix
             {
                 FileItemNode rootNode = treeNode.RootNode as FileItemNode;
                 rootNode.SetOverrides(treeNode as UnifiedInterop.ITreeNode,
-                                      UnifiedInterop.OVERRIDE_PROPERTY.COLOR,
+                                      UnifiedInterop.PROPERTY.COLOR,
                                       rgbValue,
                                       UnifiedInterop.UNITS.UNITS_NONE,
                                       UnifiedInterop.VALUE_TYPE.VAL_TYPE_DOUBLE);
-                SetParentColorTransOverrideState(treeNode, UnifiedInterop.OVERRIDE_PROPERTY.COLOR);
+                SetParentColorTransOverrideState(treeNode, UnifiedInterop.PROPERTY.COLOR);
             }
             else
             {

@@ -5,7 +5,6 @@ namespace DRARINIX.TalviNix
 	using System.Collections;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using EnSuiteUIUtility;
 	using DRARINIX.EnSuiteUIUtility;
 	using Infragistics.Win.UltraWinTree;
 	using System.Windows.Media;
@@ -229,7 +228,7 @@ namespace DRARINIX.TalviNix
 			double dConvFactor = (double)this.CADDocument.GetDisplayConverFactor();
 			// The spin value is in display units. Dividing by the display conversion factor gives
 			// model units; for example, 10 with a factor of 10 gives 1.
-			DisplayUtility.GlUtility.SetGlTextSize(numericSpinCtrl.Value / dConvFactor);
+			DisplayUtility.GlUtility.SetGlTextSize(Convert.ToDouble(numericSpinCtrl.Value) / dConvFactor);
 
 			double[] ScreenX = new double[3];
 			double[] ScreenY = new double[3];
@@ -681,6 +680,24 @@ namespace DRARINIX.TalviNix
 				CADDoc.ResetFeature();
 			}
 
+		}
+
+		/// <summary>
+		/// Places the annotation as a note PMI of the model: the text at the leader's end (or at
+		/// the picked point without a leader), in the current view's plane, with its font, size,
+		/// style and colour, and a leader back to the picked point.
+		/// </summary>
+		private void CreateSelectedAnnotationNode()
+		{
+			if (string.IsNullOrEmpty(m_sNoteString) || m_dLeaderStartPoint == null || (m_bIsLeader && m_dLeaderEndPoint == null))
+				return;
+			double[] ScreenX = new double[3];
+			double[] ScreenY = new double[3];
+			double[] ScreenZ = new double[3];
+			DRARINIX.DisplayUtility.GlUtility.GetCurrentTransformation(ref ScreenX, ref ScreenY, ref ScreenZ);
+			string fontName = FontTypeComboBox.SelectedIndex != -1 ? FontTypeComboBox.SelectedItem.ToString() : "Arial";
+			AnnotationPMINode.Create(CADDocument, m_sNoteString, m_bIsLeader ? m_dLeaderEndPoint : m_dLeaderStartPoint, m_bIsLeader ? m_dLeaderStartPoint : null,
+				ScreenX, ScreenY, ScreenZ, m_bIsViewNormal, fontName, Convert.ToDouble(numericSpinCtrl.Value), IsBoldBBtn.IsChecked == true, IsItalicBtn.IsChecked == true, m_fPickedTextColor);
 		}
 
 		private void OKBtn_Click(object sender, System.Windows.RoutedEventArgs e)

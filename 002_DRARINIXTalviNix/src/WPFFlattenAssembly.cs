@@ -1030,7 +1030,7 @@ namespace DRARINIX.TalviNix
                     {
                         enList.Add(en as EntityItemNode);
                     }
-                    DRARINIXPsGLOperations.TessellateDocument(enList, prog);
+                    DRARINIXNodeGLTools.TessellateDocument(enList, prog);
                 }
                 if ((CADDocument.CADRenderer) is ICADGL4Operations)
                 {
@@ -1132,7 +1132,7 @@ namespace DRARINIX.TalviNix
         {
             // Picks are limited to component nodes, and PickedEntityValidate further limits them
             // to multi-level file nodes.
-            SetPickFilter((Int32)SelectFilter.COMPNODE);
+            SetPickFilter((Int32)PICKFILTER.COMPNODE);
 
             var compTree = (CADDocument.GetTree() as DRARINIX.LorlaLio.DRARINIXTree);
             if (compTree.SelectedNodes.Count > 0)

@@ -696,7 +696,7 @@ namespace DRARINIX.TalviNix
             }
             else
             {
-                DRARINIXPsGLOperations.TessellateDocument(new List<EntityItemNode>(1) { footprintNode }, null);
+                CADDocuments.DRARINIXNodeGLTools.TessellateDocument(new List<EntityItemNode>(1) { footprintNode }, null);
                 CADDocument.ReGenerateAllEntities();
             }
 

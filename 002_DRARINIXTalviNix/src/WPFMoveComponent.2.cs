@@ -7,24 +7,18 @@ using DRARINIX.MathUtil;
 using DRARINIX.CADDocuments;
 using UnifiedInterop;
 using DRARINIX.DisplayUtility;
-using DRARINIX.PSKernelWrapperModule;
 using DRARINIX.MelveTor;
-using DRARINIX.DraveTiaWrapper;
 using DRARINIX.OpenGL;
 using Infragistics.Win;
-using DRARINIX.DRARINIXUiAnalyzer;
 using System.Collections.Generic;
 using DRARINIX.Drivers;
 using System.Web;
 using System.Security.Policy;
-using MessageBox = DRARINIX.EnSuiteUIUtility.MessageBox;
 using DRARINIX.LorlaLio;
 using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.CybeLor;
 using DRARINIX.DisplayComponent;
 using Infragistics.Win.UltraWinToolbars;
-using Shortcut = DRARINIX.EnSuiteUIUtility.Shortcut;
-using DRARINIX.EnSuiteUIUtility.DirectionPlane;
 
 namespace DRARINIX.TalviNix
 {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Xml;
 using System.Windows.Forms;
 using System.Windows.Controls.Primitives;
-using System.Windows.Integration;
+using System.Windows.Forms.Integration;
 using System.Windows.Controls;
 using System.Runtime.CompilerServices;
 using DRARINIX.EnSuiteUIUtility;
@@ -17,16 +17,14 @@ using Infragistics.Shared;
 using DRARINIX.MathUtil;
 using DRARINIX.Drivers;
 using PLMComponents.Parasolid.PK_.Unsafe;
+using PK_ = PLMComponents.Parasolid.PK_;
 using DRARINIX.DisplayUtility;
 using DRARINIX.DraveTia;
 using DRARINIX.CADDocuments;
-using DRARINIX.Exchange.HCG.Common;
 using DRARINIX.MelveTor;
 using DRARINIX.CybeLor;
 using DRARINIX.CoreProfileDisplayUtility;
-using static DRARINIX.DisplayComponent.DsclsDisplayComponent;
 using System.Runtime.InteropServices.ComTypes;
-using static DRARINIX.DisplayComponent.DSISubFunctionCtrlBase;
 using System.Runtime.Remoting.Messaging;
 using static System.Windows.Forms.AxHost;
 
@@ -99,7 +97,7 @@ namespace DRARINIX.TalviNix
             prevSelectedNode = null;
             PrevTransformationMatrix = null;
             RollBackTransformationMatrix = null;
-            if(m_ControlFocusInfo == ControlFocusInfo.PickMoveCompCSys)
+            if(m_ControlFocusInfo == ControlFocusInfo.BetweenTwoCoordCompNameComboBox)
             {
                 m_FireValueChanged = false;
                 ccecompmovecsyscompnameComboBox.SelectedIndex = 0;                                
@@ -316,7 +314,7 @@ namespace DRARINIX.TalviNix
                 double[] swapValue = new double[16];
                 DisplayUtility.GlUtility.ConvertTwoDimToOneDim(Translation_Global, ref swapValue);
                 string matValue = DRARINIX.MelveTor.XMLUtil.ConvertDoubleArrayToString(swapValue);
-                (selectedNode.RootNode as FileItemNode).SetOverrides(selectedNode, OVERRIDE_PROPERTY.OVERRIDE_POSITION, matValue, UNITS.UNITLESS, VALUE_TYPE.MATRIX4X4);
+                (selectedNode.RootNode as FileItemNode).SetOverrides(selectedNode as ITreeNode, PROPERTY.OVERRIDE_POSITION, matValue, UNITS.UNITLESS, VALUE_TYPE.MATRIX4X4);
                 fileNode.SetTransformOverrideFlag(true);
                 fileNode.m_OverriddenTransMatrix = matValue;
             }
@@ -396,7 +394,7 @@ namespace DRARINIX.TalviNix
 
         private bool FindRotationAboutCSys(ref RefCoordSysNode sourceCoordinate, TRANSFORMTYPE nRotationType, double dRotationAngle, ref double[,] rotationalMatrix)
         {
-            EsDataObject DRARINIXObject = sourceCoordinate.OriginalDataObject;
+            DRARINIXItemObjects DRARINIXObject = sourceCoordinate.OriginalDataObject;
             double[] pivotPoint = sourceCoordinate.GetTransformedLocation().coord;
             double[] u = sourceCoordinate.GetTransformedNormalDirection().coord;
             double[] v = sourceCoordinate.GetTransformedRefDirection().coord;
@@ -431,7 +429,7 @@ namespace DRARINIX.TalviNix
             {
                 return false;
             }
-            EsDataObject DRARINIXObject = sourceCoordinate.OriginalDataObject;
+            DRARINIXItemObjects DRARINIXObject = sourceCoordinate.OriginalDataObject;
             double[] pivotPoint = sourceCoordinate.GetTransformedLocation().coord;
             double[] u = m_SpecifiedDir;
             Vector.Normalize(ref u);

@@ -2,17 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
-using Ensuite = DRARINIX.PSDocument;
 using Drivers = DRARINIX.Drivers;
-using DisplayComponent = DRARINIX.DisplayComponent;
 using DRARINIX.EnSuiteUIUtility;
-using DRARINIX.SubmitSolverUIUtility;
-using DRARINIX.IntelliSolve;
 using DRARINIX.DisplayUtility;
-using UnifiedInterop = DRARINIX.Drivers.UnifiedInterop;
-using DRARINIX.GTLKLimeInterface;
-using DRARINIX.StructureInterface;
-using FluentExporter;
 using System.Windows.Media.Media3D;
 using System.Windows.Controls;
 using DRARINIX.LorlaLio;
@@ -235,7 +227,7 @@ namespace DRARINIX.TalviNix
                 // The arrow is placed on the new component before the pick filter changes, so
                 // picks then target the manipulator's mesh.
                 SetMoveCompArrowPosition(fileItemNode);
-                SetPickFilter((int)SelectionFilters.MeshModelFilter);
+                SetPickFilter((int)PICKFILTER.MeshModelFilter);
                 Document.RefreshDisplay();
             }
             else
@@ -334,7 +326,7 @@ namespace DRARINIX.TalviNix
                         FileItemNode currFileNode = m_FileItemNodeList[ccecompInSpecDircompnameComboBox.SelectedIndex] as FileItemNode;
 
                         SetMoveCompArrowPosition(currFileNode);
-                        SetPickFilter((int)SelectionFilters.MeshModelFilter);
+                        SetPickFilter((int)PICKFILTER.MeshModelFilter);
                     }
                 }
             }
@@ -359,7 +351,7 @@ namespace DRARINIX.TalviNix
                         FileItemNode currFileNode = m_FileItemNodeList[ccecompInSpecDircompnameComboBox.SelectedIndex] as FileItemNode;
 
                         SetMoveCompArrowPosition(currFileNode);
-                        SetPickFilter((int)SelectionFilters.MeshModelFilter);
+                        SetPickFilter((int)PICKFILTER.MeshModelFilter);
                     }
                 }
             }
@@ -409,7 +401,7 @@ namespace DRARINIX.TalviNix
                 {
                     FileItemNode currFileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
                     SetMoveCompArrowPosition(currFileNode);
-                    SetPickFilter((int)SelectionFilters.MeshModelFilter);
+                    SetPickFilter((int)PICKFILTER.MeshModelFilter);
                 }
             }
             else
@@ -447,7 +439,7 @@ namespace DRARINIX.TalviNix
                             {
                                 FileItemNode currFileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
                                 SetMoveCompArrowPosition(currFileNode);
-                                SetPickFilter((int)SelectionFilters.MeshModelFilter);
+                                SetPickFilter((int)PICKFILTER.MeshModelFilter);
                             }
                             break;
                         }
@@ -478,7 +470,7 @@ namespace DRARINIX.TalviNix
                             {
                                 FileItemNode currFileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
                                 SetMoveCompArrowPosition(currFileNode);
-                                SetPickFilter((int)SelectionFilters.MeshModelFilter);
+                                SetPickFilter((int)PICKFILTER.MeshModelFilter);
                             }
                             break;
                         }
@@ -508,7 +500,7 @@ namespace DRARINIX.TalviNix
                             {
                                 FileItemNode currFileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
                                 SetMoveCompArrowPosition(currFileNode);
-                                SetPickFilter((int)SelectionFilters.MeshModelFilter);
+                                SetPickFilter((int)PICKFILTER.MeshModelFilter);
                             }
                             break;
                         }
@@ -550,7 +542,7 @@ namespace DRARINIX.TalviNix
             TRANSFORMTYPE transfType = GetSubOptionType();
             int indexSelectedInSubmenu = -1;
 
-            if (transfType == TRANSFORMTYPE.TRANSLATE)
+            if (transfType == TRANSFORMTYPE.Translation)
             {
                 DisplacementVector dispInfo = new DisplacementVector();
                 // Typed values are in display units; dividing by ConvFactor converts them to model
@@ -641,7 +633,7 @@ namespace DRARINIX.TalviNix
             }
             // The temporary-plane filter lets picks grab the manipulator while the preview is
             // live.
-            SetPickFilter((int)SelectionFilters.TempPlaneFilter);
+            SetPickFilter((int)PICKFILTER.TempPlaneFilter);
             TransformMoveCompPlane(m_CompMovePlaneInfo, 0, 90, 90);
 
             EnableDisableCompTransOkButton();
@@ -726,19 +718,19 @@ namespace DRARINIX.TalviNix
             // The focused combo box decides where a pick in the viewport is routed, and the filter
             // widens so assemblies, instances or bodies can be picked.
             m_ControlFocusInfo = ControlFocusInfo.AboutCoordCompNameComboBox;
-            SetPickFilter((int)SelectionFilters.AssemblyOrInstanceOrBodyFilter);
+            SetPickFilter((int)PICKFILTER.AssemblyOrInstanceOrBodyFilter);
         }
 
         private void ccecompmovecsyscompnameComboBox_GotFocus(object sender, EventArgs e)
         {
             m_ControlFocusInfo = ControlFocusInfo.BetweenTwoCoordCompNameComboBox;
-            SetPickFilter((int)SelectionFilters.AssemblyOrInstanceOrBodyFilter);
+            SetPickFilter((int)PICKFILTER.AssemblyOrInstanceOrBodyFilter);
         }
 
         private void ccecompInSpecDircompnameComboBox_GotFocus(object sender, EventArgs e)
         {
             m_ControlFocusInfo = ControlFocusInfo.InSpecifiedDirectionComboBox;
-            SetPickFilter((int)SelectionFilters.AssemblyOrInstanceOrBodyFilter);
+            SetPickFilter((int)PICKFILTER.AssemblyOrInstanceOrBodyFilter);
         }
 
 	}

@@ -722,7 +722,7 @@ namespace DRARINIX.TalviNix
             // The rotation flag is set from the active option before drawing, so the arrows show
             // either a translation or a rotation.
             TRANSFORMTYPE transfType = (isInAboutCSys == true) ? GetSubOptionType() : GetSubOptionType_InSpecifiedDirection();
-            if (transfType == TRANSFORMTYPE.CRelativeCSys_Translation || transfType == TRANSFORMTYPE.SpecifiedDir_Translation)
+            if (transfType == TRANSFORMTYPE.Translation || transfType == TRANSFORMTYPE.SpecifiedDir_Translation)
                 m_CompMovePlaneInfo.m_bIsRotation = false;
             else
                 m_CompMovePlaneInfo.m_bIsRotation = true;

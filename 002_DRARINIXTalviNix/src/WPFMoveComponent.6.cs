@@ -241,7 +241,7 @@ namespace DRARINIX.TalviNix
                     PMIItemObject dataObject = new PMIItemObject();
                     pmiArrow.OriginalDataObject = dataObject;
                     dataObject.TreeNodes.Add(pmiArrow);
-                    pmiArrow.SetEsDataSubtype((UnifiedInterop.ESDATASUBTYPE)(eENTITYSUBTYPE.IefEntityPMIArrowSysCrv));
+                    pmiArrow.SetEsDataSubtype(UnifiedInterop.ESDATASUBTYPE.PMI_VIEW_ANCHOR);
                     pmiArrow.Visible = false;
 
                     

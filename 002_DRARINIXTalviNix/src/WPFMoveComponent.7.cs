@@ -8,7 +8,6 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.TalviNix.CCECADControls;
 using DRARINIX.CADDocuments;
 using DRARINIX.DisplayComponent;
-using FileUtilities = DRARINIX.CADDocuments.FileUtilities;
 using DRARINIX.DraveTia;
 using DRARINIX.MathUtil;
 using DRARINIX.CoreProfileDisplayUtility;

@@ -17,6 +17,7 @@ using DRARINIX.CADDocuments;
 using DRARINIX.LorlaLio;
 using DRARINIX.MelveTor;
 using DRARINIX.CybeLor;
+using DRARINIX.CCEGLTK;
 using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.DisplayComponent;
 using DRARINIX.DisplayUtility;
@@ -444,7 +445,7 @@ namespace DRARINIX.TalviNix
             ArrayList l_PSBodies = new ArrayList();
 
             List<EntityItemNode> bodyNode = GetBodies(m_firstDocNode);
-            DRARINIXPsGLOperations.TessellateDocument(bodyNode, progress);
+            DRARINIXNodeGLTools.TessellateDocument(bodyNode, progress);
             l_PSBodies.Clear();
             CreateCadDocGlList(l_glidFirstDocFace, l_glidFirstDocEdge, bodyNode);
             // The cloud list gets its own id. SetGLList later receives it in the second-document
@@ -554,7 +555,7 @@ namespace DRARINIX.TalviNix
             if (!IsTesselationFileNode(m_firstDocNode))
             {
                 List<EntityItemNode> bodyNodes = GetBodies(m_firstDocNode);
-                DRARINIXPsGLOperations.TessellateDocument(bodyNodes, progress);
+                DRARINIXNodeGLTools.TessellateDocument(bodyNodes, progress);
                 CreateCadDocGlList(l_glidFirstDocFace, l_glidFirstDocEdge, bodyNodes);
                 bodyNodes.Clear();
             }
@@ -590,7 +591,7 @@ namespace DRARINIX.TalviNix
                 if (!IsTesselationFileNode(m_SeconDocNode))
                 {
                     List<EntityItemNode> bodyNodes = GetBodies(m_SeconDocNode);
-                    DRARINIXPsGLOperations.TessellateDocument(bodyNodes, progress);
+                    DRARINIXNodeGLTools.TessellateDocument(bodyNodes, progress);
                     CreateCadDocGlList(l_glidSecondDocFace, l_glidSecondDocEdge, bodyNodes);
                     bodyNodes.Clear();
                 }

@@ -695,7 +695,7 @@ namespace DRARINIX.TalviNix
 
 			string strOrginalDocName = base.Document.DocumentName;
 
-			string strSrcFileName = base.Document.SourceFileName;
+			string strSrcFileName = CADDocument.SourceFileName;
 
 			strSrcFileName = CCECADDocumentUtilities.GetModifiedDocumentName(ref strOrginalDocName, ref strSrcFileName);
 
@@ -892,7 +892,7 @@ namespace DRARINIX.TalviNix
 						PsEntityNodes.Add(EntityNode as CybeLor.EntityItemNode);
 					}
 
-					CybeLor.DRARINIXPsGLOperations.TessellateDocument(PsEntityNodes, Progress);
+					DRARINIXNodeGLTools.TessellateDocument(PsEntityNodes, Progress);
 				}
 				// For logical entities the GL data must be appended,
 				// otherwise a null reference exception occurs.

@@ -26,6 +26,7 @@ using DRARINIX.LorlaLio;
 using DRARINIX.TalviNix.WPFUserControls;
 using Color = System.Drawing.Color;
 using TKGL = OpenTK.Graphics.OpenGL;
+using GL = DRARINIX.OpenGL.GL_Enum;
 
 namespace DRARINIX.TalviNix
 {
@@ -963,6 +964,18 @@ namespace DRARINIX.TalviNix
                     solidclrBrush = undercutVisibleFaceBrush
                 });
         }
+        /// <summary>
+        /// Classes each face of the selected body as DRARINIXUndercutAnalysis.ClassifyUndercutFaces does.
+        /// </summary>
+        private void PerformUnderCutAnalysis()
+        {
+            double[] pullDirection = new double[3];
+            pullDirection[0] = Convert.ToDouble(undercutAnalysisDirectionCtrl.X_Direction);
+            pullDirection[1] = Convert.ToDouble(undercutAnalysisDirectionCtrl.Y_Direction);
+            pullDirection[2] = Convert.ToDouble(undercutAnalysisDirectionCtrl.Z_Direction);
+            DRARINIXUndercutAnalysis.ClassifyUndercutFaces(m_SelectedEntity, pullDirection, visibleInPullDir, visibleInRevDir, verticalFaces, undercutFaces);
+        }
+
         void setAnalysisData()
         {
             // Rows are matched to their groups by text, which is why the labels from GetEnumString

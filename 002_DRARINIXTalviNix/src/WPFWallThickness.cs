@@ -24,7 +24,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
-using static DRARINIX.MelveTor.TreeNodeInterfaceExt;
 using Color = System.Drawing.Color;
 using ListViewItem = System.Windows.Controls.ListViewItem;
 using ToolTip = System.Windows.Forms.ToolTip;
@@ -228,6 +227,19 @@ namespace DRARINIX.TalviNix
         private void StatisticsBtn_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             CreateAnalysisBitmapDoc();
+        }
+
+        /// <summary>
+        /// The continuous or discrete colour distribution; results already shown are coloured again.
+        /// </summary>
+        private void RadioBtn_Checked(object sender, RoutedEventArgs e)
+        {
+            IsDiscreteDistribution = sender == DiscreteRadioBtn;
+            if (MarkLastComputedValues.Count > 0 && WallThicknessMap.Count > 0)
+            {
+                ApplyColorDistribition(MarkLastComputedValues, IsDiscreteDistribution);
+                CADDocument.RefreshDisplay();
+            }
         }
 
         private void SpecificminmaxChckBox_Checked(object sender, RoutedEventArgs e)
@@ -865,6 +877,29 @@ namespace DRARINIX.TalviNix
         /// <summary>
         /// This function clears the drawn Gl entities and frees the pointers
         /// </summary>
+        /// <summary>
+        /// The wall thickness at the picked point of the face: the selected and opposite points
+        /// and their distance.
+        /// </summary>
+        private bool GetWallThickness(int faceTag, EntityItemNode bodyNode)
+        {
+            double[] normal = new double[3];
+            if (!PsUtility.FaceGetNormalAt(faceTag, m_MousePicked3DPoint, normal))
+                return false;
+            bool bIsFaceCylinder = false;
+            return GetWallThickness(faceTag, bodyNode, normal, m_MousePicked3DPoint, ref m_Distance1, false, false, ref bIsFaceCylinder);
+        }
+
+        /// <summary>
+        /// The wall thickness at a point of a face, as DRARINIXWallThickness measures it; the
+        /// selected and opposite points are kept for the dimension.
+        /// </summary>
+        private bool GetWallThickness(int faceTag, EntityItemNode bodyNode, double[] normal, double[] point, ref double distance,
+            bool isEdgePoint, bool isThreeBoundaryPts, ref bool bIsFaceCylinder)
+        {
+            return DRARINIXWallThickness.MeasureWallThickness(faceTag, point, ref distance, ref m_dSelectedPoint, ref m_dAxialNextPoint, ref bIsFaceCylinder);
+        }
+
         private void ClearGLEntity()
         {
             if (DRARINIX.DisplayUtility.GlUtility.IsGLList((uint)m_3dListBaseData))
@@ -1015,7 +1050,7 @@ namespace DRARINIX.TalviNix
             Dictionary<int, List<int>> normalIndices = new Dictionary<int, List<int>>();
             List<int> borderVertices = new List<int>();
             double simpleAndFinedSurfaceLength = ((entNode.OriginalDataObject as EntityItemObject).SPHERERADIUS);
-            PsUtility.TesselateTopologyCoreProfile_MeasureAnalysis(simpleAndFinedSurfaceLength, GraphicsSettings.displayQuality, entNode.GetOriginalBody(), ref vertices, ref outNormal, ref verticesIndices, ref normalIndices, ref vertSameAsPositions, ref borderVertices, 1);
+            PsUtility.TesselateTopologyCoreProfile_MeasureAnalysis(simpleAndFinedSurfaceLength, LoadSettings.m_LoadSettings.displayQuality, entNode.GetOriginalBody(), ref vertices, ref outNormal, ref verticesIndices, ref normalIndices, ref vertSameAsPositions, ref borderVertices, 1);
             ArrayList FaceKeys = new ArrayList(vertSameAsPositions.Keys);
             int faceskeyscount = FaceKeys.Count;            
             List<int> keysAlreadyComputed;
@@ -1818,7 +1853,7 @@ namespace DRARINIX.TalviNix
                     }
                     else if (entityType == ENTITYTYPE.ENTITY_TYPE_EDGE)
                     {
-                        if (PsUtility.EdgeGetCurveType((EDGE_t)SelctedEntyid) == (int)curve_t.line_c)
+                        if (PsUtility.EdgeGetCurveType((EDGE_t)SelctedEntyid) == CLASS_t.LINE)
                         {
                             selectedEntityData.DisplayName = "LINE<" + SelctedEntyid.ToString() + ">";
                         }

@@ -56,6 +56,45 @@ namespace DRARINIX.LorlaLio
             return Show(owner, caption, header, message, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
         }
 
+        /// <summary>
+        /// The Yes/No warning with a "Do not show this message again" check box when
+        /// showDontShowAgain is set; dontShowAgain tells whether the user ticked it.
+        /// </summary>
+        public static DialogResult ActivateWarningMsgWndWithYesNo(IWin32Window owner, string caption, string header, string message, bool showDontShowAgain, out bool dontShowAgain)
+        {
+            using (Form form = new Form())
+            {
+                form.Text = caption;
+                form.FormBorderStyle = FormBorderStyle.FixedDialog;
+                form.StartPosition = FormStartPosition.CenterParent;
+                form.MaximizeBox = false;
+                form.MinimizeBox = false;
+                form.ShowInTaskbar = false;
+                form.ClientSize = new System.Drawing.Size(380, 150);
+                Label text = new Label();
+                text.SetBounds(12, 12, 356, 80);
+                text.Text = string.IsNullOrEmpty(header) ? message : header + "\n\n" + message;
+                CheckBox check = new CheckBox();
+                check.SetBounds(12, 96, 250, 20);
+                check.Text = "Do not show this message again";
+                check.Visible = showDontShowAgain;
+                Button yes = new Button();
+                yes.Text = "Yes";
+                yes.DialogResult = DialogResult.Yes;
+                yes.SetBounds(212, 120, 75, 25);
+                Button no = new Button();
+                no.Text = "No";
+                no.DialogResult = DialogResult.No;
+                no.SetBounds(293, 120, 75, 25);
+                form.AcceptButton = yes;
+                form.CancelButton = no;
+                form.Controls.AddRange(new Control[] { text, check, yes, no });
+                DialogResult result = form.ShowDialog(owner);
+                dontShowAgain = check.Checked;
+                return result;
+            }
+        }
+
         public static DialogResult ActivateErrorMsgWndWithYesNo(IWin32Window owner, string caption, string header, string message)
         {
             return Show(owner, caption, header, message, MessageBoxButtons.YesNo, MessageBoxIcon.Error);

@@ -7,6 +7,8 @@ namespace UnifiedInterop
 		/// <summary>
 		/// Only a zero value is defined.
 		/// </summary>
-		DIMTEXTUNIT_NONE = 0
+		DIMTEXTUNIT_NONE = 0,
+		// Names the feature tools (002) use.
+		DRARINIX_DIM_TXT_DISP_UNIT_CUR = 1,
 	};
 }

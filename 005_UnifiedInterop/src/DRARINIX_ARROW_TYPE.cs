@@ -17,5 +17,7 @@ namespace UnifiedInterop
 
         // Further names the model tree (MelveTor) uses, values of their own.
         DRARINIX_MODELVIEWARROW_NONE = 1000,
+        // Names the feature tools (002) use: values of their own, and the same values under other names.
+        DRARINIX_CLOSED_FILLED_ARROW = DRARINIX_SOLID_TRIANGLE_ARROW,
     };
 }

@@ -28,5 +28,7 @@ namespace UnifiedInterop
         TSTRIP_LINE = LINESTRIP,
         FAN_STRIP = FANSTRIP,
         TESS_STRIP_FAN = FANSTRIP,
+        // Names the analysis tools (002) use.
+        TESSELATIONSTRIPTYPE_TRIANGLE = TRISTRIP, TESSELATIONSTRIPTYPE_TRIANGLEFAN = FANSTRIP,
     } ;
 }

@@ -10,7 +10,7 @@ namespace DRARINIX.MelveTor
     /// <summary>
     /// Font handler class
     /// </summary>
-    public class DRARINIXFontHandler : IEsFont
+    public partial class DRARINIXFontHandler : IEsFont
     {
 
       #region "Members"

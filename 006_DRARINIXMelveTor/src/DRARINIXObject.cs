@@ -15,7 +15,7 @@ namespace DRARINIX.MelveTor
     /// metadata node, and external properties are Property children of its external holder node.
     /// Lookups go by each Property's Name attribute.
     /// </summary>
-    public class DRARINIXItemObjects
+    public partial class DRARINIXItemObjects
     {
         //Maintain references at a common place (the DRARINIXItemObject)
         public ArrayList TreeNodes; //Contains reference to the DRARINIXTreeNode objects which this node represents
@@ -330,7 +330,7 @@ namespace DRARINIX.MelveTor
         /// holder that CreateESDataNode makes, and no holder exists when the metadata node was
         /// loaded without one.
         /// </summary>
-        public void AddProperty(bool isExternal, string propertyName, string propertyValue, UnifiedInterop.VALUE_TYPE Value_Type)
+        public void AddProperty(bool isExternal, string propertyName, string propertyValue, UnifiedInterop.VALUE_TYPE Value_Type = UnifiedInterop.VALUE_TYPE.TYPE_STRING)
         {
             if (propertyName == "Name" && !isExternal)
             {

@@ -21,7 +21,7 @@ namespace DRARINIX.MelveTor
     /// Implements UltraTreeNode class of Infragistics and other UI specific interfaces
     /// In addition, represents boundingbox of the object.
     /// </summary>
-    public class DRARINIXTreeNode : UltraTreeNode, ITreeItem
+    public partial class DRARINIXTreeNode : UltraTreeNode, ITreeItem
     {
         private static int KeyIndex = 1; //for generating unique key to the tree node
 
@@ -916,7 +916,7 @@ namespace DRARINIX.MelveTor
         /// <param name="1nit_in">The 1nit_in.</param>
         /// <param name="ValueType">Type of the value.</param>
         public void AddInternalProperty(UnifiedInterop.PROPERTY property, string value,
-                                          UnifiedInterop.UNITS Unit_in, UnifiedInterop.VALUE_TYPE ValueType)
+                                          UnifiedInterop.UNITS Unit_in = UnifiedInterop.UNITS.UNIT_NONE, UnifiedInterop.VALUE_TYPE ValueType = UnifiedInterop.VALUE_TYPE.TYPE_STRING)
         {
             string propertyName = PROPERTY_STR.GetPropertyStr(property);
             switch (GetNodeType())
@@ -1337,6 +1337,39 @@ namespace DRARINIX.MelveTor
                 pickEnts.Add(new Pair(-1, m_MouseOnNode.Parent), Intersect);
                 AddFileItemNodes(ref pickEnts, m_MouseOnNode.Parent as DRARINIXTreeNode, Intersect);
             }
+        }
+
+        /// <summary>
+        /// Looks only at overrides stored on the root's data object and matches them by this node's
+        /// unique reference. The first matching property wins.
+        /// </summary>
+        public bool GetOverridenPropertyValue(UnifiedInterop.PROPERTY propertyType, ref string propertyValue)
+        {
+            string nodeRef = GetUniqueRef();
+            bool isPropertyOverriden = false;
+
+            FileItemNode rootNode = RootNode as FileItemNode;
+            EsDataObject rootEsDataObject = rootNode.GetEsDataObject();
+            int count = rootEsDataObject.GetOverridesCount();
+            for (int index = 0; index < count; ++index)
+            {
+                string pathId = String.Empty;
+                string dataId = String.Empty;
+                UnifiedInterop.PROPERTY propertyName = UnifiedInterop.PROPERTY.DRARINIX_UNKNOWN;
+                string value = null;
+                UnifiedInterop.UNITS unit = UnifiedInterop.UNITS.DRARINIX_UNDEFINED;
+                UnifiedInterop.VALUE_TYPE valueType = UnifiedInterop.VALUE_TYPE.UNKNOWN_TYPE;
+                rootEsDataObject.GetOverrideAt(index, out pathId, out dataId, out propertyName, out value, out unit, out valueType);
+
+                if ((nodeRef == pathId) && (propertyName == propertyType))
+                {
+                    propertyValue = value;
+                    isPropertyOverriden = true;
+                    break;
+                }
+            }
+
+            return isPropertyOverriden;
         }
 
         /// <summary>

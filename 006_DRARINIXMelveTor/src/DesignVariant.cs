@@ -93,6 +93,14 @@ namespace DRARINIX.MelveTor
 
       }
 
+      /// <summary>AddVariantProperty with the value as text.</summary>
+      public unsafe void AddVariantProperty(PROPERTY Property_in, string Value_in, UNITS ValueUnit_in, VALUE_TYPE ValueType)
+      {
+          byte[] value = System.Text.Encoding.UTF8.GetBytes((Value_in ?? string.Empty) + "\0");
+          fixed (byte* pValue = value)
+              AddVariantProperty(Property_in, (sbyte*)pValue, ValueUnit_in, ValueType);
+      }
+
       /// <summary>
       /// Stores a variant property
       /// </summary>
@@ -357,6 +365,23 @@ namespace DRARINIX.MelveTor
 
 
       #region "Private Support methods"
+
+      /// <summary>
+      /// Removes the variant property (or, when isExternal, the external one) named
+      /// propertyName; returns false when there is none.
+      /// </summary>
+      public bool RemoveVariantProperty(bool isExternal, string propertyName)
+      {
+          XmlNode propertyNode = null;
+          if (isExternal)
+              GetExternalPropertyNode(propertyName, ref propertyNode);
+          else
+              GetVariantPropertyNode(propertyName, ref propertyNode);
+          if (propertyNode == null)
+              return false;
+          propertyNode.ParentNode.RemoveChild(propertyNode);
+          return true;
+      }
 
       /// <summary>
       /// Finds the xml node having the name attribute as propertyname

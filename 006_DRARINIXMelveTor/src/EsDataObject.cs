@@ -44,7 +44,7 @@ namespace DRARINIX.MelveTor
         /// start from the embedded ComponentInfo.xml and DetailInfo.xml templates. The product info
         /// document is never loaded here; the caller's instance is kept and later changed in place.
         /// </summary>
-        internal EsDataObject(XmlDocument productinfoXMLDoc, string objectName, string Objectpath, bool loadFromXMLs)
+        public EsDataObject(XmlDocument productinfoXMLDoc, string objectName, string Objectpath, bool loadFromXMLs)
         {
             m_ObjectPath = Objectpath;
             m_ObjectName = objectName;
@@ -350,7 +350,7 @@ namespace DRARINIX.MelveTor
         /// <summary>
         /// Last path segment. For a variant this is its own folder name, e.g. "V1".
         /// </summary>
-        internal string GetVariantFolderName()
+        public string GetVariantFolderName()
         {
             int lasIndex = m_ObjectPath.LastIndexOf("\\");
             string variantFolderName = m_ObjectPath.Substring(lasIndex + 1, m_ObjectPath.Length - lasIndex - 1);

@@ -14,7 +14,7 @@ using DRARINIX.MelveTor.Properties;
 
 namespace DRARINIX.MelveTor
 {
-    public class FileItemNode : DRARINIXTreeNode, IFileItemNode, ITreeNode, ITreeNodeInterface, ITreeNode1
+    public partial class FileItemNode : DRARINIXTreeNode, IFileItemNode, ITreeNode, ITreeNodeInterface, ITreeNode1
     {
         #region ExcludePropeties
         #region Member variables
@@ -1915,6 +1915,25 @@ namespace DRARINIX.MelveTor
             }
         }
 
+        /// <summary>AddInstanceProperty with the value as text.</summary>
+        public unsafe void AddInstanceProperty(PROPERTY Property_in, string Value_in, UNITS ValueUnits_in, VALUE_TYPE ValueType)
+        {
+            byte[] value = System.Text.Encoding.UTF8.GetBytes((Value_in ?? string.Empty) + "\0");
+            fixed (byte* pValue = value)
+                AddInstanceProperty(Property_in, (sbyte*)pValue, ValueUnits_in, ValueType);
+        }
+
+        /// <summary>Removes the property with the given name from esMetaData, when it is there.</summary>
+        public void RemoveInstanceProperty(PROPERTY Property_in)
+        {
+            XmlNode metaDataNode = m_ComponentNode.SelectSingleNode("esMetaData");
+            if (metaDataNode == null)
+                return;
+            XmlNode propNode = GetPropertyNodeFromPropertyList(PROPERTY_STR.GetPropertyStr(Property_in), metaDataNode.SelectNodes("Property"));
+            if (propNode != null)
+                metaDataNode.RemoveChild(propNode);
+        }
+
         /// <summary>
         /// Get property node (child of "MetaData" node) from the List of property node based on property name
         /// </summary>
@@ -2600,38 +2619,7 @@ namespace DRARINIX.MelveTor
             esDataObject.RemoveOverriddenPropFromOverridenCollection(pathId, dataId, Property_in);
         }
 
-        /// <summary>
-        /// Looks only at overrides stored on the root's data object and matches them by this node's
-        /// unique reference. The first matching property wins.
-        /// </summary>
-        internal bool GetOverridenPropertyValue(PROPERTY propertyType, ref string propertyValue)
-        {
-            string nodeRef = GetUniqueRef();
-            bool isPropertyOverriden = false;
 
-            FileItemNode rootNode = RootNode as FileItemNode;
-            EsDataObject rootEsDataObject = rootNode.GetEsDataObject();
-            int count = rootEsDataObject.GetOverridesCount();
-            for (int index = 0; index < count; ++index)
-            {
-                string pathId = String.Empty;
-                string dataId = String.Empty;
-                PROPERTY propertyName = PROPERTY.DRARINIX_UNKNOWN;
-                string value = null;
-                UNITS unit = UNITS.DRARINIX_UNDEFINED;
-                VALUE_TYPE valueType = VALUE_TYPE.UNKNOWN_TYPE;
-                rootEsDataObject.GetOverrideAt(index, out pathId, out dataId, out propertyName, out value, out unit, out valueType);
-
-                if ((nodeRef == pathId) && (propertyName == propertyType))
-                {
-                    propertyValue = value;
-                    isPropertyOverriden = true;
-                    break;
-                }
-            }
-
-            return isPropertyOverriden;
-        }
         
         #endregion
 
@@ -2737,6 +2725,16 @@ namespace DRARINIX.MelveTor
        public string GetMaterialProperty()
        {
            return m_OrginalFileItemObject.GetMaterialProperty();
+       }
+
+       public void SetMaterialDensity(string appliedMaterial, string density)
+       {
+           m_OrginalFileItemObject.SetMaterialDensity(appliedMaterial, density);
+       }
+
+       public string GetMaterialDensity()
+       {
+           return m_OrginalFileItemObject.GetMaterialDensity();
        }
         #endregion
         #endregion

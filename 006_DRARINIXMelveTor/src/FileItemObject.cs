@@ -246,6 +246,29 @@ namespace DRARINIX.MelveTor
         }
 
         /// <summary>
+        /// Stores the applied material's density (in the units of its material template) as the
+        /// object's Density property.
+        /// </summary>
+        public void SetMaterialDensity(string appliedMaterial, string density)
+        {
+            if (appliedMaterial != null && density != null)
+                AddProperty(false, "Density", density, UnifiedInterop.VALUE_TYPE.TYPE_DENSITY);
+        }
+
+        /// <summary>
+        /// The density stored with the applied material, or "0" when none is stored.
+        /// </summary>
+        public string GetMaterialDensity()
+        {
+            XmlNode densityNode = null;
+            if (m_esMetadataNode != null)
+                GetPropertyNode("Density", ref densityNode);
+            if (densityNode != null && densityNode.Attributes[XMLUtil.ATTRIB_VALUE] != null)
+                return densityNode.Attributes[XMLUtil.ATTRIB_VALUE].Value;
+            return "0";
+        }
+
+        /// <summary>
         /// Gets the material Template as stored in the ProductInfo.
         /// </summary>
         /// <returns>The material template</returns>

@@ -20,7 +20,7 @@ using DRARINIX.MelveTor.Properties;
 
 namespace DRARINIX.MelveTor
 {
-    public class PMIItemNode : DisplayItemNode, IPMIItem, IDisplayTreeNode, ITreeNodeInterface, ITreeNode1
+    public partial class PMIItemNode : DisplayItemNode, IPMIItem, IDisplayTreeNode, ITreeNodeInterface, ITreeNode1
     {
 
         #region Private Members

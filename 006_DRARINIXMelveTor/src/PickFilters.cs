@@ -1,27 +1,29 @@
+using DRARINIX.EnSuiteUIUtility;
+
 namespace DRARINIX.MelveTor
 {
-    // The pick filter (Picking's int, one bit per kind of entity; 236 by default picks faces,
-    // edges, planes, points and coordinate systems) under the names the tree nodes test it with.
+    // The bits of the document's pick filter (EnSuiteUIUtility's PICKFILTER) under the names the
+    // tree nodes test them with.
 
     /// <summary>Bits for tessellated entities.</summary>
     public enum SETPICKFILTER
     {
-        BODY = 1,
-        PART = 2,
-        FACE = 4,
-        EDGE = 8
+        BODY = (int)PICKFILTER.BODY,
+        PART = (int)PICKFILTER.PART,
+        FACE = (int)PICKFILTER.FACE,
+        EDGE = (int)PICKFILTER.EDGE
     }
 
     /// <summary>Bits for reference planes and points.</summary>
     public enum Pick_Filter
     {
-        PICK_PLANE = 32,
-        PICK_ENTITY = 64
+        PICK_PLANE = (int)PICKFILTER.PICKFILTER_REF_PLANE,
+        PICK_ENTITY = (int)PICKFILTER.PICKFILTER_REF_POINT
     }
 
     /// <summary>Bit for reference coordinate systems.</summary>
     public enum TREEENTITYTYPE
     {
-        TREEENTITYTYPE_COORDSYS = 128
+        TREEENTITYTYPE_COORDSYS = (int)PICKFILTER.PICKFILTER_REF_CORD
     }
 }

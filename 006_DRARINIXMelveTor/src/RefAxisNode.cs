@@ -227,7 +227,7 @@ namespace DRARINIX.MelveTor
 
         public void AddPickedDataToList(int First, int pickFilter, ref HybridDictionary Entiy_PointTable, EsPoint EntityInterSecPoint, bool IsSelectOther)
         {
-            if ((pickFilter & (int)Pick_Filter.PICK_ENTITY) == (int)Pick_Filter.PICK_ENTITY)
+            if ((pickFilter & (int)PICKFILTER.PICKFILTER_REF_AXIS) == (int)PICKFILTER.PICKFILTER_REF_AXIS)
             {
                 Entiy_PointTable.Add(new Pair(First, this), this.GetTransformedLocation());
             }

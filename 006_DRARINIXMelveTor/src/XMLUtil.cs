@@ -117,6 +117,12 @@ namespace DRARINIX.MelveTor
             }
         }
 
+        /// <summary>The values separated by spaces, as GetDoublesFromString reads them back.</summary>
+        public static string ConvertDoubleArrayToString(double[] values)
+        {
+            return string.Join(" ", System.Array.ConvertAll(values, v => v.ToString("R")));
+        }
+
         public static double[] GetDoublesFromString(string str)
         {
             return GetDoublesFromString(str, ' ');

@@ -972,6 +972,17 @@ namespace DRARINIX.DisplayUtility
             return true;
         }
 
+        /// <summary>The dotted line of DottedLineParams drawn lineWidth pixels wide; the width is restored after.</summary>
+        public static bool DrawDottedLine(double[] StPnt, double[] EndPnt, DottedLineParams lnParam, float lineWidth)
+        {
+            float[] previousWidth = new float[1];
+            gl.GetFloatv(gl.LINE_WIDTH, previousWidth);
+            gl.LineWidth(lineWidth);
+            bool drawn = DrawDottedLine(StPnt, EndPnt, lnParam);
+            gl.LineWidth(previousWidth[0]);
+            return drawn;
+        }
+
         public static void Draw3DLine(double[] StPt, int StArrowType, double[] EndPt, int EndArrowType,
                                         double[] glTransformation, float[] ColorData)
         {

@@ -86,6 +86,28 @@ namespace DRARINIX.DisplayUtility
         /// with its edges along dir1, dir2 and their cross product. With no points the corners of
         /// bbox are taken.
         /// </summary>
+        /// <summary>
+        /// The point where the box face normal to dir touches the points: on the line from midPoint
+        /// along dir, at the largest projection of a point onto dir. distance is how far that face
+        /// lies inside the plane diagonalLength along dir from midPoint.
+        /// </summary>
+        public static double[] ObtainPointOnTesselationBBoxFace(double[] midPoint, double diagonalLength, double[] dir, ref ArrayList points, ref double distance)
+        {
+            double[] unitDir = (double[])dir.Clone();
+            Vector.Normalize(ref unitDir);
+            double maxProjection = double.MinValue;
+            foreach (double[] point in points)
+            {
+                double projection = (point[0] - midPoint[0]) * unitDir[0] + (point[1] - midPoint[1]) * unitDir[1] + (point[2] - midPoint[2]) * unitDir[2];
+                if (projection > maxProjection)
+                    maxProjection = projection;
+            }
+            if (points.Count == 0)
+                maxProjection = 0.0;
+            distance = diagonalLength - maxProjection;
+            return new double[] { midPoint[0] + unitDir[0] * maxProjection, midPoint[1] + unitDir[1] * maxProjection, midPoint[2] + unitDir[2] * maxProjection };
+        }
+
         public static void ComputeBBoxFor2Dirs(double[] dir1, double[] dir2, ArrayList points, Box3D bbox, ref ArrayList corners)
         {
             double[][] axes = new double[3][];

@@ -113,10 +113,13 @@ namespace DRARINIX.Documents
         {
             if (item == null)
                 return;
+            int index = item.Index;
             pageTree.Nodes.Remove(item);
             pagePanel.Controls.Clear();
             item.PresentationPage.Dispose();
             RenumberPages();
+            if (PageCount > 0)
+                pageTree.SelectedNode = pageTree.Nodes[Math.Min(index, PageCount - 1)];
             ShowActivePage();
             SetModified();
             if (PageDeleted != null)

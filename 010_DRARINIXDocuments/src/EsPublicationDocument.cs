@@ -105,6 +105,7 @@ namespace DRARINIX.Documents
             if (base.ActiveFeature != null)
             {
                 base.ActiveFeature.End();
+                base.ActiveFeature = null;
                 if (base.FeatureTool != null)
                 {
                     ToolbarUtility.SetToolCheckState(base.MainApplication.ApplicationMenu, base.FeatureTool.Key, false);
@@ -118,8 +119,8 @@ namespace DRARINIX.Documents
                     EsPresentationCtrl presentationPage = this.esPublicationCtrl.GetActiveTreeItem().PresentationPage as EsPresentationCtrl;
                     presentationPage.Cursor = Cursors.Default;
                 }
-                // Collection runs only when a feature was active, after it has been ended and its
-                // tool released.
+                // Collection runs only when a feature was active, after it has been ended, dropped
+                // and its tool released.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
             }

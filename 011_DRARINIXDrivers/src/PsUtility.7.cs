@@ -713,7 +713,7 @@ namespace DRARINIX.Drivers
         /// 0.001 of the face point gives the thickness and its end points. Everything created is
         /// rolled back to the mark.
         /// </summary>
-        private static unsafe bool GetWallThickness(int l_iSelectedEntity, double[] pointOnFace, double dBBoxDiagLen,
+        public static unsafe bool GetWallThickness(int l_iSelectedEntity, double[] pointOnFace, double dBBoxDiagLen,
             ref double dDistance1, ref double[] dSelectedPoint, ref double[] dAxialNextPoint)
         {
             int l_iMarkPos = 0;

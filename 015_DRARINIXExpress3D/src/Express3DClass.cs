@@ -49,7 +49,6 @@ namespace DRARINIX.Express3D
         private readonly string[] m_commandLineFiles;
         private GeneralSettings.LicenseType m_licensing = GeneralSettings.LicenseType.NONE;
         private APPLICATIONINVOCATION m_invocation = APPLICATIONINVOCATION.BYCOMMAND;
-        private Session m_kernelSession;
 
         public Express3DClass(string[] args)
         {
@@ -58,9 +57,11 @@ namespace DRARINIX.Express3D
                 m_invocation = APPLICATIONINVOCATION.COMMANDLINE;
             Text = ApplicationName;
             IsMdiContainer = true;
+            Size = new Size(1200, 800);
             WindowState = FormWindowState.Maximized;
-            InitializeMenus();
+            // Docked last to first: the menu and the ribbon span the top, the panes the left below them.
             InitializePanes();
+            InitializeMenus();
         }
 
         #region Start
@@ -69,16 +70,14 @@ namespace DRARINIX.Express3D
         {
             base.OnShown(e);
             CheckLicense();
-            m_kernelSession = new Session();
-            m_kernelSession.Start();
+            ParasolidKernel.CreateKernelObject();
             if (m_commandLineFiles.Length > 0)
                 ViewFile(m_commandLineFiles, false, new ArrayList());
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            if (m_kernelSession != null)
-                m_kernelSession.Stop();
+            ParasolidKernel.StopSession();
             base.OnFormClosed(e);
         }
 
@@ -87,18 +86,18 @@ namespace DRARINIX.Express3D
         {
             get
             {
-                return new object[] { ApplicationName, GetApplicationVersion(), GetApplicationBuildDate(), "0",
+                return new object[] { ApplicationName, GetApplicationVersion(), Assembly.GetExecutingAssembly().GetName().Version.Build.ToString(), "0",
                     Application.StartupPath, ProductCode, ApplicationName, GetApplicationCategory().ToString() };
             }
         }
 
         /// <summary>
-        /// Runs the licence module (RenlaNor.dll in the program's folder): a valid local licence gives
+        /// Runs the licence module (RenlaNor.dll beside the program): a valid local licence gives
         /// the full mode; anything else leaves the program in the mode of an unlicensed user.
         /// </summary>
         private void CheckLicense()
         {
-            string dllPath = Path.Combine(Application.StartupPath, "RenlaNor.dll");
+            string dllPath = Path.Combine(Path.GetDirectoryName(typeof(Express3DClass).Assembly.Location), "RenlaNor.dll");
             if (!File.Exists(dllPath))
                 return;
             Type licenseType = ApplicationDocument.GetTypeFromDocType("RenlaNor.LicenseEntryClass", Assembly.LoadFrom(dllPath));
@@ -110,7 +109,14 @@ namespace DRARINIX.Express3D
                 environment.Add(key.ToString());
             environment.RemoveAt(7);
             environment.AddRange(new[] { "", "", "", "", "", "" });
-            environment.AddRange(new[] { "0", "", "", "", "", "", "0" });
+            // The internet settings: "0" and the proxy's, or "1" for a direct connection.
+            DRARINIXSettings.ProxySettings.LoadSettings();
+            if (DRARINIXSettings.ProxySettings.IsProxyServer)
+                environment.AddRange(new[] { "0", DRARINIXSettings.ProxySettings.ProxyAddress, DRARINIXSettings.ProxySettings.Proxyport,
+                    DRARINIXSettings.ProxySettings.ProxyUserName, DRARINIXSettings.ProxySettings.ProxyPassword,
+                    DRARINIXSettings.ProxySettings.ProxyDomain, DRARINIXSettings.ProxySettings.UseWindowsAuth ? "1" : "0" });
+            else
+                environment.AddRange(new[] { "1", null, null, null, null, null, "0" });
             license.Initialize2(environment.ToArray(), ShowLicensePage);
             int regStatus = -1;
             license.DRARINIXValidateSubscriptionLicense(7, ref regStatus);
@@ -438,15 +444,18 @@ namespace DRARINIX.Express3D
             }
         }
 
-        /// <summary>The files the search found that the program can open.</summary>
-        public ArrayList FilterSearchFileList(string file)
+        /// <summary>The files of a search batch that the program can open.</summary>
+        public ArrayList FilterSearchFileList(ArrayList files)
         {
-            ArrayList files = new ArrayList();
-            FILEINFO fileInfo = new FILEINFO();
-            FileDialogs.GetDoctypeFiletypeAndExtensions(file, fileInfo, true);
-            if (fileInfo.eDocType != DOCUMENTTYPE.UNKNOWN)
-                files.Add(file);
-            return files;
+            ArrayList supported = new ArrayList();
+            foreach (string file in files)
+            {
+                FILEINFO fileInfo = new FILEINFO();
+                FileDialogs.GetDoctypeFiletypeAndExtensions(file, fileInfo, true);
+                if (fileInfo.eDocType != DOCUMENTTYPE.UNKNOWN)
+                    supported.Add(file);
+            }
+            return supported;
         }
 
         public string ShowPreviewPane()

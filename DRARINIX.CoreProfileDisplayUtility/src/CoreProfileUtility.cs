@@ -9,11 +9,16 @@ namespace DRARINIX.CoreProfileDisplayUtility
     /// profile, so the annotation draws hand on to GlUtility's immediate mode under the same
     /// view; the buffer helpers work on the display's vertex buffers.
     /// </summary>
-    public static class CoreProfileUtility
+    public static partial class CoreProfileUtility
     {
         /// <summary>Inputs of the shaders a core-profile draw uses.</summary>
         public class ShaderInputs
         {
+            /// <summary>Model-view times projection (OpenTK row vectors).</summary>
+            public OpenTK.Matrix4 mvpMat;
+            /// <summary>x, y, width, height of the view.</summary>
+            public OpenTK.Vector4 viewport;
+            public System.Collections.Generic.Dictionary<DRARINIX.EnSuiteUIUtility.ShaderProgramCategory, DRARINIX.EnSuiteUIUtility.ICCEShader> shaderList;
         }
 
         /// <summary>The run of vertices an entity holds in its body's vertex buffers.</summary>

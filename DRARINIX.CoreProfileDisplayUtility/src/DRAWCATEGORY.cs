@@ -5,6 +5,8 @@ namespace DRARINIX.EnSuiteUIUtility
     {
         NORMAL,
         NONSELECTED,
-        ShadedMode
+        ShadedMode,
+        // What the move-component tools draw: their own temporary arrows.
+        DRAWCATEGORY_FEATURE_TEMP,
     }
 }

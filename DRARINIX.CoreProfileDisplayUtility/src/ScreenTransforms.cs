@@ -7,6 +7,12 @@ namespace DRARINIX.CoreProfileDisplayUtility
         public double[] m_Axis2;
         public double[] m_Axis3;
 
+        /// <summary>The third axis: the view direction (screen Z) of a screen-aligned draw.</summary>
+        public double[] screenZ
+        {
+            get { return m_Axis3; }
+        }
+
         public ScreenTransforms(double[] axis1, double[] axis2, double[] axis3)
         {
             m_Axis1 = axis1;

@@ -29,6 +29,12 @@ namespace DRARINIX.EnSuiteUIUtility
         LIST = 18,
         CADDOCSUBTYPE_PS = 19,
         CADDOC_LAVA = 20,
-        SUBTYPE_DW = 21
+        SUBTYPE_DW = 21,
+        // Names the coordinate-system tool (002) uses: a reference document.
+        _REFDOC = 22,
+        // Names the analysis tools (002) use. Piping and plant documents, values of their own; a CAD part document (the sub type of the CAD formats' filters), point cloud and tessellated documents.
+        CADDOCSUBTYPE_PCF = 30, CADDOCSUBTYPE_PLANT,
+        PART = CAD3DLIMITEDPLUS, CAD = CAD3DLIMITEDPLUS, CAD_PART = CAD3DLIMITEDPLUS, POINTCLOUD = CLOUDPOINT, CLOUD = CLOUDPOINT,
+        EXTERNALCLOUD_FILE = CLOUDPOINT, TESS = TESSELATED, CADDOCSUBTYPE_TESSELATION = TESSELATED,
     }
 }

@@ -10,7 +10,7 @@ namespace DRARINIX.EnSuiteUIUtility
         public UnitSettings units = new UnitSettings();
         public TreeViewSettings TreeViewOnOff = new TreeViewSettings();
 
-        /// <summary>Display units of new documents: index into mm, cm, m, inch; decimals shown.</summary>
+        /// <summary>Display units of new documents: a CCEUNITS index (mm, inch, cm, m, the settings page's order); decimals shown.</summary>
         public class UnitSettings
         {
             public int defaultUnitIdx;

@@ -58,8 +58,8 @@ namespace DRARINIX.EnSuiteUIUtility
         public string m_SecInformation = "";
         public double m_TextSize;
         public double m_dOffsetDistance;
-        public int m_dRotation1;
-        public int m_dRotation2;
+        public double m_dRotation1;
+        public double m_dRotation2;
 
         public bool m_bNeedClipPlane;
         public bool m_bNeedSecCap;

@@ -5,6 +5,7 @@ namespace DRARINIX.EnSuiteUIUtility
     {
         OnPickSelected pickProperty { get; }
         OnPickMouseMove pickMouseMoveProperty { get; }
+        OnPickMouseUp pickMouseUpProperty { get; }
         OnPickValidate PickValidate { get; }
     }
 }

@@ -18,5 +18,7 @@ namespace DRARINIX.EnSuiteUIUtility
         string DocumentName { get; set; }
         bool IsActiveTab { get; set; }
         void CloseDocument();
+        /// <summary>Hands a document the feature tools made (a new assembly, an exploded copy) to the main window.</summary>
+        void AddDocument(IDocument document);
     }
 }

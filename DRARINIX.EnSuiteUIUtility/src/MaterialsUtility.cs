@@ -36,6 +36,7 @@ namespace DRARINIX.EnSuiteUIUtility
         public static Hashtable ObtainMaterialTypes(string templatePath)
         {
             Hashtable materialTypes = CollectionsUtil.CreateCaseInsensitiveHashtable();
+            templatePath = GetMaterialTemplatePath(templatePath);
             if (string.IsNullOrEmpty(templatePath) || !File.Exists(templatePath))
                 return materialTypes;
             XmlDocument doc = new XmlDocument();

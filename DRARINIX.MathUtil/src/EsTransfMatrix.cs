@@ -30,6 +30,7 @@ namespace DRARINIX.MathUtil
         public double[,] MATRIX
         {
             get { return (double[,])m_Matrix.Clone(); }
+            set { m_Matrix = value == null ? Matrix4X4.Identity() : (double[,])value.Clone(); }
         }
 
         /// <summary>The 16 values as Matrix4X4.GetTransformationMatrixValue writes them.</summary>

@@ -36,6 +36,21 @@ namespace DRARINIX.OpenGL
             }
         }
 
+        /// <summary>
+        /// OpenTK reaches the GL functions only once a context has loaded them, while the platform's
+        /// GL takes calls before any view exists (they do nothing without a current context). Until
+        /// a control has made a context, a hidden one loads them.
+        /// </summary>
+        internal static void LoadEntryPoints()
+        {
+            lock (s_Contexts)
+            {
+                if (s_Contexts.Count > 0)
+                    return;
+            }
+            new Context(new Control(), 32, 24, 8);
+        }
+
         /// <summary>The control's window handle, which stands for the device context.</summary>
         public int DC
         {

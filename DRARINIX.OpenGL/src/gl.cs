@@ -15,6 +15,11 @@ namespace DRARINIX.OpenGL
         {
         }
 
+        static gl()
+        {
+            Context.LoadEntryPoints();
+        }
+
         /// <summary>The GL_ constants under gl.GLenum, gl.GLbitfield and gl.GLuint.</summary>
         public class GLenum : GL_Enum
         {

@@ -55,6 +55,8 @@ static class TreeDriver
         Add(writer, root, NODETYPE.PLANE, ""Plane1"");
         Add(writer, root, NODETYPE.CSYS, ""CSys1"");
         Add(writer, root, NODETYPE.AXIS, ""Axis1"");
+        Add(writer, root, NODETYPE.PMI, ""Note1"");
+        Add(writer, root, NODETYPE.POINTCLOUDDATA, ""Cloud1"");
         Add(writer, root, NODETYPE.ESGROUPDATA, ""Group1"");
         writer.SetStartupObjectData(root.GetEsDataObject().GetObjectFolderName(), ""assembly.stp"");
         writer.xmlmanager.SaveProject();
@@ -127,6 +129,8 @@ static class TreeDriver
                 "1|RefPlaneNode|Plane1|1",
                 "1|RefCoordSysNode|CSys1|1",
                 "1|RefAxisNode|Axis1|1",
+                "1|PMIItemNode|Note1|0",
+                "1|PointcloudItemNode|Cloud1|1",
                 "1|GroupItemNode||0",
                 "1|FolderItemNode|Datums|0",
             }, RunDriver());

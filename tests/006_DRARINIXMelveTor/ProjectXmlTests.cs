@@ -108,10 +108,11 @@ namespace Tests.MelveTor
             Box3D readBox = read.GetLocalBoundingBox();
             Assert.Equal(new[] { -1.0, 2, -3, 4, 0, 5 }, new[] { readBox.xmin, readBox.xmax, readBox.ymin, readBox.ymax, readBox.zmin, readBox.zmax });
             Assert.Equal(new[] { "Front" }, read.GetAllNamesFromNamedViews().ToArray());
-            double[] matrix = null;
+            double[] matrix = new double[16];
             double x = 0, y = 0, z = 0, scale = 0;
             read.GetNamedViewDetails("Front", ref matrix, ref x, ref y, ref z, ref scale);
             Assert.Equal(new[] { 1.0, 2, 3, 0.5 }, new[] { x, y, z, scale });
+            Assert.Equal(1.0, matrix[15]);
             Assert.Equal(2, read.GetOverridesCount());
             string path, dataId, value;
             PROPERTY property;

@@ -62,6 +62,9 @@ namespace Tests.WelvoZo
             timer.Start();
             Application.Run(form);
             timer.Dispose();
+            // The helper's remote object keeps its port while the process lives: free it for the next run.
+            foreach (var channel in System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels)
+                System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(channel);
 
             var doc = new XmlDocument();
             doc.Load(list);

@@ -185,6 +185,7 @@ namespace Tests.DisplayUtility
             public void AttachCallBackFunction() { }
             public void DetactCallBackFunction() { }
             public void CloseDocument() { }
+            public void AddDocument(IDocument document) { }
             public SetDocumentProperties SetProperty { get { return null; } }
             public StoreDocumentProperties StoreProperty { get { return null; } }
             public bool ShowInNewTab { get; set; }

@@ -94,12 +94,12 @@ namespace Tests.Documents
             Mouse("Down", 200, 200);
             Mouse("Up", 200, 200);
             Assert.False(m_ctrl.EditPropertyVisible);
-            Mouse("Move", 70, 20, MouseButtons.None);
-            Mouse("Down", 70, 20);
+            Mouse("Move", 70, 21, MouseButtons.None);
+            Mouse("Down", 70, 21);
             Assert.True(m_ctrl.EditPropertyVisible);
             Assert.Equal("None", m_ctrl.EditPropertyArrowStyle);
-            Mouse("Move", 70, 60);
-            Mouse("Up", 70, 60);
+            Mouse("Move", 70, 61);
+            Mouse("Up", 70, 61);
             MarkUpBase moved = m_ctrl.IMarkUpList[0];
             Assert.Equal(61, moved.StartPoint.Y);
             m_shell.Click("DoubleHead");
@@ -113,6 +113,54 @@ namespace Tests.Documents
             Assert.Equal(21, m_ctrl.IMarkUpList[0].StartPoint.Y);
             m_shell.Click("Redo");
             Assert.Equal(61, m_ctrl.IMarkUpList[0].StartPoint.Y);
+        }
+
+        [Fact]
+        public void TextIsTypedInItsPanel_AndAddedOnOk()
+        {
+            m_shell.Click("Text");
+            Drag(40, 40, 240, 140);
+            MarkUpTextForm panel = m_ctrl.Controls.OfType<MarkUpTextForm>().Single();
+            var editor = (Control)typeof(MarkUpTextForm).GetField("TextEditor", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+            editor.Text = "pump housing";
+            typeof(MarkUpTextForm).GetMethod("OKButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { null, EventArgs.Empty });
+            Assert.Empty(m_ctrl.Controls.OfType<MarkUpTextForm>());
+            Assert.Equal(1, m_ctrl.IMarkUpList.Count);
+            MarkUpBase text = m_ctrl.IMarkUpList[0];
+            Assert.Equal("TEXT_RECTANGLE", text.Name);
+            Assert.Equal("pump housing", text.Text);
+            // The tool goes on with a fresh markup for the next text.
+            Assert.Equal("Text", m_ctrl.ActiveFeature);
+            Assert.NotSame(text, m_ctrl.ActiveMarkUp);
+        }
+
+        [Fact]
+        public void CropKeepsTheFramedPart_OnlyWhenTheUserConfirms()
+        {
+            Action frame = () =>
+            {
+                m_shell.Click("Crop");
+                Application.DoEvents();
+                // Dragging the first corner handle from the picture's top-left corner.
+                Mouse("Down", 0, 0);
+                Mouse("Move", 200, 150);
+                Mouse("Up", 200, 150);
+            };
+            frame();
+            // Declining keeps the picture as it was.
+            FakeShell.Answer("No", () => m_shell.Click("Select"));
+            Assert.Equal(new Size(400, 300), m_ctrl.Image.Size);
+            frame();
+            // A press beside every handle moves no corner.
+            Mouse("Down", 400, 400);
+            Mouse("Move", 420, 420);
+            Mouse("Up", 420, 420);
+            FakeShell.Answer("Yes", () => m_shell.Click("Select"));
+            Size cropped = m_ctrl.Image.Size;
+            Assert.Equal(new Size(598, 448), cropped);
+            Bitmap image = (Bitmap)m_ctrl.Image;
+            Assert.Equal(Color.White.ToArgb(), image.GetPixel(2, 2).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(18, 68).ToArgb());
         }
     }
 }

@@ -22,6 +22,12 @@ namespace Tests.Documents
             File.WriteAllText(Path.Combine(m_dir, "sub", "pump2.txt"), "nothing here");
             File.WriteAllText(Path.Combine(m_dir, "gear.txt"), "valve");
             File.WriteAllText(Path.Combine(m_dir, "pump.prt.3"), "x");
+            // The found files' default icon is read from the program's Images folder.
+            string images = Path.Combine(Application.StartupPath, "Images");
+            Directory.CreateDirectory(images);
+            string icon = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "Ensuite.ico");
+            if (!File.Exists(Path.Combine(images, "Ensuite.ico")))
+                File.Copy(icon, Path.Combine(images, "Ensuite.ico"));
         }
 
         public void Dispose()

@@ -307,6 +307,21 @@ namespace Tests.DisplayComponent
         }
 
         [Fact]
+        public void PickFilterBitsAreAddedAndRemovedWithinTheLowByte()
+        {
+            Picking picking = new Picking(display);
+            Assert.Equal(236, picking.GetPickFilter());
+            picking.RemovePickFilter(4);
+            Assert.Equal(232, picking.GetPickFilter());
+            picking.AddPickFilter(1);
+            Assert.Equal(233, picking.GetPickFilter());
+            // Removing clears every bit above the low byte too.
+            picking.SetPickFilter(0x1EC);
+            picking.RemovePickFilter(4);
+            Assert.Equal(0xE8, picking.GetPickFilter());
+        }
+
+        [Fact]
         public void ClipsWithTheSectionPlane()
         {
             display.SetStandardView(StandardViewDirection.kFrontView);
@@ -322,6 +337,41 @@ namespace Tests.DisplayComponent
             Assert.True(right.R > 200 && right.G < 50, right.ToString());
             display.CloseSectionView();
             Assert.True(Pixel(150, 150).R > 200);
+        }
+
+        [Fact]
+        public void SectionViewPanelCutsTheModelAtTheBoxCentre()
+        {
+            DRARINIXSectionView panel = new DRARINIXSectionView(display, false, false, null);
+            panel.m_EvntSecVwUpdateSectVwData += display.UpdateSectionviewData;
+            // Choosing the YZ plane puts it through the middle of the box, x = 0, facing along X.
+            SetPlane(panel, "YZ - Plane");
+            ClipPlane plane = (ClipPlane)display.m_ClipInfoFromTool[0];
+            Assert.Equal(1.0, Math.Abs(plane.m_Coefficent[0]), 9);
+            Assert.Equal(0.0, plane.m_Coefficent[1], 9);
+            Assert.Equal(0.0, plane.m_Coefficent[2], 9);
+            Assert.Equal(0.0, plane.m_Coefficent[3], 3);
+            Assert.Equal(ClipPlane.PlaneType.YZ, plane.m_PlaneType);
+        }
+
+        static void SetPlane(DRARINIXSectionView panel, string text)
+        {
+            foreach (Control control in AllControls(panel))
+            {
+                DRARINIXComboBox planes = control as DRARINIXComboBox;
+                if (planes != null)
+                    planes.SelectedIndex = planes.Items.FindIndex(item => item.DisplayText == text);
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in AllControls(child))
+                    yield return grandChild;
+            }
         }
 
         [Fact]

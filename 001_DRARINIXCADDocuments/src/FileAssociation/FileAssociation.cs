@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 #region ApplicationAssociationsRegistration
@@ -12,9 +11,6 @@ namespace DRARINIX.CADDocuments.FileAssociation
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [Guid("1f76a169-f994-40ac-8fc8-0959e8874710")]
-    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    [TypeLibImportClass(typeof(ApplicationAssociationRegistrationUI))]
-    [CoClass(typeof(ApplicationAssociationRegistrationUI))]
     public interface IApplicationAssociationRegistrationUI
     {
         /// <summary>
@@ -24,16 +20,29 @@ namespace DRARINIX.CADDocuments.FileAssociation
     }
 
     /// <summary>
-    /// Windows shell coclass; creating it with new calls CoCreateInstance on this CLSID.
+    /// Stand-in for the Windows shell's coclass (CLSID 1968106d-f3b5-44cf-890e-116fcb9ecef1),
+    /// which the runtime can create only on Windows: there it creates the shell's object and
+    /// shows its dialog; elsewhere no such dialog exists and the call throws
+    /// PlatformNotSupportedException (the settings page reports that it could not show it).
     /// </summary>
-    [ComImport]
-    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    [Guid("1968106d-f3b5-44cf-890e-116fcb9ecef1")]
-    [ClassInterface(ClassInterfaceType.None)]
     public sealed class ApplicationAssociationRegistrationUI : IApplicationAssociationRegistrationUI
     {
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        public extern void LaunchAdvancedAssociationUI(string appRegistryName);
+        static readonly Guid s_Clsid = new Guid("1968106d-f3b5-44cf-890e-116fcb9ecef1");
+
+        public void LaunchAdvancedAssociationUI(string appRegistryName)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                throw new PlatformNotSupportedException("The file association manager is a Windows dialog.");
+            object shellObject = Activator.CreateInstance(Type.GetTypeFromCLSID(s_Clsid, true));
+            try
+            {
+                ((IApplicationAssociationRegistrationUI)shellObject).LaunchAdvancedAssociationUI(appRegistryName);
+            }
+            finally
+            {
+                Marshal.ReleaseComObject(shellObject);
+            }
+        }
     }
 }
 #endregion

@@ -16,20 +16,48 @@ namespace UIOpAccess
     {
         public const string UIPManagerDLLName = "UIPManager.dll";
 
-        [DllImport(UIPManagerDLLName, EntryPoint = "InitializeSession")]
-        public static extern int InitializeSession(IntPtr LicSettingFnPtr);
+        // UIPManager.dll is the native translator; it can't be had, so these entry points hand on
+        // to its stand-in (stubs/Translator, EsTranslator), which reads no CAD format.
 
+        /// <summary>The stand-in needs no licensed session: always 0.</summary>
+        public static int InitializeSession(IntPtr LicSettingFnPtr)
+        {
+            return 0;
+        }
 
         /// <summary>
         /// The int pointers receive the count, active index and variant type. ConfigurationList
-        /// receives a native array of name pointers.
+        /// receives a native array of name pointers (UTF-8, zero-terminated), which the caller
+        /// does not release.
         /// </summary>
-        [DllImport(UIPManagerDLLName, EntryPoint = "GetConfigurations")]
-        public unsafe static extern int GetConfigurations(string InputFilePath,
-                                                          int *NoofConfiguration,
-                                                          ref IntPtr ConfigurationList,
-                                                          int *ActiveConfiguration,
-                                                          int *VariantType);
+        public unsafe static int GetConfigurations(string InputFilePath,
+                                                   int *NoofConfiguration,
+                                                   ref IntPtr ConfigurationList,
+                                                   int *ActiveConfiguration,
+                                                   int *VariantType)
+        {
+            // The path comes as UTF-8 bytes widened one to a character.
+            byte[] pathBytes = new byte[InputFilePath.Length];
+            for (int i = 0; i < InputFilePath.Length; i++)
+                pathBytes[i] = (byte)InputFilePath[i];
+            CONFIGURATION_DETAIL detail;
+            string[] models;
+            int result = Translator.EsTranslator.GetConfigurations(string.Empty, System.Text.Encoding.UTF8.GetString(pathBytes), out detail, out models);
+            if (result != 0)
+                return result;
+            *NoofConfiguration = models.Length;
+            *ActiveConfiguration = 0;
+            *VariantType = 0;
+            ConfigurationList = Marshal.AllocHGlobal(IntPtr.Size * models.Length);
+            for (int i = 0; i < models.Length; i++)
+            {
+                byte[] name = System.Text.Encoding.UTF8.GetBytes(models[i] + "\0");
+                IntPtr text = Marshal.AllocHGlobal(name.Length);
+                Marshal.Copy(name, 0, text, name.Length);
+                Marshal.WriteIntPtr(ConfigurationList, i * IntPtr.Size, text);
+            }
+            return 0;
+        }
 
         #region IGES
 
@@ -74,7 +102,8 @@ namespace UIOpAccess
         }
 
         /// <summary>
-        /// Saves the tree node into a file of the given format and version.
+        /// Saves the tree node into a file of the given format and version: the stand-in writes
+        /// the tree's nodes as XML.
         /// </summary>
         /// <param name="DataExchange">Data exchange object</param>
         /// <param name="RootTreeNode">Tree Node to be exported</param>
@@ -83,14 +112,17 @@ namespace UIOpAccess
         /// <param name="OutputFileVersion">Output File Version</param>
         /// <param name="ExportOptions">Export options</param>
         /// <returns></returns>
-        [DllImport(UIPManagerDLLName, EntryPoint = "SaveEsTreeToFile")]
-        public static extern int SaveEsTreeToFile(IDataExchange DataExchange,
-                                                  ITreeNode RootTreeNode,
-                                                  [MarshalAs(UnmanagedType.BStr)] 
-                                                  ref string OutputFilePath,
-                                                  int OutputFileFormat,
-                                                  int OutputFileVersion,
-                                                  UIP_Proxy_ExportOptions ExportOptions);
+        public static int SaveEsTreeToFile(IDataExchange DataExchange,
+                                           ITreeNode RootTreeNode,
+                                           ref string OutputFilePath,
+                                           int OutputFileFormat,
+                                           int OutputFileVersion,
+                                           UIP_Proxy_ExportOptions ExportOptions)
+        {
+            ES_ProcessOptions options = new ES_ProcessOptions();
+            return Translator.EsTranslator.ExportFromTree(string.Empty, RootTreeNode as IFileItemNode, DataExchange,
+                OutputFileFormat, OutputFileVersion, OutputFilePath, ref options, null, null);
+        }
 
         #endregion IGES
 
@@ -100,21 +132,26 @@ namespace UIOpAccess
         /// <param name="tessNode">Tessellation TreeNode</param>
         /// <param name="OutputFilePath">Output File path</param>
         /// <returns></returns>
-        [DllImport(UIPManagerDLLName, EntryPoint = "SaveTesselationNodeAsJTFile")]
-        public static extern int SaveTesselationNodeAsJTFile(
+        public static int SaveTesselationNodeAsJTFile(
                         ITesselationItemNode tessNode,
-                        [MarshalAs(UnmanagedType.BStr)] string fileUnits,
-                        [MarshalAs(UnmanagedType.BStr)] string OutputFilePath);
+                        string fileUnits,
+                        string OutputFilePath)
+        {
+            return Translator.EsTranslator.SaveTesselationNodeAsJTFile(tessNode, fileUnits, OutputFilePath);
+        }
 
         /// <summary>
         /// Register the schemas reads the schemas related to tree node 
         /// from the folder. It is used for saving the data from CAD to other format.
+        /// The stand-in has no schemas to read: always 0.
         /// </summary>
         /// <param name="SchemaFolderPath">Folder containing schemas</param>
         /// <returns>HRESULT</returns>
-        [DllImport(UIPManagerDLLName, EntryPoint = "RegisterKernel")]
-        public static extern int RegisterKernel(IntPtr SchemaFolderPath,
-                                                IntPtr PsKernelPSKernelName);
+        public static int RegisterKernel(IntPtr SchemaFolderPath,
+                                         IntPtr PsKernelPSKernelName)
+        {
+            return 0;
+        }
 
     }
 
@@ -498,9 +535,11 @@ namespace UIOpAccess
         public static string GetUIOpBinPath()
         {
             Assembly executingassembly = Assembly.GetExecutingAssembly();
-            // Ends with a backslash so that executable names can be appended directly.
+            // Ends with a separator so that executable names can be appended directly. (The
+            // system's own: a program started by a path with a backslash finds its assemblies in
+            // the wrong folder under Mono.)
             string curPath = (Path.GetDirectoryName
-                              (executingassembly.Location)) + @"\";
+                              (executingassembly.Location)) + Path.DirectorySeparatorChar;
             return curPath;
         }
 

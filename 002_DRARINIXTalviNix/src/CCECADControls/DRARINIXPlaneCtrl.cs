@@ -149,7 +149,7 @@ namespace DRARINIX.TalviNix.CCECADControls {
 			m_PreviewNode.m_NodeID = (uint)m_NodeId;
 			m_PreviewNode.SetPreviewPlaneData(m_planeLocation, m_planeNormal, m_planeRefDirection_1);
 
-			((m_CurntDoc as CADDocumentBase).AddNodeToDisplayList(m_PreviewNode));
+			(m_CurntDoc as CADDocumentBase).AddNodeToDisplayList(m_PreviewNode);
 		}
 
 		private void CloseParentForm() {
@@ -216,7 +216,7 @@ namespace DRARINIX.TalviNix.CCECADControls {
 				this.drarinixSectionPlaneComboBox.SelectedIndexChanged += new EventHandler(this.sectionPlaneComboBox_SelectedIndexChanged);
 
 				m_PreviewNode.SetPreviewPlaneData(m_planeLocation, m_planeNormal, m_planeRefDirection_1);
-				((m_CurntDoc as CADDocumentBase).AddNodeToDisplayList(m_PreviewNode));
+				(m_CurntDoc as CADDocumentBase).AddNodeToDisplayList(m_PreviewNode);
 
 			}
 		}
@@ -520,7 +520,7 @@ namespace DRARINIX.TalviNix.CCECADControls {
 				if (myDoc != null) {
 					(myDoc as Document).ClearSelectedEntities();
 					(myDoc as Document).ClearHighLightedEntities();
-					(m_CurntDoc as CADDocumentBase).RefreshDocumentArea();
+					(m_CurntDoc as IDocument).RefreshDisplay();
 				}
 			}
 		}

@@ -740,7 +740,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
                 Popup popup = (Popup)gridWithAssets.Children[2];
                 // RelativePoint placement, with VerticalOffset equal to the text box height (22),
                 // opens the list just below the text box.
-                popup.Placement = DraveTia.RelativePoint;
+                popup.Placement = PlacementMode.RelativePoint;
                 if (!popup.IsOpen)
                 {
                     // A new list is built on each open, so no selection carries over, and picking
@@ -1045,7 +1045,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
             {
                 System.Windows.Controls.TextBox tb = (System.Windows.Controls.TextBox)gridWithAssets.Children[0];
                 Popup popup = (Popup)gridWithAssets.Children[2];
-                popup.Placement = DraveTia.RelativePoint;
+                popup.Placement = PlacementMode.RelativePoint;
                 if (!popup.IsOpen)
                 {
                     ValType = DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(tbValueType.Text);

@@ -1,6 +1,4 @@
-using DRARINIX.CCECADHelpers;
 using DRARINIX.LorlaLio;
-using DRARINIX.ComponentManager;
 using System.Windows;
 using System.Windows.Controls;
 

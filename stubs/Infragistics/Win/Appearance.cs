@@ -22,6 +22,7 @@ namespace Infragistics.Win
         public override object Image { get { return image; } set { image = value; NotifyChanged(); } }
         public string Key { get; set; }
         public Color BackColor2 { get; set; }
+        public Color BackColorDisabled2 { get; set; }
         public Color BorderColor { get; set; }
         public Color BorderColor2 { get; set; }
         public Color BorderColor3DBase { get; set; }
@@ -63,5 +64,10 @@ namespace Infragistics.Win
         {
             get { return fontData ?? (fontData = new FontData()); }
         }
+
+        public System.Drawing.Color ForeColorDisabled { get; set; }
+        public Alpha ThemedElementAlpha { get; set; }
+        public System.Drawing.Color BackColorDisabled { get; set; }
+        public Alpha BackColorAlpha { get; set; }
     }
 }

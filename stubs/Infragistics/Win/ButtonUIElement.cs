@@ -17,5 +17,9 @@ namespace Infragistics.Win
             if (ElementClick != null)
                 ElementClick(this, new UIElementEventArgs(this));
         }
+
+        public Appearance Appearance { get; set; }
+        public HAlign TextHAlign { get; set; }
+        public VAlign TextVAlign { get; set; }
     }
 }

@@ -3,6 +3,10 @@ namespace Infragistics.Win
 {
     public enum EmbeddableElementDisplayStyle
     {
-        Default, Standard, Office2000, Office2003, Office2007, VisualStudio2005, WindowsVista, OfficeXPLunaNoBorders
+        Default, Standard, Office2000, Office2003, Office2007, VisualStudio2005, WindowsVista, OfficeXPLunaNoBorders,
+        // Values the feature tools (002) set.
+        Flat = 100,
+        // Values the CAD documents (001) set.
+        FlatBorderless,
     }
 }

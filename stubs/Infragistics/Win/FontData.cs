@@ -14,6 +14,18 @@ namespace Infragistics.Win
             set { Bold = (DefaultableBoolean)System.Enum.Parse(typeof(DefaultableBoolean), value, true); }
         }
         public DefaultableBoolean Italic { get; set; }
+
+        public string ItalicAsString
+        {
+            get { return Italic.ToString(); }
+            set { Italic = (DefaultableBoolean)System.Enum.Parse(typeof(DefaultableBoolean), value, true); }
+        }
         public DefaultableBoolean Underline { get; set; }
+
+        public string UnderlineAsString
+        {
+            get { return Underline == DefaultableBoolean.True ? "True" : "False"; }
+            set { Underline = value == "True" ? DefaultableBoolean.True : DefaultableBoolean.False; }
+        }
     }
 }

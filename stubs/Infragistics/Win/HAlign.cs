@@ -3,6 +3,8 @@ namespace Infragistics.Win
 {
     public enum HAlign
     {
-        Default, Left, Center, Right
+        Default, Left, Center, Right,
+        // The name the footprint tool's designer sets for the centre.
+        Middle = Center
     }
 }

@@ -10,5 +10,7 @@ namespace Infragistics.Win
         EllipsisCharacter,
         EllipsisWord,
         EllipsisPath,
+        // Values the feature tools (002) set.
+        EllipsisCharacterWithLineLimit = 100,
     }
 }

@@ -29,5 +29,37 @@ namespace Infragistics.Win
             }
             return this;
         }
+
+        /// <summary>What the element shows (a node, a cell, a column), found on it or its parents; null when none is of the type.</summary>
+        public object Context { get; set; }
+
+        public object GetContext(System.Type type)
+        {
+            for (UIElement element = this; element != null; element = element.Parent)
+            {
+                if (element.Context != null && type.IsInstanceOfType(element.Context))
+                    return element.Context;
+            }
+            return null;
+        }
+
+        /// <summary>This element or its nearest parent of the given type, or null.</summary>
+        public UIElement GetAncestor(System.Type type)
+        {
+            for (UIElement element = this; element != null; element = element.Parent)
+                if (type.IsInstanceOfType(element))
+                    return element;
+            return null;
+        }
+
+        public Rectangle RectInsideBorders
+        {
+            get { return Rectangle.Inflate(Rect, -1, -1); }
+        }
+
+        public Rectangle ClipRect
+        {
+            get { return Rect; }
+        }
     }
 }

@@ -15,6 +15,12 @@ namespace Infragistics.Win
             OnChanged();
         }
 
+        /// <summary>Adds an item whose value and text are displayText.</summary>
+        public ValueListItem Add(object displayText)
+        {
+            return Add(displayText, displayText == null ? null : displayText.ToString());
+        }
+
         public ValueListItem Add(object dataValue, string displayText)
         {
             ValueListItem item = new ValueListItem(dataValue, displayText);

@@ -33,7 +33,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             public LOGICAL_t alternate, want_bounds;
             public find_facesets_o_t(bool defaults) { selector = boolean_region_t.all; selecting_topol = null; n_selecting_topol = 0; alternate = want_bounds = LOGICAL_t.@false; }
         }
-        public struct find_facesets_r_t { public int n_selected_facesets; public FACE.array_t* selected_facesets; }
+        public struct find_facesets_r_t { public int n_selected_facesets; public FACE.array_t* selected_facesets; public EDGE.array_t* bound_edgesets; }
         public struct identify_details_o_t
         {
             public double_constraint_t hole_cyl_radius, hole_blend_radius;

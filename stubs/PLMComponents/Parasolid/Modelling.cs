@@ -24,7 +24,9 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
     public static unsafe partial class TOPOL
     {
-        public struct track_r_t { public int n_track_records; public void* track_records; }
+        public struct track_r_t { public int n_track_records; public track_record_r_t* track_records; }
+        /// <summary>One record of a tracked operation: the topology it made.</summary>
+        public struct track_record_r_t { public int n_product_topols; public TOPOL_t* product_topols; }
         public struct local_r_t { public local_status_t status; public int n_results; public void* results; }
 
         public enum local_status_t { success = 0, failure = 1 }
@@ -173,6 +175,10 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t simplify_geom(BODY_t body, LOGICAL_t local, out int n_new_geoms, void* unused)
         { n_new_geoms = 0; return Get(body) == null ? Kernel.BadTag("BODY.simplify_geom") : ERROR.code_t.no_errors; }
+
+        public static ERROR.code_t share_geom(BODY_t body, LOGICAL_t share_surfs, int* n_new_geoms) => share_geom(body, share_surfs, out *n_new_geoms);
+
+        public static ERROR.code_t simplify_geom(BODY_t body, LOGICAL_t local, int* n_new_geoms, void* unused) => simplify_geom(body, local, out *n_new_geoms, unused);
     }
 
     public static unsafe partial class REGION
@@ -189,7 +195,12 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
     public static unsafe partial class FACE
     {
         public struct identify_blends_o_t { public LOGICAL_t want_radii; public double_constraint_t limit_radii; public identify_blends_o_t(bool defaults) { want_radii = LOGICAL_t.@false; limit_radii = default(double_constraint_t); } }
-        public struct identifier_array_t { public int length; public FACE_t* array; }
+        public struct identifier_array_t
+        {
+            public int length; public FACE_t* array;
+            /// <summary>A blend's face set is also read as a plain face array.</summary>
+            public static implicit operator array_t(identifier_array_t faces) => new array_t { length = faces.length, array = faces.array };
+        }
         public struct identify_blends_r_t { public int n_blend_facesets; public identifier_array_t* blend_facesets; public double* blend_radii; }
         public struct classify_details_o_t { public int max_details; public classify_details_o_t(bool defaults) { max_details = 0; } }
         public struct classify_details_r_t { public int n_detail_defs; public detail_def_t* detail_defs; }

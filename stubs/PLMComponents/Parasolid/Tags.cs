@@ -1,5 +1,5 @@
 // Stand-in for the geometry kernel wrapper's tag types (PLMComponents.Parasolid.PK_.Unsafe):
-// each kernel entity is named by an int tag; a tag type converts to the kinds it belongs to and back.
+// each kernel entity is named by an int tag; a tag type converts to the kinds it belongs to and back, and to and from int.
 namespace PLMComponents.Parasolid.PK_.Unsafe
 {
     public partial struct ENTITY_t : System.IEquatable<ENTITY_t>
@@ -8,7 +8,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly ENTITY_t @null = new ENTITY_t(0);
         public ENTITY_t(int value) { Value = value; }
         public static implicit operator ENTITY_t(int value) => new ENTITY_t(value);
-        public static explicit operator int(ENTITY_t tag) => tag.Value;
+        public static implicit operator int(ENTITY_t tag) => tag.Value;
         public static bool operator ==(ENTITY_t a, ENTITY_t b) => a.Value == b.Value;
         public static bool operator !=(ENTITY_t a, ENTITY_t b) => a.Value != b.Value;
         public bool Equals(ENTITY_t other) => Value == other.Value;
@@ -22,7 +22,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly TOPOL_t @null = new TOPOL_t(0);
         public TOPOL_t(int value) { Value = value; }
         public static implicit operator TOPOL_t(int value) => new TOPOL_t(value);
-        public static explicit operator int(TOPOL_t tag) => tag.Value;
+        public static implicit operator int(TOPOL_t tag) => tag.Value;
         public static implicit operator ENTITY_t(TOPOL_t tag) => new ENTITY_t(tag.Value);
         public static explicit operator TOPOL_t(ENTITY_t tag) => new TOPOL_t(tag.Value);
         public static bool operator ==(TOPOL_t a, TOPOL_t b) => a.Value == b.Value;
@@ -38,7 +38,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly GEOM_t @null = new GEOM_t(0);
         public GEOM_t(int value) { Value = value; }
         public static implicit operator GEOM_t(int value) => new GEOM_t(value);
-        public static explicit operator int(GEOM_t tag) => tag.Value;
+        public static implicit operator int(GEOM_t tag) => tag.Value;
         public static implicit operator ENTITY_t(GEOM_t tag) => new ENTITY_t(tag.Value);
         public static explicit operator GEOM_t(ENTITY_t tag) => new GEOM_t(tag.Value);
         public static bool operator ==(GEOM_t a, GEOM_t b) => a.Value == b.Value;
@@ -54,7 +54,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly PART_t @null = new PART_t(0);
         public PART_t(int value) { Value = value; }
         public static implicit operator PART_t(int value) => new PART_t(value);
-        public static explicit operator int(PART_t tag) => tag.Value;
+        public static implicit operator int(PART_t tag) => tag.Value;
         public static implicit operator ENTITY_t(PART_t tag) => new ENTITY_t(tag.Value);
         public static explicit operator PART_t(ENTITY_t tag) => new PART_t(tag.Value);
         public static bool operator ==(PART_t a, PART_t b) => a.Value == b.Value;
@@ -70,7 +70,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly BODY_t @null = new BODY_t(0);
         public BODY_t(int value) { Value = value; }
         public static implicit operator BODY_t(int value) => new BODY_t(value);
-        public static explicit operator int(BODY_t tag) => tag.Value;
+        public static implicit operator int(BODY_t tag) => tag.Value;
         public static implicit operator TOPOL_t(BODY_t tag) => new TOPOL_t(tag.Value);
         public static explicit operator BODY_t(TOPOL_t tag) => new BODY_t(tag.Value);
         public static implicit operator ENTITY_t(BODY_t tag) => new ENTITY_t(tag.Value);
@@ -90,7 +90,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly ASSEMBLY_t @null = new ASSEMBLY_t(0);
         public ASSEMBLY_t(int value) { Value = value; }
         public static implicit operator ASSEMBLY_t(int value) => new ASSEMBLY_t(value);
-        public static explicit operator int(ASSEMBLY_t tag) => tag.Value;
+        public static implicit operator int(ASSEMBLY_t tag) => tag.Value;
         public static implicit operator PART_t(ASSEMBLY_t tag) => new PART_t(tag.Value);
         public static explicit operator ASSEMBLY_t(PART_t tag) => new ASSEMBLY_t(tag.Value);
         public static implicit operator ENTITY_t(ASSEMBLY_t tag) => new ENTITY_t(tag.Value);
@@ -108,7 +108,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly INSTANCE_t @null = new INSTANCE_t(0);
         public INSTANCE_t(int value) { Value = value; }
         public static implicit operator INSTANCE_t(int value) => new INSTANCE_t(value);
-        public static explicit operator int(INSTANCE_t tag) => tag.Value;
+        public static implicit operator int(INSTANCE_t tag) => tag.Value;
         public static implicit operator ENTITY_t(INSTANCE_t tag) => new ENTITY_t(tag.Value);
         public static explicit operator INSTANCE_t(ENTITY_t tag) => new INSTANCE_t(tag.Value);
         public static bool operator ==(INSTANCE_t a, INSTANCE_t b) => a.Value == b.Value;
@@ -124,7 +124,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly REGION_t @null = new REGION_t(0);
         public REGION_t(int value) { Value = value; }
         public static implicit operator REGION_t(int value) => new REGION_t(value);
-        public static explicit operator int(REGION_t tag) => tag.Value;
+        public static implicit operator int(REGION_t tag) => tag.Value;
         public static implicit operator TOPOL_t(REGION_t tag) => new TOPOL_t(tag.Value);
         public static explicit operator REGION_t(TOPOL_t tag) => new REGION_t(tag.Value);
         public static implicit operator ENTITY_t(REGION_t tag) => new ENTITY_t(tag.Value);
@@ -142,7 +142,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly SHELL_t @null = new SHELL_t(0);
         public SHELL_t(int value) { Value = value; }
         public static implicit operator SHELL_t(int value) => new SHELL_t(value);
-        public static explicit operator int(SHELL_t tag) => tag.Value;
+        public static implicit operator int(SHELL_t tag) => tag.Value;
         public static implicit operator TOPOL_t(SHELL_t tag) => new TOPOL_t(tag.Value);
         public static explicit operator SHELL_t(TOPOL_t tag) => new SHELL_t(tag.Value);
         public static implicit operator ENTITY_t(SHELL_t tag) => new ENTITY_t(tag.Value);
@@ -160,7 +160,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly FACE_t @null = new FACE_t(0);
         public FACE_t(int value) { Value = value; }
         public static implicit operator FACE_t(int value) => new FACE_t(value);
-        public static explicit operator int(FACE_t tag) => tag.Value;
+        public static implicit operator int(FACE_t tag) => tag.Value;
         public static implicit operator TOPOL_t(FACE_t tag) => new TOPOL_t(tag.Value);
         public static explicit operator FACE_t(TOPOL_t tag) => new FACE_t(tag.Value);
         public static implicit operator ENTITY_t(FACE_t tag) => new ENTITY_t(tag.Value);
@@ -178,7 +178,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly LOOP_t @null = new LOOP_t(0);
         public LOOP_t(int value) { Value = value; }
         public static implicit operator LOOP_t(int value) => new LOOP_t(value);
-        public static explicit operator int(LOOP_t tag) => tag.Value;
+        public static implicit operator int(LOOP_t tag) => tag.Value;
         public static implicit operator TOPOL_t(LOOP_t tag) => new TOPOL_t(tag.Value);
         public static explicit operator LOOP_t(TOPOL_t tag) => new LOOP_t(tag.Value);
         public static implicit operator ENTITY_t(LOOP_t tag) => new ENTITY_t(tag.Value);
@@ -196,7 +196,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly FIN_t @null = new FIN_t(0);
         public FIN_t(int value) { Value = value; }
         public static implicit operator FIN_t(int value) => new FIN_t(value);
-        public static explicit operator int(FIN_t tag) => tag.Value;
+        public static implicit operator int(FIN_t tag) => tag.Value;
         public static implicit operator TOPOL_t(FIN_t tag) => new TOPOL_t(tag.Value);
         public static explicit operator FIN_t(TOPOL_t tag) => new FIN_t(tag.Value);
         public static implicit operator ENTITY_t(FIN_t tag) => new ENTITY_t(tag.Value);
@@ -214,7 +214,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly EDGE_t @null = new EDGE_t(0);
         public EDGE_t(int value) { Value = value; }
         public static implicit operator EDGE_t(int value) => new EDGE_t(value);
-        public static explicit operator int(EDGE_t tag) => tag.Value;
+        public static implicit operator int(EDGE_t tag) => tag.Value;
         public static implicit operator TOPOL_t(EDGE_t tag) => new TOPOL_t(tag.Value);
         public static explicit operator EDGE_t(TOPOL_t tag) => new EDGE_t(tag.Value);
         public static implicit operator ENTITY_t(EDGE_t tag) => new ENTITY_t(tag.Value);
@@ -232,7 +232,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly VERTEX_t @null = new VERTEX_t(0);
         public VERTEX_t(int value) { Value = value; }
         public static implicit operator VERTEX_t(int value) => new VERTEX_t(value);
-        public static explicit operator int(VERTEX_t tag) => tag.Value;
+        public static implicit operator int(VERTEX_t tag) => tag.Value;
         public static implicit operator TOPOL_t(VERTEX_t tag) => new TOPOL_t(tag.Value);
         public static explicit operator VERTEX_t(TOPOL_t tag) => new VERTEX_t(tag.Value);
         public static implicit operator ENTITY_t(VERTEX_t tag) => new ENTITY_t(tag.Value);
@@ -250,7 +250,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly SURF_t @null = new SURF_t(0);
         public SURF_t(int value) { Value = value; }
         public static implicit operator SURF_t(int value) => new SURF_t(value);
-        public static explicit operator int(SURF_t tag) => tag.Value;
+        public static implicit operator int(SURF_t tag) => tag.Value;
         public static implicit operator GEOM_t(SURF_t tag) => new GEOM_t(tag.Value);
         public static explicit operator SURF_t(GEOM_t tag) => new SURF_t(tag.Value);
         public static implicit operator ENTITY_t(SURF_t tag) => new ENTITY_t(tag.Value);
@@ -268,7 +268,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly CURVE_t @null = new CURVE_t(0);
         public CURVE_t(int value) { Value = value; }
         public static implicit operator CURVE_t(int value) => new CURVE_t(value);
-        public static explicit operator int(CURVE_t tag) => tag.Value;
+        public static implicit operator int(CURVE_t tag) => tag.Value;
         public static implicit operator GEOM_t(CURVE_t tag) => new GEOM_t(tag.Value);
         public static explicit operator CURVE_t(GEOM_t tag) => new CURVE_t(tag.Value);
         public static implicit operator ENTITY_t(CURVE_t tag) => new ENTITY_t(tag.Value);
@@ -286,7 +286,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly POINT_t @null = new POINT_t(0);
         public POINT_t(int value) { Value = value; }
         public static implicit operator POINT_t(int value) => new POINT_t(value);
-        public static explicit operator int(POINT_t tag) => tag.Value;
+        public static implicit operator int(POINT_t tag) => tag.Value;
         public static implicit operator GEOM_t(POINT_t tag) => new GEOM_t(tag.Value);
         public static explicit operator POINT_t(GEOM_t tag) => new POINT_t(tag.Value);
         public static implicit operator ENTITY_t(POINT_t tag) => new ENTITY_t(tag.Value);
@@ -304,7 +304,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly TRANSF_t @null = new TRANSF_t(0);
         public TRANSF_t(int value) { Value = value; }
         public static implicit operator TRANSF_t(int value) => new TRANSF_t(value);
-        public static explicit operator int(TRANSF_t tag) => tag.Value;
+        public static implicit operator int(TRANSF_t tag) => tag.Value;
         public static implicit operator GEOM_t(TRANSF_t tag) => new GEOM_t(tag.Value);
         public static explicit operator TRANSF_t(GEOM_t tag) => new TRANSF_t(tag.Value);
         public static implicit operator ENTITY_t(TRANSF_t tag) => new ENTITY_t(tag.Value);
@@ -322,7 +322,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly PLANE_t @null = new PLANE_t(0);
         public PLANE_t(int value) { Value = value; }
         public static implicit operator PLANE_t(int value) => new PLANE_t(value);
-        public static explicit operator int(PLANE_t tag) => tag.Value;
+        public static implicit operator int(PLANE_t tag) => tag.Value;
         public static implicit operator SURF_t(PLANE_t tag) => new SURF_t(tag.Value);
         public static explicit operator PLANE_t(SURF_t tag) => new PLANE_t(tag.Value);
         public static implicit operator GEOM_t(PLANE_t tag) => new GEOM_t(tag.Value);
@@ -342,7 +342,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly CYL_t @null = new CYL_t(0);
         public CYL_t(int value) { Value = value; }
         public static implicit operator CYL_t(int value) => new CYL_t(value);
-        public static explicit operator int(CYL_t tag) => tag.Value;
+        public static implicit operator int(CYL_t tag) => tag.Value;
         public static implicit operator SURF_t(CYL_t tag) => new SURF_t(tag.Value);
         public static explicit operator CYL_t(SURF_t tag) => new CYL_t(tag.Value);
         public static implicit operator GEOM_t(CYL_t tag) => new GEOM_t(tag.Value);
@@ -362,7 +362,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly CONE_t @null = new CONE_t(0);
         public CONE_t(int value) { Value = value; }
         public static implicit operator CONE_t(int value) => new CONE_t(value);
-        public static explicit operator int(CONE_t tag) => tag.Value;
+        public static implicit operator int(CONE_t tag) => tag.Value;
         public static implicit operator SURF_t(CONE_t tag) => new SURF_t(tag.Value);
         public static explicit operator CONE_t(SURF_t tag) => new CONE_t(tag.Value);
         public static implicit operator GEOM_t(CONE_t tag) => new GEOM_t(tag.Value);
@@ -382,7 +382,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly SPHERE_t @null = new SPHERE_t(0);
         public SPHERE_t(int value) { Value = value; }
         public static implicit operator SPHERE_t(int value) => new SPHERE_t(value);
-        public static explicit operator int(SPHERE_t tag) => tag.Value;
+        public static implicit operator int(SPHERE_t tag) => tag.Value;
         public static implicit operator SURF_t(SPHERE_t tag) => new SURF_t(tag.Value);
         public static explicit operator SPHERE_t(SURF_t tag) => new SPHERE_t(tag.Value);
         public static implicit operator GEOM_t(SPHERE_t tag) => new GEOM_t(tag.Value);
@@ -402,7 +402,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly TORUS_t @null = new TORUS_t(0);
         public TORUS_t(int value) { Value = value; }
         public static implicit operator TORUS_t(int value) => new TORUS_t(value);
-        public static explicit operator int(TORUS_t tag) => tag.Value;
+        public static implicit operator int(TORUS_t tag) => tag.Value;
         public static implicit operator SURF_t(TORUS_t tag) => new SURF_t(tag.Value);
         public static explicit operator TORUS_t(SURF_t tag) => new TORUS_t(tag.Value);
         public static implicit operator GEOM_t(TORUS_t tag) => new GEOM_t(tag.Value);
@@ -422,7 +422,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly LINE_t @null = new LINE_t(0);
         public LINE_t(int value) { Value = value; }
         public static implicit operator LINE_t(int value) => new LINE_t(value);
-        public static explicit operator int(LINE_t tag) => tag.Value;
+        public static implicit operator int(LINE_t tag) => tag.Value;
         public static implicit operator CURVE_t(LINE_t tag) => new CURVE_t(tag.Value);
         public static explicit operator LINE_t(CURVE_t tag) => new LINE_t(tag.Value);
         public static implicit operator GEOM_t(LINE_t tag) => new GEOM_t(tag.Value);
@@ -442,7 +442,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly CIRCLE_t @null = new CIRCLE_t(0);
         public CIRCLE_t(int value) { Value = value; }
         public static implicit operator CIRCLE_t(int value) => new CIRCLE_t(value);
-        public static explicit operator int(CIRCLE_t tag) => tag.Value;
+        public static implicit operator int(CIRCLE_t tag) => tag.Value;
         public static implicit operator CURVE_t(CIRCLE_t tag) => new CURVE_t(tag.Value);
         public static explicit operator CIRCLE_t(CURVE_t tag) => new CIRCLE_t(tag.Value);
         public static implicit operator GEOM_t(CIRCLE_t tag) => new GEOM_t(tag.Value);
@@ -462,7 +462,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly ELLIPSE_t @null = new ELLIPSE_t(0);
         public ELLIPSE_t(int value) { Value = value; }
         public static implicit operator ELLIPSE_t(int value) => new ELLIPSE_t(value);
-        public static explicit operator int(ELLIPSE_t tag) => tag.Value;
+        public static implicit operator int(ELLIPSE_t tag) => tag.Value;
         public static implicit operator CURVE_t(ELLIPSE_t tag) => new CURVE_t(tag.Value);
         public static explicit operator ELLIPSE_t(CURVE_t tag) => new ELLIPSE_t(tag.Value);
         public static implicit operator GEOM_t(ELLIPSE_t tag) => new GEOM_t(tag.Value);
@@ -482,7 +482,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly SPCURVE_t @null = new SPCURVE_t(0);
         public SPCURVE_t(int value) { Value = value; }
         public static implicit operator SPCURVE_t(int value) => new SPCURVE_t(value);
-        public static explicit operator int(SPCURVE_t tag) => tag.Value;
+        public static implicit operator int(SPCURVE_t tag) => tag.Value;
         public static implicit operator CURVE_t(SPCURVE_t tag) => new CURVE_t(tag.Value);
         public static explicit operator SPCURVE_t(CURVE_t tag) => new SPCURVE_t(tag.Value);
         public static implicit operator GEOM_t(SPCURVE_t tag) => new GEOM_t(tag.Value);
@@ -502,7 +502,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly ATTRIB_t @null = new ATTRIB_t(0);
         public ATTRIB_t(int value) { Value = value; }
         public static implicit operator ATTRIB_t(int value) => new ATTRIB_t(value);
-        public static explicit operator int(ATTRIB_t tag) => tag.Value;
+        public static implicit operator int(ATTRIB_t tag) => tag.Value;
         public static implicit operator ENTITY_t(ATTRIB_t tag) => new ENTITY_t(tag.Value);
         public static explicit operator ATTRIB_t(ENTITY_t tag) => new ATTRIB_t(tag.Value);
         public static bool operator ==(ATTRIB_t a, ATTRIB_t b) => a.Value == b.Value;
@@ -518,7 +518,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly ATTDEF_t @null = new ATTDEF_t(0);
         public ATTDEF_t(int value) { Value = value; }
         public static implicit operator ATTDEF_t(int value) => new ATTDEF_t(value);
-        public static explicit operator int(ATTDEF_t tag) => tag.Value;
+        public static implicit operator int(ATTDEF_t tag) => tag.Value;
         public static implicit operator ENTITY_t(ATTDEF_t tag) => new ENTITY_t(tag.Value);
         public static implicit operator ATTDEF_t(ENTITY_t tag) => new ATTDEF_t(tag.Value);
         // No own == here: definitions compare as entities, and ENTITY_t.@null converts to a definition.
@@ -533,7 +533,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly PARTITION_t @null = new PARTITION_t(0);
         public PARTITION_t(int value) { Value = value; }
         public static implicit operator PARTITION_t(int value) => new PARTITION_t(value);
-        public static explicit operator int(PARTITION_t tag) => tag.Value;
+        public static implicit operator int(PARTITION_t tag) => tag.Value;
         public static implicit operator ENTITY_t(PARTITION_t tag) => new ENTITY_t(tag.Value);
         public static explicit operator PARTITION_t(ENTITY_t tag) => new PARTITION_t(tag.Value);
         public static bool operator ==(PARTITION_t a, PARTITION_t b) => a.Value == b.Value;
@@ -549,7 +549,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly MARK_t @null = new MARK_t(0);
         public MARK_t(int value) { Value = value; }
         public static implicit operator MARK_t(int value) => new MARK_t(value);
-        public static explicit operator int(MARK_t tag) => tag.Value;
+        public static implicit operator int(MARK_t tag) => tag.Value;
         public static implicit operator ENTITY_t(MARK_t tag) => new ENTITY_t(tag.Value);
         public static explicit operator MARK_t(ENTITY_t tag) => new MARK_t(tag.Value);
         public static bool operator ==(MARK_t a, MARK_t b) => a.Value == b.Value;
@@ -565,7 +565,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly PMARK_t @null = new PMARK_t(0);
         public PMARK_t(int value) { Value = value; }
         public static implicit operator PMARK_t(int value) => new PMARK_t(value);
-        public static explicit operator int(PMARK_t tag) => tag.Value;
+        public static implicit operator int(PMARK_t tag) => tag.Value;
         public static implicit operator ENTITY_t(PMARK_t tag) => new ENTITY_t(tag.Value);
         public static explicit operator PMARK_t(ENTITY_t tag) => new PMARK_t(tag.Value);
         public static bool operator ==(PMARK_t a, PMARK_t b) => a.Value == b.Value;
@@ -581,7 +581,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly DELTA_t @null = new DELTA_t(0);
         public DELTA_t(int value) { Value = value; }
         public static implicit operator DELTA_t(int value) => new DELTA_t(value);
-        public static explicit operator int(DELTA_t tag) => tag.Value;
+        public static implicit operator int(DELTA_t tag) => tag.Value;
         public static implicit operator ENTITY_t(DELTA_t tag) => new ENTITY_t(tag.Value);
         public static explicit operator DELTA_t(ENTITY_t tag) => new DELTA_t(tag.Value);
         public static bool operator ==(DELTA_t a, DELTA_t b) => a.Value == b.Value;
@@ -597,7 +597,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static readonly BB_t @null = new BB_t(0);
         public BB_t(int value) { Value = value; }
         public static implicit operator BB_t(int value) => new BB_t(value);
-        public static explicit operator int(BB_t tag) => tag.Value;
+        public static implicit operator int(BB_t tag) => tag.Value;
         public static implicit operator ENTITY_t(BB_t tag) => new ENTITY_t(tag.Value);
         public static explicit operator BB_t(ENTITY_t tag) => new BB_t(tag.Value);
         public static bool operator ==(BB_t a, BB_t b) => a.Value == b.Value;

@@ -6,5 +6,6 @@ namespace Infragistics.Documents.Excel
     {
         string Name { get; set; }
         ExcelDefaultableBoolean Bold { get; set; }
+        ExcelDefaultableBoolean Italic { get; set; }
     }
 }

@@ -12,6 +12,7 @@ namespace Infragistics.Documents.Excel
             Sheet = sheet;
             Rows = new WorksheetRowCollection(this);
             Columns = new WorksheetColumnCollection(this);
+            MergedCellsRegions = new WorksheetMergedCellsRegionCollection(this);
         }
 
         internal Workbook Workbook { get; private set; }
@@ -24,5 +25,6 @@ namespace Infragistics.Documents.Excel
 
         public WorksheetRowCollection Rows { get; private set; }
         public WorksheetColumnCollection Columns { get; private set; }
+        public WorksheetMergedCellsRegionCollection MergedCellsRegions { get; private set; }
     }
 }

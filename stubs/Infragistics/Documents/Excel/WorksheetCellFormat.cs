@@ -4,7 +4,7 @@ using NPOI.SS.UserModel;
 
 namespace Infragistics.Documents.Excel
 {
-    internal class WorksheetCellFormat : IWorksheetCellFormat, IWorkbookFont
+    internal partial class WorksheetCellFormat : IWorksheetCellFormat, IWorkbookFont
     {
         private readonly Workbook workbook;
         private readonly ICell cell;

@@ -39,5 +39,12 @@ namespace Infragistics.Win.FormattedLinkLabel
         }
 
         public bool UseAppStyling { get; set; }
+
+        /// <summary>The space around the label's text, as a size (horizontal, vertical).</summary>
+        public new System.Drawing.Size Padding
+        {
+            get { return new System.Drawing.Size(base.Padding.Left, base.Padding.Top); }
+            set { base.Padding = new System.Windows.Forms.Padding(value.Width, value.Height, value.Width, value.Height); }
+        }
     }
 }

@@ -3,6 +3,10 @@ namespace Infragistics.Win.Misc
 {
     public enum GroupBoxBorderStyle
     {
-        Default, None, Rectangular3D, RectangularInset, RectangularSolid, Rounded, RoundedSolid, HeaderSolid, HeaderDouble, RoundedSoft, RectangleSolid, Rounded4
+        Default, None, Rectangular3D, RectangularInset, RectangularSolid, Rounded, RoundedSolid, HeaderSolid, HeaderDouble, RoundedSoft, RectangleSolid, Rounded4,
+        // Values the feature tools (002) set.
+        HeaderLine = 100,
+        // Values the analysis tools (002) set.
+        RoundedFlat,
     }
 }

@@ -31,8 +31,20 @@ namespace Infragistics.Win.Misc
             }
         }
 
-        public Appearance HotTrackAppearance { get; set; }
-        public Appearance PressedAppearance { get; set; }
+        private Appearance hotTrackAppearance;
+        private Appearance pressedAppearance;
+
+        public Appearance HotTrackAppearance
+        {
+            get { return hotTrackAppearance ?? (hotTrackAppearance = new Appearance()); }
+            set { hotTrackAppearance = value; }
+        }
+
+        public Appearance PressedAppearance
+        {
+            get { return pressedAppearance ?? (pressedAppearance = new Appearance()); }
+            set { pressedAppearance = value; }
+        }
         public UIElementButtonStyle ButtonStyle { get; set; }
         public bool ShowFocusRect { get; set; }
         public bool ShowOutline { get; set; }
@@ -40,5 +52,7 @@ namespace Infragistics.Win.Misc
         public bool UseAppStyling { get; set; }
         public DefaultableBoolean UseHotTracking { get; set; }
         public System.Drawing.Size ImageSize { get; set; }
+
+        public DefaultableBoolean UseFlatMode { get; set; }
     }
 }

@@ -44,6 +44,8 @@ namespace Infragistics.Win.Misc
         }
 
         public GroupBoxBorderStyle BorderStyle { get; set; }
+        public bool WrapText { get; set; }
+        public TextRenderingMode TextRenderingMode { get; set; }
         public GroupBoxViewStyle ViewStyle { get; set; }
         public GroupBoxHeaderPosition HeaderPosition { get; set; }
         public bool UseAppStyling { get; set; }

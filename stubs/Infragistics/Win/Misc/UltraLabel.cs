@@ -39,6 +39,7 @@ namespace Infragistics.Win.Misc
         public Color BackColorInternal { get; set; }
         public bool UseAppStyling { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
+        public DefaultableBoolean UseFlatMode { get; set; }
 
         private void Appearance_PropertyChanged(object sender, EventArgs e)
         {
@@ -54,6 +55,15 @@ namespace Infragistics.Win.Misc
             if (!appearance.BackColor.IsEmpty)
                 BackColor = appearance.BackColor;
             Invalidate();
+        }
+
+        public System.Drawing.Size ImageSize { get; set; }
+
+        /// <summary>The space around the label's text, as a size (horizontal, vertical).</summary>
+        public new System.Drawing.Size Padding
+        {
+            get { return new System.Drawing.Size(base.Padding.Left, base.Padding.Top); }
+            set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
         }
     }
 }

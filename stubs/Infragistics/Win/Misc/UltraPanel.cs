@@ -1,10 +1,11 @@
 // Stand-in for Infragistics' Infragistics.Win.Misc.UltraPanel (commercial WinForms library, served by no registry):
 // a panel whose child controls go into its ClientArea.
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
 {
-    public class UltraPanel : Panel
+    public class UltraPanel : Panel, ISupportInitialize
     {
         private readonly Panel clientArea = new Panel();
         private Appearance appearance;
@@ -13,6 +14,14 @@ namespace Infragistics.Win.Misc
         {
             clientArea.Dock = DockStyle.Fill;
             Controls.Add(clientArea);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         /// <summary>The area that holds the panel's controls.</summary>

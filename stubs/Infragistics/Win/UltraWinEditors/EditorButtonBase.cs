@@ -7,5 +7,6 @@ namespace Infragistics.Win.UltraWinEditors
         public string Key { get; set; }
         public object Tag { get; set; }
         public Appearance Appearance { get; set; }
+        public bool Enabled { get; set; } = true;
     }
 }

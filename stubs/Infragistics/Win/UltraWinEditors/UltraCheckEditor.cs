@@ -8,6 +8,9 @@ namespace Infragistics.Win.UltraWinEditors
 {
     public class UltraCheckEditor : CheckBox, ISupportInitialize
     {
+        /// <summary>The appearance of the box while it is checked.</summary>
+        public Appearance CheckedAppearance { get; set; }
+
         private Appearance appearance;
 
         public UltraCheckEditor()
@@ -36,5 +39,17 @@ namespace Infragistics.Win.UltraWinEditors
         public void EndInit()
         {
         }
+
+        public GlyphStyle GlyphStyle { get; set; }
+
+        /// <summary>Button shows the check editor as a push button that stays down while checked.</summary>
+        public EditCheckStyle Style
+        {
+            get { return base.Appearance == System.Windows.Forms.Appearance.Button ? EditCheckStyle.Button : EditCheckStyle.CheckBox; }
+            set { base.Appearance = value == EditCheckStyle.Button ? System.Windows.Forms.Appearance.Button : System.Windows.Forms.Appearance.Normal; }
+        }
+
+        public UIElementButtonStyle ButtonStyle { get; set; }
+        public DefaultableBoolean UseFlatMode { get; set; }
     }
 }

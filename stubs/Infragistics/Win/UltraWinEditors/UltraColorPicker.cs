@@ -1,16 +1,23 @@
 // Stand-in for Infragistics' Infragistics.Win.UltraWinEditors.UltraColorPicker (commercial WinForms library, served by no
 // registry): a swatch of the chosen colour; a click opens the colour dialog and a new colour raises ColorChanged.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors
 {
-    public class UltraColorPicker : Control
+    public class UltraColorPicker : Control, ISupportInitialize
     {
         private Color color = Color.Black;
 
         public event EventHandler ColorChanged;
+
+        /// <summary>Raised with ColorChanged when the colour changes.</summary>
+        public event EventHandler ValueChanged;
+
+        /// <summary>The colour the picker offers as its default.</summary>
+        public Color DefaultColor { get; set; }
 
         public Color Color
         {
@@ -23,10 +30,20 @@ namespace Infragistics.Win.UltraWinEditors
                 Invalidate();
                 if (ColorChanged != null)
                     ColorChanged(this, EventArgs.Empty);
+                if (ValueChanged != null)
+                    ValueChanged(this, EventArgs.Empty);
             }
         }
 
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         protected override void OnPaint(PaintEventArgs e)
         {

@@ -8,6 +8,8 @@ namespace Infragistics.Win.UltraWinEditors
 {
     public class UltraComboEditor : ComboBox, ISupportInitialize
     {
+        public DefaultableBoolean UseOsThemes { get; set; }
+
         private readonly ValueListItemsCollection items = new ValueListItemsCollection();
 
         public UltraComboEditor()
@@ -50,6 +52,7 @@ namespace Infragistics.Win.UltraWinEditors
         public object Value
         {
             get { return SelectedItem is ValueListItem ? ((ValueListItem)SelectedItem).DataValue : null; }
+            set { SelectedItem = items.Find(item => Equals(item.DataValue, value)); }
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)

@@ -61,6 +61,12 @@ namespace Infragistics.Win.UltraWinEditors
             }
         }
 
+        /// <summary>Clears the value (no number held).</summary>
+        public void ResetValue()
+        {
+            Value = null;
+        }
+
         public object MinValue { get; set; }
         public object MaxValue { get; set; }
         public object SpinIncrement { get; set; }
@@ -99,6 +105,8 @@ namespace Infragistics.Win.UltraWinEditors
         public UIElementBorderStyle BorderStyle { get; set; }
         public bool UseAppStyling { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
+        /// <summary>Whether the editor may be left empty.</summary>
+        public bool Nullable { get; set; }
 
         public override string Text
         {

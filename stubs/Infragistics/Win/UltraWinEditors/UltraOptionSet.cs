@@ -113,5 +113,14 @@ namespace Infragistics.Win.UltraWinEditors
             if (!updating && button.Checked)
                 CheckedIndex = (int)button.Tag;
         }
+
+        public GlyphStyle GlyphStyle { get; set; }
+        public DefaultableBoolean UseFlatMode { get; set; }
+
+        public System.Drawing.Color BackColorInternal
+        {
+            get { return BackColor; }
+            set { BackColor = value; }
+        }
     }
 }

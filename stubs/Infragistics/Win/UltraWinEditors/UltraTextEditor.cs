@@ -32,6 +32,29 @@ namespace Infragistics.Win.UltraWinEditors
         /// <summary>Raised when the editor loses focus.</summary>
         public event System.EventHandler AfterExitEditMode;
 
+        /// <summary>Raised when the editor takes the focus.</summary>
+        public event System.EventHandler AfterEnterEditMode;
+
+        /// <summary>The text shown in grey while the editor is empty and without focus.</summary>
+        public string NullText { get; set; }
+        public Appearance NullTextAppearance { get; set; }
+
+        protected override void OnEnter(System.EventArgs e)
+        {
+            base.OnEnter(e);
+            if (AfterEnterEditMode != null)
+                AfterEnterEditMode(this, e);
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            // WM_PAINT: the null text is drawn over an empty editor that has no focus.
+            if (m.Msg == 0x000F && string.IsNullOrEmpty(Text) && !string.IsNullOrEmpty(NullText) && !Focused)
+                using (System.Drawing.Graphics g = CreateGraphics())
+                    TextRenderer.DrawText(g, NullText, Font, ClientRectangle, System.Drawing.SystemColors.GrayText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+        }
+
         public ScrollBars Scrollbars
         {
             get { return ScrollBars; }
@@ -112,6 +135,17 @@ namespace Infragistics.Win.UltraWinEditors
 
         public void EndInit()
         {
+        }
+
+        /// <summary>Raised when a button of the editor is clicked (PerformEditorButtonClick).</summary>
+        public event EditorButtonEventHandler EditorButtonClick;
+
+        public bool AlwaysInEditMode { get; set; }
+
+        public void PerformEditorButtonClick(EditorButtonBase button)
+        {
+            if (EditorButtonClick != null && button.Enabled)
+                EditorButtonClick(this, new EditorButtonEventArgs(button));
         }
     }
 }

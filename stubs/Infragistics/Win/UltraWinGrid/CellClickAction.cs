@@ -3,6 +3,6 @@ namespace Infragistics.Win.UltraWinGrid
 {
     public enum CellClickAction
     {
-        Default, Edit, RowSelect, CellSelect
+        Default, Edit, RowSelect, CellSelect, EditCell = Edit
     }
 }

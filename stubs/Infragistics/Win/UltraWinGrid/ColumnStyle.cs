@@ -3,6 +3,6 @@ namespace Infragistics.Win.UltraWinGrid
 {
     public enum ColumnStyle
     {
-        Default, Edit, Button, CheckBox
+        Default, Edit, Button, CheckBox, DropDownList
     }
 }

@@ -13,6 +13,16 @@ namespace Infragistics.Win.UltraWinGrid
             this.grid = grid;
         }
 
+        /// <summary>A band of the designer's layout; the grid's band is made when its data source is set.</summary>
+        public UltraGridBand(string key, int parentIndex)
+        {
+        }
+
+        public UltraGridLayout Layout
+        {
+            get { return grid.DisplayLayout; }
+        }
+
         public ColumnsCollection Columns
         {
             get { return columns; }
@@ -23,10 +33,18 @@ namespace Infragistics.Win.UltraWinGrid
             get { return bandOverride; }
         }
 
+        private bool colHeadersVisible = true;
+
+        /// <summary>Whether the column headers show; a designer band without a grid keeps the setting.</summary>
         public bool ColHeadersVisible
         {
-            get { return grid.ColumnHeadersVisible; }
-            set { grid.ColumnHeadersVisible = value; }
+            get { return grid == null ? colHeadersVisible : grid.ColumnHeadersVisible; }
+            set
+            {
+                colHeadersVisible = value;
+                if (grid != null)
+                    grid.ColumnHeadersVisible = value;
+            }
         }
     }
 }

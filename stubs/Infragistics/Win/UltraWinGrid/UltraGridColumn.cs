@@ -13,7 +13,25 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridColumn(DataGridViewColumn column)
         {
             this.column = column;
+            Header = new ColumnHeader(column);
         }
+
+        internal DataGridViewColumn GridColumn
+        {
+            get { return column; }
+        }
+
+        public ColumnHeader Header { get; private set; }
+
+        public bool Hidden
+        {
+            get { return !column.Visible; }
+            set { column.Visible = !value; }
+        }
+
+        /// <summary>The items a click on one of the column's cells drops down.</summary>
+        public ValueList ValueList { get; set; }
+        public ButtonDisplayStyle ButtonDisplayStyle { get; set; }
 
         public string Key
         {
@@ -42,6 +60,7 @@ namespace Infragistics.Win.UltraWinGrid
         public SortIndicator SortIndicator { get; set; }
         /// <summary>Button columns raise the grid's ClickCellButton instead of ClickCell.</summary>
         public ColumnStyle Style { get; set; }
+        public CellClickAction CellClickAction { get; set; }
         public bool LockedWidth { get; set; }
     }
 }

@@ -15,6 +15,19 @@ namespace Infragistics.Win.UltraWinGrid
             get { return bands; }
         }
 
+        internal UltraGrid Grid { get; set; }
+
+        public RowsCollection Rows
+        {
+            get { return Grid.Rows; }
+        }
+
+        /// <summary>The designer adds its bands here.</summary>
+        public List<UltraGridBand> BandsSerializer
+        {
+            get { return bands; }
+        }
+
         public UltraGridOverride Override
         {
             get { return layoutOverride; }
@@ -33,5 +46,12 @@ namespace Infragistics.Win.UltraWinGrid
         public ScrollBounds ScrollBounds { get; set; }
         public ScrollStyle ScrollStyle { get; set; }
         public ViewStyle ViewStyle { get; set; }
+        public AutoFitStyle AutoFitStyle { get; set; }
+
+        /// <summary>The row of the grid's current cell, or null.</summary>
+        public UltraGridRow ActiveRow
+        {
+            get { return Grid == null || Grid.CurrentCell == null ? null : Rows[Grid.CurrentCell.RowIndex]; }
+        }
     }
 }

@@ -25,6 +25,57 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public Appearance TemplateAddRowAppearance { get; set; }
+        private Appearance cellButtonAppearance;
+
+        public Appearance CellButtonAppearance
+        {
+            get { return cellButtonAppearance ?? (cellButtonAppearance = new Appearance()); }
+            set { cellButtonAppearance = value; }
+        }
+
+        private Appearance m_activeCellAppearance;
+
+        /// <summary>Made on first use, as the callers set its colours directly.</summary>
+        public Appearance ActiveCellAppearance
+        {
+            get { return m_activeCellAppearance ?? (m_activeCellAppearance = new Appearance()); }
+            set { m_activeCellAppearance = value; }
+        }
+        private Appearance m_activeRowAppearance;
+
+        /// <summary>Made on first use, as the callers set its colours directly.</summary>
+        public Appearance ActiveRowAppearance
+        {
+            get { return m_activeRowAppearance ?? (m_activeRowAppearance = new Appearance()); }
+            set { m_activeRowAppearance = value; }
+        }
+        public AllowColSizing AllowColSizing { get; set; }
+        public ColumnSizingArea ColumnSizingArea { get; set; }
+
+        public void ResetActiveRowAppearance()
+        {
+            ActiveRowAppearance = null;
+        }
+        private Appearance m_headerAppearance;
+
+        /// <summary>Made on first use, as the callers set its colours directly.</summary>
+        public Appearance HeaderAppearance
+        {
+            get { return m_headerAppearance ?? (m_headerAppearance = new Appearance()); }
+            set { m_headerAppearance = value; }
+        }
+        private Appearance m_rowAppearance;
+
+        /// <summary>Made on first use, as the callers set its colours directly.</summary>
+        public Appearance RowAppearance
+        {
+            get { return m_rowAppearance ?? (m_rowAppearance = new Appearance()); }
+            set { m_rowAppearance = value; }
+        }
+        public AllowColMoving AllowColMoving { get; set; }
+        public AllowColSwapping AllowColSwapping { get; set; }
+        public DefaultableBoolean AllowDelete { get; set; }
+        public int CellSpacing { get; set; }
         public UIElementBorderStyle BorderStyleCell { get; set; }
         public UIElementBorderStyle BorderStyleRow { get; set; }
         public UIElementButtonStyle ButtonStyle { get; set; }

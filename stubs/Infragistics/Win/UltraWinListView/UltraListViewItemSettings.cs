@@ -7,5 +7,6 @@ namespace Infragistics.Win.UltraWinListView
         public bool SubItemsVisibleInToolTipByDefault { get; set; }
         public bool HideSelection { get; set; }
         public Appearance SelectedAppearance { get; set; }
+        public Appearance Appearance { get; set; }
     }
 }

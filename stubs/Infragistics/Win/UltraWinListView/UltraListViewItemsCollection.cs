@@ -28,6 +28,23 @@ namespace Infragistics.Win.UltraWinListView
             return item;
         }
 
+        /// <summary>The item with the key, or null.</summary>
+        public UltraListViewItem this[string key]
+        {
+            get { return Find(item => item.Key == key); }
+        }
+
+        public new void Remove(UltraListViewItem item)
+        {
+            base.Remove(item);
+            owner.Items.Remove(item);
+        }
+
+        public new void RemoveAt(int index)
+        {
+            Remove(this[index]);
+        }
+
         public bool Exists(string key)
         {
             return Find(item => item.Key == key) != null;

@@ -5,5 +5,8 @@ namespace Infragistics.Win.UltraWinListView
     {
         public bool MultiColumn { get; set; }
         public System.Drawing.Size ImageSize { get; set; }
+        public CheckBoxStyle CheckBoxStyle { get; set; }
+        public int ColumnWidth { get; set; }
+        public System.Windows.Forms.ImageList ImageList { get; set; }
     }
 }

@@ -12,6 +12,10 @@ namespace Infragistics.Win.UltraWinListView
         public UIElementBorderStyle ColumnHeaderBorderStyle { get; set; }
         public HeaderStyle ColumnHeaderStyle { get; set; }
         public SubItemTipStyle SubItemTipStyle { get; set; }
+        public bool AllowColumnMoving { get; set; }
+        public bool AllowColumnSizing { get; set; }
+        public bool AllowColumnSorting { get; set; }
+        public bool ColumnsShowSortIndicators { get; set; }
     }
 
     public class UltraListViewIconsSettings

@@ -18,6 +18,7 @@ namespace Infragistics.Win.UltraWinTabControl
         private Appearance appearance;
 
         public event SelectedTabChangedEventHandler SelectedTabChanged;
+        public event ActiveTabChangingEventHandler ActiveTabChanging;
         public event ActiveTabChangedEventHandler ActiveTabChanged;
 
         public UltraTabControl()
@@ -41,6 +42,13 @@ namespace Infragistics.Win.UltraWinTabControl
             {
                 if (value == selectedTab)
                     return;
+                if (ActiveTabChanging != null)
+                {
+                    ActiveTabChangingEventArgs changing = new ActiveTabChangingEventArgs(value);
+                    ActiveTabChanging(this, changing);
+                    if (changing.Cancel)
+                        return;
+                }
                 UltraTab previous = selectedTab;
                 selectedTab = value;
                 ShowSelectedPage();
@@ -73,6 +81,9 @@ namespace Infragistics.Win.UltraWinTabControl
             set { appearance = value; }
         }
 
+        /// <summary>The appearance of the area the tab pages show in.</summary>
+        public Appearance ClientAreaAppearance { get; set; }
+
         public TabPageMargins TabPageMargins
         {
             get { return tabPageMargins; }
@@ -80,6 +91,8 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public UltraTabSharedControlsPage SharedControlsPage { get; set; }
         public TabLayoutStyle TabLayoutStyle { get; set; }
+        /// <summary>Where the tab headers stand; the headers are drawn above the pages in every orientation.</summary>
+        public TabOrientation TabOrientation { get; set; }
         public bool UseAppStyling { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
 
@@ -131,6 +144,18 @@ namespace Infragistics.Win.UltraWinTabControl
             }
             if (SharedControlsPage != null)
                 SharedControlsPage.Visible = false;
+            // The shared controls are shown on whichever page is selected.
+            if (selectedTab != null && selectedTab.TabPage != null)
+            {
+                foreach (Control control in sharedControls)
+                {
+                    if (control.Parent != selectedTab.TabPage)
+                    {
+                        selectedTab.TabPage.Controls.Add(control);
+                        control.BringToFront();
+                    }
+                }
+            }
         }
 
         protected override void OnLayout(LayoutEventArgs levent)
@@ -168,6 +193,30 @@ namespace Infragistics.Win.UltraWinTabControl
                 if (HeaderSpace > 0 && HeaderBounds(i).Contains(e.Location) && tabs[i].Enabled)
                     SelectedTab = tabs[i];
             }
+        }
+
+        private readonly System.Collections.Generic.List<System.Windows.Forms.Control> sharedControls = new System.Collections.Generic.List<System.Windows.Forms.Control>();
+
+        /// <summary>Controls shown on every tab.</summary>
+        public System.Collections.Generic.List<System.Windows.Forms.Control> SharedControls
+        {
+            get { return sharedControls; }
+        }
+
+        /// <summary>Moves the selection to the next or previous tab (from the last tab next is the first), or to the first or last tab.</summary>
+        public void PerformAction(UltraTabControlAction action)
+        {
+            if (Tabs.Count == 0)
+                return;
+            int index = SelectedTab == null ? 0 : SelectedTab.Index;
+            switch (action)
+            {
+                case UltraTabControlAction.SelectNextTab: index = (index + 1) % Tabs.Count; break;
+                case UltraTabControlAction.SelectPrevTab: index = (index + Tabs.Count - 1) % Tabs.Count; break;
+                case UltraTabControlAction.SelectFirstTab: index = 0; break;
+                case UltraTabControlAction.SelectLastTab: index = Tabs.Count - 1; break;
+            }
+            SelectedTab = Tabs[index];
         }
     }
 }

@@ -20,5 +20,14 @@ namespace Infragistics.Win.UltraWinToolTip
         public string ToolTipTitle { get; set; }
         public ToolTipImage ToolTipImage { get; set; }
         public DefaultableBoolean Enabled { get; set; }
+
+        public ToolTipTextStyle ToolTipTextStyle { get; set; }
+
+        /// <summary>The tip's formatted text (its markup is shown as text).</summary>
+        public string ToolTipTextFormatted
+        {
+            get { return ToolTipText; }
+            set { ToolTipText = value; }
+        }
     }
 }

@@ -63,5 +63,28 @@ namespace Infragistics.Win.UltraWinToolTip
             }
             base.Dispose(disposing);
         }
+
+        private readonly System.Windows.Forms.ToolTip shownTip = new System.Windows.Forms.ToolTip();
+        private System.Windows.Forms.Control shownOn;
+
+        public Appearance Appearance { get; set; }
+        public ToolTipTextStyle ToolTipTextStyle { get; set; }
+
+        /// <summary>Shows the control's tool tip at the point (client coordinates of the control).</summary>
+        public void ShowToolTip(System.Windows.Forms.Control control, bool useMousePosition, System.Drawing.Point location)
+        {
+            UltraToolTipInfo info = GetUltraToolTip(control);
+            if (info == null)
+                return;
+            shownOn = control;
+            shownTip.Show(info.ToolTipText ?? string.Empty, control, location);
+        }
+
+        public void HideToolTip()
+        {
+            if (shownOn != null)
+                shownTip.Hide(shownOn);
+            shownOn = null;
+        }
     }
 }

@@ -8,5 +8,6 @@ namespace Infragistics.Win.UltraWinToolbars
         public Appearance HotTrackAppearance { get; set; }
         public Appearance PressedAppearance { get; set; }
         public Appearance IconAreaAppearance { get; set; }
+        public Appearance IconAreaExpandedAppearance { get; set; }
     }
 }

@@ -37,13 +37,19 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>Shows the menu at the mouse position.</summary>
         public void ShowPopup()
         {
+            ShowPopup(Cursor.Position, null);
+        }
+
+        /// <summary>Shows the menu at the screen point, over owner.</summary>
+        public void ShowPopup(System.Drawing.Point location, Control owner)
+        {
             ClosePopup();
             if (ToolbarsManager == null || !OnBeforeToolDropdown())
                 return;
             shownMenu = new ContextMenuStrip();
             UltraToolbarsDockArea.AddItems(shownMenu.Items, Tools, ToolbarsManager);
             shownMenu.Closed += delegate { OnAfterToolCloseup(); };
-            shownMenu.Show(Cursor.Position);
+            shownMenu.Show(location);
         }
 
         public void ClosePopup()

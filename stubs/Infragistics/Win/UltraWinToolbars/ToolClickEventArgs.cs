@@ -10,6 +10,15 @@ namespace Infragistics.Win.UltraWinToolbars
             Tool = tool;
         }
 
+        public ToolClickEventArgs(ToolBase tool, ListToolItem listToolItem)
+            : this(tool)
+        {
+            ListToolItem = listToolItem;
+        }
+
+        /// <summary>The item of a list tool that was clicked, or null.</summary>
+        public ListToolItem ListToolItem { get; private set; }
+
         /// <summary>The clicked tool: the toolbar's or menu's tool, whose Owner tells where it was clicked.</summary>
         public ToolBase Tool { get; private set; }
     }

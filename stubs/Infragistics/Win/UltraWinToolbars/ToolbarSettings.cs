@@ -22,5 +22,11 @@ namespace Infragistics.Win.UltraWinToolbars
         public DefaultableBoolean UseLargeImages { get; set; }
         public int ToolSpacing { get; set; }
         public Appearance ToolAppearance { get; set; }
+
+        /// <summary>Clears the toolbar appearances.</summary>
+        public void Reset()
+        {
+            ToolAppearance = null;
+        }
     }
 }

@@ -6,6 +6,11 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>The tools of a manager or toolbar, reached by index or key.</summary>
     public class ToolsCollection : List<ToolBase>
     {
+        public new ToolEnumerator GetEnumerator()
+        {
+            return new ToolEnumerator(base.GetEnumerator());
+        }
+
         private readonly UltraToolbarsManager manager;
         private readonly UltraToolbar toolbar;
         private readonly PopupMenuTool menu;

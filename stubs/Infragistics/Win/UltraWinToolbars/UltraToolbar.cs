@@ -47,5 +47,7 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             get { return settings; }
         }
+
+        public bool ShowInToolbarList { get; set; } = true;
     }
 }

@@ -123,5 +123,22 @@ namespace Infragistics.Win.UltraWinToolbars
             if (AfterToolExitEditMode != null)
                 AfterToolExitEditMode(this, new AfterToolExitEditModeEventArgs(tool.RootTool));
         }
+
+        public System.Drawing.Size ImageSizeLarge { get; set; }
+
+        public void ResetAppearance()
+        {
+            Appearance = null;
+        }
+
+        public void ResetDockAreaAppearance()
+        {
+            DockAreaAppearance = null;
+        }
+
+        public void ResetDockWithinContainer()
+        {
+            DockWithinContainer = null;
+        }
     }
 }

@@ -8,5 +8,17 @@ namespace Infragistics.Win.UltraWinTree
         public UIElementBorderStyle BorderStyleCell { get; set; }
         public HeaderStyle HeaderStyle { get; set; }
         public TabNavigation TabNavigation { get; set; }
+        private readonly UltraTreeColumnSet rootColumnSet = new UltraTreeColumnSet();
+
+        /// <summary>The columns of the tree's nodes.</summary>
+        public UltraTreeColumnSet RootColumnSet
+        {
+            get { return rootColumnSet; }
+        }
+
+        public UIElementBorderStyle BorderStyleColumnHeader { get; set; }
+        public Appearance CellAppearance { get; set; }
+        public Appearance ColumnHeaderAppearance { get; set; }
+        public DefaultableBoolean ShowSortIndicators { get; set; }
     }
 }

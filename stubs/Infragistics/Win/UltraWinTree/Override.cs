@@ -10,6 +10,7 @@ namespace Infragistics.Win.UltraWinTree
         private ShowExpansionIndicator showExpansionIndicator;
         private Appearance nodeAppearance;
         private Appearance expandedNodeAppearance;
+        private Appearance activeNodeAppearance;
 
         public Override()
         {
@@ -40,7 +41,11 @@ namespace Infragistics.Win.UltraWinTree
             set { expandedNodeAppearance = value; }
         }
 
-        public Appearance ActiveNodeAppearance { get; set; }
+        public Appearance ActiveNodeAppearance
+        {
+            get { return activeNodeAppearance ?? (activeNodeAppearance = new Appearance()); }
+            set { activeNodeAppearance = value; }
+        }
 
         public void ResetActiveNodeAppearance()
         {
@@ -56,5 +61,7 @@ namespace Infragistics.Win.UltraWinTree
         public NodeDoubleClickAction NodeDoubleClickAction { get; set; }
         public DefaultableBoolean HotTracking { get; set; }
         public UIElementBorderStyle BorderStyleNode { get; set; }
+        public NodeStyle NodeStyle { get; set; }
+        public Infragistics.Win.UltraWinGrid.CellClickAction CellClickAction { get; set; }
     }
 }

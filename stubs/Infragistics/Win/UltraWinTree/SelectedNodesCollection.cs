@@ -5,5 +5,10 @@ namespace Infragistics.Win.UltraWinTree
 {
     public class SelectedNodesCollection : List<UltraTreeNode>
     {
+        public UltraTreeNode GetItem(int index)
+        {
+            return this[index];
+        }
+
     }
 }

@@ -3,6 +3,6 @@ namespace Infragistics.Win.UltraWinTree
 {
     public enum TabNavigation
     {
-        Default, NextCell, NextControl
+        Default, NextCell, NextControl, NextColumn
     }
 }

@@ -110,14 +110,24 @@ namespace Infragistics.Win.UltraWinTree
             return Items.IndexOf(node);
         }
 
+        public bool Contains(string key)
+        {
+            return Exists(key);
+        }
+
         public bool Contains(UltraTreeNode node)
         {
             return Items.Contains(node);
         }
 
-        public IEnumerator<UltraTreeNode> GetEnumerator()
+        public NodeEnumerator GetEnumerator()
         {
-            return Items.GetEnumerator();
+            return new NodeEnumerator(Items.GetEnumerator());
+        }
+
+        IEnumerator<UltraTreeNode> IEnumerable<UltraTreeNode>.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()

@@ -83,6 +83,26 @@ namespace Infragistics.Win.UltraWinTree
             get { return eventManager; }
         }
 
+        /// <summary>
+        /// The tree's drawn parts: one element per visible node (its Context the node), with the
+        /// node's expansion indicator left of its text when it has children.
+        /// </summary>
+        public UIElement UIElement
+        {
+            get
+            {
+                UIElement main = new UIElement { Rect = ClientRectangle, Context = this };
+                for (TreeNode node = TopNode; node != null && node.Bounds.Top < ClientRectangle.Bottom; node = node.NextVisibleNode)
+                {
+                    UIElement row = new UIElement { Parent = main, Context = node, Rect = new Rectangle(0, node.Bounds.Top, ClientRectangle.Width, node.Bounds.Height) };
+                    main.ChildElements.Add(row);
+                    if (node.Nodes.Count > 0)
+                        row.ChildElements.Add(new ExpansionIndicatorUIElement { Parent = row, Context = node, Rect = new Rectangle(node.Bounds.Left - Indent, node.Bounds.Top, Indent, node.Bounds.Height) });
+                }
+                return main;
+            }
+        }
+
         public UltraTreeNode GetNodeFromPoint(Point point)
         {
             return GetNodeAt(point) as UltraTreeNode;
@@ -203,6 +223,28 @@ namespace Infragistics.Win.UltraWinTree
             if (SelectionDragStart != null)
                 SelectionDragStart(this, EventArgs.Empty);
             base.OnItemDrag(e);
+        }
+
+        /// <summary>Raised after a node's check box changes (CheckedState).</summary>
+        public new event AfterNodeChangedEventHandler AfterCheck;
+        public event ColumnSetGeneratedEventHandler ColumnSetGenerated;
+        public event UIElementEventHandler MouseEnterElement;
+
+        /// <summary>Lets the owner add to the drawn elements of the tree's cells.</summary>
+        public IUIElementCreationFilter CreationFilter { get; set; }
+
+        internal void RaiseAfterCheck(UltraTreeNode node)
+        {
+            if (AfterCheck != null)
+                AfterCheck(this, new NodeEventArgs(node));
+        }
+
+        protected override void OnAfterCheck(TreeViewEventArgs e)
+        {
+            UltraTreeNode node = e.Node as UltraTreeNode;
+            if (node != null)
+                node.SyncCheckedState();
+            base.OnAfterCheck(e);
         }
     }
 }

@@ -191,6 +191,12 @@ namespace Infragistics.Win.UltraWinTree
             EnsureVisible();
         }
 
+        /// <summary>Scrolls the node into view; the flag (keep the node at the top) is not followed.</summary>
+        public void BringIntoView(bool scrollToTop)
+        {
+            EnsureVisible();
+        }
+
         /// <summary>Shows or drops the placeholder child as the expansion setting and children require.</summary>
         internal void UpdateExpansionIndicator()
         {
@@ -206,6 +212,99 @@ namespace Infragistics.Win.UltraWinTree
                 base.Nodes.Add(new Placeholder());
             else if (!wanted && placeholder != null)
                 base.Nodes.Remove(placeholder);
+        }
+
+        private readonly System.Collections.Generic.Dictionary<string, UltraTreeNodeCell> cells = new System.Collections.Generic.Dictionary<string, UltraTreeNodeCell>();
+        private CheckState checkedState;
+
+        /// <summary>The node's cells by column.</summary>
+        public CellsCollection Cells
+        {
+            get { return new CellsCollection(this); }
+        }
+
+        public object GetCellValue(UltraTreeNodeColumn column)
+        {
+            return Cells[column].Value;
+        }
+
+        public void SetCellValue(UltraTreeNodeColumn column, object value)
+        {
+            Cells[column].Value = value;
+        }
+
+        /// <summary>The node's check box (indeterminate included); a change raises the tree's AfterCheck.</summary>
+        public CheckState CheckedState
+        {
+            get { return checkedState; }
+            set
+            {
+                if (checkedState == value)
+                    return;
+                checkedState = value;
+                bool isChecked = value == CheckState.Checked;
+                if (Checked != isChecked)
+                    Checked = isChecked;
+                else if (Control != null)
+                    Control.RaiseAfterCheck(this);
+            }
+        }
+
+        /// <summary>Takes the check box state of the tree view after the user clicked it.</summary>
+        internal void SyncCheckedState()
+        {
+            checkedState = Checked ? CheckState.Checked : CheckState.Unchecked;
+            if (Control != null)
+                Control.RaiseAfterCheck(this);
+        }
+
+        public bool HasNodes
+        {
+            get { return Nodes.Count > 0; }
+        }
+
+        public bool HasExpansionIndicator
+        {
+            get { return HasNodes; }
+        }
+
+        public new void CollapseAll()
+        {
+            base.Collapse(false);
+        }
+
+        /// <summary>A node's cells, made when first used.</summary>
+        public class CellsCollection
+        {
+            private readonly UltraTreeNode node;
+
+            internal CellsCollection(UltraTreeNode node)
+            {
+                this.node = node;
+            }
+
+            public UltraTreeNodeCell this[UltraTreeNodeColumn column]
+            {
+                get
+                {
+                    UltraTreeNodeCell cell;
+                    if (!node.cells.TryGetValue(column.Key ?? string.Empty, out cell))
+                    {
+                        cell = new UltraTreeNodeCell(column);
+                        node.cells[column.Key ?? string.Empty] = cell;
+                    }
+                    return cell;
+                }
+            }
+
+            public UltraTreeNodeCell this[string key]
+            {
+                get
+                {
+                    UltraTreeNodeColumn column = node.Control == null ? null : node.Control.ColumnSettings.RootColumnSet.Columns[key];
+                    return this[column ?? new UltraTreeNodeColumn(key)];
+                }
+            }
         }
     }
 }

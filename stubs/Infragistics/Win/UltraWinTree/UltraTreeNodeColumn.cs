@@ -27,7 +27,7 @@ namespace Infragistics.Win.UltraWinTree
         public AllowCellEdit AllowCellEdit { get; set; }
         public Infragistics.Win.Layout.GridBagLayoutAllowMoving AllowMoving { get; set; }
         public int Width { get; set; }
-        public bool CanShowExpansionIndicator { get; set; }
+        public DefaultableBoolean CanShowExpansionIndicator { get; set; }
 
         public UltraTreeNodeColumnLayoutInfo LayoutInfo
         {

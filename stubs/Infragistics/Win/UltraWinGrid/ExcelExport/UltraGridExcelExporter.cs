@@ -29,8 +29,9 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
         /// <summary>Writes the grid from row startRow, column startColumn of the worksheet; returns the worksheet.</summary>
         public Worksheet Export(UltraGrid grid, Worksheet worksheet, int startRow, int startColumn)
         {
+            DataGridView view = grid;
             int column = startColumn;
-            foreach (DataGridViewColumn gridColumn in grid.Columns)
+            foreach (DataGridViewColumn gridColumn in view.Columns)
             {
                 if (!gridColumn.Visible)
                     continue;
@@ -39,12 +40,12 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
                 column++;
             }
             int row = startRow + 1;
-            foreach (DataGridViewRow gridRow in grid.Rows)
+            foreach (DataGridViewRow gridRow in view.Rows)
             {
                 if (!gridRow.Visible || gridRow.IsNewRow)
                     continue;
                 column = startColumn;
-                foreach (DataGridViewColumn gridColumn in grid.Columns)
+                foreach (DataGridViewColumn gridColumn in view.Columns)
                 {
                     if (!gridColumn.Visible)
                         continue;

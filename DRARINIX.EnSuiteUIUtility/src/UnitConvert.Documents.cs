@@ -1,3 +1,5 @@
+using System;
+
 namespace DRARINIX.EnSuiteUIUtility
 {
     public static partial class UnitConvert
@@ -20,6 +22,12 @@ namespace DRARINIX.EnSuiteUIUtility
         public static string GetUnitAsString(CCEANGULARUNITS unit)
         {
             return unit == CCEANGULARUNITS.RADIAN ? "radian" : "degree";
+        }
+
+        /// <summary>How many of the angular unit make one radian (the kernel's angles): 180/pi for degrees.</summary>
+        public static double GetUnitConversionFactor(CCEANGULARUNITS unit)
+        {
+            return unit == CCEANGULARUNITS.RADIAN ? 1.0 : 180.0 / Math.PI;
         }
     }
 }

@@ -1,0 +1,18 @@
+// Stand-in for Infragistics' Infragistics.Win.UltraWinEditors.UltraFontNameEditor (commercial WinForms library, served
+// by no registry): a combo editor listing the machine's installed font family names.
+using System.Drawing;
+
+namespace Infragistics.Win.UltraWinEditors
+{
+    public class UltraFontNameEditor : UltraComboEditor
+    {
+        public UltraFontNameEditor()
+        {
+            foreach (FontFamily family in FontFamily.Families)
+                Items.Add(family.Name, family.Name);
+        }
+
+        /// <summary>The appearance of the NullText shown while no font is selected.</summary>
+        public Appearance NullTextAppearance { get; set; }
+    }
+}

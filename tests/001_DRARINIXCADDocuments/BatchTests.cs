@@ -1,0 +1,147 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRARINIX.CADDocuments;
+using DRARINIX.EnSuiteUIUtility;
+using Infragistics.Win.UltraWinTree;
+using Tests.Documents;
+using Xunit;
+
+namespace Tests.CADDocuments
+{
+    // The batch translation wizard as "Send For Batch" opens it: STL files of the input type, then
+    // an output type picked in its tree, the Next/Start buttons, and the summary it hands the shell.
+    public class BatchTests
+    {
+        static T Field<T>(Batch batch, string name)
+        {
+            return (T)typeof(Batch).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(batch);
+        }
+
+        static string Folder(string name, params string[] files)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "BatchTests", name);
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            foreach (string file in files)
+                File.WriteAllText(Path.Combine(folder, file), "solid part\nendsolid part\n");
+            return folder;
+        }
+
+        static Batch Open(FakeShell shell, string[] files, string outputType)
+        {
+            Batch batch = shell.Open(new Batch(files, "STL Files (*.stl)"));
+            Field<UltraTree>(batch, "outputFileTypeTree").Nodes[outputType].CheckedState = CheckState.Checked;
+            Application.DoEvents();
+            return batch;
+        }
+
+        static object Output(Batch batch, string file, string column)
+        {
+            UltraTree tree = Field<UltraTree>(batch, "foldersTreeView");
+            return tree.GetNodeByKey(file).Cells[column].Value;
+        }
+
+        static Color OutputColor(Batch batch, string file, string column)
+        {
+            return Field<UltraTree>(batch, "foldersTreeView").GetNodeByKey(file).Cells[column].Appearance.ForeColor;
+        }
+
+        static void SpecifyOutputFolder(Batch batch, string folder)
+        {
+            typeof(Batch).GetProperty("SpecifiedOutputDirector", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(batch, folder);
+            Field<Infragistics.Win.UltraWinEditors.UltraOptionSet>(batch, "outputFolderOption").CheckedIndex = 1;
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void BatchTranslatesFilesAndOpensItsHtmlSummary()
+        {
+            string folder = Folder("Job", "a.stl", "b.stl");
+            FakeShell shell = new FakeShell();
+            Batch batch = Open(shell, new[] { Path.Combine(folder, "a.stl"), Path.Combine(folder, "b.stl") }, "JT Files (*.jt)");
+            try
+            {
+                Button next = Field<Button>(batch, "nextBtn");
+                foreach (string step in new[] { "Next >>", "Next >>", "Start" })
+                {
+                    Assert.Equal(step, next.Text);
+                    next.PerformClick();
+                    Application.DoEvents();
+                }
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (next.Text != "View Summary" && DateTime.Now < end)
+                    Application.DoEvents();
+                next.PerformClick();
+
+                int call = shell.Calls.LastIndexOf("CreateDocument");
+                Assert.True(call >= 0);
+                object[] args = shell.Arguments[call];
+                Assert.Equal(DOCUMENTTYPE.FORMAT, args[0]);
+                Assert.Equal(DOCUMENTSTATE.READONLY, args[2]);
+                string summary = File.ReadAllText((string)args[1]);
+                Assert.Contains("Batch Translation Summary", summary);
+                Assert.Contains(Path.Combine(folder, "a.stl"), summary);
+                Assert.Contains(Path.Combine(folder, "b.stl"), summary);
+                Assert.Equal(2, summary.Split(new[] { "<td>Success</td>" }, StringSplitOptions.None).Length - 1);
+            }
+            finally
+            {
+                batch.Close();
+            }
+        }
+
+        [Fact]
+        public void OutputNamesTakeTheOutputTypesExtensionInTheChosenFolder()
+        {
+            string folder = Folder("Names", "part.stl");
+            string output = Folder("NamesOut");
+            string file = Path.Combine(folder, "part.stl");
+            Batch batch = Open(new FakeShell(), new[] { file }, "JT Files (*.jt)");
+            try
+            {
+                // Beside the input until an output folder is given; changing the type changes the extension.
+                Assert.Equal(folder + "\\part.jt", Output(batch, file, "Output Path1"));
+                Assert.Equal("[Output folder not yet set]", Output(batch, file, "Output Path2"));
+                Field<UltraTree>(batch, "outputFileTypeTree").Nodes["STL Files (*.stl)"].CheckedState = CheckState.Checked;
+                Application.DoEvents();
+                Assert.Equal(folder + "\\part.stl", Output(batch, file, "Output Path1"));
+                SpecifyOutputFolder(batch, output);
+                Assert.Equal(output + "\\part.stl", Output(batch, file, "Output Path2"));
+            }
+            finally
+            {
+                batch.Close();
+            }
+        }
+
+        [Fact]
+        public void SameOrExistingOutputIsMarkedUntilOverwriteIsOn()
+        {
+            string first = Folder("ConflictA", "a.stl", "c.stl");
+            string second = Folder("ConflictB", "a.stl");
+            string output = Folder("ConflictOut", "c.jt");
+            string[] files = { Path.Combine(first, "a.stl"), Path.Combine(second, "a.stl"), Path.Combine(first, "c.stl") };
+            Batch batch = Open(new FakeShell(), files, "JT Files (*.jt)");
+            try
+            {
+                SpecifyOutputFolder(batch, output);
+                Color conflict = Color.FromArgb(255, 0, 0), exists = Color.FromArgb(254, 0, 0);
+                Assert.Equal(conflict, OutputColor(batch, files[0], "Output Path2"));
+                Assert.Equal(conflict, OutputColor(batch, files[1], "Output Path2"));
+                Assert.Equal(exists, OutputColor(batch, files[2], "Output Path2"));
+                Field<CheckBox>(batch, "overwriteCheckBox").Checked = true;
+                Assert.Equal(conflict, OutputColor(batch, files[0], "Output Path2"));
+                Assert.Equal(Color.Black, OutputColor(batch, files[2], "Output Path2"));
+            }
+            finally
+            {
+                batch.Close();
+            }
+        }
+    }
+}
