@@ -33,6 +33,8 @@ namespace DRARINIX.Express3D
             { DOCUMENTTYPE.LARGEASSEMBLY, typeof(LargeAssemblyDocument) },
             { DOCUMENTTYPE.BILLOFMATERIALS, typeof(BOMDocument) },
             { DOCUMENTTYPE.MODELCOMPARE, typeof(ModelCompareDocument) },
+            { DOCUMENTTYPE.ASSEMBLYCOMPARE, typeof(AssemblyCompare) },
+            { DOCUMENTTYPE.WPFASSEMBLYCOMPARE, typeof(WPFAssemblyCompare) },
             { DOCUMENTTYPE.BATCH, typeof(Batch) },
             { DOCUMENTTYPE.FORMAT, typeof(WebFormattedDocument) },
             { DOCUMENTTYPE.BROWSER, typeof(WebPageDocument) },
@@ -40,6 +42,7 @@ namespace DRARINIX.Express3D
             { DOCUMENTTYPE.SUPPORT, typeof(SupportDocument) },
             { DOCUMENTTYPE.SEARCH, typeof(SearchFiles) },
             { DOCUMENTTYPE.ESPUBLISH, typeof(EsPublicationDocument) },
+            { DOCUMENTTYPE.IMAGE, typeof(ImageDocument) },
         };
 
         private readonly UltraToolbarsManager m_applicationMenu = new UltraToolbarsManager();
@@ -66,13 +69,14 @@ namespace DRARINIX.Express3D
 
         #region Start
 
+        /// <summary>The licence check comes first; then the kernel starts and the files named on the command line open.</summary>
         protected override void OnShown(EventArgs e)
         {
-            base.OnShown(e);
             CheckLicense();
             ParasolidKernel.CreateKernelObject();
             if (m_commandLineFiles.Length > 0)
                 ViewFile(m_commandLineFiles, false, new ArrayList());
+            base.OnShown(e);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
@@ -139,6 +143,7 @@ namespace DRARINIX.Express3D
         {
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem("&File");
+            file.DropDownItems.Add("&New Assembly...", null, delegate { NewAssembly(); });
             file.DropDownItems.Add("&Open...", null, delegate { OpenFile(); });
             file.DropDownItems.Add("&Search Files", null, delegate { CreateDocument(DOCUMENTTYPE.SEARCH, new object[] { "Search Files" }); });
             file.DropDownItems.Add("&Batch Translation", null, delegate { CreateDocument(DOCUMENTTYPE.BATCH, null); });
@@ -147,8 +152,7 @@ namespace DRARINIX.Express3D
             documents.DropDownItems.Add("&Web Page", null, delegate { CreateDocument(DOCUMENTTYPE.BROWSER, new object[] { "about:blank" }); });
             documents.DropDownItems.Add("&Help", null, delegate { CreateDocument(DOCUMENTTYPE.HELP, new object[] { GetApplicationHelpUrlPath(), "Help", false }); });
             documents.DropDownItems.Add("S&upport", null, delegate { CreateDocument(DOCUMENTTYPE.SUPPORT, null); });
-            documents.DropDownItems.Add("&Publication", null, delegate { CreateDocument(DOCUMENTTYPE.ESPUBLISH, new object[] { null, DOCUMENTSTATE.NEW }); });
-            documents.DropDownItems.Add("&Image Markup...", null, delegate { OpenFile(); });
+            documents.DropDownItems.Add("&Publication", null, delegate { CreateDocument(DOCUMENTTYPE.ESPUBLISH, new object[] { "", DOCUMENTSTATE.NEW }); });
             ToolStripMenuItem configure = new ToolStripMenuItem("&Configure");
             configure.DropDownItems.Add("&Settings...", null, delegate { ShowCustomSettingsUI("General", "General", false); });
             configure.DropDownItems.Add("&Diagnostics", null, delegate
@@ -461,6 +465,29 @@ namespace DRARINIX.Express3D
         public string ShowPreviewPane()
         {
             return "No";
+        }
+
+        /// <summary>
+        /// File > New: an empty ES3D assembly (its root and world coordinate system) written as a
+        /// project file under the name chosen, then opened as a 3D document.
+        /// </summary>
+        private void NewAssembly()
+        {
+            string fileName = FileDialogs.GetFileName(FILEDIALOGOPTION.SAVE, "New.ES3D", "New Assembly");
+            if (!string.IsNullOrEmpty(fileName))
+                CreateAssembly(fileName);
+        }
+
+        internal void CreateAssembly(string fileName)
+        {
+            CAD3dFormat format = new CAD3dFormat(fileName);
+            format.Owner = this;
+            format.Application = this;
+            IDocument document = new Document(fileName, DOCUMENTSTATE.NEW);
+            format.ProcessNewEs3DFile(ref document);
+            DocFileManager.SaveAsProjectFile(fileName, format.GetExchangeObject().xmlmanager.GetDocumentFolderPath());
+            ((Form)document).Dispose();
+            ViewFile(new[] { fileName }, false, new ArrayList());
         }
 
         /// <summary>A ribbon feature tool starts the feature the application profile gives for it in the active document.</summary>
