@@ -384,7 +384,8 @@ namespace DRARINIX.CADDocuments
             if (!tmpImageFileInfo.Exists)
             {
                 // The TEMP path is given a trailing backslash before names are appended to it.
-                string path = Environment.GetEnvironmentVariable("TEMP");
+                // TEMP is Windows' variable; elsewhere the system's temporary folder is used.
+                string path = Environment.GetEnvironmentVariable("TEMP") ?? Path.GetTempPath();
                 if (!path.EndsWith("\\"))
                     path += "\\";
                 string newpath = Path.GetFullPath(path);

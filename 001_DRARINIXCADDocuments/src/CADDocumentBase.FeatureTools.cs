@@ -1,3 +1,4 @@
+using DRARINIX.CoreProfileDisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
 
@@ -19,6 +20,20 @@ namespace DRARINIX.CADDocuments
         public object CADRenderer
         {
             get { return DisplayControl.CADRenderer; }
+        }
+
+        /// <summary>
+        /// Rebuilds the model's core-profile (GL4) data from the tree after a tool dropped it with
+        /// DeleteGLData; the immediate-mode display keeps none.
+        /// </summary>
+        public void RecreateGLData()
+        {
+            ICADGL4Operations renderer = CADRenderer as ICADGL4Operations;
+            ICoreProfileDisplayControl display = DisplayControl as ICoreProfileDisplayControl;
+            if (renderer == null || display == null)
+                return;
+            CCEGLRenderData renderData = renderer.DocumentGLRenderTable as CCEGLRenderData;
+            (GetTree().Nodes[0] as DRARINIXTreeNode).CreateGLData(null, display.ShaderList, display.ShaderList[ShaderProgramCategory.Model], ref renderData, null);
         }
 
         /// <summary>True when the document's display draws through the core profile (GL4).</summary>

@@ -117,8 +117,20 @@ namespace DRARINIX.CADDocuments
         public static void GetBOMStructure(DRARINIXTreeNode activenode, List<BOMStruct> l_BOMList, bool considerVariants)
         {
             GetBOMStructure(activenode, l_BOMList);
-            if (!considerVariants)
-                return;
+            if (considerVariants)
+                SplitByVariant(l_BOMList);
+        }
+
+        /// <summary>The indented BOM as GetIndentedBOMStructure builds it; with considerVariants, split by variant as GetBOMStructure's.</summary>
+        public static void GetIndentedBOMStructure(DRARINIXTreeNode activenode, int currentLevel, List<BOMStruct> l_BOMList, bool considerVariants)
+        {
+            GetIndentedBOMStructure(activenode, currentLevel, l_BOMList);
+            if (considerVariants)
+                SplitByVariant(l_BOMList);
+        }
+
+        private static void SplitByVariant(List<BOMStruct> l_BOMList)
+        {
             List<BOMStruct> byVariant = new List<BOMStruct>();
             foreach (BOMStruct entry in l_BOMList)
             {

@@ -29,7 +29,10 @@ namespace DRARINIX.TalviNix
             if (node == null)
                 return null;
             ((DRARINIXDataObjects)node.OriginalDataObject).SetES3DMajorFormatVersion(GeneralUtility.m_MajorFormatVersion.ToString());
-            node.SetEsDataSubtype(ESDATASUBTYPE.ES_PMI_AttribNote);
+            // A generic annotation (its data holds the note type) named in the model tree.
+            node.SetEsDataSubtype(ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION);
+            node.AddInternalProperty(PROPERTY.NAME, "Annotation", UNITS.UNIT_NONE, VALUE_TYPE.TYPE_STRING);
+            node.Text = "Annotation";
             if (color != null)
                 node.SetColor(new DRARINIXColor { Red = color[0], Green = color[1], Blue = color[2] });
 

@@ -467,15 +467,15 @@ namespace DRARINIX.TalviNix
             DRARINIXTransBodyList TransBodyList = new DRARINIXTransBodyList();
             switch (node.GetNodeType())
             {
-                case NODETYPE.DOCUMENT:
-                case NODETYPE.CADDOCUMENT:
+                case NODETYPE.NODE_FILEITEM:
+                case NODETYPE.NODE_MODEL:
                     {
                         List<NODETYPE> geomPsNode = new List<NODETYPE>(4)
                         {
-                            NODETYPE.FILE,
-                            NODETYPE.TESSELLATEDEDGE,
-                            NODETYPE.TESSELLATEDFACE,
-                            NODETYPE.TESSELLATEDVERTEX
+                            NODETYPE.NODE_KERNELENTITY,
+                            NODETYPE.NODE_TESSELATIONENTITY,
+                            NODETYPE.NODE_PTCLOUDENTITY,
+                            NODETYPE.NODE_POINTSETENTITY
                         };
 
                         Dictionary<DRARINIXTreeNode, NODETYPE> objList = new Dictionary<DRARINIXTreeNode, NODETYPE>();
@@ -485,7 +485,7 @@ namespace DRARINIX.TalviNix
                         while (objListEnumerator.MoveNext())
                         {
                             DRARINIXTreeNode objNode = objListEnumerator.Current.Key;
-                            if (objNode.GetNodeType() == NODETYPE.TESSELLATEDEDGE || objNode.GetNodeType() == NODETYPE.TESSELLATEDFACE || objNode.GetNodeType() == NODETYPE.TESSELLATEDVERTEX)
+                            if (objNode.GetNodeType() == NODETYPE.NODE_TESSELATIONENTITY || objNode.GetNodeType() == NODETYPE.NODE_PTCLOUDENTITY || objNode.GetNodeType() == NODETYPE.NODE_POINTSETENTITY)
                             {
                                 tessNodeList.Add(objNode);
                             }
@@ -499,13 +499,13 @@ namespace DRARINIX.TalviNix
                         break;
                     }
 
-                case NODETYPE.FILE: //CAD Model Node
+                case NODETYPE.NODE_KERNELENTITY: //CAD Model Node
                     GetTransformedBody(node, ref PSBodyList, ref TransBodyList);
                     break;
 
-                case NODETYPE.TESSELLATEDEDGE:
-                case NODETYPE.TESSELLATEDFACE:
-                case NODETYPE.TESSELLATEDVERTEX:
+                case NODETYPE.NODE_TESSELATIONENTITY:
+                case NODETYPE.NODE_PTCLOUDENTITY:
+                case NODETYPE.NODE_POINTSETENTITY:
                     {
                         tessNodeList.Add(node);
                         break;
@@ -782,7 +782,7 @@ namespace DRARINIX.TalviNix
             for (int i = 0; i < tessNodeList.Count; i++)
             {
                 DRARINIXTreeNode node = tessNodeList[i];
-                if (node.GetNodeType() == NODETYPE.TESSELLATEDEDGE || node.GetNodeType() == NODETYPE.TESSELLATEDFACE || node.GetNodeType() == NODETYPE.TESSELLATEDVERTEX)
+                if (node.GetNodeType() == NODETYPE.NODE_TESSELATIONENTITY || node.GetNodeType() == NODETYPE.NODE_PTCLOUDENTITY || node.GetNodeType() == NODETYPE.NODE_POINTSETENTITY)
                 {
                     TesselationItemNode tessNode = tessNodeList[i] as TesselationItemNode;
                     ArrayList allVertices = new ArrayList();

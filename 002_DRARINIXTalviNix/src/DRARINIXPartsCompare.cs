@@ -170,8 +170,8 @@ namespace DRARINIX.TalviNix
                 sourceFileRoot = SeconDoc.GetTree().Nodes[0] as FileItemNode;
                 m_SeconDocNode = SeconDoc.CreateCopyofExistingNodeInNewExchange(sourceFileRoot, CompareSecondDocExchange, null);
             }
-            m_firstDocNode.CreateFileNodeDisplayItem();
-            m_SeconDocNode.CreateFileNodeDisplayItem();
+            m_firstDocNode.CreateDisplayItem();
+            m_SeconDocNode.CreateDisplayItem();
             firstDocName = Sourcedoc.SourceFileName;
             secondDocName = SeconDoc.SourceFileName;
         }

@@ -107,15 +107,15 @@ namespace DRARINIX.TalviNix
             CCEANGULARUNITS docAngularUnit = CADDocument.GetDocumentAngularDisplayUnit();
 
             // Tolerance Controls
-            ShrinkLenTolSpnCtrl.ultraNumericEditor1.MinValue = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((Convert.ToDouble(ShrinkLenTolSpnCtrl.ultraNumericEditor1.MinValue)), ShrinkLenTolSpnCtrl.LinearUnits, docLengthUnit);
-            ShrinkLenTolSpnCtrl.ultraNumericEditor1.MaxValue = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((Convert.ToDouble(ShrinkLenTolSpnCtrl.ultraNumericEditor1.MaxValue)), ShrinkLenTolSpnCtrl.LinearUnits, docLengthUnit);
-            ShrinkLenTolSpnCtrl.Value = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((Convert.ToDouble(ShrinkLenTolSpnCtrl.Value)), ShrinkLenTolSpnCtrl.LinearUnits, docLengthUnit);
-            ShrinkLenTolSpnCtrl.Increment = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((double)ShrinkLenTolSpnCtrl.Increment, ShrinkLenTolSpnCtrl.LinearUnits, docLengthUnit);
+            ShrinkLenTolSpnCtrl.ultraNumericEditor1.MinValue = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((Convert.ToDouble(ShrinkLenTolSpnCtrl.ultraNumericEditor1.MinValue)), DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), docLengthUnit);
+            ShrinkLenTolSpnCtrl.ultraNumericEditor1.MaxValue = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((Convert.ToDouble(ShrinkLenTolSpnCtrl.ultraNumericEditor1.MaxValue)), DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), docLengthUnit);
+            ShrinkLenTolSpnCtrl.Value = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((Convert.ToDouble(ShrinkLenTolSpnCtrl.Value)), DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), docLengthUnit);
+            ShrinkLenTolSpnCtrl.Increment = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((double)ShrinkLenTolSpnCtrl.Increment, DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), docLengthUnit);
 
-            ShrinkAngTolSpnCtrl.ultraNumericEditor1.MinValue = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((Convert.ToDouble(ShrinkAngTolSpnCtrl.ultraNumericEditor1.MinValue)), ShrinkAngTolSpnCtrl.AngularUnits, docAngularUnit);
-            ShrinkAngTolSpnCtrl.ultraNumericEditor1.MaxValue = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((Convert.ToDouble(ShrinkAngTolSpnCtrl.ultraNumericEditor1.MaxValue)), ShrinkAngTolSpnCtrl.AngularUnits, docAngularUnit);
-            ShrinkAngTolSpnCtrl.Value = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((Convert.ToDouble(ShrinkAngTolSpnCtrl.Value)), ShrinkAngTolSpnCtrl.AngularUnits, docAngularUnit);
-            ShrinkAngTolSpnCtrl.Increment = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((double)ShrinkAngTolSpnCtrl.Increment, ShrinkAngTolSpnCtrl.AngularUnits, docAngularUnit);
+            ShrinkAngTolSpnCtrl.ultraNumericEditor1.MinValue = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((Convert.ToDouble(ShrinkAngTolSpnCtrl.ultraNumericEditor1.MinValue)), DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), docAngularUnit);
+            ShrinkAngTolSpnCtrl.ultraNumericEditor1.MaxValue = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((Convert.ToDouble(ShrinkAngTolSpnCtrl.ultraNumericEditor1.MaxValue)), DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), docAngularUnit);
+            ShrinkAngTolSpnCtrl.Value = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((Convert.ToDouble(ShrinkAngTolSpnCtrl.Value)), DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), docAngularUnit);
+            ShrinkAngTolSpnCtrl.Increment = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((double)ShrinkAngTolSpnCtrl.Increment, DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), docAngularUnit);
 
             // This runs after the conversions above so that the displayed unit matches the numbers
             // now held.
@@ -702,11 +702,11 @@ namespace DRARINIX.TalviNix
             double tolerance = Convert.ToDouble(ShrinkLenTolSpnCtrl.Value);
             // The spin control shows document units, but the shrink wrap receives meters. For
             // example, 0.001 in millimeters becomes 0.000001 in meters.
-            tolerance = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue(tolerance, ShrinkLenTolSpnCtrl.LinearUnits, CCEUNITS.METERS);
+            tolerance = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue(tolerance, DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), CCEUNITS.METERS);
             double angleTolerance = Convert.ToDouble(ShrinkAngTolSpnCtrl.Value);
             // The angular value is likewise normalised to radians before it reaches the shrink
             // wrap, whatever unit the control displays.
-            angleTolerance = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue(angleTolerance, ShrinkAngTolSpnCtrl.AngularUnits, CCEANGULARUNITS.RADIANS);
+            angleTolerance = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue(angleTolerance, DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), CCEANGULARUNITS.RADIANS);
             int wrapThreads = Convert.ToInt32(ShrinkWraptrdSpnCtrl.Value);
             int simplify = Convert.ToInt32(ShrinkSimLvlSpnCtrl.Value);
             int iteration = Convert.ToInt32(ShrinkSmtLvlSpnCntrl.Value);

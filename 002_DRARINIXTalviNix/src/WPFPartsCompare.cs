@@ -258,8 +258,8 @@ namespace DRARINIX.TalviNix
                 m_SeconDocNode = SeconDoc.CreateCopyofExistingNodeInNewExchange(parentNode,
                                     CompareSecondDocExchange, null) as FileItemNode;
             }
-            m_firstDocNode.CreateFileNodeDisplayItem();
-            m_SeconDocNode.CreateFileNodeDisplayItem();
+            m_firstDocNode.CreateDisplayItem();
+            m_SeconDocNode.CreateDisplayItem();
             firstDocName = Sourcedoc.SourceFileName;
             secondDocName = SeconDoc.SourceFileName;
         }

@@ -95,28 +95,28 @@ namespace DRARINIX.TalviNix
 			// shows into the document unit. The control's unit is switched only afterwards, so
 			// each conversion reads the old unit.
 			ShrinkLenTolSpnCtrl.MinValue = UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(ShrinkLenTolSpnCtrl.MinValue),
-				ShrinkLenTolSpnCtrl.LinearUnits, Unit);
+				DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), Unit);
 
 			ShrinkLenTolSpnCtrl.MaxValue = UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(ShrinkLenTolSpnCtrl.MaxValue),
-				ShrinkLenTolSpnCtrl.LinearUnits, Unit);
+				DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), Unit);
 		
 			ShrinkLenTolSpnCtrl.Value = UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(ShrinkLenTolSpnCtrl.Value),
-				ShrinkLenTolSpnCtrl.LinearUnits, Unit);
+				DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), Unit);
 
 			ShrinkLenTolSpnCtrl.Increment = UnitConvert.ConvertLinearUnitValue(ShrinkLenTolSpnCtrl.Increment,
-				ShrinkLenTolSpnCtrl.LinearUnits, Unit);
+				DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), Unit);
 
 			ShrinkAngTolSpnCtrl.MinValue = UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(ShrinkAngTolSpnCtrl.MinValue),
-				ShrinkAngTolSpnCtrl.AngularUnits, AngularUnit);
+				DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), AngularUnit);
 
 			ShrinkAngTolSpnCtrl.MaxValue = UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(ShrinkAngTolSpnCtrl.MaxValue),
-				ShrinkAngTolSpnCtrl.AngularUnits, AngularUnit);
+				DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), AngularUnit);
 
 			ShrinkAngTolSpnCtrl.Value = UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(ShrinkAngTolSpnCtrl.Value),
-				ShrinkAngTolSpnCtrl.AngularUnits, AngularUnit);
+				DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), AngularUnit);
 
 			ShrinkAngTolSpnCtrl.Increment = UnitConvert.ConvertAngularUnitValue(ShrinkAngTolSpnCtrl.Increment,
-				ShrinkAngTolSpnCtrl.AngularUnits, AngularUnit);
+				DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), AngularUnit);
 
 			// The unit label must change only after all four values have been converted. Doing it
 			// first would turn every conversion into a no-op.
@@ -755,10 +755,10 @@ namespace DRARINIX.TalviNix
 			double tolerance = Convert.ToDouble(ShrinkLenTolSpnCtrl.Value);
 			// The wrap takes length tolerance in millimetres and deviation in radians, whatever
 			// units the controls display.
-			tolerance = UnitConvert.ConvertLinearUnitValue(tolerance, ShrinkLenTolSpnCtrl.LinearUnits, CCEUNITS.MILIMETER);
+			tolerance = UnitConvert.ConvertLinearUnitValue(tolerance, DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), CCEUNITS.MILIMETER);
 
 			double deviation = Convert.ToDouble(ShrinkAngTolSpnCtrl.Value);
-			deviation = UnitConvert.ConvertAngularUnitValue(deviation, ShrinkAngTolSpnCtrl.AngularUnits, CCEANGULARUNITS.RADIAN);
+			deviation = UnitConvert.ConvertAngularUnitValue(deviation, DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), CCEANGULARUNITS.RADIAN);
 
 			int number = Convert.ToInt32(ShrinkWraptrdSpnCtrl.Value);
 			int smoothness = Convert.ToInt32(ShrinkSimLvlSpnCtrl.Value);

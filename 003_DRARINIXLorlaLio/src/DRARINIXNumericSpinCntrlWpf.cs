@@ -1,11 +1,11 @@
 using System;
+using System.Windows.Controls;
 using System.Windows.Forms.Integration;
-using System.Windows.Input;
 
 namespace DRARINIX.LorlaLio
 {
     /// <summary>The numeric spin control with units (DRARINIXNumericSpinControl) on a WPF panel.</summary>
-    public class DRARINIXNumericSpinCntrlWpf : WindowsFormsHost
+    public class DRARINIXNumericSpinCntrlWpf : UserControl
     {
         private readonly DRARINIXNumericSpinControl m_spin = new DRARINIXNumericSpinControl();
 
@@ -14,7 +14,7 @@ namespace DRARINIX.LorlaLio
 
         public DRARINIXNumericSpinCntrlWpf()
         {
-            Child = m_spin;
+            Content = new WindowsFormsHost { Child = m_spin };
             m_spin.ultraNumericEditor1.ValueChanged += delegate(object sender, EventArgs e)
             {
                 if (ValueChanged != null)
@@ -22,7 +22,7 @@ namespace DRARINIX.LorlaLio
             };
         }
 
-        public object Value { get { return m_spin.Value; } set { m_spin.Value = value; } }
+        public double Value { get { return Convert.ToDouble(m_spin.Value); } set { m_spin.Value = value; } }
         public object MinValue { get { return m_spin.MinValue; } set { m_spin.MinValue = value; } }
         public object MaxValue { get { return m_spin.MaxValue; } set { m_spin.MaxValue = value; } }
         public double Increment { get { return m_spin.Increment; } set { m_spin.Increment = value; } }
@@ -30,11 +30,5 @@ namespace DRARINIX.LorlaLio
         public UnitType UnitType { get { return m_spin.UnitType; } set { m_spin.UnitType = value; } }
         public LinearUnits LinearUnits { get { return m_spin.LinearUnits; } set { m_spin.LinearUnits = value; } }
         public AngularUnits AngularUnits { get { return m_spin.AngularUnits; } set { m_spin.AngularUnits = value; } }
-
-        public int TabIndex
-        {
-            get { return KeyboardNavigation.GetTabIndex(this); }
-            set { KeyboardNavigation.SetTabIndex(this, value); }
-        }
     }
 }

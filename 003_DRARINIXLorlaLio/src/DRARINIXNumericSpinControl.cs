@@ -349,8 +349,8 @@ namespace DRARINIX.LorlaLio
             if (this.m_previousLinearUnit != this.drarinixUnitLabel1.LinearUnits)
             {
                 double currentNumeric = Convert.ToDouble(this.ultraNumericEditor1.Value);
-                CCEUNITS oldUnit = this.LinearUnitToCCEUNITS(this.m_previousLinearUnit);
-                CCEUNITS newUnit = this.LinearUnitToCCEUNITS(this.drarinixUnitLabel1.LinearUnits);
+                CCEUNITS oldUnit = LinearUnitToCCEUNITS(this.m_previousLinearUnit);
+                CCEUNITS newUnit = LinearUnitToCCEUNITS(this.drarinixUnitLabel1.LinearUnits);
 
                 this.ultraNumericEditor1.MinValue = UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(this.ultraNumericEditor1.MinValue), oldUnit, newUnit);
                 this.ultraNumericEditor1.MaxValue = UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(this.ultraNumericEditor1.MaxValue), oldUnit, newUnit);
@@ -396,7 +396,7 @@ namespace DRARINIX.LorlaLio
         /// <summary>
         /// Any unit not listed maps to METER.
         /// </summary>
-        private CCEUNITS LinearUnitToCCEUNITS(LinearUnits Linear)
+        public static CCEUNITS LinearUnitToCCEUNITS(LinearUnits Linear)
         {
             CCEUNITS newUnit = CCEUNITS.METER;
 
@@ -413,7 +413,7 @@ namespace DRARINIX.LorlaLio
         /// <summary>
         /// Any unit not listed maps to DEGREE.
         /// </summary>
-        private CCEANGULARUNITS AngUnitToCCEUNITS(AngularUnits Angular)
+        public static CCEANGULARUNITS AngUnitToCCEUNITS(AngularUnits Angular)
         {
             CCEANGULARUNITS newUnit = CCEANGULARUNITS.DEGREE;
 

@@ -1,23 +1,24 @@
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace DRARINIX.LorlaLio
 {
     /// <summary>
-    /// A "please wait" window for a long operation: SetupAndShow takes the owner and message,
-    /// ShowProgress (run on a thread of its own) shows the window until Finish is called.
+    /// A "please wait" window for a long operation run on the UI thread. SetupAndShow takes the
+    /// owner and message and shows the window; ShowProgress is started on a thread of its own
+    /// and returns by itself (its callers join that thread before Finish); Finish closes the
+    /// window. The callers' order is always SetupAndShow, ShowProgress's thread, the work, Join,
+    /// Finish.
     /// </summary>
     public class DRARINIXProcessDialog
     {
-        private readonly ManualResetEvent m_finished = new ManualResetEvent(false);
         private Form m_parent;
         private string m_message = "Processing, please wait...";
         private Form m_window;
 
         public void SetupAndShow(Form parent)
         {
-            m_parent = parent;
+            SetupAndShow(parent, null);
         }
 
         public void SetupAndShow(Form parent, string message)
@@ -25,13 +26,7 @@ namespace DRARINIX.LorlaLio
             m_parent = parent;
             if (!string.IsNullOrEmpty(message))
                 m_message = message;
-        }
 
-        /// <summary>Shows the window on the calling thread until Finish.</summary>
-        public void ShowProgress()
-        {
-            if (m_finished.WaitOne(0))
-                return;
             Form window = new Form();
             window.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             window.ControlBox = false;
@@ -48,27 +43,36 @@ namespace DRARINIX.LorlaLio
             bar.SetBounds(10, 36, 300, 20);
             window.Controls.Add(label);
             window.Controls.Add(bar);
-            window.Shown += delegate
-            {
-                if (m_finished.WaitOne(0))
-                    window.Close();
-            };
             lock (this)
                 m_window = window;
-            Application.Run(window);
-            lock (this)
-                m_window = null;
+            window.Show();
+            // Drawn now: the work that follows keeps the UI thread from painting it later.
+            window.Update();
+        }
+
+        /// <summary>
+        /// The progress thread's body: the window is the UI thread's and shows a marquee, so there
+        /// is nothing to step here and the thread ends at once.
+        /// </summary>
+        public void ShowProgress()
+        {
         }
 
         /// <summary>Closes the window, from any thread.</summary>
         public void Finish()
         {
-            m_finished.Set();
+            Form window;
             lock (this)
             {
-                if (m_window != null && m_window.IsHandleCreated)
-                    m_window.BeginInvoke(new MethodInvoker(m_window.Close));
+                window = m_window;
+                m_window = null;
             }
+            if (window == null || window.IsDisposed)
+                return;
+            if (window.InvokeRequired)
+                window.BeginInvoke(new MethodInvoker(window.Close));
+            else
+                window.Close();
         }
     }
 }

@@ -18,6 +18,28 @@ namespace DRARINIX.MelveTor
                 return m_glInstanceId;
             }
         }
+
+        /// <summary>Records the node and its subtree in the core-profile render data, as SetInstanceGLData does; nothing is uploaded here.</summary>
+        public void CreateGLData(DRARINIXProgress progress, Dictionary<ShaderProgramCategory, ICCEShader> shaderList, ICCEShader shader,
+            ref CCEGLRenderData renderData, float[] color)
+        {
+            CCEGLDataObject glData = OriginalDataObject != null ? OriginalDataObject.GLDataObject : null;
+            if (renderData != null)
+                renderData.nodeGLDataCollection[NodeID] = glData != null ? glData.GLOBJECTID : -1;
+            foreach (object child in Nodes)
+                if (child is DRARINIXTreeNode)
+                    (child as DRARINIXTreeNode).CreateGLData(progress, shaderList, shader, ref renderData, color);
+        }
+
+        /// <summary>Drops the GL objects of the node's subtree; the document's RecreateGLData makes them again.</summary>
+        public void DeleteGLData()
+        {
+            if (OriginalDataObject != null)
+                OriginalDataObject.GLDataObject = null;
+            foreach (object child in Nodes)
+                if (child is DRARINIXTreeNode)
+                    (child as DRARINIXTreeNode).DeleteGLData();
+        }
     }
 
     /// <summary>

@@ -1803,6 +1803,28 @@ namespace DRARINIX.MelveTor
             return m_OrginalFileItemObject.GetColor();
         }
 
+        /// <summary>
+        /// The colour the node's design variant sets, else the document's own (GetColor); -1
+        /// channels when neither sets one. isVariantColor tells that the variant's was given.
+        /// </summary>
+        public DRARINIXColor GetDocumentOrVariantColor(ref bool isVariantColor)
+        {
+            string value = null;
+            UNITS unit;
+            VALUE_TYPE type;
+            if (variantObject != null)
+                variantObject.GetVariantProperty(PROPERTY.PROP_COLOR, out value, out unit, out type);
+            double[] rgb = string.IsNullOrEmpty(value) ? null : XMLUtil.GetDoublesForColorString(value);
+            isVariantColor = rgb != null;
+            if (rgb == null)
+                return GetColor();
+            DRARINIXColor color = new DRARINIXColor();
+            color.Red = rgb[0];
+            color.Green = rgb[1];
+            color.Blue = rgb[2];
+            return color;
+        }
+
         public void SetColor(DRARINIXColor color)
         {
             m_OrginalFileItemObject.SetColor(color);

@@ -13,7 +13,7 @@ namespace DRARINIX.CybeLor
     /// <summary>
     /// class represents nodeobject for PS
     /// </summary>
-    public class EntityItemObject: DRARINIXDataObjects, INodeDataObject
+    public class EntityItemObject: DRARINIXDataObjects, INodeDataObject, IDataObject
     {
 
         public EntityItemObject()
@@ -23,6 +23,9 @@ namespace DRARINIX.CybeLor
         }
 
         #region .NET PS members / properties
+
+        /// <summary>Set by the analysis tools while the document's GL data is recreated, so the body is meshed for analysis.</summary>
+        public bool NeedMeshForAnalysis { get; set; }
 
         int m_OriginalPStag  ;
 

@@ -145,14 +145,14 @@ namespace DRARINIX.Express3D
             ToolStripMenuItem file = new ToolStripMenuItem("&File");
             file.DropDownItems.Add("&New Assembly...", null, delegate { NewAssembly(); });
             file.DropDownItems.Add("&Open...", null, delegate { OpenFile(); });
-            file.DropDownItems.Add("&Search Files", null, delegate { CreateDocument(DOCUMENTTYPE.SEARCH, new object[] { "Search Files" }); });
-            file.DropDownItems.Add("&Batch Translation", null, delegate { CreateDocument(DOCUMENTTYPE.BATCH, null); });
+            file.DropDownItems.Add("&Search Files", null, delegate { OpenDocument(DOCUMENTTYPE.SEARCH, new object[] { "Search Files" }); });
+            file.DropDownItems.Add("&Batch Translation", null, delegate { OpenDocument(DOCUMENTTYPE.BATCH, null); });
             file.DropDownItems.Add("E&xit", null, delegate { Close(); });
             ToolStripMenuItem documents = new ToolStripMenuItem("&Documents");
-            documents.DropDownItems.Add("&Web Page", null, delegate { CreateDocument(DOCUMENTTYPE.BROWSER, new object[] { "about:blank" }); });
-            documents.DropDownItems.Add("&Help", null, delegate { CreateDocument(DOCUMENTTYPE.HELP, new object[] { GetApplicationHelpUrlPath(), "Help", false }); });
-            documents.DropDownItems.Add("S&upport", null, delegate { CreateDocument(DOCUMENTTYPE.SUPPORT, null); });
-            documents.DropDownItems.Add("&Publication", null, delegate { CreateDocument(DOCUMENTTYPE.ESPUBLISH, new object[] { "", DOCUMENTSTATE.NEW }); });
+            documents.DropDownItems.Add("&Web Page", null, delegate { OpenDocument(DOCUMENTTYPE.BROWSER, new object[] { "about:blank" }); });
+            documents.DropDownItems.Add("&Help", null, delegate { OpenDocument(DOCUMENTTYPE.HELP, new object[] { GetApplicationHelpUrlPath(), "Help", false }); });
+            documents.DropDownItems.Add("S&upport", null, delegate { OpenDocument(DOCUMENTTYPE.SUPPORT, null); });
+            documents.DropDownItems.Add("&Publication", null, delegate { OpenDocument(DOCUMENTTYPE.ESPUBLISH, new object[] { "", DOCUMENTSTATE.NEW }); });
             ToolStripMenuItem configure = new ToolStripMenuItem("&Configure");
             configure.DropDownItems.Add("&Settings...", null, delegate { ShowCustomSettingsUI("General", "General", false); });
             configure.DropDownItems.Add("&Diagnostics", null, delegate
@@ -345,26 +345,25 @@ namespace DRARINIX.Express3D
             get { return m_applicationMenu; }
         }
 
-        /// <summary>Creates the document that shows the file the processor has read.</summary>
+        /// <summary>
+        /// Creates the document that shows the file the processor has read, a child of this window
+        /// and prepared; the caller shows it with AddDocument (after giving it what it still needs).
+        /// </summary>
         public IDocument CreateDocument(IFileFormatProcessor fileFormat)
         {
             FileFormatBase format = fileFormat as FileFormatBase;
             bool largeAssembly = format != null && format.FileInformation != null && format.FileInformation.eDocType == DOCUMENTTYPE.LARGEASSEMBLY;
-            IDocument document = largeAssembly ? (IDocument)new LargeAssemblyDocument(fileFormat) : new Document(fileFormat);
-            AddDocument(document);
-            return document;
+            return Prepare(largeAssembly ? (IDocument)new LargeAssemblyDocument(fileFormat) : new Document(fileFormat));
         }
 
-        /// <summary>Creates a document of the type, with the parameters as its constructor's arguments.</summary>
+        /// <summary>Creates a document of the type, with the parameters as its constructor's arguments; null for a type it has no document for.</summary>
         public IDocument CreateDocument(short docType, object parameters)
         {
             Type type;
             if (!DocumentTypes.TryGetValue(docType, out type))
                 return null;
             object[] arguments = parameters as object[] ?? (parameters == null ? new object[0] : new[] { parameters });
-            IDocument document = (IDocument)Activator.CreateInstance(type, arguments);
-            AddDocument(document);
-            return document;
+            return Prepare((IDocument)Activator.CreateInstance(type, arguments));
         }
 
         public IDocument CreateDocument(short docType, string fileName, DOCUMENTSTATE docState)
@@ -372,18 +371,36 @@ namespace DRARINIX.Express3D
             return CreateDocument(docType, new object[] { fileName, docState });
         }
 
-        /// <summary>Makes the document a child of this window and shows it; a document that fails to prepare is closed.</summary>
+        /// <summary>Makes the document a child of this window and prepares it; null (and the document closed) when it cannot be.</summary>
+        private IDocument Prepare(IDocument document)
+        {
+            DocumentBase documentBase = (DocumentBase)document;
+            documentBase.MainApplication = this;
+            documentBase.MdiParent = this;
+            if (document.PreProcessDocument())
+                return document;
+            documentBase.Close();
+            return null;
+        }
+
+        /// <summary>Shows a created document and lists it until it closes; one that cannot show itself is closed.</summary>
         public void AddDocument(IDocument document)
         {
             DocumentBase documentBase = document as DocumentBase;
             if (documentBase == null || m_documents.Contains(document))
                 return;
-            documentBase.MainApplication = this;
-            documentBase.MdiParent = this;
             documentBase.FormClosed += delegate { m_documents.Remove(document); };
             m_documents.Add(document);
-            if (!document.PreProcessDocument() || !document.ShowDocument())
+            if (!document.ShowDocument())
                 documentBase.Close();
+        }
+
+        /// <summary>Creates a document of the type and shows it.</summary>
+        private void OpenDocument(short docType, object parameters)
+        {
+            IDocument document = CreateDocument(docType, parameters);
+            if (document != null)
+                AddDocument(document);
         }
 
         public void SetActiveDocument(IDocument document)
@@ -435,14 +452,15 @@ namespace DRARINIX.Express3D
                         format.Application = this;
                         format.DocumentState = DOCUMENTSTATE.OPEN;
                         format.DocumentMode = quickView ? DOCUMENTMODE.QUICKVIEWMODE : DOCUMENTMODE.MODELMODE;
-                        if (format.ProcessFile())
-                            CreateDocument(format);
+                        IDocument document = format.ProcessFile() ? CreateDocument(format) : null;
+                        if (document != null)
+                            AddDocument(document);
                         break;
                     case DOCUMENTTYPE.UNKNOWN:
                         GeneralUI.ActivateInfoMsgWnd(this, ApplicationName, "Open", Path.GetFileName(fileName) + " is not a supported file type.");
                         break;
                     default:
-                        CreateDocument(fileInfo.eDocType, fileName, DOCUMENTSTATE.OPEN);
+                        OpenDocument(fileInfo.eDocType, new object[] { fileName, DOCUMENTSTATE.OPEN });
                         break;
                 }
             }

@@ -281,6 +281,12 @@ namespace DRARINIX.EnSuiteUIUtility
         {
             if (name == null)
                 return null;
+            // A full path keeps its folder: only its file name is cleaned.
+            if (Path.IsPathRooted(name))
+            {
+                int cut = Math.Max(name.LastIndexOf('\\'), name.LastIndexOf('/'));
+                return name.Substring(0, cut + 1) + RemoveInvalidCharacters(name.Substring(cut + 1));
+            }
             foreach (char c in Path.GetInvalidFileNameChars())
                 name = name.Replace(c.ToString(), "");
             return name.Replace(":", "").Replace("\\", "").Replace("*", "").Replace("?", "");

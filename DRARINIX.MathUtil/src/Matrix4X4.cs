@@ -18,9 +18,14 @@ namespace DRARINIX.MathUtil
             return m;
         }
 
-        /// <summary>result = a x b; result may be a or b.</summary>
+        /// <summary>result = a x b; result may be a or b. A null operand reads as the identity: the
+        /// callers multiply a new assembly root's cumulative matrix, which stays null until its
+        /// display is built, by its components' local ones (explode, flatten assembly, multibody to
+        /// assembly).</summary>
         public static void Product(double[,] a, double[,] b, ref double[,] result)
         {
+            a = a ?? Identity();
+            b = b ?? Identity();
             double[,] r = new double[4, 4];
             for (int i = 0; i < 4; i++)
             {

@@ -2,7 +2,8 @@
 // translator DLL named per format: reading STEP, IGES, CATIA, NX, JT, ... into the IDataExchange
 // tree and writing them back). It can't be had and no served package does that work, so this plain
 // stand-in reads no CAD format: an import gives the file's root node (name, location, size, unit)
-// without geometry, a translation copies the input file to the output name, an export writes the
+// without geometry (but a Parasolid file's parts are received through the kernel stand-in, one
+// entity node each), a translation copies the input file to the output name, an export writes the
 // tree's node names and types as XML. It keeps the translator's rules the manager relies on: a
 // missing file fails, no selected entity type fails with -3015, progress goes through the callbacks.
 using System;
@@ -11,6 +12,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml;
 using DRARINIX.DraveTia;
+using PLMComponents.Parasolid.PK_.Unsafe;
 using UnifiedInterop;
 
 namespace Translator
@@ -44,6 +46,8 @@ namespace Translator
                 AddProperty(node, PROPERTY.LOCATION, Path.GetFullPath(inputFile));
                 AddProperty(node, PROPERTY.SIZE, new FileInfo(inputFile).Length.ToString());
                 root.SetUnit(unitName);
+                if (string.Compare(dllName, "EsPARASOLIDReader.dll", true) == 0)
+                    ReceiveParts(inputFile, exchange, node);
             }
             Report(status, null, 1, 1);
             return Success;
@@ -164,6 +168,28 @@ namespace Translator
             for (int i = 0; i < node.GetChildCount(); i++)
                 WriteNode(writer, node.GetChild(i));
             writer.WriteEndElement();
+        }
+
+        /// <summary>The Parasolid reader: the file's parts are received into the kernel's session, one entity node each.</summary>
+        static void ReceiveParts(string inputFile, IDataExchange exchange, ITreeNode root)
+        {
+            PART.receive_o_t receive = new PART.receive_o_t(true);
+            receive.transmit_format = inputFile.EndsWith("_b", StringComparison.OrdinalIgnoreCase) ? transmit_format_t.binary : transmit_format_t.text;
+            int n_parts = 0;
+            PART_t* parts = null;
+            PART.receive(inputFile, &receive, &n_parts, &parts);
+            for (int i = 0; i < n_parts; i++)
+            {
+                BODY.type_t type = BODY.type_t.empty;
+                BODY.ask_type(parts[i].Value, &type);
+                bool isProcessed = false;
+                fixed (sbyte* name = Bytes("Body" + (i + 1)))
+                {
+                    IEntityItemNode entity = exchange.CreateNewNode(root, NODETYPE.ESDATA, name, ref isProcessed) as IEntityItemNode;
+                    entity.SetEsDataSubtype(type == BODY.type_t.solid ? ESDATASUBTYPE.Solids : type == BODY.type_t.sheet ? ESDATASUBTYPE.Sheets : type == BODY.type_t.wire ? ESDATASUBTYPE.Curves : ESDATASUBTYPE.Points);
+                    entity.AddEntity((uint)parts[i].Value);
+                }
+            }
         }
 
         static void AddProperty(ITreeNode node, PROPERTY property, string value)

@@ -101,7 +101,7 @@ static class Driver
         TestShell shell = new TestShell();
         shell.Show();
         string inputFile;
-        if (args[1] != ""step"")
+        if (args[1] != ""step"" && args[1] != ""cloud"")
         {
             // A new ES3D assembly (as New does), packed into an .ES3D project file.
             inputFile = Path.Combine(folder, ""frame.ES3D"");
@@ -112,6 +112,12 @@ static class Driver
             newFormat.ProcessNewEs3DFile(ref newDocument);
             DocFileManager.SaveAsProjectFile(inputFile, newFormat.GetExchangeObject().xmlmanager.GetDocumentFolderPath());
             ((Form)newDocument).Dispose();
+        }
+        else if (args[1] == ""cloud"")
+        {
+            // A point cloud: one point a line, x y z.
+            inputFile = Path.Combine(folder, ""scan.xyz"");
+            File.WriteAllText(inputFile, ""0 0 0\n10 0 0\n0 10 0\n0 0 10\n"");
         }
         else
         {
@@ -129,6 +135,13 @@ static class Driver
         Application.DoEvents();
         FileItemNode root = (FileItemNode)document.GetTree().Nodes[0];
         Console.WriteLine(string.Join(""|"", new object[] { document.Visible, document.MdiParent == shell, document.GetDocumentType() == DOCUMENTTYPE.CAD3D, root.Text, root.IsAssembly }));
+        if (args[1] == ""cloud"")
+        {
+            PointcloudItemNode cloud = (PointcloudItemNode)root.Nodes[0];
+            uint points = 0;
+            cloud.GetPointCloudCount(ref points);
+            Console.WriteLine(string.Join(""|"", new object[] { cloud.Text, points }));
+        }
         if (args[1] == ""save"")
         {
             // The view saved as an image, and the document saved as another ES3D project.
@@ -244,6 +257,17 @@ static class Driver
             string[] output = RunDriver(folder, "save");
 
             Assert.Equal(new[] { "True", "True|True|True|frame|True", "True|True|True" }, output.Select(line => line.Trim()).ToArray());
+        }
+
+        // A point cloud opens as a 3D document: a file node holding the cloud with its points.
+        [Fact]
+        public void APointCloud_OpensWithItsPoints()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "cloud-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string[] output = RunDriver(folder, "cloud");
+
+            Assert.Equal(new[] { "True", "True|True|True|scan.xyz|False", "Pointcloud1|4" }, output.Select(line => line.Trim()).ToArray());
         }
     }
 }

@@ -6,6 +6,7 @@ using DRARINIX.CADDocuments;
 using DRARINIX.CADDocuments.FileAssociation;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
+using Infragistics.Win.UltraWinListView;
 using Xunit;
 
 namespace Tests.CADDocuments
@@ -49,6 +50,46 @@ namespace Tests.CADDocuments
             {
                 CADSettings.m_CADSettings.units.defaultUnitIdx = unit;
                 CADSettings.m_CADSettings.units.decimalPoint = decimals;
+                if (before != null)
+                    File.WriteAllBytes(file, before);
+                else
+                    File.Delete(file);
+            }
+        }
+
+        // The Load settings page: the entity types checked go into the load settings (and so into
+        // what the translator is asked to read).
+        [Fact]
+        public void TheLoadPage_SavesTheEntityTypesToRead()
+        {
+            string file = SettingsFile.GetPath("LoadSettings.xml");
+            byte[] before = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            bool solids = LoadSettings.m_LoadSettings.loadCADSettings.Solids, facets = LoadSettings.m_LoadSettings.loadCADSettings.Facets;
+            try
+            {
+                LoadSettingsUI page = new LoadSettingsUI("Express3D");
+                Assert.Single(page.GetSettingsPages());
+                UltraListView options = (UltraListView)typeof(LoadSettingsUI).GetField("ProcessOptionsListView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+                for (int i = 0; i < options.Items.Count; i++)
+                {
+                    if ((string)options.Items[i].Key == "Solids")
+                        options.Items[i].CheckState = System.Windows.Forms.CheckState.Unchecked;
+                    if ((string)options.Items[i].Key == "Facets")
+                        options.Items[i].CheckState = System.Windows.Forms.CheckState.Checked;
+                }
+                Assert.True(page.SaveValues());
+
+                Assert.False(LoadSettings.m_LoadSettings.loadCADSettings.Solids);
+                Assert.True(LoadSettings.m_LoadSettings.loadCADSettings.Facets);
+                LoadSettings stored = SettingsFile.Load<LoadSettings>("LoadSettings.xml");
+                Assert.False(stored.loadCADSettings.Solids);
+                Assert.True(stored.loadCADSettings.Facets);
+                page.Dispose();
+            }
+            finally
+            {
+                LoadSettings.m_LoadSettings.loadCADSettings.Solids = solids;
+                LoadSettings.m_LoadSettings.loadCADSettings.Facets = facets;
                 if (before != null)
                     File.WriteAllBytes(file, before);
                 else

@@ -20,6 +20,7 @@ using System.Windows.Forms;
 using DRARINIX.CADDocuments;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
+using System.Reflection;
 using Infragistics.Win.UltraWinToolbars;
 
     // The part of the application shell a document uses: an MDI window that creates, prepares,
@@ -47,28 +48,37 @@ using Infragistics.Win.UltraWinToolbars;
         public bool GetWorkOfflineStatus() { return false; }
         public bool GetKeyStrings(ref string[] keyStrings) { return false; }
 
+        // A document is made and prepared (its tree and exchange object); the caller fills it (a
+        // tool sets its new tree as ChildNode) and adds it, which shows it.
         public IDocument CreateDocument(IFileFormatProcessor fileFormat)
         {
-            IDocument document = new Document(fileFormat);
-            AddDocument(document);
-            return document;
+            return Prepared(new Document(fileFormat));
         }
 
-        // The tool adds the document it has made (here the BOM document, from the 3D document).
         public IDocument CreateDocument(short docType, object parameters)
         {
-            return docType == DOCUMENTTYPE.BILLOFMATERIALS ? new BOMDocument((CADDocumentBase)((object[])parameters)[0]) : null;
+            return docType == DOCUMENTTYPE.BILLOFMATERIALS ? Prepared(new BOMDocument((CADDocumentBase)((object[])parameters)[0])) : null;
+        }
+
+        private IDocument Prepared(IDocument document)
+        {
+            DocumentBase form = (DocumentBase)document;
+            form.MainApplication = this;
+            form.MdiParent = this;
+            if (document.PreProcessDocument())
+                return document;
+            form.Close();
+            return null;
         }
         public IDocument CreateDocument(short docType, string fileName, DOCUMENTSTATE docState) { return null; }
 
         public void AddDocument(IDocument document)
         {
-            DocumentBase form = (DocumentBase)document;
-            form.MainApplication = this;
-            form.MdiParent = this;
+            if (m_documents.Contains(document))
+                return;
             m_documents.Add(document);
-            if (!document.PreProcessDocument() || !document.ShowDocument())
-                form.Close();
+            if (!document.ShowDocument())
+                ((Form)document).Close();
         }
 
         public void SetActiveDocument(IDocument document) { ((Form)document).Activate(); }
@@ -113,6 +123,7 @@ static class Driver
         format.Owner = shell;
         format.ProcessFile();
         Document document = (Document)shell.CreateDocument(format);
+        shell.AddDocument(document);
         Application.DoEvents();
         // Two components in the assembly.
         FileItemNode root = (FileItemNode)document.GetTree().Nodes[0];
@@ -137,11 +148,34 @@ static class Driver
                 document.ProcessFeature(Path.Combine(Application.StartupPath, profile.GetAssemblyDll(id)), profile.GetAssemblyName(id), new ButtonTool(args[i]), null);
                 Application.DoEvents();
                 result = (document.ActiveFeature == null ? ""ended"" : document.ActiveFeature.GetType().Name) + "" "" + shell.GetDocumentsList().Count;
+                if (args[i] == ""Annotations"")
+                {
+                    // A note typed at a picked point and placed with OK becomes a note PMI of the model.
+                    object annotations = document.ActiveFeature;
+                    BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+                    annotations.GetType().GetField(""m_sNoteString"", any).SetValue(annotations, ""Note 1"");
+                    annotations.GetType().GetField(""m_dLeaderStartPoint"", any).SetValue(annotations, new double[] { 0.01, 0.02, 0.0 });
+                    annotations.GetType().GetField(""m_bIsLeader"", any).SetValue(annotations, false);
+                    annotations.GetType().GetMethod(""CreateSelectedAnnotationNode"", any).Invoke(annotations, null);
+                    foreach (object node in root.Nodes)
+                        if (node is PMIItemNode)
+                            result += "" "" + ((PMIItemNode)node).GetEsDataSubType() + "" "" + ((PMIItemNode)node).Text + "" '"" + FirstLine((PMIItemNode)node) + ""'"";
+                }
+                if (args[i] == ""Explode"")
+                {
+                    // The exploded copy: a document of its own with the assembly's components.
+                    CADDocumentBase exploded = (CADDocumentBase)shell.GetDocumentsList()[shell.GetDocumentsList().Count - 1];
+                    TreeNode copyRoot = exploded.GetTree().Nodes[0];
+                    result += "" "" + exploded.Text + "":"";
+                    foreach (TreeNode node in copyRoot.Nodes)
+                        result += "" "" + node.Text;
+                }
                 document.ResetFeature();
             }
             catch (Exception e)
             {
-                result = e.GetType().Name + "" "" + e.Message;
+                Exception cause = e.InnerException ?? e;
+                result = cause.GetType().Name + "" "" + cause.Message + "" "" + cause.StackTrace;
             }
             Console.WriteLine(args[i] + "": "" + result);
         }
@@ -149,22 +183,37 @@ static class Driver
         shell.Close();
         return 0;
     }
+
+    // The first text line of a note PMI's data.
+    static unsafe string FirstLine(PMIItemNode node)
+    {
+        UnifiedInterop.DRARINIXGenericPMIAnnotation data = node.GetPMIAnnotationData();
+        if (data.CCEPMI_NoTextLineCollection == 0 || data.CCEPMI_TextLineCollection[0].CCEPMIText_NoLInes == 0)
+            return string.Empty;
+        UnifiedInterop.USERSTRING text = data.CCEPMI_TextLineCollection[0].CCEPMIText_DataInLineCollection[0].CCEPMIText_StringCollection[0].DRARINIX_PMIText_UserDataCollection;
+        string line = string.Empty;
+        for (int i = 0; i < text.Length; i++)
+            line += (char)text.StringData[i].Character;
+        return line;
+    }
 }
 ";
 
         // Each assembly, annotation and coordinate-system tool with a panel starts in a 3D document
         // on an ES3D assembly of two components (its panel shown, the document's feature) and
-        // ends; the BOM tool opens the assembly's BOM document beside it.
+        // ends; the BOM tool opens the assembly's BOM document beside it and explode its exploded
+        // copy; a note placed with the annotation tool becomes an annotation PMI under the model's
+        // root.
         [Fact]
         public void EachToolStartsInAnAssemblyDocumentAndEnds()
         {
             string[] tools = { "Annotations", "Create Coordinate System", "Flatten Assembly", "Multibody to Assembly", "Insert Component",
-                "Move Component", "Assembly Relations", "Cope And Drag", "BOM" };
+                "Move Component", "Assembly Relations", "Cope And Drag", "BOM", "Explode" };
             string folder = Path.Combine(Path.GetTempPath(), "tools-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string binFolder = AppDomain.CurrentDomain.BaseDirectory;
             string exe = Path.Combine(binFolder, "TalviNixToolsDriver.exe");
-            CompilerParameters parameters = new CompilerParameters { GenerateExecutable = true, OutputAssembly = exe };
+            CompilerParameters parameters = new CompilerParameters { GenerateExecutable = true, OutputAssembly = exe, CompilerOptions = "/unsafe" };
             foreach (string dll in new[] { "CADDocuments", "MelveTor", "UnifiedInterop", "Infragistics", "DRARINIX.EnSuiteUIUtility", "DRARINIX.MathUtil", "LorlaLio", "DisplayComponent", "DraveTia" })
                 parameters.ReferencedAssemblies.Add(Path.Combine(binFolder, dll + ".dll"));
             parameters.ReferencedAssemblies.AddRange(new[] { "System.dll", "System.Xml.dll", "System.Drawing.dll", "System.Windows.Forms.dll" });
@@ -187,10 +236,13 @@ static class Driver
 
             Assert.Equal(new[]
             {
-                "Annotations: DRARINIXAnnotations 1", "Create Coordinate System: CreateCSys 1", "Flatten Assembly: DRARINIXFlattenAssembly 1",
+                "Annotations: DRARINIXAnnotations 1 DRARINIX_DATASUBTYPE_ANNOTATION Annotation 'Note 1'", "Create Coordinate System: CreateCSys 1", "Flatten Assembly: DRARINIXFlattenAssembly 1",
                 "Multibody to Assembly: DRARINIXMultibodyToAssembly 1", "Insert Component: InsertComponent 1", "Move Component: DRARINIXAssemTransformations 1",
-                "Assembly Relations: DRARINIXAssemblyRelations 1", "Cope And Drag: CopeAndDrag 1", "BOM: CCEBOM 2"
-            }, output.Trim().Split('\n').Select(line => line.Trim()).ToArray());
+                "Assembly Relations: DRARINIXAssemblyRelations 1", "Cope And Drag: CopeAndDrag 1", "BOM: CCEBOM 2",
+                "Explode: DRARINIXExplode 3 frame_Exploded.ES3D: Bolt.stp Nut.stp WCS Annotation"
+            }, output.Trim().Split('\n').Select(line => line.Trim())
+                // Mono's own messages (a paint error of a toolbar without height) left out.
+                .Where(line => tools.Any(tool => line.StartsWith(tool + ": "))).ToArray());
         }
     }
 }

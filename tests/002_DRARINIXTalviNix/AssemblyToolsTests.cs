@@ -26,8 +26,8 @@ namespace Tests.TalviNix
 
             IFeatureUI feature = ApplicationFeature.CreateFeature(dll, profile.GetAssemblyName(id), null);
 
-            Control panel = Assert.IsAssignableFrom<CADFeatureBase>(feature);
-            Assert.True(CountControls(panel) > 6);
+            using (Control panel = Assert.IsAssignableFrom<CADFeatureBase>(feature))
+                Assert.True(CountControls(panel) > 6);
         }
 
         private static int CountControls(Control control)

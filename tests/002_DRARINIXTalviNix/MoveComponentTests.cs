@@ -32,10 +32,18 @@ namespace Tests.TalviNix
             return node;
         }
 
-        // The tool's rules need no panel: the object is made without running its constructor.
+        // The tool's rules need no panel: the object is made without running its constructor (and
+        // without the finalizer, which would dispose what was never made).
+        static T Bare<T>()
+        {
+            object bare = FormatterServices.GetUninitializedObject(typeof(T));
+            GC.SuppressFinalize(bare);
+            return (T)bare;
+        }
+
         static DRARINIXAssemTransformations Tool()
         {
-            return (DRARINIXAssemTransformations)FormatterServices.GetUninitializedObject(typeof(DRARINIXAssemTransformations));
+            return Bare<DRARINIXAssemTransformations>();
         }
 
         static object[] Call(object tool, string method, params object[] args)
@@ -70,7 +78,7 @@ namespace Tests.TalviNix
         {
             DRARINIXAssemTransformations tool = Tool();
             // A document showing millimetres: the typed displacement is divided by 1000.
-            tool.Document = (Document)FormatterServices.GetUninitializedObject(typeof(Document));
+            tool.Document = Bare<Document>();
             RefCoordSysNode csys = CSys(new double[] { 1, 0, 0 }, new double[] { 0, 0, 1 }, new double[] { 0, 1, 0 });
             Type displacementType = typeof(DRARINIXAssemTransformations).GetNestedType("DisplacementVector", BindingFlags.NonPublic);
             object displacement = Activator.CreateInstance(displacementType);

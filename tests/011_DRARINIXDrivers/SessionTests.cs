@@ -19,6 +19,8 @@ namespace Tests.Drivers
         public SessionTests()
         {
             Directory.CreateDirectory(dir);
+            // A document or the main window of an earlier test may hold the process's session.
+            ParasolidKernel.StopSession();
             Assert.True(session.Start());
         }
 

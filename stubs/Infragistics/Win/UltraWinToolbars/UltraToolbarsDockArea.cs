@@ -65,6 +65,8 @@ namespace Infragistics.Win.UltraWinToolbars
                 Controls.Add(strip);
                 if (ribbonShown)
                     Height += strip.PreferredSize.Height;
+                else if (Dock == DockStyle.Top || Dock == DockStyle.Bottom)
+                    Height = strip.PreferredSize.Height;
                 toolbar.Width = strip.PreferredSize.Width;
                 toolbar.Height = strip.PreferredSize.Height;
                 foreach (ToolStripItem item in strip.Items)
