@@ -82,5 +82,48 @@ namespace Tests.Express3D
             }
             Assert.Equal(new[] { false, true }, enabled);
         }
+
+        // Each menu item reaches its screen: the documents open in the window, the settings
+        // dialog and the diagnostics wizard show.
+        [Theory]
+        [InlineData("&Search Files", DOCUMENTTYPE.SEARCH)]
+        [InlineData("&Batch Translation", DOCUMENTTYPE.BATCH)]
+        [InlineData("&Web Page", DOCUMENTTYPE.BROWSER)]
+        [InlineData("&Help", DOCUMENTTYPE.HELP)]
+        [InlineData("S&upport", DOCUMENTTYPE.SUPPORT)]
+        [InlineData("&Publication", DOCUMENTTYPE.ESPUBLISH)]
+        [InlineData("&Settings...", DOCUMENTTYPE.UNKNOWN)]
+        [InlineData("&Diagnostics", DOCUMENTTYPE.UNKNOWN)]
+        public void MenuItemOpensItsScreen(string item, short documentType)
+        {
+            var window = new Express3DClass(new string[0]);
+            var screens = new List<string>();
+            var documents = new List<short>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != window && !(f is DocumentBase)).ToList())
+                {
+                    screens.Add(form.Text);
+                    form.Close();
+                }
+            };
+            window.Shown += (s, e) =>
+            {
+                screens.Clear();
+                window.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == item).PerformClick();
+                screens.AddRange(Application.OpenForms.Cast<Form>().Where(f => f != window && !(f is DocumentBase)).Select(f => f.Text));
+                documents.AddRange(window.GetDocumentsList().Cast<IDocument>().Select(d => d.GetDocumentType()));
+                window.BeginInvoke(new MethodInvoker(window.Close));
+            };
+            timer.Start();
+            Application.Run(window);
+            timer.Dispose();
+
+            if (documentType == DOCUMENTTYPE.UNKNOWN)
+                Assert.Contains(item.Trim('&', '.') == "Settings" ? "Settings" : "Express3D", screens);
+            else
+                Assert.Equal(new[] { documentType }, documents);
+        }
     }
 }
