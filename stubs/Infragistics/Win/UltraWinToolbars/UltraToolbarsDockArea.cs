@@ -47,7 +47,9 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>Rebuilds the tool strips of the toolbars docked at this side.</summary>
         internal void Build()
         {
-            Controls.Clear();
+            // The strips shown before are disposed, not left to the finalizer.
+            while (Controls.Count > 0)
+                Controls[0].Dispose();
             if (toolbarsManager == null)
                 return;
             bool ribbonShown = dockedPosition == DockedPosition.Top && toolbarsManager.Ribbon.Visible;
