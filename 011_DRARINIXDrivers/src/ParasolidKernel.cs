@@ -1,3 +1,4 @@
+using System;
 namespace DRARINIX.Drivers
 {
     /// <summary>
@@ -30,6 +31,8 @@ namespace DRARINIX.Drivers
             if (s_session != null)
             {
                 s_session.Stop();
+                // Stopped now: its finalizer would stop the kernel session running then.
+                GC.SuppressFinalize(s_session);
                 s_session = null;
             }
         }
