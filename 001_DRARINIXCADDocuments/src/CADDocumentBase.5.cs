@@ -419,7 +419,11 @@ namespace DRARINIX.CADDocuments
             if (node == null)
                 return;
             if (GetNodeDataSubtype(node) == subtype && (node.ISVISIBILE != 0) != show)
+            {
                 node.OnInvokeShowOrHideMenuItem(show, false);
+                // The tree's show and hide leave the node types they do not list (a coordinate system) as they were.
+                node.ISVISIBILE = show ? (short)-1 : (short)0;
+            }
             foreach (UltraTreeNode child in node.Nodes)
                 ChangeVisibilityStatus(subtype, child as DRARINIXTreeNode, show);
         }

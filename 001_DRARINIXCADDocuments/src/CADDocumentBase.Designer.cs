@@ -266,6 +266,7 @@ namespace DRARINIX.CADDocuments
             // splitContainer2: tree | display
             //
             this.splitContainer2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainer2.Size = new System.Drawing.Size(900, 600);
             this.splitContainer2.SplitterDistance = 202;
             this.splitContainer2.SplitterWidth = 3;
             this.splitContainer2.Panel1.Controls.Add(this.modelTreePanelContainer);

@@ -105,12 +105,16 @@ namespace DRARINIX.TalviNix
             this.insertToGroupBox.Controls.Add(this.ccecompmovecsyscompnameComboBox);
             this.drarinixMoveCompSourceCSysPickCtrl.Dock = DockStyle.Top;
             this.drarinixMoveCompSourceCSysPickCtrl.Name = "drarinixMoveCompSourceCSysPickCtrl";
+            this.drarinixMoveCompSourceCSysPickCtrl.ControlOption = DRARINIXPickCtrl.CONTROL_OPTION.C_SYS;
+            this.drarinixMoveCompSourceCSysPickCtrl.Tag = "Source C_Sys";
             this.drarinixMoveCompSourceCSysPickCtrl.Label_Text = "Source C-Sys";
             this.drarinixMoveCompSourceCSysPickCtrl.Null_Text = "Select Source C-Sys";
             this.drarinixMoveCompSourceCSysPickCtrl.FocusInfoEvent += new DRARINIXPickCtrl.FocusInfoEventHandler(this.FocusInfoEvent);
             this.drarinixMoveCompSourceCSysPickCtrl.PickCtrlOnDataClearEvent += new DRARINIXPickCtrl.PickCtrlDataCleared(this.PickCtrl_PickCtrlOnDataClearEvent);
             this.drarinixMoveCompDestinationCSysPickCtrl.Dock = DockStyle.Top;
             this.drarinixMoveCompDestinationCSysPickCtrl.Name = "drarinixMoveCompDestinationCSysPickCtrl";
+            this.drarinixMoveCompDestinationCSysPickCtrl.ControlOption = DRARINIXPickCtrl.CONTROL_OPTION.C_SYS;
+            this.drarinixMoveCompDestinationCSysPickCtrl.Tag = "Destination C-Sys";
             this.drarinixMoveCompDestinationCSysPickCtrl.Label_Text = "Destination C-Sys";
             this.drarinixMoveCompDestinationCSysPickCtrl.Null_Text = "Select Destination C-Sys";
             this.drarinixMoveCompDestinationCSysPickCtrl.FocusInfoEvent += new DRARINIXPickCtrl.FocusInfoEventHandler(this.FocusInfoEvent);
@@ -139,6 +143,8 @@ namespace DRARINIX.TalviNix
             this.drarinixGroupBox2.Controls.Add(this.ccecomptransfcompnameComboBox);
             this.drarinixAboutCSysPickCtrl.Dock = DockStyle.Top;
             this.drarinixAboutCSysPickCtrl.Name = "drarinixAboutCSysPickCtrl";
+            this.drarinixAboutCSysPickCtrl.ControlOption = DRARINIXPickCtrl.CONTROL_OPTION.C_SYS;
+            this.drarinixAboutCSysPickCtrl.Tag = "About C-Sys";
             this.drarinixAboutCSysPickCtrl.Label_Text = "C-Sys";
             this.drarinixAboutCSysPickCtrl.Null_Text = "Select  C-Sys";
             this.drarinixAboutCSysPickCtrl.FocusInfoEvent += new DRARINIXPickCtrl.FocusInfoEventHandler(this.FocusInfoEvent);
@@ -196,6 +202,7 @@ namespace DRARINIX.TalviNix
             this.drarinixGroupBox1.Controls.Add(this.ccecompInSpecDircompnameComboBox);
             this.MoveCompSpecDirDirectionCtrl.Dock = DockStyle.Top;
             this.MoveCompSpecDirDirectionCtrl.Name = "MoveCompSpecDirDirectionCtrl";
+            this.MoveCompSpecDirDirectionCtrl.Tag = "X Direction";
             this.MoveCompSpecDirDirectionCtrl.Label_Text = "Direction";
             this.MoveCompSpecDirDirectionCtrl.FocusInfoEvent += new DRARINIXDirectionCtrl.FocusInfoEventHandler(this.MoveCompSpecDirDirectionCtrl_FocusInfoEvent);
             this.MoveCompSpecDirDirectionCtrl.FlipEvent += new System.EventHandler(this.MoveCompSpecDirDirectionCtrl_FlipEvent);

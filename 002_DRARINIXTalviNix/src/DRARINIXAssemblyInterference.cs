@@ -1034,7 +1034,7 @@ namespace DRARINIX.TalviNix
                     EntityItemNode body = pair.Key as EntityItemNode;
                     // Unlike GetSolidBodies, the distance check also accepts sheet bodies of this
                     // subtype, so components made only of sheets can still be listed by distance.
-                    if (body.GetEsDataSubtype() == ESDATASUBTYPE.SOLID_BODY || body.GetEsDataSubtype() == ESDATASUBTYPE.SHEET_BODY_SEE)
+                    if (body.GetEsDataSubtype() == ESDATASUBTYPE.Solids || body.GetEsDataSubtype() == ESDATASUBTYPE.Sheets)
                     {
                         bool bTransformedBody = false;
                         int nBodyTag = body.GetTransformedBodyTag(ref bTransformedBody);
@@ -1548,7 +1548,7 @@ namespace DRARINIX.TalviNix
                 foreach (KeyValuePair<DRARINIXTreeNode, NODETYPE> pair in Bodies)
                 {
                     EntityItemNode body = pair.Key as EntityItemNode;
-                    if (body.GetEsDataSubtype() == ESDATASUBTYPE.SOLID_BODY)
+                    if (body.GetEsDataSubtype() == ESDATASUBTYPE.Solids)
                     {
                         bool bTransformedBody = false;
                         int nBodyTag = body.GetTransformedBodyTag(ref bTransformedBody);

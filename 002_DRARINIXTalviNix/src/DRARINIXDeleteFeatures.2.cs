@@ -270,7 +270,7 @@ namespace DRARINIX.TalviNix
                 EntityItemNode bodyNode = enumerator.Current.Key as EntityItemNode;
                 // Only solid bodies are mapped, so faces on other body subtypes are never flagged
                 // as modified or re-tessellated.
-                if (bodyNode.GetEsDataSubtype() == ESDATASUBTYPE.enSub_Solid)
+                if (bodyNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids)
                 {
                     // Keyed by the original body id, so later lookups through GetParentBody must
                     // yield that same id or the body is skipped. Add throws if two tree nodes

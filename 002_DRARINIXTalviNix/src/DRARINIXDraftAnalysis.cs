@@ -30,7 +30,7 @@ namespace DRARINIX.TalviNix
     /// DRARINIX Draft Analysis Tool.
     /// This is the code behind for the DRARINIX Draft Analysis Feature Tool dialog.
     /// </summary>
-    public partial class DRARINIXDraftAnalysis : CADFeatureBase, IFeatureUI, ITreeEvents
+    public partial class DRARINIXDraftAnalysis : CADFeatureBase, IFeatureUI, ICADFeature, ITreeEvents
     {
         private MouseFocusInfo mFocusInfo;
 
@@ -336,8 +336,8 @@ namespace DRARINIX.TalviNix
 
                 EntityItemNode tempNode = enm.Current.Key as EntityItemNode;
 
-                if (((tempNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEET) ||
-                   (tempNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLID)))
+                if (((tempNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets) ||
+                   (tempNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)))
                 {
                     selectionList.Add(tempNode);
                 }
@@ -705,8 +705,8 @@ namespace DRARINIX.TalviNix
                     // solid survive the filter.
                     if (node != null)
                         if (Convert.ToInt32(choice.First) == node.GetOriginalBody())
-                            if (node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEET ||
-                                node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLID)
+                            if (node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets ||
+                                node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)
                                 enabledList.Add(pickedents[i]);
                 }
 
@@ -894,8 +894,8 @@ namespace DRARINIX.TalviNix
                     {
                         m_SelectedEntity = smtNode as EntityItemNode;
 
-                        if (m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEET ||
-                            m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLID)
+                        if (m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets ||
+                            m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)
                         {
                             bodyPickCtrl.SetPickedEntity(m_SelectedEntity);
                             isEntitySelected = true;

@@ -399,7 +399,7 @@ namespace DRARINIX.TalviNix
             // ref id, and 0 means no result was written.
             PsUtility.TransformBody(dCumTransf, eNode.GetOriginalBody(), 0.01, ref enoodyId);
 
-            if (eNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ES_ES_SOLIDBODY)
+            if (eNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)
             {
                 if (SolidBodies == null)
                     SolidBodies = new List<int>();
@@ -407,7 +407,7 @@ namespace DRARINIX.TalviNix
                 SolidBodies.Add(enoodyId);
             }
 
-            else if (eNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ES_ES_SHEETBODY)
+            else if (eNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets)
             {
                 if (SheetBodies == null)
                     SheetBodies = new List<int>();

@@ -1286,7 +1286,7 @@ namespace DRARINIX.TalviNix
                 //Rejecting GTK/CAT footprint data and take geom only
                 if (String.IsNullOrEmpty(entityNode.Tag as string) || String.Compare(entityNode.Tag as string, "ES_gen_footprint") != 0)
                 {
-                    if (entityNode.GetEsDataSubtype() == ESDATASUBTYPE.Parasolid_Subtype || entityNode.GetEsDataSubtype() == ESDATASUBTYPE.Parasolid_OverAllBounding_Subtype)
+                    if (entityNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids || entityNode.GetEsDataSubtype() == ESDATASUBTYPE.Parasolid_OverAllBounding_Subtype)
                     {
                         bool isDataTransformed = false;
                         // Transformed bodies are temporary copies; they are recorded in

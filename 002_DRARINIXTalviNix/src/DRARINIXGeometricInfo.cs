@@ -2051,7 +2051,7 @@ namespace DRARINIX.TalviNix
 
             // Only nodes with the ESENTITY_SUBTYPE subtype count as solids under the "Solids Only"
             // filter.
-            if (EntitySubType == ESDATASUBTYPE.ESENTITY_SUBTYPE)
+            if (EntitySubType == ESDATASUBTYPE.Entities)
             {
                 return true;
             }

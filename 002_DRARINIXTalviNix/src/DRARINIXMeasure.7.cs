@@ -29,8 +29,8 @@ namespace DRARINIX.TalviNix
     {
         /// <summary>
         /// Filters the caller's pick list in place for the current sub option. In edge mode, file
-        /// nodes go through PickValidateForEntityNode, and tessellation picks are kept only when
-        /// they are line, arc or offset-arc edges. In mass mode, file nodes go through
+        /// and entity (body) nodes go through PickValidateForEntityNode, and tessellation picks
+        /// are kept only when they are line, arc or offset-arc edges. In mass mode, they go through
         /// PickValidateForEntityNodeMass, and tessellation picks are kept only when they are faces.
         /// Every other mode keeps all picks. In edge and mass mode, other node types are dropped.
         /// </summary>
@@ -46,7 +46,7 @@ namespace DRARINIX.TalviNix
                 {
                     DRARINIXTreeNode node = ppEnt.Second as DRARINIXTreeNode;
                     NODETYPE nodeType = node.GetNodeType();
-                    if (nodeType == NODETYPE.FILE)
+                    if (nodeType == NODETYPE.FILE || nodeType == NODETYPE.ENTITY)
                     {
                         PickValidateForEntityNode(id, (Pair)pickedents[pickItExp], ref filteredPickEnt);
                     }
@@ -80,7 +80,7 @@ namespace DRARINIX.TalviNix
                 {
                     DRARINIXTreeNode node = ppEnt.Second as DRARINIXTreeNode;
                     NODETYPE nodeType = node.GetNodeType();
-                    if (nodeType == NODETYPE.FILE)
+                    if (nodeType == NODETYPE.FILE || nodeType == NODETYPE.ENTITY)
                     {
                         PickValidateForEntityNodeMass(id, node, (Pair)pickedents[pickItExp], ref filteredPickEnt);
                     }

@@ -1463,8 +1463,8 @@ namespace DRARINIX.TalviNix
             {
                 EntityItemNode entityNode = listEnumerator.Current.Key as EntityItemNode;
                 if (entityNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ES_DATASUBTYPE_IDENTITIY
-                    || entityNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ES_DATASUBTYPE_BODY
-                    || entityNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ES_DATASUBTYPE_INVALID)
+                    || entityNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids
+                    || entityNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Not_Defined)
                 {
                     entityList.Add(entityNode);
                 }

@@ -259,7 +259,7 @@ namespace DRARINIX.TalviNix
 										// An edge of a solid body is replaced by its owning body,
 										// so picking an edge selects the whole solid. Edges of
 										// other bodies are dropped.
-										if (entityNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLIDBODY)
+										if (entityNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)
 										{
 											newValidate.Add(new Pair(entityNode.GetOriginalBody(), entityNode));
 										}
@@ -331,7 +331,7 @@ namespace DRARINIX.TalviNix
 							// selected Node is body or face
 							switch (nodeDataSubType)
 							{
-								case UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLIDBODY:
+								case UnifiedInterop.ESDATASUBTYPE.Solids:
 									{
 										result = AddToListView(selectedPair);
 										if (result)
@@ -350,7 +350,7 @@ namespace DRARINIX.TalviNix
 										}
 									} break;
 		
-								case UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEETBODY:
+								case UnifiedInterop.ESDATASUBTYPE.Sheets:
 								case UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_WIREBODY:
 									{
 										
@@ -955,7 +955,7 @@ namespace DRARINIX.TalviNix
 
             // This should be called only for faces and edges. But not for bodies
             // This check is added as it crashes occassionsally where BODY also comes to this point
-            if (entNode.GetEsDataSubtype() != UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLIDBODY)
+            if (entNode.GetEsDataSubtype() != UnifiedInterop.ESDATASUBTYPE.Solids)
             {
                 System.Drawing.Color entityColor = default(System.Drawing.Color);
                 if (DRARINIX.Drivers.PsUtility.GetEntityColor(EntityID, ref entityColor))

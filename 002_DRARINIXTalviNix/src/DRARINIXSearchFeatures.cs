@@ -815,7 +815,7 @@ namespace DRARINIX.TalviNix
                 EntityItemNode entityItemNode = enumerator.Current.Key as EntityItemNode;
                 // Only nodes of body subtype are kept, which leaves out graphic objects and other
                 // entity nodes.
-                if (entityItemNode.GetEsDataSubtype() == ESDATASUBTYPE.ESDATASUBTYPE_BODY)
+                if (entityItemNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids)
                 {
                     //Real body
                     selBodyList.Add(entityItemNode);

@@ -155,7 +155,7 @@ namespace DRARINIX.TalviNix
                         case UnifiedInterop.NODETYPE.PMI:
                             {
                                 UnifiedInterop.ESDATASUBTYPE estype = ((DRARINIX.MelveTor.PMIItemNode)treenodepair.Second).GetEsDataSubType();
-                                if (estype == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_TEXT || estype == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_GEOM)
+                                if (estype == UnifiedInterop.ESDATASUBTYPE.AnnotationNote || estype == UnifiedInterop.ESDATASUBTYPE.SectionArrow)
                                     planarArray.Add(pickedents[i]);
                             }
                             break;
@@ -214,7 +214,7 @@ namespace DRARINIX.TalviNix
             if (nodetype == UnifiedInterop.NODETYPE.PMI)
             {
                 UnifiedInterop.ESDATASUBTYPE estype = ((DRARINIX.MelveTor.PMIItemNode)treenode).GetEsDataSubType();
-                isArrowPicked = estype == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_GEOM ? true : false;
+                isArrowPicked = estype == UnifiedInterop.ESDATASUBTYPE.SectionArrow ? true : false;
                 if (isArrowPicked)
                 {
                     SectionArrowPickData(e.Mouse2DPoint);
@@ -1317,8 +1317,8 @@ namespace DRARINIX.TalviNix
                 {
                     EntityItemNode entityItem = (EntityItemNode)eItmDict.Current.Key;
                     // Only solid and sheet bodies are cut and exported.
-                    if (entityItem.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLID || 
-                        entityItem.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SHEET)
+                    if (entityItem.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids || 
+                        entityItem.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets)
                     {
                         ai_bodyId.Add(entityItem);
                     }

@@ -144,8 +144,8 @@ namespace DRARINIX.TalviNix
             while (nodeEnumerator.MoveNext())
             {
                 EntityItemNode bodyNode = nodeEnumerator.Current.Key as EntityItemNode;
-                if (bodyNode.GetEsDataSubtype() == ESDATASUBTYPE.ENSUITE_SUBTYPE_BODY_SOLID
-                    || bodyNode.GetEsDataSubtype() == ESDATASUBTYPE.ENSUITE_SUBTYPE_BODY_SHEET)
+                if (bodyNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids
+                    || bodyNode.GetEsDataSubtype() == ESDATASUBTYPE.Sheets)
                 {
                     collectedBodies.Add(bodyNode.GetOriginalBody());
                 }

@@ -121,12 +121,12 @@ namespace DRARINIX.TalviNix
 				// Solid bodies are always copies or transformed tags, so the merge never changes
 				// the source model. Geometry bodies are read-only and are only recorded, keyed by
 				// tag so duplicates map to their first node.
-				if (bodyNode.GetEsDataSubtype() == ESDATASUBTYPE.SOLID)
+				if (bodyNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids)
 				{
 					bodyEntity = TransformOrCopyEntity(bodyNode);
 					SolidBodyList.Add(bodyEntity);
 				}
-				else if (bodyNode.GetEsDataSubtype() == ESDATASUBTYPE.GEOMETRY)
+				else if (bodyNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids)
 				{
 					bodyEntity = bodyNode.GetOriginalBody();
 					GeometryBodyList.Add(bodyEntity); //Geometry body, Read Only do not Transform and Copy.

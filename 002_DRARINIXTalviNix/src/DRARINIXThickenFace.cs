@@ -195,7 +195,7 @@ namespace DRARINIX.TalviNix
             {
                 EntityItemNode tempEIN = enunmerator.Current.Key as EntityItemNode;
                 UnifiedInterop.ESDATASUBTYPE body_Type = tempEIN.GetEsDataSubtype();
-                if (body_Type == ESDATASUBTYPE.ES_BODY_Solid || body_Type == ESDATASUBTYPE.ES_BODY_Sheet)
+                if (body_Type == ESDATASUBTYPE.Solids || body_Type == ESDATASUBTYPE.Sheets)
                 {
                     Box3D tempBB = tempEIN.GetNodeBoundingBox();
                     solidBb = Box3D.Add(solidBb, tempBB);
@@ -1416,7 +1416,7 @@ namespace DRARINIX.TalviNix
             // replaced by a single body entry, and m_BodyOffset is set for OffsetBody.
             if (!entityNode.IsFaceEdgeVertex(entityId, ref faceEdgVet)) //Body Entity picked.
             {
-                if (body_Type == ESDATASUBTYPE.ES_BODY_Solid || body_Type == ESDATASUBTYPE.ES_BODY_Sheet)
+                if (body_Type == ESDATASUBTYPE.Solids || body_Type == ESDATASUBTYPE.Sheets)
                 {
                     faceListView.Items.Clear();
                     selectFaceGroupBox.Enabled = true;
@@ -1565,7 +1565,7 @@ namespace DRARINIX.TalviNix
                     ESDATASUBTYPE body_Type = entityNode.GetEsDataSubtype();
                     if ((facesComboBox.SelectedIndex == 1) && (m_FocusInfo == ThickenFaceFocusInfo.AllBdyFacCnt))
                     {
-                        if (body_Type == ESDATASUBTYPE.ES_BODY_Solid || body_Type == ESDATASUBTYPE.ES_BODY_Sheet)
+                        if (body_Type == ESDATASUBTYPE.Solids || body_Type == ESDATASUBTYPE.Sheets)
                         {
                             validEntityList.Add(pickItemPair);
                         }
@@ -1596,7 +1596,7 @@ namespace DRARINIX.TalviNix
                 int bodyId = entityNode.GetOriginalBody();
                 UnifiedInterop.ESDATASUBTYPE body_Type = entityNode.GetEsDataSubtype();
                 // A tree node is accepted as the target body only in the whole-body mode.
-                if ((body_Type == ESDATASUBTYPE.ES_BODY_Solid || body_Type == ESDATASUBTYPE.ES_BODY_Sheet) && (m_FocusInfo == ThickenFaceFocusInfo.AllBdyFacCnt))
+                if ((body_Type == ESDATASUBTYPE.Solids || body_Type == ESDATASUBTYPE.Sheets) && (m_FocusInfo == ThickenFaceFocusInfo.AllBdyFacCnt))
                 {
                     refreshflag = true;
                     thicknessGroupBox.Enabled = true;

@@ -325,7 +325,7 @@ namespace DRARINIX.TalviNix
                 EntityItemNode Node = _enum.Current.Key as EntityItemNode;
                 // Only solid and sheet bodies can be analysed. Other body subtypes in the document
                 // are ignored.
-                if (Node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.EsDtSolid || Node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.EsDtSheet)
+                if (Node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids || Node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets)
                 {
                     lstTarget.Add(Node);
                 }
@@ -587,8 +587,8 @@ namespace DRARINIX.TalviNix
                             // instead of keeping the previous body.
                             m_SelectedEntity = pairItem.Second as EntityItemNode;
 
-                            if ((m_SelectedEntity != null) && (m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.EsDtSolid ||
-                            m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.EsDtSheet))
+                            if ((m_SelectedEntity != null) && (m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids ||
+                            m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets))
                             {
                                 undercutAnalysisbodyPickCtrl.SetPickedEntity(m_SelectedEntity);
                             }
@@ -647,8 +647,8 @@ namespace DRARINIX.TalviNix
                     // solid or sheet body.
                     if (entityItemNode != null && Convert.ToInt32(pair.First) == entityItemNode.GetOriginalBody())
                     {
-                        if (entityItemNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.EsDtSolid ||
-                            entityItemNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.EsDtSheet)
+                        if (entityItemNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids ||
+                            entityItemNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets)
                         {
                             clonedList.Add(pickedents[iCount]);
                         }
@@ -785,8 +785,8 @@ namespace DRARINIX.TalviNix
                         {
                             EntityItemNode Node = node as EntityItemNode;
 
-                            if (Node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.EsDtSolid ||
-                            Node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.EsDtSheet)
+                            if (Node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids ||
+                            Node.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets)
                             {
                                 m_SelectedEntity = Node;
                                 undercutAnalysisbodyPickCtrl.SetPickedEntity(node);

@@ -218,7 +218,7 @@ namespace DRARINIX.TalviNix
                 ValueListItem item = new ValueListItem(descriptionNodePair.Key, description);
                 // Only solid entities are listed. Every entity node found is taken to be an
                 // EntityItemNode.
-                if ((descriptionNodePair.Key as EntityItemNode).GetEsDataSubtype() == ESDATASUBTYPE.ES_SOLID)
+                if ((descriptionNodePair.Key as EntityItemNode).GetEsDataSubtype() == ESDATASUBTYPE.Solids)
                     EntityComboBox.Items.Add(item);
             }
         }

@@ -628,7 +628,7 @@ namespace DRARINIX.TalviNix
                 foreach (var e in nodes)
                 {
 					var entityItemNode = e.Key as DRARINIX.CybeLor.EntityItemNode;
-					if(entityItemNode.GetEsDataSubtype() == ESDATASUBTYPE.ESDATASUBTYPE_PARTASBODY)
+					if(entityItemNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids)
 					{
 						var isTransed = false;
 						var tag = entityItemNode.GetTransformedBodyTag(ref isTransed);
@@ -638,7 +638,7 @@ namespace DRARINIX.TalviNix
 							m_TransBodyList.AddBody(tag);
 						}
 					}
-					else if(_includingSheet && entityItemNode.GetEsDataSubtype() == ESDATASUBTYPE.ESDATASUBTYPE_PART)
+					else if(_includingSheet && entityItemNode.GetEsDataSubtype() == ESDATASUBTYPE.Sheets)
 					{
 						var isTransed = false;
 						var tag = entityItemNode.GetTransformedBodyTag(ref isTransed);

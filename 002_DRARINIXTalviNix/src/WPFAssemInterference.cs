@@ -938,7 +938,7 @@ namespace DRARINIX.TalviNix
                     EntityItemNode bodyDispNode = a.Key as EntityItemNode;
 
                     if ((bodyDispNode.GetEsDataSubtype() ==
-                        ESDATASUBTYPE.BODY_IMPORTED) ||
+                        ESDATASUBTYPE.Solids) ||
                         (bodyDispNode.GetEsDataSubtype() ==
                            ESDATASUBTYPE.BODY_SYMBOL))
                     {
@@ -1415,7 +1415,7 @@ namespace DRARINIX.TalviNix
                     EntityItemNode bodyDispNode = a.Key as EntityItemNode;
 
                     if ((bodyDispNode.GetEsDataSubtype() ==
-                        ESDATASUBTYPE.BODY_IMPORTED))
+                        ESDATASUBTYPE.Solids))
                     {
                         bool isBodyTransformed = false;
                         int bodyTag = bodyDispNode.GetTransformedBodyTag(ref

@@ -1804,7 +1804,7 @@ namespace DRARINIX.TalviNix
         private void GetPartVolumeOfEntity()
         {
             EntityItemNode partItem = m_SelectedEntity as EntityItemNode;
-            if (partItem.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.PS_BODY)
+            if (partItem.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)
             {
                 // The part volume is queried from Parasolid only for PS_BODY entities. Other
                 // subtypes keep m_dPartVolume at 0, which hides the part-volume text.

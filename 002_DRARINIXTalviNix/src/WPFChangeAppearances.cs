@@ -363,8 +363,8 @@ namespace DRARINIX.TalviNix
                         Pair pair = new Pair(bodyId, entityItemNode);
                         switch (subType)
                         {
-                            case UnifiedInterop.ESDATASUBTYPE.ESSUBTYPE_FACE:
-                            case UnifiedInterop.ESDATASUBTYPE.ESSUBTYPE_BODY:
+                            case UnifiedInterop.ESDATASUBTYPE.Faces:
+                            case UnifiedInterop.ESDATASUBTYPE.Solids:
                                 {
                                     if (m_nSelectedEntity == SelectedEntity.Face || m_nSelectedEntity == SelectedEntity.Body)
                                     {

@@ -83,7 +83,7 @@ namespace DRARINIX.TalviNix
                             {
                                 UnifiedInterop.ESDATASUBTYPE subtype = (pairpick.Second as DRARINIX.MelveTor.PMIItemNode).GetEsDataSubType();
                                 if (subtype == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_GDTCONTROLFRAME ||
-                                    subtype == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SECTIONVIEW)
+                                    subtype == UnifiedInterop.ESDATASUBTYPE.SectionArrow)
                                 {
                                     objValid.Add(pickedents[i]);
                                 }
@@ -153,7 +153,7 @@ namespace DRARINIX.TalviNix
             if (eType == UnifiedInterop.NODETYPE.NTPMI)
             {
                 UnifiedInterop.ESDATASUBTYPE subtype = (pickedent as DRARINIX.MelveTor.PMIItemNode).GetEsDataSubType();
-                isArrowPicked = (subtype == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SECTIONVIEW);
+                isArrowPicked = (subtype == UnifiedInterop.ESDATASUBTYPE.SectionArrow);
                 if (isArrowPicked)
                 {
                     SectionArrowPickData(e.Mouse2DPoint);
@@ -1323,7 +1323,7 @@ namespace DRARINIX.TalviNix
                     DRARINIX.CybeLor.EntityItemNode entityItemnode = enumerator.Current.Key as DRARINIX.CybeLor.EntityItemNode;
                     // Only compound and solid bodies are sectioned; other entity subtypes are
                     // skipped.
-                    if (entityItemnode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_COMPOUND || entityItemnode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_SOLID)
+                    if (entityItemnode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_COMPOUND || entityItemnode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)
                         entityNodeList.Add(entityItemnode);
                 }
 

@@ -338,7 +338,7 @@ namespace DRARINIX.TalviNix
                 // would make entity null and throw here.
                 EntityItemNode entity = enumerator.Current.Key as EntityItemNode;
 
-                if (entity.GetEsDataSubtype() == ESDATASUBTYPE.SOLID_BODY || entity.GetEsDataSubtype() == ESDATASUBTYPE.SHEET_BODY)
+                if (entity.GetEsDataSubtype() == ESDATASUBTYPE.Solids || entity.GetEsDataSubtype() == ESDATASUBTYPE.Sheets)
                 {
                     body.Add(entity);
                 }
@@ -745,7 +745,7 @@ namespace DRARINIX.TalviNix
                     // filtered out and only the body itself passes.
                     if (entity != null && Convert.ToInt32(p.First) == entity.GetOriginalBody())
                     {
-                        if (entity.GetEsDataSubtype() == ESDATASUBTYPE.SOLID_BODY || entity.GetEsDataSubtype() == ESDATASUBTYPE.SHEET_BODY)
+                        if (entity.GetEsDataSubtype() == ESDATASUBTYPE.Solids || entity.GetEsDataSubtype() == ESDATASUBTYPE.Sheets)
                         {
                             clonedPickedEnts.Add(pickedents[i]);
                         }
@@ -990,7 +990,7 @@ namespace DRARINIX.TalviNix
                             // A body node that is neither solid nor sheet is dropped and the
                             // selection reset to null.
                             m_SelectedEntity = treenode as EntityItemNode;
-                            if (m_SelectedEntity.GetEsDataSubtype() == ESDATASUBTYPE.SOLID_BODY || m_SelectedEntity.GetEsDataSubtype() == ESDATASUBTYPE.SHEET_BODY)
+                            if (m_SelectedEntity.GetEsDataSubtype() == ESDATASUBTYPE.Solids || m_SelectedEntity.GetEsDataSubtype() == ESDATASUBTYPE.Sheets)
                             {
                                 bodyPickCtrl.SetPickedEntity(m_SelectedEntity);
                                 b = true;

@@ -364,7 +364,7 @@ namespace DRARINIX.TalviNix
             PsUtility.TransformBody(dCumTransf, eNode.GetOriginalBody(), 1.0e-2, ref post);
             // Bodies are sorted by subtype so solids are united while sheets and wires are only
             // combined. Any other subtype is transformed but not collected.
-            if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.SOLID_BODY)
+            if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids)
             {
                 // Each list is created on its first use, so a null list means no body of that kind
                 // was found.
@@ -372,7 +372,7 @@ namespace DRARINIX.TalviNix
                     SolidBodies = new List<int>();
                 SolidBodies.Add(post);
             }
-            else if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.SHEET_BODY)
+            else if (eNode.GetEsDataSubtype() == ESDATASUBTYPE.Sheets)
             {
                 if (SheetBodies == null)
                     SheetBodies = new List<int>();

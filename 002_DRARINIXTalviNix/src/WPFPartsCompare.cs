@@ -899,8 +899,8 @@ namespace DRARINIX.TalviNix
             while (enumerator.MoveNext())
             {
                 EntityItemNode body = enumerator.Current.Key as EntityItemNode;
-                if (body.GetEsDataSubtype() == ESDATASUBTYPE.ESBODYTYPE ||
-                    body.GetEsDataSubtype() == ESDATASUBTYPE.ESFACETYPE ||
+                if (body.GetEsDataSubtype() == ESDATASUBTYPE.Solids ||
+                    body.GetEsDataSubtype() == ESDATASUBTYPE.Faces ||
                     body.GetEsDataSubtype() == ESDATASUBTYPE.ESWIREBODYTYPE)
                 {
                     bodyList.Add(body);

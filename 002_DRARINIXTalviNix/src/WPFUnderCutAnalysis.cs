@@ -338,8 +338,8 @@ namespace DRARINIX.TalviNix
 
                 // Only display bodies and part bodies can be analysed. Other selected entity nodes
                 // are ignored.
-                if ((objectNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.DISPLAY_BODY) ||
-                    (objectNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.PART_BODY))
+                if ((objectNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets) ||
+                    (objectNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids))
                     selectedEntities.Add(objectNode);
             }
 
@@ -595,7 +595,7 @@ namespace DRARINIX.TalviNix
 
                         // A pick that is not a display or part body clears the current body
                         // instead of keeping the earlier one.
-                        if ((m_SelectedEntity != null) && (m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.DISPLAY_BODY || m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.PART_BODY))
+                        if ((m_SelectedEntity != null) && (m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets || m_SelectedEntity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids))
                         {
                             undercutAnalysisbodyPickCtrl.SetPickedEntity(m_SelectedEntity);
                         }
@@ -647,7 +647,7 @@ namespace DRARINIX.TalviNix
                     // part bodies survive.
                     if ((ent != null) && Convert.ToInt32(p.First) == ent.GetOriginalBody())
                     {
-                        if (ent.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.DISPLAY_BODY || ent.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.PART_BODY)
+                        if (ent.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets || ent.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)
                             selected.Add(pickedents[j]);
                     }
                 }
@@ -766,7 +766,7 @@ namespace DRARINIX.TalviNix
                     {
                         EntityItemNode ent = node as EntityItemNode;
 
-                        if (ent.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.DISPLAY_BODY || ent.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.PART_BODY)
+                        if (ent.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets || ent.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)
                         {
                             m_SelectedEntity = ent;
                             undercutAnalysisbodyPickCtrl.SetPickedEntity(node);

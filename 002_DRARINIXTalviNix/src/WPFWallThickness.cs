@@ -301,7 +301,7 @@ namespace DRARINIX.TalviNix
                 EntityItemNode entityNode = selectedNode as EntityItemNode;
                 if (entityNode == null) return false;
                 int body = entityNode.GetOriginalBody();
-                if ((UnifiedInterop.ESDATASUBTYPE)entityNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.BODY_STYPE)
+                if ((UnifiedInterop.ESDATASUBTYPE)entityNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)
                 {
                     Pair pair = new Pair(body, entityNode);
                     AddToListView(pair);
@@ -1002,7 +1002,7 @@ namespace DRARINIX.TalviNix
             {
                 String bodyName = entry.Key.ToString();
                 EntityItemNode entity = entry.Key as EntityItemNode;
-                if (entity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.BODY_STYPE)
+                if (entity.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)
                 {
                     _entityCollectionDictionary.Add(entry.Key, bodyName);
                 }
@@ -1762,7 +1762,7 @@ namespace DRARINIX.TalviNix
             if (!bFixedColor)
             {
                 UnifiedInterop.DRARINIXColor nodeColor = entNode.GetColor();
-                if ((UnifiedInterop.ESDATASUBTYPE)entNode.GetEsDataSubtype() != UnifiedInterop.ESDATASUBTYPE.SHEET_STYPE)
+                if ((UnifiedInterop.ESDATASUBTYPE)entNode.GetEsDataSubtype() != UnifiedInterop.ESDATASUBTYPE.Sheets)
                 {
                     System.Drawing.Color color1 = new System.Drawing.Color();
                     // Colour precedence: the face colour from Parasolid, then the node colour,

@@ -91,10 +91,6 @@ namespace UnifiedInterop
         ESDATASUBTYPE_PMI_OTHERENTITIES,
         ESD_DST_PROFILE,
         Pt13dirGdtSym,
-        // Names the display component (013) uses for the section arrow.
-        ESDATASUBTYPE_PMI_SECTIONARROW = SectionArrow,
-        ESDATASUB_SECTIONARROW = SectionArrow,
-        ESViewSectionArrow = SectionArrow,
         // Names the CAD documents (001) use, values of their own.
         SMARTSOLID = 3000, PMI_SECTION_ANNOTATION_CALLOUT, PMI_SECTION_ANNOTATION_DATUMIDENTIFIER,
         PMI_SECTION_ANNOTATION_DATUMTARGET, PMI_SECTION_ANNOTATION_DRAWINGIDENTIFIER,
@@ -104,17 +100,12 @@ namespace UnifiedInterop
         ESREFERENCELINE_SUBTYPE = 2000,
         ESDATASUBTYPE_BODY,
         ESDATASUBTYPE_WIREBODY,
-        ESDATASUBTYPE_SOLIDBODY = Solids,
-        enSub_Solid = Solids,
-        ESDATASUBTYPE_SHEETBODY = Sheets,
         // Values of their own: the project files store subtypes by name (ToString), and a second
         // name for Axis, Planes, CSys or Points would be written in their place.
         ESREFAXIS_SUBTYPE = 2010,
         ESREFPLANE_SUBTYPE,
         ESREFCOORDSYS_SUBTYPE,
         ESREFPOINT_SUBTYPE,
-        ESENTITY_SUBTYPE = Entities,
-        ESDATASUBTYPE_CADVIEW_GENERIC_DIMENSION = Dimension,
         // Names the assembly and appearance tools (002) use: values of their own, the move arrows
         // (drawn as section arrows), and the body, face and reference subtypes under other names.
         ESVIEW = 3100, VECTOR, ES_RING, ES_CYLINDRICAL_FACE,
@@ -123,19 +114,11 @@ namespace UnifiedInterop
         ESDATASUBTYPE_PMICOORDINATE_SYSTEM = ES_PMI_CoordSys, ES_REFERENCECOORDSYS = ES_PMI_CoordSys, ESDS_DGTS = ES_PMI_GDT,
         ESDS_COORD_SYS = ESREFCOORDSYS_SUBTYPE, ESDATASUBTYPE_CSYS = ESREFCOORDSYS_SUBTYPE, ESDS_AXIS = ESREFAXIS_SUBTYPE,
         ESDATASUBTYPE_REFERENCE_PLANE = ESREFPLANE_SUBTYPE,
-        ESSUBTYPE_FACE = Faces, ESSUBTYPE_BODY = Solids, ES_ES_SOLIDBODY = Solids, SOLID_BODY = Solids,
-        ES_ES_SHEETBODY = Sheets, SHEET_BODY = Sheets,
         ESSUBTYPE_WIRE = ESDATASUBTYPE_WIREBODY, ES_ES_WIREBODY = ESDATASUBTYPE_WIREBODY, WIRE_BODY = ESDATASUBTYPE_WIREBODY,
-        // Names the analysis tools (002) use. Values of their own, the solid and sheet bodies, faces and wire bodies, the section arrow and its text under other names.
+        // Names the analysis tools (002) use. Values of their own, and the wire body and PMI subtypes under other names.
+        // The codes above (0 to 27) have no second name: an entity's subtype is written by name and read back as "Solids", "Sheets", ...
         BODY_SYMBOL = 5000, ESDATASUBTYPE_COMPOUND, ESDATASUBTYPE_STP, ES_DATASUBTYPE_IDENTITIY, NODE_PSPIPE,
-        Parasolid_OverAllBounding_Subtype,
-        BODY_IMPORTED = Solids, ESBODYTYPE = Solids, ES_DATASUBTYPE_BODY = Solids, ESDATASUBTYPE_PARTASBODY = Solids,
-        PS_BODY = Solids, ESDATASUBTYPE_SOLID = Solids, ES_SOLID = Solids, EsDtSolid = Solids, ES_BODY_Solid = Solids,
-        ENSUITE_SUBTYPE_BODY_SOLID = Solids, BODY_STYPE = Solids, SOLID = Solids, PART_BODY = Solids, GEOMETRY = Solids,
-        Parasolid_Subtype = Solids, ESDATASUBTYPE_SHEET = Sheets, SHEET_BODY_SEE = Sheets, EsDtSheet = Sheets,
-        ES_BODY_Sheet = Sheets, ENSUITE_SUBTYPE_BODY_SHEET = Sheets, SHEET_STYPE = Sheets, ESDATASUBTYPE_PART = Sheets,
-        DISPLAY_BODY = Sheets, ESFACETYPE = Faces, ESWIREBODYTYPE = ESDATASUBTYPE_WIREBODY, ES_DATASUBTYPE_INVALID = Not_Defined,
-        ESDATASUBTYPE_SECTIONVIEW = SectionArrow, ESDATASUBTYPE_GEOM = SectionArrow, ESDATASUBTYPE_TEXT = AnnotationNote,
+        Parasolid_OverAllBounding_Subtype, ESWIREBODYTYPE = ESDATASUBTYPE_WIREBODY,
         ESDATASUBTYPE_GDTCONTROLFRAME = ESDATASUBTYPE_PMIFEATURECONTROLFRAME, ESDATASUBTYPE_TESSFACESET = ES_TESSELFACESET,
     };
 }

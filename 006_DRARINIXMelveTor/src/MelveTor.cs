@@ -1029,6 +1029,8 @@ namespace DRARINIX.MelveTor
                     case NODETYPE.ESDATA:
                         {
                             newNode = CreateNewNode(esNodeType, EsData_name, ref IsProcessed) as ITreeNode;                            
+                            // The entry's XML is the data object's before its body is set: setting the body records its box there.
+                            ((newNode as DRARINIXTreeNode).OriginalDataObject as DRARINIXDataObjects).SetEsDataXMLNode(node);
                             int n_entities = esdataobj.GetPSTag(node);
                             (newNode as IEntityItemNode).AddEntity((uint)n_entities); //Set entity count for this esdata xml item.
                         }

@@ -17,7 +17,7 @@ namespace DRARINIX.MelveTor
     /// OpenGL. Geometry is held by the shared TesselationItemObject, which may back several nodes
     /// through its TreeNodes list.
     /// </summary>
-    public class TesselationItemNode : DRARINIXTreeNode, ITesselationItemNode,ITreeNode
+    public class TesselationItemNode : DRARINIXTreeNode, ITesselationItemNode,ITreeNode, ITreeNodeInterface
     {
         private TesselationItemObject m_OrginalTesselationObj;
         private List<UInt32> m_TesselationFaceGLList = null;

@@ -18,11 +18,11 @@ namespace DRARINIX.Drivers
 		general_c = 5605,
 		acorn_c = 5606,
 		unspecified_c = 5607,
-		// The names the entity objects (012) switch on.
-		BODYTYPE_SOLID = solid_c,
-		BODYTYPE_SHEET = sheet_c,
-		BODYTYPE_CURVE = wire_c,
-		BODYTYPE_POINT = acorn_c,
+		// The names the entity objects (012) switch on the kernel's body type with (PsUtility.GetBodyType).
+		BODYTYPE_SOLID = (int)PLMComponents.Parasolid.PK_.Unsafe.BODY.type_t.solid,
+		BODYTYPE_SHEET = (int)PLMComponents.Parasolid.PK_.Unsafe.BODY.type_t.sheet,
+		BODYTYPE_CURVE = (int)PLMComponents.Parasolid.PK_.Unsafe.BODY.type_t.wire,
+		BODYTYPE_POINT = (int)PLMComponents.Parasolid.PK_.Unsafe.BODY.type_t.acorn_c,
 		NullBody = 0
 	};
 	//holetype,followed by extra features

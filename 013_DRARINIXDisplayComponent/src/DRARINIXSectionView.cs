@@ -794,7 +794,7 @@ namespace DRARINIX.DisplayComponent
 							ESDATASUBTYPE pmiSubType = ((pickedEntity.Second)as PMIItemNode).GetEsDataSubType();
 							// Only these two PMI subtypes are kept; every other PMI is dropped
 							// from the pick.
-							if (pmiSubType != ESDATASUBTYPE.Pt13dirGdtSym && pmiSubType != ESDATASUBTYPE.ESViewSectionArrow)
+							if (pmiSubType != ESDATASUBTYPE.Pt13dirGdtSym && pmiSubType != ESDATASUBTYPE.SectionArrow)
 								continue;
 							trueFaces.Add(pickedents[pickCount]);
 							break;
@@ -847,7 +847,7 @@ namespace DRARINIX.DisplayComponent
 				ESDATASUBTYPE data_subtype = node.GetEsDataSubType();
 
 				//check if the selected PMI is arrow
-				isArrowPicked = data_subtype == ESDATASUBTYPE.ESViewSectionArrow ? true : false;
+				isArrowPicked = data_subtype == ESDATASUBTYPE.SectionArrow ? true : false;
 				if (isArrowPicked)
 				{
 					this.SectionArrowPickData(e.Mouse2DPoint);

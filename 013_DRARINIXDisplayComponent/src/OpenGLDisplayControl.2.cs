@@ -324,7 +324,7 @@ namespace DRARINIX.DisplayComponent
 					if (tempNode != null)
 					{
 						PMIItemNode node = tempNode as PMIItemNode;
-						if (node != null && node.GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.ESDATASUBTYPE_PMI_SECTIONARROW)
+						if (node != null && node.GetEsDataSubType() == UnifiedInterop.ESDATASUBTYPE.SectionArrow)
 						{
 							node.ReDraw();
 						}

@@ -527,6 +527,8 @@ namespace DRARINIX.DisplayComponent
                         case NODETYPE.NODE_FLANGE:
                         case NODETYPE.NODE_VALVE:
                         case NODETYPE.NODE_PIPINGCOMP:
+                        // The CAD model's bodies (the model tree's entity nodes).
+                        case NODETYPE.ENTITYNODE:
                             ((ITreeNodeInterface)pickedNode).AddPickedDataToList(EntityInfo.DataTagID, pickFilter, ref pickEnts, IntersectPoint, isselOther);
                             break;
                         default:
@@ -607,7 +609,8 @@ namespace DRARINIX.DisplayComponent
             // whole model inside the depth range.
             gl.Ortho(-CurrentViewPortData.clipX, CurrentViewPortData.clipX, -CurrentViewPortData.clipY, CurrentViewPortData.clipY, clipDist, -clipDist);
 
-            gl.PolygonMode(gl.GL_FRONT_AND_BACK, gl.GL_POINT);
+            // Filled, so a face is hit wherever it covers the pick box, not only at its facets' corners.
+            gl.PolygonMode(gl.GL_FRONT_AND_BACK, gl.GL_FILL);
 
             // When every hit is wanted or a section is active, culling is off so back faces,
             // including those opened by the cut, can be hit.
@@ -634,7 +637,8 @@ namespace DRARINIX.DisplayComponent
 
             gl.Viewport(0, 0, this.Width, this.Height);
 
-            Point pt = new Point(x, _viewport[3] - y);
+            // The mouse point as the control gives it (y down): GetPickingRay flips it itself.
+            Point pt = new Point(x, y);
             Point rawMousePoint = pt;
 
             PickEntInfo Entity;

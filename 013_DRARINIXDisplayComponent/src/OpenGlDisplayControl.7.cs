@@ -72,13 +72,16 @@ namespace DRARINIX.DisplayComponent
                 return;
 
             
-            // Ray coordinates are truncated to whole pixels before unprojecting.
-            int ptX = (int)PickRay.ptX;
+            double[] m_ViewportTranslation = new double[3] { m_ViewportData.centX, m_ViewportData.centY, m_ViewportData.centZ };
+            // The ray starts in the model at the picked pixel: its window position, in whole
+            // pixels counted from the bottom left, is unprojected at the hit's depth.
+            double[] rayWindowPoint = { PickRay.ptX - m_ViewportTranslation[0], PickRay.ptY - m_ViewportTranslation[1], PickRay.ptZ - m_ViewportTranslation[2] };
+            GlUtility.ConvertGlPntToScreenPnt(rayWindowPoint, rayWindowPoint);
+            int ptX = (int)Math.Round(rayWindowPoint[0]);
             
-            int ptY = (int)PickRay.ptY;
+            int ptY = (int)Math.Round(rayWindowPoint[1]);
            
             float zPix = depth;
-            double[] m_ViewportTranslation = new double[3] { m_ViewportData.centX, m_ViewportData.centY, m_ViewportData.centZ };
           
             GlUtility.GetGl3dPickPosition(ptX, ptY, zPix, m_ViewportTranslation, ref ProjectedPoint);
         }
@@ -707,7 +710,7 @@ namespace DRARINIX.DisplayComponent
                 m_pmiSectionArrow.OriginalDataObject = PMIObject;
                 PMIObject.TreeNodes.Add(m_pmiSectionArrow);
 
-                m_pmiSectionArrow.SetEsDataSubtype(UnifiedInterop.ESDATASUBTYPE.ESDATASUB_SECTIONARROW);
+                m_pmiSectionArrow.SetEsDataSubtype(UnifiedInterop.ESDATASUBTYPE.SectionArrow);
                 m_pmiSectionArrow.Visible = false;
                 // The transform is set before CreateDisplayItem, so the display item is built with
                 // the arrow already placed.

@@ -147,6 +147,8 @@ namespace DRARINIX.Express3D
             file.DropDownItems.Add("&Open...", null, delegate { OpenFile(); });
             file.DropDownItems.Add("&Search Files", null, delegate { OpenDocument(DOCUMENTTYPE.SEARCH, new object[] { "Search Files" }); });
             file.DropDownItems.Add("&Batch Translation", null, delegate { OpenDocument(DOCUMENTTYPE.BATCH, null); });
+            // The active document prints itself, if it is one that prints.
+            file.DropDownItems.Add("&Print...", null, delegate { if (ActiveMdiChild is IPrintableDocument) ((IPrintableDocument)ActiveMdiChild).PrintDocument(); });
             file.DropDownItems.Add("E&xit", null, delegate { Close(); });
             ToolStripMenuItem documents = new ToolStripMenuItem("&Documents");
             documents.DropDownItems.Add("&Web Page", null, delegate { OpenDocument(DOCUMENTTYPE.BROWSER, new object[] { "about:blank" }); });

@@ -20,8 +20,9 @@ namespace DRARINIX.EnSuiteUIUtility
         NATIVE = 9,
         Manufmodel = 10,
         ASSEMBLY = 11,
-        SOLID = 12,
-        SHEETMETAL = 13,
+        // The CAD formats a component is inserted from (CADDocumentBase.AddSelectedFileToTheNode): Parasolid, and the others the translator reads.
+        SOLID = CAD3DIGITIZER,
+        SHEETMETAL = CAD3DLIMITEDPLUS,
         PMI = 14,
         PATHSANDPMI = 15,
         TEMPLATE = 16,

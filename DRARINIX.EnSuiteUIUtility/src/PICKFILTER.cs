@@ -2,19 +2,20 @@ namespace DRARINIX.EnSuiteUIUtility
 {
     /// <summary>
     /// Bits of a document's pick filter (the int Picking holds): which kinds of entity a pick may
-    /// select. The numbers are those the tree nodes test (body 1, part 2, face 4, edge 8).
+    /// select. The numbers are those the display and the kernel driver test (vertex 1, edge 2,
+    /// face 4, body 8, part 16) and the tools set (an edge 3, a face 4, a body 8, bodies 24).
     /// </summary>
     public enum PICKFILTER
     {
-        BODY = 1,
-        BodySingle = BODY,
-        PART = 2,
-        BodyAll = PART,
+        Vertex = 1,
+        EDGE = 2,
+        Curve = EDGE,
         FACE = 4,
         SurfaceSingle = FACE,
-        EDGE = 8,
-        Curve = EDGE,
-        Vertex = 16,
+        BODY = 8,
+        BodySingle = BODY,
+        PART = 16,
+        BodyAll = PART,
         // Names the feature tools (002) use.
         PICKFILTER_REF_POINT = 32,
         PICKFILTER_REF_AXIS = 64,

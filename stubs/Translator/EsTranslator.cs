@@ -3,7 +3,7 @@
 // tree and writing them back). It can't be had and no served package does that work, so this plain
 // stand-in reads no CAD format: an import gives the file's root node (name, location, size, unit)
 // without geometry (but a Parasolid file's parts are received through the kernel stand-in, one
-// entity node each), a translation copies the input file to the output name, an export writes the
+// entity node each, named Body1, Body2, ...), a translation copies the input file to the output name, an export writes the
 // tree's node names and types as XML. It keeps the translator's rules the manager relies on: a
 // missing file fails, no selected entity type fails with -3015, progress goes through the callbacks.
 using System;
@@ -43,11 +43,16 @@ namespace Translator
             {
                 ITreeNode node = exchange.CreateNewFileNode(null, name, variant, ref isProcessed);
                 root = node as IFileItemNode;
+                AddProperty(node, PROPERTY.NAME, Path.GetFileName(inputFile));
                 AddProperty(node, PROPERTY.LOCATION, Path.GetFullPath(inputFile));
                 AddProperty(node, PROPERTY.SIZE, new FileInfo(inputFile).Length.ToString());
                 root.SetUnit(unitName);
                 if (string.Compare(dllName, "EsPARASOLIDReader.dll", true) == 0)
+                {
+                    // A Parasolid file is read as one part (its document type, PART).
+                    root.SetIsAssembly(0);
                     ReceiveParts(inputFile, exchange, node);
+                }
             }
             Report(status, null, 1, 1);
             return Success;
@@ -188,6 +193,7 @@ namespace Translator
                     IEntityItemNode entity = exchange.CreateNewNode(root, NODETYPE.ESDATA, name, ref isProcessed) as IEntityItemNode;
                     entity.SetEsDataSubtype(type == BODY.type_t.solid ? ESDATASUBTYPE.Solids : type == BODY.type_t.sheet ? ESDATASUBTYPE.Sheets : type == BODY.type_t.wire ? ESDATASUBTYPE.Curves : ESDATASUBTYPE.Points);
                     entity.AddEntity((uint)parts[i].Value);
+                    AddProperty((ITreeNode)entity, PROPERTY.NAME, "Body" + (i + 1));
                 }
             }
         }

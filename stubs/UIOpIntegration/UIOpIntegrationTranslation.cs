@@ -2,13 +2,13 @@
 // (UIOpIntegrationGeomTranslation.exe, and UIOpIntegrationTessTranslation.exe for a quick view):
 // "input" "output" then key:value options (g: the load filter mask, b: the default unit, q:1 quick
 // view, j: the output format of a batch translation). The real programs read the CAD file through
-// the native translator into an ES3D project in the output folder, or, in a batch (j: given),
-// translate it into the output file. They can't be had, so like the translator's stand-in
-// (stubs/Translator) this one reads no CAD format: the project holds the file's root node (name,
-// location, size, unit) without geometry, and a batch translation copies the file. It keeps the
-// rules the document relies on: progress lines "Reading ( n ) of [ m ]" on standard output, the
-// exit code is the translation status (0, or the translator's negative error: a missing file, no
-// entity type selected).
+// the native translator into an ES3D project in the output folder (into the project already there,
+// for an inserted component), or, in a batch (j: given), translate it into the output file. They
+// can't be had, so like the translator's stand-in (stubs/Translator) this one reads no CAD format:
+// the project holds the file's root node (name, location, size, unit) without geometry, and a
+// batch translation copies the file. It keeps the rules the document relies on: progress lines
+// "Reading ( n ) of [ m ]" on standard output, the exit code is the translation status (0, or the
+// translator's negative error: a missing file, no entity type selected).
 using System;
 using System.IO;
 using System.Text;
@@ -81,8 +81,12 @@ namespace UIOpIntegration
 
             MelveTor exchange = new MelveTor(inputFile);
             string projectFolder = exchange.xmlmanager.GetDocumentFolderPath();
+            // A project already in the output folder (a component inserted into an assembly) takes the file as its next object.
+            bool intoProject = File.Exists(Path.Combine(outputFolder, "Startup.xml"));
             try
             {
+                if (intoProject)
+                    CopyFolder(outputFolder, projectFolder);
                 exchange.xmlmanager.LoadBasicXmls();
                 IFileItemNode root;
                 int result = EsTranslator.ImportToTree(string.Empty, inputFile, exchange, ref options, unit, s_Status, s_Verbose, out root);
@@ -93,7 +97,8 @@ namespace UIOpIntegration
                 rootNode.AddInternalProperty(PROPERTY.ES_PROPERTY_NAME, Path.GetFileName(inputFile), UNITS.ES_UNIT_NONE, VALUE_TYPE.ES_VT_STRING);
                 rootNode.AddInternalProperty(PROPERTY.ES_PROPERTY_PATH, inputFile, UNITS.ES_UNIT_NONE, VALUE_TYPE.ES_VT_STRING);
                 FileItemObject rootObject = (FileItemObject)rootNode.OriginalDataObject;
-                exchange.SetStartupObjectData(rootNode.GetEsDataObject().GetObjectFolderName(), rootObject.OBJECTNAME);
+                if (!intoProject)
+                    exchange.SetStartupObjectData(rootNode.GetEsDataObject().GetObjectFolderName(), rootObject.OBJECTNAME);
                 exchange.xmlmanager.SaveProject();
 
                 CopyFolder(projectFolder, outputFolder);

@@ -1,14 +1,20 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using DRARINIX.CADDocuments;
 using DRARINIX.CybeLor;
+using DRARINIX.DisplayComponent;
+using DRARINIX.DisplayUtility;
 using DRARINIX.Drivers;
 using DRARINIX.Express3D;
 using Infragistics.Win.UltraWinToolbars;
+using Pair = System.Web.UI.Pair;
 using PLMComponents.Parasolid.PK_.Unsafe;
 using Xunit;
 
@@ -23,7 +29,7 @@ namespace Tests.TalviNix
     public unsafe class ToolsOnModelTests
     {
         /// <summary>Runs the main window (licence check and kernel start), opens the model and hands the window and its document to the job.</summary>
-        static void OnModel(Action<Express3DClass, Document> job)
+        internal static void OnModel(Action<Express3DClass, Document> job)
         {
             string folder = Path.Combine(Path.GetTempPath(), "model" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -61,6 +67,78 @@ namespace Tests.TalviNix
             Directory.Delete(folder, true);
             if (failure != null)
                 throw new Exception(failure.Message, failure);
+        }
+
+        /// <summary>
+        /// Clicks the document's display with the left button at the screen point of a point of the
+        /// face's box off its centre and diagonals (inside the face, for the block's planar faces, and
+        /// away from its facet edges), through the display's own mouse handling: its pick operation
+        /// selects what lies there and hands it to the active feature. What is picked is what the
+        /// view shows at that point, so the face must face the viewer (after opening, the block's
+        /// top, front (-Y) and +X faces do).
+        /// </summary>
+        internal static void PickFace(Document document, int faceTag)
+        {
+            OpenGlDisplayControl display = document.DisplayControl;
+            DRARINIX.EnSuiteUIUtility.Box3D box = PsUtility.GetBoundingBox(faceTag);
+            ViewPortData view = display.CurrentViewPortData;
+            // The display draws the model moved by minus the view's centre.
+            double[] point = { box.xmin + (box.xmax - box.xmin) * 0.3 - view.centX, box.ymin + (box.ymax - box.ymin) * 0.6 - view.centY, box.zmin + (box.zmax - box.zmin) * 0.45 - view.centZ };
+            double[] screen = new double[3];
+            display.MakeRenderingContextCurrent();
+            display.RefreshDisplay();
+            GlUtility.ConvertGlPntToScreenPnt(point, screen);
+            try
+            {
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(display,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)screen[0], display.Height - (int)screen[1], 0) });
+            }
+            catch (TargetInvocationException x)
+            {
+                ExceptionDispatchInfo.Capture(x.InnerException).Throw();
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The opened block is drawn in the document's view, and clicks on its faces pick them for
+        /// the measure tool: the first click selects the top face, the second one the front face,
+        /// and the tool shows the angle between them and the distance between the clicked points.
+        /// </summary>
+        [Fact]
+        public void ClicksOnTheDrawnBlockPickFacesForTheMeasureTool()
+        {
+            OnModel((window, document) =>
+            {
+                EntityItemNode body = (EntityItemNode)document.GetTree().Nodes[0].Nodes[0];
+                var faces = new System.Collections.Generic.List<int>();
+                PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
+                int top = faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10);
+                int front = faces.Single(f => PsUtility.GetBoundingBox(f).ymax == -10);
+                window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools["Measure"]));
+                // The measure's Distance option, as the document's measure toolbar sets it.
+                document.ActiveFeature.SetSubOption("Distance", true);
+                Application.DoEvents();
+
+                // The view shows the block: its middle is drawn over the background's gradient.
+                using (Bitmap view = document.DisplayControl.GetDocumentBitMap())
+                    Assert.NotEqual(view.GetPixel(1, view.Height / 2), view.GetPixel(view.Width / 2, view.Height / 2));
+
+                PickFace(document, top);
+                Pair picked = Assert.IsType<Pair>(Assert.Single(document.DisplayControl.SelectedList.Cast<object>()));
+                Assert.Equal(top, picked.First);
+                Assert.Same(body, picked.Second);
+                Control panel = (Control)document.ActiveFeature;
+                Assert.Equal("Select second entity", panel.Controls.Find("UserActionLabel", true).Single().Text);
+
+                // PickFace clicks (-8, 2, 10) on the top face and (-8, -10, 4.5) on the front face,
+                // 13.2 apart: metres in the part file, shown in millimetres.
+                PickFace(document, front);
+                DataGridView results = (DataGridView)panel.Controls.Find("measureInfoGrid", true).Single();
+                var rows = results.Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells[1].Value, r => (string)r.Cells[2].Value);
+                Assert.Equal("90.000 degree", rows["Angle"]);
+                Assert.InRange(double.Parse(rows["Point to Point"].Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture), 13000, 13400);
+            });
         }
 
         /// <summary>The Parasolid part opens as a 3D document whose file node holds the block as a solid body of six faces.</summary>

@@ -1,8 +1,9 @@
 // Stand-in for the geometry kernel wrapper's feature-tool operations (PLMComponents.Parasolid.PK_.Unsafe)
-// that the feature tools (002) call: extrusion, booleans, offsets, imprints, face sets, feature
-// recognition, clashes and trimmed sheets are the geometry kernel's own work and answer
-// not_implemented with empty results. Fins, common edges, outer loops and void regions are
-// answered from the topology the kernel stand-in holds.
+// that the feature tools (002) call: extrusion, booleans, body offsets, imprints, face sets, feature
+// recognition and trimmed sheets are the geometry kernel's own work and answer not_implemented
+// with empty results (face offsets and clashes: FACE.Offset.cs, BODY.Convex.cs; a body of planar
+// faces holds no holes). Fins, common
+// edges, outer loops and void regions are answered from the topology the kernel stand-in holds.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -55,8 +56,13 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t find_facesets_r_f(find_facesets_r_t* results) { *results = default(find_facesets_r_t); return ERROR.code_t.no_errors; }
 
+        /// <summary>A body of planar faces holds no holes: none is found. Other bodies need the geometry kernel.</summary>
         public static ERROR.code_t identify_details(BODY_t body, int n_types, detail_t[] types, identify_details_o_t* options, identify_details_r_t* results)
-        { *results = default(identify_details_r_t); return Kernel.NotDone("BODY.identify_details"); }
+        {
+            *results = default(identify_details_r_t);
+            if (Kernel.Get(body.Value, CLASS_t.BODY) == null) return Kernel.BadTag("BODY.identify_details");
+            return Kernel.Of(body.Value, CLASS_t.FACE).All(f => Kernel.Get(f.Geom, CLASS_t.PLANE) != null) ? ERROR.code_t.no_errors : Kernel.NotDone("BODY.identify_details");
+        }
 
         public static ERROR.code_t imprint_cus_normal(BODY_t body, int n_curves, CURVE_t[] curves, INTERVAL_t[] intervals, double tolerance, imprint_cus_normal_o_t* options, TOPOL.track_r_t* tracking)
         { return Kernel.NotDone("BODY.imprint_cus_normal"); }
@@ -110,12 +116,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         public static ERROR.code_t imprint_cus_normal(int n_faces, FACE_t[] faces, int n_curves, CURVE_t[] curves, INTERVAL_t[] intervals, double tolerance, imprint_cus_normal_o_t* options, TOPOL.track_r_t* tracking)
         { return Kernel.NotDone("FACE.imprint_cus_normal"); }
-
-        public static ERROR.code_t offset_2(int n_faces, FACE_t[] faces, double[] offsets, double tolerance, offset_o_t* options, TOPOL.track_r_t* tracking, TOPOL.local_r_t* results)
-        { return Kernel.NotDone("FACE.offset_2"); }
-
-        public static ERROR.code_t offset_2(int n_faces, FACE_t[] faces, double[] offsets, double tolerance, ref offset_o_t options, ref TOPOL.track_r_t tracking, ref TOPOL.local_r_t results)
-        { return Kernel.NotDone("FACE.offset_2"); }
 
         public static ERROR.code_t remove_to_solid_bodies(int n_faces, FACE_t[] faces, heal_t heal, heal_t repair, LOGICAL_t local_check, int* n_bodies, BODY_t** bodies,
             local_check_t** checks, int* n_rubber_bodies, BODY_t** rubber_bodies, local_check_t** rubber_checks)
@@ -233,8 +233,5 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public struct clash_t { public clash_type_t clash_type; public TOPOL_t topol_1; public TOPOL_t topol_2; }
 
         public struct clash_o_t { public LOGICAL_t find_all, find_intersect; public clash_o_t(bool defaults) { find_all = find_intersect = LOGICAL_t.@false; } }
-
-        public static ERROR.code_t clash(int n_targets, TOPOL_t[] targets, TRANSF_t[] target_transfs, int n_tools, TOPOL_t[] tools, TRANSF_t[] tool_transfs, clash_o_t* options, int* n_clashes, clash_t** clashes)
-        { *n_clashes = 0; *clashes = null; return Kernel.NotDone("TOPOL.clash"); }
     }
 }

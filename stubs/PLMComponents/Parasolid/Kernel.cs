@@ -4,7 +4,7 @@
 // ellipse, plane, ...), attributes, partitions, marks and bulletin boards, writes parts through
 // the registered frustrum as its own text form and reads that form back. Modelling operations
 // (booleans, sectioning, offsets, blends, faceting of surfaces) are not done: they answer
-// ERROR.code_t.not_implemented.
+// ERROR.code_t.not_implemented (save the exact cases for blocks: BODY.Convex.cs, FACE.Offset.cs).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

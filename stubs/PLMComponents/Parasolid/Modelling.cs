@@ -1,8 +1,9 @@
 // Stand-in for the geometry kernel wrapper's modelling operations (PLMComponents.Parasolid.PK_.Unsafe):
-// booleans, sections, imprints, offsets, blends, face deletion, feature recognition, outlines,
-// distances and clashes are the geometry kernel's own work and are not rebuilt; each answers
-// not_implemented with empty results. Wire and sheet bodies made from existing curves and faces,
-// geometry transforms and session marks are done.
+// booleans, sections, imprints, offsets, blends, face deletion, feature recognition, outlines and
+// distances are the geometry kernel's own work and are not rebuilt; each answers not_implemented
+// with empty results (the exact cases for blocks: BODY.Convex.cs; among planar faces no blend is
+// found). Wire and sheet bodies made
+// from existing curves and faces, geometry transforms and session marks are done.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -50,17 +51,11 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static ERROR.code_t range_vector(TOPOL_t topol, VECTOR_t vector, range_vector_o_t options, out range_result_t result, out range_1_r_t range)
         { result = range_result_t.not_found; range = default(range_1_r_t); return Kernel.NotDone("TOPOL.range_vector"); }
 
-        public static ERROR.code_t range_array_vector(int n_topols, TOPOL_t[] topols, VECTOR_t vector, range_array_vector_o_t options, out range_result_t result, out range_1_r_t range)
-        { result = range_result_t.not_found; range = default(range_1_r_t); return Kernel.NotDone("TOPOL.range_array_vector"); }
-
         public static ERROR.code_t range_geom(TOPOL_t topol, GEOM_t geom, range_geom_o_t* options, range_result_t* result, range_2_r_t* range)
         { *result = range_result_t.not_found; return Kernel.NotDone("TOPOL.range_geom"); }
 
         public static ERROR.code_t range_geom(TOPOL_t topol, GEOM_t geom, range_geom_o_t options, out range_result_t result, out range_2_r_t range)
         { result = range_result_t.not_found; range = default(range_2_r_t); return Kernel.NotDone("TOPOL.range_geom"); }
-
-        public static ERROR.code_t range_geom_array(int n_topols, TOPOL_t[] topols, int n_geoms, GEOM_t[] geoms, range_geom_array_o_t* options, range_result_t* result, range_2_r_t* range)
-        { *result = range_result_t.not_found; return Kernel.NotDone("TOPOL.range_geom_array"); }
     }
 
     public static unsafe partial class GEOM
@@ -147,14 +142,12 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static ERROR.code_t boolean_2(BODY_t target, int n_tools, BODY_t[] tools, boolean_o_t options, out TOPOL.track_r_t tracking, out boolean_r_t results)
         { tracking = default(TOPOL.track_r_t); results = default(boolean_r_t); return Kernel.NotDone("BODY.boolean_2"); }
 
+
         public static ERROR.code_t section_with_surf(BODY_t body, SURF_t surf, section_o_t* options, section_r_t* results)
         { *results = default(section_r_t); return Kernel.NotDone("BODY.section_with_surf"); }
 
         public static ERROR.code_t imprint_plane(BODY_t body, PLANE_t plane, double tolerance, int* n_edges, EDGE_t** edges)
         { *n_edges = 0; *edges = null; return Kernel.NotDone("BODY.imprint_plane"); }
-
-        public static ERROR.code_t intersect_bodies(BODY_t body, int n_tools, BODY_t[] tools, int* n_bodies, BODY_t** bodies)
-        { *n_bodies = 0; *bodies = null; return Kernel.NotDone("BODY.intersect_bodies"); }
 
         public static ERROR.code_t make_curves_outline(int n_bodies, BODY_t[] bodies, TRANSF_t[] transfs, VECTOR1_t direction, make_curves_outline_o_t* options,
             int* n_curves, CURVE_t** curves, INTERVAL_t** intervals, TOPOL_t** outer_faces, int** faces_per_loop, double** edge_separations, double* max_separation)
@@ -221,10 +214,16 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         public static ERROR.code_t identify_blends(int n_faces, FACE_t[] faces, blend_identify_t identify, identify_blends_o_t* options, identify_blends_r_t* results)
-        { *results = default(identify_blends_r_t); return Kernel.NotDone("FACE.identify_blends"); }
+        { fixed (FACE_t* f = faces) return identify_blends(n_faces, f, identify, options, results); }
 
+        /// <summary>Planar faces are never blends: among them none is found. Other faces need the geometry kernel.</summary>
         public static ERROR.code_t identify_blends(int n_faces, FACE_t* faces, blend_identify_t identify, identify_blends_o_t* options, identify_blends_r_t* results)
-        { *results = default(identify_blends_r_t); return Kernel.NotDone("FACE.identify_blends"); }
+        {
+            *results = default(identify_blends_r_t);
+            for (int i = 0; i < n_faces; i++)
+                if (Kernel.Get(Kernel.Get(faces[i].Value, CLASS_t.FACE)?.Geom ?? 0, CLASS_t.PLANE) == null) return Kernel.NotDone("FACE.identify_blends");
+            return ERROR.code_t.no_errors;
+        }
 
         public static ERROR.code_t identify_blends_r_f(identify_blends_r_t* results) { *results = default(identify_blends_r_t); return ERROR.code_t.no_errors; }
 

@@ -1,6 +1,6 @@
 // Stand-in for the geometry kernel wrapper's TOPOL class (PLMComponents.Parasolid.PK_.Unsafe):
-// boxes of what the kernel stand-in holds, mass properties of point bodies and wires, graphical
-// output of edges through the frustrum's GO callbacks. Distances between entities, clashes and
+// boxes of what the kernel stand-in holds, graphical output of edges through the frustrum's GO
+// callbacks (mass properties: TOPOL.MassProps.cs). Distances between entities, clashes and
 // faceting of surfaces answer not_implemented.
 using System;
 using System.Collections.Generic;
@@ -89,44 +89,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 nabox->basis_set = basis;
                 return ERROR.code_t.no_errors;
             }
-        }
-
-        /// <summary>
-        /// Mass properties. Answered for point bodies and vertices (no amount, centre at the point)
-        /// and for wires of straight edges (amount and periphery their length, centre their middle);
-        /// solids and sheets need the geometry kernel and answer not_implemented.
-        /// </summary>
-        public static ERROR.code_t eval_mass_props(int n_topols, TOPOL_t[] topols, double accuracy, eval_mass_props_o_t* options,
-            double[] amount, double[] mass, double[] c_of_g, double[] m_of_i, double[] periphery)
-        {
-            for (int i = 0; i < n_topols; i++)
-            {
-                var e = Kernel.Get(topols[i].Value);
-                if (e == null) return Kernel.BadTag("TOPOL.eval_mass_props");
-                var edges = e.Class == CLASS_t.EDGE ? new List<Ent> { e } : e.Class == CLASS_t.BODY ? Kernel.Of(e.Tag, CLASS_t.EDGE).ToList() : null;
-                bool point = e.Class == CLASS_t.VERTEX || e.Class == CLASS_t.BODY && e.Type == (int)BODY.type_t.minimum;
-                bool wire = edges != null && edges.Count > 0 && (e.Class == CLASS_t.EDGE || e.Type == (int)BODY.type_t.wire)
-                    && edges.All(x => Kernel.Get(x.Geom)?.Class == CLASS_t.LINE && x.Kids.Count == 2);
-                if (!point && !wire) return Kernel.NotDone("TOPOL.eval_mass_props");
-                double length = 0;
-                var centre = new double[3];
-                if (point) centre = Kernel.Points(e.Tag)[0];
-                else
-                    foreach (var x in edges)
-                    {
-                        var a = Kernel.Points(x.Kids[0])[0];
-                        var b = Kernel.Points(x.Kids[1])[0];
-                        double l = Kernel.Length(Kernel.Sub(b, a));
-                        length += l;
-                        centre = Kernel.Add(centre, Kernel.Add(a, b), l / 2);
-                    }
-                if (length > 0) centre = new[] { centre[0] / length, centre[1] / length, centre[2] / length };
-                if (amount != null && amount.Length > i) amount[i] = length;
-                if (mass != null && mass.Length > i) mass[i] = length;
-                if (periphery != null && periphery.Length > i) periphery[i] = length;
-                if (c_of_g != null && c_of_g.Length >= 3 * (i + 1)) System.Array.Copy(centre, 0, c_of_g, 3 * i, 3);
-            }
-            return ERROR.code_t.no_errors;
         }
 
         public static ERROR.code_t eval_mass_props(int n_topols, TOPOL_t[] topols, double accuracy, eval_mass_props_o_t options,

@@ -61,10 +61,10 @@ namespace Infragistics.Win.UltraWinEditors
             }
         }
 
-        /// <summary>Clears the value (no number held).</summary>
+        /// <summary>Resets the value to its default: no number when Nullable, else zero of the numeric type.</summary>
         public void ResetValue()
         {
-            Value = null;
+            Value = Nullable ? null : NumericType == NumericType.Double ? 0.0 : (object)0;
         }
 
         public object MinValue { get; set; }
