@@ -1,0 +1,357 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Pair = System.Web.UI.Pair;
+using System.Windows.Forms;
+using DRARINIX.CADDocuments;
+using DRARINIX.CybeLor;
+using DRARINIX.DisplayComponent;
+using DRARINIX.Drivers;
+using DRARINIX.EnSuiteUIUtility;
+using DRARINIX.Express3D;
+using DRARINIX.MelveTor;
+using Infragistics.Win.UltraWinToolbars;
+using PLMComponents.Parasolid.PK_.Unsafe;
+using Xunit;
+
+namespace Tests.TalviNix
+{
+    /// <summary>
+    /// The assembly, annotation and reference tools run to their results as a user runs them: the
+    /// main window makes a new ES3D assembly, the Insert Component tool puts two block parts in it,
+    /// each ribbon tool is started on it, its fields are typed in, entities are picked through the
+    /// pick handlers the document gives the active feature, and its OK button is clicked.
+    /// </summary>
+    public class AssemblyToolsOnModelTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, Any).GetValue(owner);
+        }
+
+        static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, Any).Invoke(owner, args);
+        }
+
+        static void Click(object feature, string handler)
+        {
+            Call(feature, handler, null, EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        static object Start(Express3DClass window, string tool)
+        {
+            CADDocumentBase document = (CADDocumentBase)window.ActiveMdiChild;
+            window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools[tool]));
+            Application.DoEvents();
+            return document.ActiveFeature;
+        }
+
+        /// <summary>A pick completed on the entities, handed on as the display's picking hands it: validated, then to the active feature.</summary>
+        static void Pick(CADDocumentBase document, double[] point, params Pair[] entities)
+        {
+            Picking picking = (Picking)document.DisplayControl.m_OperationObjList[DRARINIXOperations.OP_PICK];
+            ArrayList ids = new ArrayList(entities);
+            OnPickValidate validate = (OnPickValidate)typeof(Picking).GetField("eventPickedValidate", Any).GetValue(picking);
+            if (validate != null)
+                validate(ref ids);
+            ((OnPickSelected)typeof(Picking).GetField("eventpicked", Any).GetValue(picking))(new PickEventArgs(MouseButtons.Left, ids, point, new double[3]));
+            Application.DoEvents();
+        }
+
+        static List<FileItemNode> Components(CADDocumentBase document)
+        {
+            return document.GetTree().Nodes[0].Nodes.Cast<object>().OfType<FileItemNode>().ToList();
+        }
+
+        static EntityItemNode Body(DRARINIXTreeNode node)
+        {
+            return node.Nodes.Cast<object>().OfType<EntityItemNode>().First();
+        }
+
+        static double[] Translation(FileItemNode node)
+        {
+            double[,] m = node.LocalTransformMatrix;
+            return new[] { Math.Round(m[0, 3], 6), Math.Round(m[1, 3], 6), Math.Round(m[2, 3], 6) };
+        }
+
+        /// <summary>A part of two blocks side by side (the kernel's), saved in the model's folder and opened; its document.</summary>
+        static unsafe Document OpenTwoBlockPart(Express3DClass window, string folder)
+        {
+            ArrayList bodies = new ArrayList();
+            foreach (double x in new[] { 0.0, 0.1 })
+            {
+                AXIS2_sf_t basis = new AXIS2_sf_t { location = new VECTOR_t(x, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
+                BODY_t block;
+                Assert.Equal(ERROR.code_t.no_errors, BODY.create_solid_block(0.04, 0.02, 0.01, &basis, &block));
+                bodies.Add(block.Value);
+            }
+            PsUtility.SavePSFile(bodies, Path.Combine(folder, "blocks"));
+            window.ViewFile(new[] { Path.Combine(folder, "blocks.x_b") }, false, new ArrayList());
+            return (Document)window.ActiveMdiChild;
+        }
+
+        /// <summary>A block body of the kernel's under the component, as the Parasolid reader gives a part its body.</summary>
+        static unsafe void AddBlockBody(CADDocumentBase document, FileItemNode component)
+        {
+            AXIS2_sf_t basis = new AXIS2_sf_t { location = new VECTOR_t(0, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
+            BODY_t block;
+            Assert.Equal(ERROR.code_t.no_errors, BODY.create_solid_block(0.04, 0.02, 0.01, &basis, &block));
+            bool processed = false;
+            EntityItemNode body = (EntityItemNode)document.GetMelveTorObject().CreateNewNode(component, UnifiedInterop.NODETYPE.ESDATA, "Body1", ref processed);
+            body.SetEsDataSubtype(UnifiedInterop.ESDATASUBTYPE.Solids);
+            body.AddEntity((uint)block.Value);
+            component.CreateDisplayItem();
+        }
+
+        /// <summary>The job, after which a tool it left open (a failed step) is ended, so that the window closes.</summary>
+        static Action<Express3DClass, Document> Ending(Action<Express3DClass, Document> job)
+        {
+            return (window, document) =>
+            {
+                try
+                {
+                    job(window, document);
+                }
+                finally
+                {
+                    foreach (CADDocumentBase open in window.GetDocumentsList().OfType<CADDocumentBase>())
+                        open.ResetFeature();
+                }
+            };
+        }
+
+        /// <summary>A new assembly with two block parts (block.x_b, plate.x_b) inserted by the Insert Component tool.</summary>
+        static void OnAssembly(Action<Express3DClass, Document> job)
+        {
+            ToolsOnModelTests.OnModel((window, model) =>
+            {
+                string folder = Path.GetDirectoryName(model.SourceFileName);
+                File.Copy(model.SourceFileName, Path.Combine(folder, "plate.x_b"));
+                window.CreateAssembly(Path.Combine(folder, "frame.ES3D"));
+                Document assembly = (Document)window.ActiveMdiChild;
+                object insert = Start(window, "Insert Component");
+                foreach (string part in new[] { "block.x_b", "plate.x_b" })
+                {
+                    ((Control)Field(insert, "insertComponentEditBox")).Text = Path.Combine(folder, part);
+                    Click(insert, "okButton_Click");
+                }
+                assembly.ResetFeature();
+                // The translator's stand-in brings no geometry with an inserted part: each
+                // component is given a block body of the kernel's, as the Parasolid reader gives it.
+                foreach (FileItemNode component in Components(assembly).Where(c => !c.Nodes.Cast<object>().OfType<EntityItemNode>().Any()))
+                    AddBlockBody(assembly, component);
+                Ending(job)(window, assembly);
+            });
+        }
+
+        /// <summary>Each part inserted with OK becomes a component of the assembly, after its WCS.</summary>
+        [Fact]
+        public void InsertComponentPutsEachPartUnderTheAssembly()
+        {
+            OnAssembly((window, assembly) =>
+            {
+                Assert.Equal(new[] { "WCS", "block.x_b", "plate.x_b" }, assembly.GetTree().Nodes[0].Nodes.Cast<TreeNode>().Select(c => c.Text).ToArray());
+                Assert.True(((FileItemNode)assembly.GetTree().Nodes[0]).IsAssembly);
+            });
+        }
+
+        /// <summary>Explode opens a copy of the assembly whose parts are pushed away from the assembly's centre of gravity by their own offset from it.</summary>
+        [Fact]
+        public void ExplodeOpensACopyWithThePartsPushedFromTheCentre()
+        {
+            OnAssembly((window, assembly) =>
+            {
+                Components(assembly)[1].UpdateLocalMatrix(new double[,] { { 1, 0, 0, 100 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } });
+                Start(window, "Explode");
+
+                CADDocumentBase exploded = (CADDocumentBase)window.GetDocumentsList()[window.GetDocumentsList().Count - 1];
+                Assert.Equal("frame_Exploded.ES3D", exploded.Text);
+                List<FileItemNode> parts = Components(exploded);
+                Assert.Equal(new[] { -50.0, 0, 0 }, Translation(parts[0]));
+                Assert.Equal(new[] { 150.0, 0, 0 }, Translation(parts[1]));
+                Assert.Equal(new[] { "block.x_b", "plate.x_b" }, parts.Select(p => p.Text).ToArray());
+                Assert.Equal(new[] { 0.0, 0, 0 }, Translation(Components(assembly)[0]));
+            });
+        }
+
+        /// <summary>A note typed at a point picked on a face of the part and placed with OK becomes the model's annotation PMI.</summary>
+        [Fact]
+        public void AnnotationTypedAtAPickedFacePointIsPlacedInTheModel()
+        {
+            ToolsOnModelTests.OnModel(Ending((window, model) =>
+            {
+                object annotations = Start(window, "Annotations");
+                EntityItemNode body = Body((DRARINIXTreeNode)model.GetTree().Nodes[0]);
+                List<int> faces = new List<int>();
+                PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
+                Call(annotations, "drarinixAnnotLocationCtrl_FocusInfoEvent", Field(annotations, "drarinixAnnotLocationCtrl"), "Location");
+                Pick(model, new[] { 0.01, 0.02, 0.0 }, new Pair(faces[0], body));
+                // The leader's end: a pick on empty space.
+                Pick(model, new[] { 0.05, 0.05, 0.0 });
+                ((Control)Field(annotations, "drarinixAnnotTextBox")).Text = "Note 1";
+                Call(annotations, "Button_Click", Field(annotations, "drarinixAnnotOkButton"), EventArgs.Empty);
+
+                PMIItemNode note = Assert.Single(model.GetTree().Nodes[0].Nodes.Cast<object>().OfType<PMIItemNode>());
+                Assert.Equal("Annotation", note.Text);
+                Assert.Null(model.ActiveFeature);
+            }));
+        }
+
+        /// <summary>Each reference the Create References tool makes, at the typed location, joins the model's root.</summary>
+        [Theory]
+        [InlineData("Co-ordinate System", "CsysLocationCtrl", "okButton_Click", "RefCoordSysNode")]
+        [InlineData("Axis", "AxisLocationCtrl", "drarinixAxisOkButton_Click", "RefAxisNode")]
+        [InlineData("Plane", "CreateplaneLocationCtrl", "PlaneOKButton_Click", "RefPlaneNode")]
+        [InlineData("Point", "PointTypeLocationCtrl", "drarinixPointOkButton_Click", "ReferencePointNode")]
+        public void ReferenceIsCreatedAtTheTypedLocation(string kind, string location, string ok, string nodeType)
+        {
+            OnAssembly((window, assembly) =>
+            {
+                IFeatureUI tool = (IFeatureUI)Start(window, "Create Coordinate System");
+                tool.SetSubOption(kind, true);
+                dynamic place = Field(tool, location);
+                place.X_Location = "10";
+                place.Y_Location = "20";
+                place.Z_Location = "30";
+                if (kind == "Axis")
+                    ((dynamic)Field(tool, "AxisLocationCtrl2")).Z_Location = "40";
+                Click(tool, ok);
+
+                DRARINIXTreeNode created = assembly.GetTree().Nodes[0].Nodes.Cast<DRARINIXTreeNode>().Last(n => n.GetType().Name == nodeType);
+                double[] at = ((dynamic)created).GetTransformedLocation().coord;
+                Assert.Equal(new[] { 0.01, 0.02, 0.03 }, at.Select(v => Math.Round(v, 6)).ToArray());
+            });
+        }
+
+        /// <summary>The BOM tool opens the assembly's bill of materials as a document of its own.</summary>
+        [Fact]
+        public void BomOpensTheAssemblysBillOfMaterials()
+        {
+            OnAssembly((window, assembly) =>
+            {
+                Start(window, "BOM");
+                BOMDocument bom = Assert.IsType<BOMDocument>(window.GetDocumentsList()[window.GetDocumentsList().Count - 1]);
+                Assert.Contains("frame", bom.Text);
+            });
+        }
+
+        /// <summary>A component picked with Assembly Relations is named and lists the assembly as its parent.</summary>
+        [Fact]
+        public void AssemblyRelationsListThePickedComponentsParentAndChildren()
+        {
+            OnAssembly((window, assembly) =>
+            {
+                object relations = Start(window, "Assembly Relations");
+                FileItemNode component = Components(assembly)[1];
+                Pick(assembly, new double[3], new Pair(-1, component));
+
+                Assert.Equal("Component : plate.x_b", ((Control)Field(relations, "assemblyRelationForLabel")).Text);
+                Assert.Equal(new[] { "frame" }, ((ListView)Field(relations, "ParentListView")).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
+            });
+        }
+
+        /// <summary>Multibody to Assembly opens the part as an assembly of one component per body, each with its body.</summary>
+        [Fact]
+        public void MultibodyPartBecomesAnAssemblyOfItsBodies()
+        {
+            ToolsOnModelTests.OnModel(Ending((window, model) =>
+            {
+                Document part = OpenTwoBlockPart(window, Path.GetDirectoryName(model.SourceFileName));
+                object tool = Start(window, "Multibody to Assembly");
+                Click(tool, "okButton_Click");
+
+                CADDocumentBase assembly = (CADDocumentBase)window.GetDocumentsList()[window.GetDocumentsList().Count - 1];
+                Assert.Equal("blocks.x_b_As Assembly.ES3D", assembly.Text);
+                List<FileItemNode> components = Components(assembly);
+                Assert.Equal(2, components.Count);
+                Assert.All(components, c => Assert.True(PsUtility.IsSolidBody(Body(c).GetOriginalBody())));
+            }));
+        }
+
+        /// <summary>
+        /// Move Component about a C-Sys: the component chosen, the assembly's WCS picked, a
+        /// displacement typed along X, or a turn about X; OK keeps the component moved.
+        /// </summary>
+        [Theory]
+        [InlineData(0, "ccecomptransfdispXEditBox", "10", new[] { 0.04, 0, 0.01 }, new[] { 0.05, 0, 0.01 })]
+        [InlineData(1, "rotateSpinCtrl", "90", new[] { 0.04, 0, 0.01 }, new[] { 0.04, -0.01, 0 })]
+        public void MoveComponentMovesOrTurnsItAboutThePickedCSys(int moveType, string valueField, string value, double[] point, double[] moved)
+        {
+            OnAssembly((window, assembly) =>
+            {
+                IFeatureUI tool = (IFeatureUI)Start(window, "Move Component");
+                tool.SetSubOption("Move/Rotate component", true);
+                FileItemNode component = Components(assembly)[1];
+                dynamic components = Field(tool, "ccecomptransfcompnameComboBox");
+                components.SelectedIndex = ((ArrayList)Field(tool, "m_FileItemNodeList")).IndexOf(component);
+                ((dynamic)Field(tool, "ccecomptransfmovetypeComboBox")).SelectedIndex = moveType;
+                Call(tool, "FocusInfoEvent", Field(tool, "drarinixAboutCSysPickCtrl"), "C-Sys");
+                Pick(assembly, new double[3], new Pair(-1, assembly.GetTree().Nodes[0].Nodes.Cast<object>().OfType<RefCoordSysNode>().Single()));
+                object field = Field(tool, valueField);
+                if (field is Control && !(field is DRARINIX.LorlaLio.DRARINIXNumericSpinControl))
+                    ((Control)field).Text = value;
+                else
+                    ((dynamic)field).ultraNumericEditor1.Value = double.Parse(value);
+                Application.DoEvents();
+                Click(tool, "ccecomptransOKButton_Click");
+
+                double[] at = DRARINIX.MathUtil.Matrix4X4.TransformPoint(component.LocalTransformMatrix, point);
+                Assert.Equal(moved, at.Select(v => Math.Round(v, 6)).ToArray());
+            });
+        }
+
+        /// <summary>Flatten Assembly (single level, to a new document, its bodies kept apart) opens the assembly as one part holding both bodies where they stood.</summary>
+        [Fact]
+        public void FlattenOpensTheAssemblyAsOnePartWithItsBodies()
+        {
+            OnAssembly((window, assembly) =>
+            {
+                Components(assembly)[1].UpdateLocalMatrix(new double[,] { { 1, 0, 0, 0.1 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } });
+                object flatten = Start(window, "Flatten Assembly");
+                ((CheckBox)Field(flatten, "SolidBodyCheckBox_dup")).Checked = false;
+                Click(flatten, "okButton_Click");
+
+                CADDocumentBase part = (CADDocumentBase)window.GetDocumentsList()[window.GetDocumentsList().Count - 1];
+                Assert.Equal("frame_As Part.ES3D", part.Text);
+                FileItemNode root = (FileItemNode)part.GetTree().Nodes[0];
+                Assert.False(root.IsAssembly);
+                List<EntityItemNode> bodies = root.Nodes.Cast<object>().OfType<EntityItemNode>().ToList();
+                Assert.Equal(2, bodies.Count);
+                Assert.Equal(new[] { -0.02, 0.08 }, bodies.Select(b => Math.Round(PsUtility.GetBoundingBox(b.GetOriginalBody()).xmin, 6)).OrderBy(x => x).ToArray());
+            });
+        }
+
+        /// <summary>The assembly saved and opened as a large assembly (the document the main window makes for that document type): Assembly Overview shows its counts.</summary>
+        [Fact]
+        public void AssemblyOverviewShowsTheLargeAssemblysCounts()
+        {
+            OnAssembly((window, assembly) =>
+            {
+                string file = Path.Combine(Path.GetDirectoryName(assembly.SourceFileName), "frame.ES3D");
+                assembly.GetMelveTorObject().xmlmanager.SaveProject();
+                DocFileManager.SaveAsProjectFile(file, assembly.GetMelveTorObject().xmlmanager.GetDocumentFolderPath());
+                CAD3dFormat format = new CAD3dFormat(file) { Owner = window, Application = window, DocumentState = DOCUMENTSTATE.OPEN };
+                Assert.True(format.ProcessFile());
+                format.FileInformation.eDocType = DOCUMENTTYPE.LARGEASSEMBLY;
+                LargeAssemblyDocument large = Assert.IsType<LargeAssemblyDocument>(window.CreateDocument(format));
+                window.AddDocument(large);
+                Application.DoEvents();
+                Start(window, "AssemblyOverView");
+
+                DRARINIXInformationWindow overview = large.DisplayControl.Controls.OfType<DRARINIXInformationWindow>().Single();
+                DataGridView grid = overview.Controls.OfType<DataGridView>().Single();
+                string[] rows = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
+                Assert.Contains("File Name=frame", rows);
+                Assert.Contains("No. of Unique Parts=2", rows);
+                Assert.Contains("Total Parts Count=2", rows);
+            });
+        }
+    }
+}
