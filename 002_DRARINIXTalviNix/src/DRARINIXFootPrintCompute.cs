@@ -1177,7 +1177,7 @@ namespace DRARINIX.TalviNix
         /// The bounding rectangle of the footprint faces on the plane through ptOnPlane: its sides
         /// run along the reference direction and across it in the plane, its corners go to
         /// m_BoundaryPoints in order, and the longer side (1-2 and 3-0) is the length, the shorter
-        /// (0-1 and 2-3) the breadth.
+        /// (0-1 and 2-3) the breadth; the area is the faces' own.
         /// </summary>
         private bool ComputePlaneBoundingDimensions(List<int> faces, EsPoint ptOnPlane)
         {
@@ -1220,6 +1220,14 @@ namespace DRARINIX.TalviNix
             }
             m_dFootPrintBoxLength = Math.Max(uMax - uMin, vMax - vMin);
             m_dFootPrintBoxBreadth = Math.Min(uMax - uMin, vMax - vMin);
+            // The footprint's area is that of its faces.
+            m_dFootPrintArea = 0.0;
+            foreach (int face in faces)
+            {
+                double area = 0.0;
+                if (PsUtility.FaceGetArea(face, ref area))
+                    m_dFootPrintArea += area;
+            }
             return true;
         }
 

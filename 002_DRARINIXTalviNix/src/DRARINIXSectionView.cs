@@ -453,6 +453,35 @@ namespace DRARINIX.TalviNix
             this.ShowHideTessGrpBox.Expanded = false;
         }
 
+        /// <summary>
+        /// Joins the panel to its document's display, as the display's own section view is joined:
+        /// the display places and shows the plane, the offset box moves it, and the section starts on
+        /// the XY plane, or as it was retained.
+        /// </summary>
+        public override void Initialize()
+        {
+            m_dispCtrl = CADDocument.DisplayControl;
+            m_EvntTransformPlane += m_dispCtrl.TransformPlane;
+            m_EvntSecVwUpdateSectVwData += m_dispCtrl.UpdateSectionviewData;
+            m_EvntSecVwCloseSectView += m_dispCtrl.CloseSectionView;
+            ConvFactor = CADDocument.GetDisplayConverFactor();
+            this.drarinixNumericSpinControl1.ultraNumericEditor1.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
+            this.drarinixNumericSpinControl1.ultraNumericEditor1.ValueChanged += new System.EventHandler(this.drarinixPlaneOffset_ValueChanged);
+            m_ClipInfo.m_bNeedClipPlane = true;
+            m_ClipInfo.m_TextSize = m_dispCtrl.m_BoxDiagnol / 80.0;
+            if (m_dispCtrl.m_bRetainSection)
+                RetainOldSectionState();
+            else
+                this.drarinixSectionPlaneComboBox.SelectedIndex = 0;
+        }
+
+        /// <summary>Takes the section off the display unless it is retained.</summary>
+        public override void End()
+        {
+            if (!m_dispCtrl.m_bRetainSection)
+                m_EvntSecVwCloseSectView();
+        }
+
         public OpenGlDisplayControl DISPCONTROL 
         {
             get 

@@ -4,7 +4,8 @@
 // straight edges is clipped to them; two blocks with parallel faces intersect in a block (touching
 // ones whose regions were made void, in the rectangle of face they share); two convex solids clash
 // when no face normal or edge cross product separates them; bodies of straight edges are nearest a
-// plane at a vertex; a point's distance to a block adds up its heights outside the block's faces.
+// plane at a vertex; a point's distance to a block adds up its heights outside the block's faces
+// (rectangles are made as BODY.Outline.cs's planar sheets).
 // Other bodies answer not_implemented.
 using System;
 using System.Collections.Generic;
@@ -31,44 +32,35 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return planes.Count > 3 && corners.All(p => planes.All(q => Kernel.Dot(Kernel.Sub(p, q[0]), q[1]) < 1e-9)) ? planes : null;
         }
 
+        /// <summary>The block spanning lo to hi along three perpendicular directions.</summary>
+        static BODY_t Block(List<double[]> axes, double[] lo, double[] hi)
+        {
+            double[] z = axes[2], x = axes[0];
+            if (Kernel.Dot(Kernel.Cross(axes[0], axes[1]), z) < 0) z = z.Select(c => -c).ToArray();
+            double[] origin = Enumerable.Range(0, 3).Aggregate(new double[3], (o, i) => Kernel.Add(o, axes[i], i == 2 && z != axes[2] ? hi[i] : i == 2 ? lo[i] : (lo[i] + hi[i]) / 2));
+            var basis = new AXIS2_sf_t { location = new VECTOR_t(origin[0], origin[1], origin[2]), axis = new VECTOR1_t(z[0], z[1], z[2]), ref_direction = new VECTOR1_t(x[0], x[1], x[2]) };
+            BODY_t block;
+            create_solid_block(hi[0] - lo[0], hi[1] - lo[1], hi[2] - lo[2], &basis, &block);
+            return block;
+        }
+
+        /// <summary>The three face directions of a block (a convex solid of six planar faces), else null.</summary>
+        static List<double[]> BlockAxes(int body)
+        {
+            var planes = ConvexPlanes(body);
+            if (planes == null || planes.Count != 6) return null;
+            var axes = new List<double[]>();
+            foreach (var q in planes)
+                if (!axes.Any(a => Math.Abs(Math.Abs(Kernel.Dot(a, q[1])) - 1) < 1e-9)) axes.Add(Kernel.Unit(q[1]));
+            return axes.Count == 3 ? axes : null;
+        }
+
         internal static List<double[]> Corners(int body) => Kernel.Of(body, CLASS_t.VERTEX).Select(v => Kernel.Pos(v.Geom)).ToList();
 
         /// <summary>A sheet body of one planar face, the parallelogram at corner spanned by u and v.</summary>
-        static BODY_t Rectangle(double[] corner, double[] u, double[] v)
-        {
-            var b = Kernel.New(CLASS_t.BODY);
-            b.Type = (int)type_t.sheet;
-            Kernel.New(CLASS_t.REGION, b.Tag).Type = 0;
-            double[][] points = { corner, Kernel.Add(corner, u), Kernel.Add(Kernel.Add(corner, u), v), Kernel.Add(corner, v) };
-            var vertices = points.Select(p =>
-            {
-                var vertex = Kernel.New(CLASS_t.VERTEX, b.Tag);
-                var point = Kernel.New(CLASS_t.POINT, b.Tag);
-                point.Doubles = p;
-                vertex.Geom = point.Tag;
-                return vertex.Tag;
-            }).ToArray();
-            var face = Kernel.New(CLASS_t.FACE, b.Tag);
-            var plane = Kernel.New(CLASS_t.PLANE, b.Tag);
-            plane.Doubles = Kernel.Add(corner, Kernel.Add(u, v), 0.5).Concat(Kernel.Unit(Kernel.Cross(u, v))).Concat(Kernel.Unit(u)).ToArray();
-            face.Geom = plane.Tag;
-            var loop = Kernel.New(CLASS_t.LOOP, b.Tag);
-            loop.Owner = face.Tag;
-            loop.Type = (int)LOOP.type_t.outer;
-            for (int i = 0; i < 4; i++)
-            {
-                var edge = Kernel.New(CLASS_t.EDGE, b.Tag);
-                var line = Kernel.New(CLASS_t.LINE, b.Tag);
-                double[] span = Kernel.Sub(points[(i + 1) % 4], points[i]);
-                line.Doubles = points[i].Concat(Kernel.Unit(span)).ToArray();
-                edge.Geom = line.Tag;
-                edge.Kids.AddRange(new[] { vertices[i], vertices[(i + 1) % 4] });
-                edge.Doubles = new[] { 0, Kernel.Length(span) };
-                loop.Kids.Add(edge.Tag);
-            }
-            face.Kids.Add(loop.Tag);
-            return b.Tag;
-        }
+        static BODY_t Rectangle(double[] corner, double[] u, double[] v) =>
+            PlanarSheet(Kernel.Add(corner, Kernel.Add(u, v), 0.5).Concat(Kernel.Unit(Kernel.Cross(u, v))).Concat(Kernel.Unit(u)).ToArray(), new List<List<List<double[]>>>
+                { new List<List<double[]>> { new List<double[]> { corner, Kernel.Add(corner, u), Kernel.Add(Kernel.Add(corner, u), v), Kernel.Add(corner, v) } } });
 
         /// <summary>The lines of a wire body's edges: point, direction and interval.</summary>
         static List<double[]> Segments(int body) => Kernel.Of(body, CLASS_t.EDGE).Select(e =>
@@ -119,12 +111,8 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             else
             {
                 // Blocks: the common interval along each of the body's three face directions.
-                var planes = ConvexPlanes(body.Value);
-                if (planes == null || planes.Count != 6 || toolPlanes.Any(p => p.Count != 6)) return Kernel.NotDone("BODY.intersect_bodies");
-                var axes = new List<double[]>();
-                foreach (var q in planes)
-                    if (!axes.Any(a => Math.Abs(Math.Abs(Kernel.Dot(a, q[1])) - 1) < 1e-9)) axes.Add(Kernel.Unit(q[1]));
-                if (axes.Count != 3 || toolPlanes.SelectMany(x => x).Any(q => !axes.Any(a => Math.Abs(Math.Abs(Kernel.Dot(a, q[1])) - 1) < 1e-9)))
+                var axes = BlockAxes(body.Value);
+                if (axes == null || toolPlanes.Any(p => p.Count != 6) || toolPlanes.SelectMany(x => x).Any(q => !axes.Any(a => Math.Abs(Math.Abs(Kernel.Dot(a, q[1])) - 1) < 1e-9)))
                     return Kernel.NotDone("BODY.intersect_bodies");
                 var lo = new double[3]; var hi = new double[3];
                 for (int i = 0; i < 3; i++)
@@ -148,14 +136,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                     results.Add(Rectangle(corner, axes[u].Select(c => c * (hi[u] - lo[u])).ToArray(), axes[w].Select(c => c * (hi[w] - lo[w])).ToArray()));
                 }
                 else if (Enumerable.Range(0, 3).All(i => hi[i] - lo[i] > Kernel.Precision))
-                {
-                    double[] z = axes[2], x = axes[0];
-                    if (Kernel.Dot(Kernel.Cross(axes[0], axes[1]), z) < 0) z = z.Select(c => -c).ToArray();
-                    double[] origin = Enumerable.Range(0, 3).Aggregate(new double[3], (o, i) => Kernel.Add(o, axes[i], i == 2 && z != axes[2] ? hi[i] : i == 2 ? lo[i] : (lo[i] + hi[i]) / 2));
-                    var basis = new AXIS2_sf_t { location = new VECTOR_t(origin[0], origin[1], origin[2]), axis = new VECTOR1_t(z[0], z[1], z[2]), ref_direction = new VECTOR1_t(x[0], x[1], x[2]) };
-                    BODY_t common;
-                    if (create_solid_block(hi[0] - lo[0], hi[1] - lo[1], hi[2] - lo[2], &basis, &common) == ERROR.code_t.no_errors) results.Add(common);
-                }
+                    results.Add(Block(axes, lo, hi));
             }
             Kernel.Delete(body.Value);
             foreach (var t in tools.Take(n_tools)) Kernel.Delete(t.Value);

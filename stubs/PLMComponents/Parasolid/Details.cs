@@ -1,8 +1,9 @@
 // Stand-in for the geometry kernel wrapper's result types of checks and feature recognition
-// (PLMComponents.Parasolid.PK_.Unsafe): body faults, hole details.
+// (PLMComponents.Parasolid.PK_.Unsafe): body faults (a good state is 16401), hole details.
 namespace PLMComponents.Parasolid.PK_.Unsafe
 {
-    public enum check_state_t { ok = 0, fault = 1 }
+    /// <summary>A check's state; ok keeps the number the footprint compares a trimmed sheet's state with (16401).</summary>
+    public enum check_state_t { ok = 16401, fault = 1 }
 
     public struct check_fault_t
     {

@@ -1,5 +1,6 @@
 // Stand-in for the geometry kernel wrapper's evaluation functions of CURVE, SURF, EDGE and FACE
-// (PLMComponents.Parasolid.PK_.Unsafe). Lines run loc + t dir; circles and ellipses run
+// (PLMComponents.Parasolid.PK_.Unsafe). Lines, and the straight SP-curves made on planes
+// (BODY.Outline.cs; bounded by their interval), run loc + t dir; circles and ellipses run
 // centre + a cos t ref + b sin t (axis x ref); planes run loc + u ref + v (axis x ref); cylinders
 // run loc + r cos u ref + r sin u (axis x ref) + v axis. Other surfaces answer not_implemented.
 using System;
@@ -21,7 +22,8 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             var d = c.Doubles;
             switch (c.Class)
             {
-                case CLASS_t.LINE: return Kernel.Add(d.Take(3).ToArray(), d.Skip(3).Take(3).ToArray(), t);
+                case CLASS_t.LINE:
+                case CLASS_t.SPCURVE: return Kernel.Add(d.Take(3).ToArray(), d.Skip(3).Take(3).ToArray(), t);
                 case CLASS_t.CIRCLE:
                 case CLASS_t.ELLIPSE:
                     double a = d[9], b = c.Class == CLASS_t.CIRCLE ? d[9] : d[10];
@@ -38,7 +40,8 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             var rel = Kernel.Sub(p, d.Take(3).ToArray());
             switch (c.Class)
             {
-                case CLASS_t.LINE: return Kernel.Dot(rel, d.Skip(3).Take(3).ToArray());
+                case CLASS_t.LINE:
+                case CLASS_t.SPCURVE: return Kernel.Dot(rel, d.Skip(3).Take(3).ToArray());
                 case CLASS_t.CIRCLE:
                 case CLASS_t.ELLIPSE:
                     double a = d[9], b = c.Class == CLASS_t.CIRCLE ? d[9] : d[10];
@@ -143,7 +146,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             var b = Eval.CurveParam(c, end.ToArray());
             if (a == null || b == null) return Kernel.NotDone("CURVE.find_vector_interval");
             double hi = b.Value;
-            if (c.Class != CLASS_t.LINE && hi <= a.Value) hi += 2 * Math.PI;
+            if (c.Class != CLASS_t.LINE && c.Class != CLASS_t.SPCURVE && hi <= a.Value) hi += 2 * Math.PI;
             *interval = new INTERVAL_t(a.Value, hi);
             return ERROR.code_t.no_errors;
         }
@@ -182,12 +185,12 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             return ERROR.code_t.no_errors;
         }
 
-        /// <summary>Lines are unbounded (the interval is the kernel's size box); circles and ellipses run 0 to 2 pi.</summary>
+        /// <summary>Lines are unbounded (the interval is the kernel's size box); SP-curves keep theirs; circles and ellipses run 0 to 2 pi.</summary>
         public static ERROR.code_t ask_interval(CURVE_t curve, INTERVAL_t* interval)
         {
             var c = Kernel.Get(curve.Value, CLASS_t.CURVE);
             if (c == null) return Kernel.BadTag("CURVE.ask_interval");
-            *interval = c.Class == CLASS_t.LINE ? new INTERVAL_t(-1e3, 1e3) : new INTERVAL_t(0, 2 * Math.PI);
+            *interval = c.Class == CLASS_t.LINE ? new INTERVAL_t(-1e3, 1e3) : c.Class == CLASS_t.SPCURVE ? new INTERVAL_t(c.Doubles[6], c.Doubles[7]) : new INTERVAL_t(0, 2 * Math.PI);
             return ERROR.code_t.no_errors;
         }
     }

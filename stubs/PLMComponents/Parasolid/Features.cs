@@ -1,8 +1,8 @@
 // Stand-in for the geometry kernel wrapper's feature-tool operations (PLMComponents.Parasolid.PK_.Unsafe)
 // that the feature tools (002) call: extrusion, booleans, body offsets, imprints, face sets, feature
 // recognition and trimmed sheets are the geometry kernel's own work and answer not_implemented
-// with empty results (face offsets and clashes: FACE.Offset.cs, BODY.Convex.cs; a body of planar
-// faces holds no holes). Fins, common
+// with empty results (face offsets and clashes: FACE.Offset.cs, BODY.Convex.cs; SP-curves and
+// trimmed sheets on planes: BODY.Outline.cs; a body of planar faces holds no holes). Fins, common
 // edges, outer loops and void regions are answered from the topology the kernel stand-in holds.
 using System.Collections.Generic;
 using System.Linq;
@@ -200,9 +200,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
     public static unsafe partial class CURVE
     {
         public struct make_spcurves_o_t { public int unused; public make_spcurves_o_t(bool defaults) { unused = 0; } }
-
-        public static ERROR.code_t make_spcurves_2(CURVE_t curve, INTERVAL_t interval, SURF_t surf, double tolerance, make_spcurves_o_t* options, int* n_spcurves, SPCURVE_t** spcurves)
-        { *n_spcurves = 0; *spcurves = null; return Kernel.NotDone("CURVE.make_spcurves_2"); }
     }
 
     public static unsafe partial class SURF
@@ -217,9 +214,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         }
 
         public struct make_sheet_trimmed_o_t { public int unused; public make_sheet_trimmed_o_t(bool defaults) { unused = 0; } }
-
-        public static ERROR.code_t make_sheet_trimmed(SURF_t surf, trim_data_t trim_data, double tolerance, make_sheet_trimmed_o_t* options, BODY_t* body, check_state_t* state)
-        { *body = 0; *state = check_state_t.fault; return Kernel.NotDone("SURF.make_sheet_trimmed"); }
     }
 
     public static unsafe partial class TOPOL

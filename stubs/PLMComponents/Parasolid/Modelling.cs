@@ -1,8 +1,8 @@
 // Stand-in for the geometry kernel wrapper's modelling operations (PLMComponents.Parasolid.PK_.Unsafe):
 // booleans, sections, imprints, offsets, blends, face deletion, feature recognition, outlines and
 // distances are the geometry kernel's own work and are not rebuilt; each answers not_implemented
-// with empty results (the exact cases for blocks: BODY.Convex.cs; among planar faces no blend is
-// found). Wire and sheet bodies made
+// with empty results (the exact cases for blocks: BODY.Convex.cs, sections BODY.Section.cs, and outlines of them:
+// BODY.Outline.cs; among planar faces no blend is found). Wire and sheet bodies made
 // from existing curves and faces, geometry transforms and session marks are done.
 using System;
 using System.Collections.Generic;
@@ -143,15 +143,8 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         { tracking = default(TOPOL.track_r_t); results = default(boolean_r_t); return Kernel.NotDone("BODY.boolean_2"); }
 
 
-        public static ERROR.code_t section_with_surf(BODY_t body, SURF_t surf, section_o_t* options, section_r_t* results)
-        { *results = default(section_r_t); return Kernel.NotDone("BODY.section_with_surf"); }
-
         public static ERROR.code_t imprint_plane(BODY_t body, PLANE_t plane, double tolerance, int* n_edges, EDGE_t** edges)
         { *n_edges = 0; *edges = null; return Kernel.NotDone("BODY.imprint_plane"); }
-
-        public static ERROR.code_t make_curves_outline(int n_bodies, BODY_t[] bodies, TRANSF_t[] transfs, VECTOR1_t direction, make_curves_outline_o_t* options,
-            int* n_curves, CURVE_t** curves, INTERVAL_t** intervals, TOPOL_t** outer_faces, int** faces_per_loop, double** edge_separations, double* max_separation)
-        { *n_curves = 0; return Kernel.NotDone("BODY.make_curves_outline"); }
 
         public static ERROR.code_t pick_topols(int n_bodies, PART_t[] bodies, TRANSF_t[] transfs, AXIS1_sf_t* ray, pick_topols_o_t* options, pick_topols_r_t* picked)
         { *picked = default(pick_topols_r_t); return Kernel.NotDone("BODY.pick_topols"); }

@@ -100,7 +100,18 @@ namespace Infragistics.Win.UltraWinEditors
         public char PromptChar { get; set; }
         public bool AlwaysInEditMode { get; set; }
         public MaskMode MaskDisplayMode { get; set; }
-        public NumericType NumericType { get; set; }
+        /// <summary>The type of the number held; a number held before it is set to Double becomes a double.</summary>
+        public NumericType NumericType
+        {
+            get { return numericType; }
+            set
+            {
+                numericType = value;
+                if (value == NumericType.Double && this.value != null && !(this.value is double))
+                    this.value = Convert.ToDouble(this.value, CultureInfo.InvariantCulture);
+            }
+        }
+        private NumericType numericType;
         public ButtonAlignment SpinButtonAlignment { get; set; }
         public UIElementBorderStyle BorderStyle { get; set; }
         public bool UseAppStyling { get; set; }

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DRARINIX.CybeLor;
+using DRARINIX.Drivers;
+using DRARINIX.EnSuiteUIUtility;
+using DRARINIX.LorlaLio;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Tests.TalviNix
+{
+    public class SectionViewOnModelTests
+    {
+        /// <summary>
+        /// The ribbon's Section View sections the opened 40 x 20 x 10 block on the display: first through
+        /// the middle on the XY plane; with Select, a click on the top face puts the plane there, facing
+        /// into the block, and an offset of 4 m (4000 mm shown) moves it to z = 6, keeping the block
+        /// below; Section Info gives the cut's area and perimeter and the kept part's volume. Ending the
+        /// tool takes the section off.
+        /// </summary>
+        [Fact]
+        public void SectionViewCutsTheBlockAtAPickedFaceAndItsOffset()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                EntityItemNode body = (EntityItemNode)document.GetTree().Nodes[0].Nodes[0];
+                var faces = new List<int>();
+                PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
+                int top = faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10);
+                window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools["Section View"]));
+                Application.DoEvents();
+                Control panel = (Control)document.ActiveFeature;
+                ClipPlane plane = (ClipPlane)Assert.Single(document.DisplayControl.m_ClipInfoFromTool.Cast<object>());
+                Assert.Equal(new double[] { 0, 0, -1, 5 }, plane.m_Coefficent.Select(c => System.Math.Round(c, 3)));
+
+                ((DRARINIXComboBox)panel.Controls.Find("drarinixSectionPlaneComboBox", true).Single()).SelectedIndex = 3;
+                ToolsOnModelTests.PickFace(document, top);
+                Assert.Equal(new double[] { 0, 0, -1, 10 }, plane.m_Coefficent.Select(c => System.Math.Round(c, 3)));
+                ((DRARINIXNumericSpinControl)panel.Controls.Find("drarinixNumericSpinControl1", true).Single()).ultraNumericEditor1.Value = 4000.0;
+                Assert.Same(plane, document.DisplayControl.m_ClipInfoFromTool[0]);
+                Assert.Equal(new double[] { 0, 0, -1, 6 }, plane.m_Coefficent.Select(c => System.Math.Round(c, 3)));
+
+                ToolStripItem info = Descendants(panel).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == "Section Info");
+                info.PerformClick();
+                // The section's properties: the 40 x 20 cut, its edge and the block's kept part below z = 6.
+                Assert.Equal(new[] { "800000000.000 sq mm", "120000.000 mm", "4800000000000.000 cubic mm" },
+                    new[] { "sectionAreaEditBox", "secPerimeterEditBox", "sectionOnesidVolEditBox" }.Select(box => panel.Controls.Find(box, true).Single().Text));
+
+                document.ResetFeature();
+                Assert.Empty(document.DisplayControl.m_ClipInfoFromTool);
+            });
+        }
+
+        static IEnumerable<Control> Descendants(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+    }
+}
