@@ -473,6 +473,10 @@ namespace DRARINIX.CADDocuments
                                               + "\\dv1";
                     EsDataObject esdataObject = null;
                     m_MelveTorObj.xmlmanager.GetEsObject(ObjectFolderName, ref esdataObject);
+                    // A located file of the missing one's name gets an object of its own: the
+                    // missing object, to be replaced, gives up its name first.
+                    if (m_MelveTorObj.GetDataObject(fileName) == MissingCompFileNode.OriginalDataObject)
+                        m_MelveTorObj.RemoveDataObject(fileName);
 
                     m_MelveTorObj.ProcessObjectFromSelectedVariant(
                         ref rootFileItemNode, objInteropMgr, progress, esdataObject, fileName);
@@ -919,7 +923,8 @@ namespace DRARINIX.CADDocuments
 
             if (missingFileItemObject.TreeNodes == null)
             {
-                m_MelveTorObj.RemoveDataObject(missingFileItemObject.OBJECTNAME);
+                if (m_MelveTorObj.GetDataObject(missingFileItemObject.OBJECTNAME) == missingFileItemObject)
+                    m_MelveTorObj.RemoveDataObject(missingFileItemObject.OBJECTNAME);
                 m_MelveTorObj.xmlmanager.RemoveFileFromFileAndObjectXML(strLocation);
             }
         }

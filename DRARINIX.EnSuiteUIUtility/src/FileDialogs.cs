@@ -336,16 +336,18 @@ namespace DRARINIX.EnSuiteUIUtility
         }
 
         /// <summary>
-        /// Where a missing component fileName of the assembly rootFileName may be found: the
-        /// component's file name in the assembly's folder, when it exists there; else null.
+        /// Browse... for a missing component fileName of the assembly rootFileName: an open dialog
+        /// of the component's file type at its name in the assembly's folder; the file the user
+        /// locates, or null when cancelled.
         /// </summary>
         public static string GetMissingComponentFileName(string fileName, string rootFileName)
         {
             if (string.IsNullOrEmpty(fileName) || string.IsNullOrEmpty(rootFileName))
                 return null;
             string rootFolder = rootFileName.Substring(0, rootFileName.Length - FileNameOf(rootFileName).Length);
-            string candidate = rootFolder + FileNameOf(fileName);
-            return File.Exists(candidate) ? candidate : null;
+            XmlNode filter = FindByFile(fileName);
+            FilterList = filter == null ? null : new ArrayList { DialogFilter(filter) };
+            return GetFileName(FILEDIALOGOPTION.OPEN, rootFolder + FileNameOf(fileName));
         }
     }
 }

@@ -30,7 +30,7 @@ namespace Tests.CADDocuments
         }
 
         /// <summary>A new assembly with the part inserted as its component.</summary>
-        static Document AssemblyOfThePart(Express3DClass window, Document part, out FileItemNode component)
+        internal static Document AssemblyOfThePart(Express3DClass window, Document part, out FileItemNode component)
         {
             Document assembly = NewAssembly(window, part);
             FileItemNode root = (FileItemNode)assembly.GetTree().Nodes[0];
@@ -41,7 +41,7 @@ namespace Tests.CADDocuments
         }
 
         /// <summary>Answers the modal window titled title, once, when it shows.</summary>
-        static void Answer(string title, Action<Form> answer)
+        internal static void Answer(string title, Action<Form> answer)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -68,7 +68,7 @@ namespace Tests.CADDocuments
         }
 
         /// <summary>Right-clicks the node in the model tree; the items of the menu that shows.</summary>
-        static ToolStripItem[] RightClick(Document document, TreeNode node)
+        internal static ToolStripItem[] RightClick(Document document, TreeNode node)
         {
             DRARINIXTree tree = document.GetTree();
             Rectangle bounds = node.Bounds;
