@@ -30,9 +30,7 @@ namespace Tests.TalviNix
         /// <summary>Starts the ribbon tool in the document and gives its panel.</summary>
         static Control Start(Express3DClass window, Document document, string tool)
         {
-            window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools[tool]));
-            Application.DoEvents();
-            return Assert.IsAssignableFrom<Control>(document.ActiveFeature);
+            return Assert.IsAssignableFrom<Control>(ToolsOnModelTests.Start(window, tool));
         }
 
         /// <summary>
@@ -44,13 +42,7 @@ namespace Tests.TalviNix
         /// <summary>The same, on the entities of the given node.</summary>
         static void PickOn(Document document, object node, double[] point, params int[] entities)
         {
-            var picking = (Picking)document.DisplayControl.m_OperationObjList[DRARINIXOperations.OP_PICK];
-            var ids = new ArrayList(entities.Select(id => new Pair(id, node)).ToList());
-            Func<string, Delegate> handler = name => (Delegate)typeof(Picking).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(picking);
-            ((OnPickValidate)handler("eventPickedValidate"))?.Invoke(ref ids);
-            Assert.NotEmpty(ids);
-            ((OnPickSelected)handler("eventpicked")).Invoke(new PickEventArgs(MouseButtons.Left, ids, point, new double[3]));
-            Application.DoEvents();
+            Assert.NotEqual(0, ToolsOnModelTests.Pick(document, point, entities.Select(id => new Pair(id, node)).ToArray()));
         }
 
         static EntityItemNode Body(Document document) => (EntityItemNode)document.GetTree().Nodes[0].Nodes[0];

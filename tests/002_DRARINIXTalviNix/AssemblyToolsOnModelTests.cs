@@ -45,25 +45,9 @@ namespace Tests.TalviNix
             Application.DoEvents();
         }
 
-        static object Start(Express3DClass window, string tool)
-        {
-            CADDocumentBase document = (CADDocumentBase)window.ActiveMdiChild;
-            window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools[tool]));
-            Application.DoEvents();
-            return document.ActiveFeature;
-        }
+        static object Start(Express3DClass window, string tool) => ToolsOnModelTests.Start(window, tool);
 
-        /// <summary>A pick completed on the entities, handed on as the display's picking hands it: validated, then to the active feature.</summary>
-        static void Pick(CADDocumentBase document, double[] point, params Pair[] entities)
-        {
-            Picking picking = (Picking)document.DisplayControl.m_OperationObjList[DRARINIXOperations.OP_PICK];
-            ArrayList ids = new ArrayList(entities);
-            OnPickValidate validate = (OnPickValidate)typeof(Picking).GetField("eventPickedValidate", Any).GetValue(picking);
-            if (validate != null)
-                validate(ref ids);
-            ((OnPickSelected)typeof(Picking).GetField("eventpicked", Any).GetValue(picking))(new PickEventArgs(MouseButtons.Left, ids, point, new double[3]));
-            Application.DoEvents();
-        }
+        static void Pick(CADDocumentBase document, double[] point, params Pair[] entities) => ToolsOnModelTests.Pick(document, point, entities);
 
         static List<FileItemNode> Components(CADDocumentBase document)
         {

@@ -26,23 +26,14 @@ namespace Tests.TalviNix
     {
         private static ICADFeature Start(Express3DClass window, Document document, string tool)
         {
-            window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools[tool]));
-            Application.DoEvents();
-            return Assert.IsAssignableFrom<ICADFeature>(document.ActiveFeature);
+            return Assert.IsAssignableFrom<ICADFeature>(ToolsOnModelTests.Start(window, tool));
         }
 
-        /// <summary>A completed pick as the display hands it on: validated by the feature, selected, then given to it with the hit point (here the middle of the entity). Returns how many picks passed the validation.</summary>
+        /// <summary>A completed pick of the entity, with the hit point in its middle. Returns how many picks passed the validation.</summary>
         private static int Pick(Document document, int tag)
         {
-            ICADFeature feature = (ICADFeature)document.ActiveFeature;
-            ArrayList picks = new ArrayList { new Pair(tag, Body(document)) };
-            feature.PickValidate(ref picks);
-            if (picks.Count > 0)
-                document.AddSelectedEntity(picks[0]);
             var box = PsUtility.GetBoundingBox(tag);
-            feature.pickProperty(new PickEventArgs(MouseButtons.Left, picks, new[] { (box.xmin + box.xmax) / 2, (box.ymin + box.ymax) / 2, (box.zmin + box.zmax) / 2 }, new double[3]));
-            Application.DoEvents();
-            return picks.Count;
+            return ToolsOnModelTests.Pick(document, new[] { (box.xmin + box.xmax) / 2, (box.ymin + box.ymax) / 2, (box.zmin + box.zmax) / 2 }, new Pair(tag, Body(document)));
         }
 
         private static EntityItemNode Body(Document document)

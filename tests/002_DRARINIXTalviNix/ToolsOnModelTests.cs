@@ -12,6 +12,7 @@ using DRARINIX.CybeLor;
 using DRARINIX.DisplayComponent;
 using DRARINIX.DisplayUtility;
 using DRARINIX.Drivers;
+using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.Express3D;
 using Infragistics.Win.UltraWinToolbars;
 using Pair = System.Web.UI.Pair;
@@ -98,6 +99,34 @@ namespace Tests.TalviNix
                 ExceptionDispatchInfo.Capture(x.InnerException).Throw();
             }
             Application.DoEvents();
+        }
+
+        /// <summary>Starts the ribbon tool in the active document and gives the feature it started.</summary>
+        internal static object Start(Express3DClass window, string tool)
+        {
+            CADDocumentBase document = (CADDocumentBase)window.ActiveMdiChild;
+            window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools[tool]));
+            Application.DoEvents();
+            return document.ActiveFeature;
+        }
+
+        /// <summary>
+        /// A pick completed on these entities at the model point, handed on as the display's picking
+        /// hands it (Picking.OnButtonDown): validated by the active feature, the first valid one
+        /// selected, then given to the feature. Returns how many passed the validation.
+        /// </summary>
+        internal static int Pick(CADDocumentBase document, double[] point, params Pair[] entities)
+        {
+            Picking picking = (Picking)document.DisplayControl.m_OperationObjList[DRARINIXOperations.OP_PICK];
+            ArrayList ids = new ArrayList(entities);
+            Func<string, Delegate> handler = name => (Delegate)typeof(Picking).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(picking);
+            ((OnPickValidate)handler("eventPickedValidate"))?.Invoke(ref ids);
+            int passed = ids.Count;
+            if (passed > 0)
+                document.AddSelectedEntity(ids[0]);
+            ((OnPickSelected)handler("eventpicked"))?.Invoke(new PickEventArgs(MouseButtons.Left, ids, point, new double[3]));
+            Application.DoEvents();
+            return passed;
         }
 
         /// <summary>
