@@ -396,7 +396,7 @@ namespace DRARINIX.CADDocuments
             }
             // Without an export DLL only two outputs are handled here, a point cloud and an
             // .ES3D/.es3d project file. Any other target returns -3019; when a DLL name is found
-            // the method returns 1 without converting.
+            // the tree is written through that DLL (SaveAsOutPutType).
             if (dllName == null)
             {
                 if (fileInfoOut.eFileType == "CLOUD")
@@ -447,7 +447,14 @@ namespace DRARINIX.CADDocuments
             }
             else
             {
-                return 1;
+                iReturnVal = SaveAsOutPutType(fileInfoOut.eFileType, sOutputFilterName, progress, ref outputFileName, OutputFileversion,
+                                              interopMgrObj, l_MelveTorObj, rootnode, OutPutFileType);
+                if (!bIscalledformBatch)
+                {
+                    ceProgressDlg.ProcessCompleted();
+                }
+                ceProgressDlg = null;
+                return iReturnVal;
             }
             #endregion // File Exchange
         }

@@ -4,7 +4,7 @@
 // stand-in reads no CAD format: an import gives the file's root node (name, location, size, unit)
 // without geometry (but a Parasolid file's parts are received through the kernel stand-in, one
 // entity node each, named Body1, Body2, ...), a translation copies the input file to the output name, an export writes the
-// tree's node names and types as XML. It keeps the translator's rules the manager relies on: a
+// tree's node names and types as XML (but the Parasolid writer transmits the tree's bodies through the kernel stand-in). It keeps the translator's rules the manager relies on: a
 // missing file fails, no selected entity type fails with -3015, progress goes through the callbacks.
 using System;
 using System.IO;
@@ -83,6 +83,8 @@ namespace Translator
             string outputFile, ref ES_ProcessOptions options, StatusMessage status, VerboseMessage verbose)
         {
             Report(status, "Writing " + Path.GetFileName(outputFile), 0, 0);
+            if (string.Compare(dllName, "EsPARASOLIDWriter.dll", true) == 0)
+                return TransmitParts(root as ITreeNode, outputFile, verbose);
             try
             {
                 using (XmlWriter writer = XmlWriter.Create(outputFile, new XmlWriterSettings { Indent = true }))
@@ -196,6 +198,37 @@ namespace Translator
                     AddProperty((ITreeNode)entity, PROPERTY.NAME, "Body" + (i + 1));
                 }
             }
+        }
+
+        /// <summary>The Parasolid writer: the bodies of the tree's entity nodes are transmitted through the kernel stand-in as one file.</summary>
+        static int TransmitParts(ITreeNode root, string outputFile, VerboseMessage verbose)
+        {
+            var bodies = new System.Collections.Generic.List<PART_t>();
+            CollectBodies(root, bodies);
+            PART.transmit_o_t transmit = new PART.transmit_o_t(true);
+            transmit.transmit_format = outputFile.EndsWith("_b", StringComparison.OrdinalIgnoreCase) || outputFile.EndsWith("_bin", StringComparison.OrdinalIgnoreCase) ? transmit_format_t.binary : transmit_format_t.text;
+            ERROR.code_t result;
+            // The kernel's file callbacks add the extension of the format.
+            fixed (PART_t* parts = bodies.ToArray())
+                result = PART.transmit(bodies.Count, parts, Path.Combine(Path.GetDirectoryName(outputFile), Path.GetFileNameWithoutExtension(outputFile)), &transmit);
+            if (result == ERROR.code_t.no_errors)
+                return Success;
+            Report(verbose, "Unable to write " + outputFile);
+            return WriteFailed;
+        }
+
+        static void CollectBodies(ITreeNode node, System.Collections.Generic.List<PART_t> bodies)
+        {
+            IEntityItemNode entity = node as IEntityItemNode;
+            if (entity != null)
+            {
+                int tag = 0;
+                entity.GetOriginalPSTag(ref tag);
+                if (tag != 0)
+                    bodies.Add((PART_t)tag);
+            }
+            for (int i = 0; i < node.GetChildCount(); i++)
+                CollectBodies(node.GetChild(i), bodies);
         }
 
         static void AddProperty(ITreeNode node, PROPERTY property, string value)

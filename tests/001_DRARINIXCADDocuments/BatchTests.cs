@@ -107,7 +107,7 @@ namespace Tests.CADDocuments
                 // Beside the input until an output folder is given; changing the type changes the extension.
                 Assert.Equal(folder + "\\part.jt", Output(batch, file, "Output Path1"));
                 Assert.Equal("[Output folder not yet set]", Output(batch, file, "Output Path2"));
-                Field<UltraTree>(batch, "outputFileTypeTree").Nodes["STL Files (*.stl)"].CheckedState = CheckState.Checked;
+                Field<UltraTree>(batch, "outputFileTypeTree").Nodes["STL Text Files (*.stl)"].CheckedState = CheckState.Checked;
                 Application.DoEvents();
                 Assert.Equal(folder + "\\part.stl", Output(batch, file, "Output Path1"));
                 SpecifyOutputFolder(batch, output);
