@@ -31,7 +31,16 @@ namespace DRARINIX.LorlaLio
                 dialog.UseEXDialog = true;
                 DialogResult result = dialog.ShowDialog(owner);
                 if (result == DialogResult.OK)
-                    m_document.Print();
+                {
+                    try
+                    {
+                        m_document.Print();
+                    }
+                    catch (InvalidPrinterException e)
+                    {
+                        GeneralUI.ActivateErrorMsgWnd(owner, "Print", "Print Error", e.Message);
+                    }
+                }
                 return result;
             }
         }

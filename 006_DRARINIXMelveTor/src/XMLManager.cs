@@ -115,7 +115,7 @@ namespace DRARINIX.MelveTor
 
         private string GetAttachmentDirectory()
         {
-            return this.m_DocumentFolder + @"\Attach";
+            return Path.Combine(this.m_DocumentFolder, "Attach");
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         private string CopyAttachFile(string sourceFile)
         {
-            string targetDirectory = this.GetAttachmentDirectory() + @"\"; //target file path
+            string targetDirectory = this.GetAttachmentDirectory() + Path.DirectorySeparatorChar; //target file path
            
             String sFileName = Path.GetFileNameWithoutExtension(sourceFile);
             String sFileExt = Path.GetExtension(sourceFile);
@@ -445,7 +445,7 @@ namespace DRARINIX.MelveTor
             foreach (XmlNode attachfileNode in attachfileNodes)
             {
                 filename = attachfileNode.Attributes["Value"].Value;
-                fullFilePath = attachmentFolder + @"\" + filename;
+                fullFilePath = Path.Combine(attachmentFolder, filename);
                 attachedFileList.Add(fullFilePath);
             }
             return attachedFileList;

@@ -7,7 +7,7 @@ namespace DRARINIX.Documents
 {
     /// <summary>
     /// Finds the files of a folder (and its sub folders) whose names match the name patterns
-    /// ("*.*", "pump*", several split by commas or spaces) and whose extensions match one of the
+    /// ("*.*", "pump*", "pump" for the names holding it, several split by commas or spaces) and whose extensions match one of the
     /// extension patterns ("dwg", "prt.*", "*"). Each folder's finds are handed on as one batch
     /// through UserFileterFun; setting Stop_Search ends the scan.
     /// </summary>
@@ -72,7 +72,7 @@ namespace DRARINIX.Documents
         {
             bool nameMatched = namePatterns.Length == 0;
             foreach (string pattern in namePatterns)
-                nameMatched |= IsWildcardMatch(fileName, pattern) || (pattern.EndsWith(".*") && IsWildcardMatch(fileName, pattern.Substring(0, pattern.Length - 2)));
+                nameMatched |= IsWildcardMatch(fileName, IsPartOfName(pattern) ? "*" + pattern + "*" : pattern) || (pattern.EndsWith(".*") && IsWildcardMatch(fileName, pattern.Substring(0, pattern.Length - 2)));
             if (!nameMatched)
                 return false;
             if (extensions.Count == 0)
@@ -83,6 +83,12 @@ namespace DRARINIX.Documents
                     return true;
             }
             return false;
+        }
+
+        /// <summary>A pattern without wildcards is all or part of a name: it finds the names that hold it.</summary>
+        private static bool IsPartOfName(string pattern)
+        {
+            return pattern.IndexOfAny(new char[] { '*', '?' }) < 0;
         }
 
         private static bool IsWildcardMatch(string text, string pattern)

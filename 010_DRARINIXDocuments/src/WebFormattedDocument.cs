@@ -478,7 +478,16 @@ namespace DRARINIX.Documents
         {
             // A ProgID that is not registered gives a null type and an install prompt. A
             // registered one that fails to create returns false with no message.
-            Type objClassType = Type.GetTypeFromProgID(progID);
+            Type objClassType;
+            try
+            {
+                objClassType = Type.GetTypeFromProgID(progID);
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no COM registry: no program is registered there.
+                objClassType = null;
+            }
             if (objClassType == null)
             {
                 string message = "Please install " + appName + " to view '" + extension + "' files.";
@@ -620,10 +629,14 @@ namespace DRARINIX.Documents
                     m_webBrowser.Visible = false;
                     // The browser is moved to a blank page and pumped until it is idle before it
                     // is disposed. This lets the hosted viewer unload, and CoFreeUnusedLibraries
-                    // can then release its COM libraries.
+                    // can then release its COM libraries. Elsewhere than Windows the browser has
+                    // no engine (it stays busy) and there are no COM libraries: nothing to wait for.
                     m_webBrowser.Navigate("about:blank");                   
-                    while (m_webBrowser.IsBusy) Application.DoEvents();
-                    CoFreeUnusedLibraries();
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    {
+                        while (m_webBrowser.IsBusy) Application.DoEvents();
+                        CoFreeUnusedLibraries();
+                    }
                     m_webBrowser.Dispose();
                     m_webBrowser = null;
                 }

@@ -79,6 +79,18 @@ namespace Tests.Documents
             search.Close();
         }
 
+        // Part of a name typed in "All or part of the file name" finds the files whose names hold it.
+        [Fact]
+        public void PartOfANameFindsTheFilesHoldingIt()
+        {
+            File.WriteAllText(Path.Combine(m_dir, "alpha_notes.txt"), "notes");
+            File.WriteAllBytes(Path.Combine(m_dir, "sub", "alpha1.png"), new byte[] { 137, 80, 78, 71 });
+            var search = new FakeShell().Open(new Search());
+            search.Run(m_dir, "alpha", "");
+            Assert.Equal(new[] { "alpha_notes.txt", "alpha1.png" }, search.Found);
+            search.Close();
+        }
+
         static ArrayList Scan(string dir, string names, params string[] extensions)
         {
             var found = new ArrayList();
