@@ -39,5 +39,15 @@ namespace DRARINIX.MelveTor
         /// </summary>
         /// <returns>Returns the Int type</returns>
         short IsVisible();
+
+        /// <summary>
+        /// Draws one face of the entity (its display list under the node's transform).
+        /// </summary>
+        void RenderGeoFace(int FaceID);
+
+        /// <summary>
+        /// Draws all the entity's faces under the node's transform.
+        /// </summary>
+        void ReDrawBodyFaces();
     }
 }

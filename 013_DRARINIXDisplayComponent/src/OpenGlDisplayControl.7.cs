@@ -244,6 +244,9 @@ namespace DRARINIX.DisplayComponent
                             }
                         }
                         break;
+                    case UnifiedInterop.NODETYPE.ENTITYNODE:
+                        DisplaySeltdHighltdBodyEntity(nodePair, new float[] { 1.0f, 0.0f, 0.0f, 1.0f });
+                        break;
                     default:
                         break;
                 }
@@ -325,6 +328,9 @@ namespace DRARINIX.DisplayComponent
                             default:
                                 break;
                         }
+                        break;
+                    case UnifiedInterop.NODETYPE.ENTITYNODE:
+                        DisplaySeltdHighltdBodyEntity(obj, new float[] { 1.0f, 1.0f, 0.0f, 1.0f });
                         break;
                    
                     default:
@@ -478,6 +484,33 @@ namespace DRARINIX.DisplayComponent
                         gl.Enable(gl.GL_CULL_FACE);
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Colours a picked face of a body node, or all the body's faces for the body itself (its
+        /// tag, or -1 from a file item), over the shaded model.
+        /// </summary>
+        private void DisplaySeltdHighltdBodyEntity(System.Web.UI.Pair BodyPairNode, float[] Color)
+        {
+            if (DisplayType == ShadeMode.Shading || DisplayType == ShadeMode.ShadingWithEdges)
+            {
+                IEntityItem bodyNode = BodyPairNode.Second as IEntityItem;
+                int entityId = (int)BodyPairNode.First;
+                ENTITYTYPE eEntityType = ENTITYTYPE.ESBODY;
+                if (entityId != -1)
+                    eEntityType = (BodyPairNode.Second as ITreeNodeInterface).GetEntityType(entityId);
+                if (bodyNode == null || (eEntityType != ENTITYTYPE.ESFACE && eEntityType != ENTITYTYPE.ESBODY))
+                    return;
+
+                gl.DepthFunc(gl.GL_EQUAL);
+                gl.Materialfv(gl.GL_FRONT_AND_BACK, gl.GL_AMBIENT, Color);
+                gl.Disable(gl.GL_CULL_FACE);
+                if (eEntityType == ENTITYTYPE.ESFACE)
+                    bodyNode.RenderGeoFace(entityId);
+                else
+                    bodyNode.ReDrawBodyFaces();
+                gl.Enable(gl.GL_CULL_FACE);
             }
         }
 
