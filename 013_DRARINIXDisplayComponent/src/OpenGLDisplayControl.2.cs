@@ -694,6 +694,17 @@ namespace DRARINIX.DisplayComponent
 		{
 			get
 			{
+				// A display with no CAD document (the model compare's) frames its display nodes.
+				if (CADDOCUMENT == null)
+				{
+					Box3D box = null;
+					foreach (object node in m_DisplayNodes)
+					{
+						if (node is DRARINIXTreeNode)
+							box = Box3D.Add(box, (node as DRARINIXTreeNode).GetNodeBoundingBox());
+					}
+					return box;
+				}
 				return CADDOCUMENT.GetDocumentBoundingBox();
 			}
 		}
