@@ -169,12 +169,13 @@ namespace DRARINIX.CADDocuments
 
             // The feature pane gets a fixed 403-pixel strip on the right; if the container is 403
             // pixels wide or less, the control is not added and Panel2 keeps its collapsed state.
+            // The distance is set once Panel2 shows (a collapsed container drops it under Mono).
             int distance = splitContainer1.Width - 403;
             if (distance > 0)
             {
-                splitContainer1.SplitterDistance = distance;
                 splitContainer1.Panel2.Controls.Add(ctrl);
                 splitContainer1.Panel2Collapsed = false;
+                splitContainer1.SplitterDistance = distance;
             }
         }
 

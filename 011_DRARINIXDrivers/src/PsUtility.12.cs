@@ -161,11 +161,12 @@ namespace DRARINIX.Drivers
         }
 
         /// <summary>
-        /// Facets of the body's planar faces (a fan over each face's vertices) for measuring:
-        /// Points and Normals get x, y, z floats per facet corner; each distinct corner position
-        /// gets an id whose PointIndices and NormalIndices list the corners at it; FaceCorners
-        /// maps each face to its corner ids; BorderPoints lists the corners on face boundaries
-        /// (all of them, as the fan adds no inner corners). Faces the kernel cannot facet are left out.
+        /// Facets of the body's planar faces for measuring, one triangle strip per face (its
+        /// vertices taken alternately from the loop's two ends): Points and Normals get x, y, z
+        /// floats per strip corner; each strip gets an id whose PointIndices and NormalIndices list
+        /// its corners in strip order; FaceCorners maps each face to its strip ids; BorderPoints
+        /// lists the corners on face boundaries (all of them, as the strip adds no inner corners).
+        /// Faces the kernel cannot facet are left out.
         /// </summary>
         public static unsafe void TesselateTopologyCoreProfile_MeasureAnalysis(double SphereRadius, EnSuiteUIUtility.LoadSettings.DisplayQualitySettings Quality, int Body,
             ref List<float> Points, ref List<float> Normals, ref Dictionary<int, List<int>> PointIndices, ref Dictionary<int, List<int>> NormalIndices,
@@ -173,7 +174,6 @@ namespace DRARINIX.Drivers
         {
             List<int> faces = new List<int>();
             GetSheetsFromSolidFaces(Body, faces);
-            Dictionary<int, int> cornerOfVertex = new Dictionary<int, int>();
             foreach (int face in faces)
             {
                 List<int> vertices = FaceGetLoopVertices(face);
@@ -181,34 +181,26 @@ namespace DRARINIX.Drivers
                 FACE.ask_surf((FACE_t)face, &surf);
                 if (vertices.Count < 3 || FaceGetSurfType((FACE_t)face) != CLASS_t.PLANE)
                     continue;
-                List<int> corners = new List<int>();
-                for (int i = 1; i + 1 < vertices.Count; i++)
+                int strip = PointIndices.Count;
+                PointIndices[strip] = new List<int>();
+                NormalIndices[strip] = new List<int>();
+                for (int i = 0; i < vertices.Count; i++)
                 {
-                    foreach (int vertex in new[] { vertices[0], vertices[i], vertices[i + 1] })
-                    {
-                        double[] p = GetVertexPosition(vertex);
-                        UV_t uv;
-                        VECTOR_t position, normal;
-                        SURF.parameterise_vector(surf, new VECTOR_t(p), &uv);
-                        SURF.eval_with_normal(surf, uv, 0, 0, LOGICAL_t.@false, &position, &normal);
-                        int index = Points.Count / 3;
-                        Points.AddRange(new[] { (float)p[0], (float)p[1], (float)p[2] });
-                        Normals.AddRange(new[] { (float)normal.coord[0], (float)normal.coord[1], (float)normal.coord[2] });
-                        if (!cornerOfVertex.ContainsKey(vertex))
-                        {
-                            cornerOfVertex[vertex] = cornerOfVertex.Count;
-                            PointIndices[cornerOfVertex[vertex]] = new List<int>();
-                            NormalIndices[cornerOfVertex[vertex]] = new List<int>();
-                        }
-                        int corner = cornerOfVertex[vertex];
-                        PointIndices[corner].Add(index);
-                        NormalIndices[corner].Add(index);
-                        BorderPoints.Add(index);
-                        if (!corners.Contains(corner))
-                            corners.Add(corner);
-                    }
+                    // 0, 1, n-1, 2, n-2, ...: each corner makes a triangle with the two before it.
+                    int vertex = vertices[i % 2 == 1 ? (i + 1) / 2 : (vertices.Count - i / 2) % vertices.Count];
+                    double[] p = GetVertexPosition(vertex);
+                    UV_t uv;
+                    VECTOR_t position, normal;
+                    SURF.parameterise_vector(surf, new VECTOR_t(p), &uv);
+                    SURF.eval_with_normal(surf, uv, 0, 0, LOGICAL_t.@false, &position, &normal);
+                    int index = Points.Count / 3;
+                    Points.AddRange(new[] { (float)p[0], (float)p[1], (float)p[2] });
+                    Normals.AddRange(new[] { (float)normal.coord[0], (float)normal.coord[1], (float)normal.coord[2] });
+                    PointIndices[strip].Add(index);
+                    NormalIndices[strip].Add(index);
+                    BorderPoints.Add(index);
                 }
-                FaceCorners[face] = corners;
+                FaceCorners[face] = new List<int> { strip };
             }
         }
 
