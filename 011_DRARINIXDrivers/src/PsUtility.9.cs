@@ -665,8 +665,8 @@ namespace DRARINIX.Drivers
             BODY.type_t psType = BODY.type_t.general;
             GetBodyType(new ENTITY_t(wirebody), ref psType);
 
-            // A bare curve is also accepted, and is rendered as the only line entity.
-            if (psType == BODY.type_t.wire || pclass == CLASS_t.CURVE)
+            // A bare curve or edge is also accepted, and is rendered as the only line entity.
+            if (psType == BODY.type_t.wire || pclass == CLASS_t.CURVE || pclass == CLASS_t.EDGE)
             {
 
                 List<int> fulledge = new List<int>();
