@@ -464,6 +464,8 @@ namespace DRARINIX.TalviNix
             m_EvntTransformPlane += m_dispCtrl.TransformPlane;
             m_EvntSecVwUpdateSectVwData += m_dispCtrl.UpdateSectionviewData;
             m_EvntSecVwCloseSectView += m_dispCtrl.CloseSectionView;
+            m_EvntCreateSectVewOutLine += CreateOutLine;
+            m_EvntClearOutlineGlList += ClearOutlineGlList;
             ConvFactor = CADDocument.GetDisplayConverFactor();
             this.drarinixNumericSpinControl1.ultraNumericEditor1.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
             this.drarinixNumericSpinControl1.ultraNumericEditor1.ValueChanged += new System.EventHandler(this.drarinixPlaneOffset_ValueChanged);
@@ -1134,6 +1136,70 @@ namespace DRARINIX.TalviNix
             m_ClipInfo.m_isShowOutLine = needOutLine;
             if (needOutLine && this.m_EvntCreateSectVewOutLine != null)
                 m_EvntCreateSectVewOutLine(m_ClipInfo);
+        }
+
+        private const int GL_ENABLE_BIT = 0x00002000;
+
+        /// <summary>
+        /// Builds the outline list the display draws while the outline is shown: the edges round the
+        /// faces the plane cuts from the document's bodies, unlit and smoothed (as the CAD section
+        /// panel draws its outline). The cut is made on copies and rolled back.
+        /// </summary>
+        private void CreateOutLine(ClipPlane ClipInfo)
+        {
+            ClipInfo.m_GlSecOutLineList = (uint)UniqueIDGenerator.GetUniqueTag();
+            FileItemNode File = ((DRARINIX.LorlaLio.DRARINIXTree)CADDocument.GetDocumentTree()).Nodes[0] as FileItemNode;
+            if (File == null)
+                return;
+            Dictionary<DRARINIXTreeNode, UnifiedInterop.NODETYPE> shapeList = new Dictionary<DRARINIXTreeNode, UnifiedInterop.NODETYPE>();
+            File.GetNodesOfTypes(new List<UnifiedInterop.NODETYPE> { UnifiedInterop.NODETYPE.SHAPE }, true, ref shapeList);
+            ArrayList bodies = new ArrayList(shapeList.Count);
+            DRARINIXTransBodyList transformedBodyList = new DRARINIXTransBodyList();
+            foreach (DRARINIXTreeNode node in shapeList.Keys)
+            {
+                bool transformStatus = false;
+                int bodyId = ((EntityItemNode)node).GetTransformedBodyTag(ref transformStatus);
+                bodies.Add(bodyId);
+                if (transformStatus)
+                    transformedBodyList.AddBody(bodyId);
+            }
+            int mark = 0;
+            int plane = 0;
+            PsUtility.CreatePMark(ref mark);
+            if (bodies.Count > 0 && CreatePlaneForSectioning(ref plane))
+            {
+                int[][] frontBodies = new int[bodies.Count][];
+                int[][] sectionFaces = new int[bodies.Count][];
+                PsUtility.CollectSectionedBodies(bodies, plane, ref frontBodies, ref sectionFaces, true);
+                // The outline lies in the plane, so the clip plane is off while it is drawn (as for
+                // the plane's arrows); the list restores what it switches.
+                OpenGL.gl.NewList(ClipInfo.m_GlSecOutLineList, OpenGL.gl.GL_COMPILE);
+                OpenGL.gl.PushAttrib(GL_ENABLE_BIT);
+                OpenGL.gl.Disable(OpenGL.gl.GL_CLIP_PLANE0);
+                GlUtility.LightsOFF();
+                OpenGL.gl.Enable(OpenGL.gl.GL_LINE_SMOOTH);
+                foreach (int[] faces in sectionFaces.Where(f => f != null))
+                {
+                    foreach (int face in faces)
+                    {
+                        List<int> edges = new List<int>();
+                        PsUtility.GetEdgeList(face, ref edges);
+                        foreach (int edge in edges)
+                            PsUtility.TessellateWireBody(new Pair(edge, null), m_dispCtrl.m_BoxDiagnol * 0.5);
+                    }
+                }
+                OpenGL.gl.PopAttrib();
+                OpenGL.gl.EndList();
+            }
+            PsUtility.GotoPmark(mark);
+            PsUtility.DeletePMark(mark);
+            transformedBodyList.DeleteAllBodies();
+        }
+
+        /// <summary>Drops the outline list.</summary>
+        private void ClearOutlineGlList(ClipPlane ClipInfo)
+        {
+            GlUtility.DelGLListAndId(ClipInfo.m_GlSecOutLineList, 1);
         }
 
         private bool CreatePlaneForSectioning(ref int Plane)
