@@ -1,0 +1,154 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRARINIX.CADDocuments;
+using DRARINIX.CybeLor;
+using DRARINIX.DisplayComponent;
+using DRARINIX.DisplayUtility;
+using DRARINIX.Drivers;
+using DRARINIX.EnSuiteUIUtility;
+using PLMComponents.Parasolid.PK_.Unsafe;
+using Tests.TalviNix;
+using Xunit;
+
+namespace Tests.DisplayComponent
+{
+    /// <summary>
+    /// What the 3D view of a document draws, read back from the view itself: the selection, a
+    /// point cloud and the model compare's parts.
+    /// </summary>
+    public class ModelViewDrawingTests
+    {
+        /// <summary>
+        /// The view's colour at the screen point of a model point, with no entity highlighted (the
+        /// mouse pointer's place on the test's screen would highlight what lies under it).
+        /// </summary>
+        internal static Color ColorAt(OpenGlDisplayControl display, double[] point)
+        {
+            display.ClearHighLightedEntities();
+            ViewPortData view = display.CurrentViewPortData;
+            double[] screen = new double[3];
+            display.MakeRenderingContextCurrent();
+            display.RefreshDisplay();
+            GlUtility.ConvertGlPntToScreenPnt(new[] { point[0] - view.centX, point[1] - view.centY, point[2] - view.centZ }, screen);
+            using (Bitmap image = display.GetDocumentBitMap())
+                return image.GetPixel((int)screen[0], display.Height - (int)screen[1]);
+        }
+
+        /// <summary>How many of the view's pixels pass the test.</summary>
+        internal static int Count(OpenGlDisplayControl display, Func<Color, bool> test)
+        {
+            display.MakeRenderingContextCurrent();
+            int count = 0;
+            using (Bitmap image = display.GetDocumentBitMap())
+                for (int x = 0; x < image.Width; x++)
+                    for (int y = 0; y < image.Height; y++)
+                        if (test(image.GetPixel(x, y)))
+                            count++;
+            return count;
+        }
+
+        static bool Red(Color c) => c.R > 150 && c.G < 80 && c.B < 80;
+
+        /// <summary>
+        /// A click on the block's top face draws that face in the selection colour and leaves the
+        /// +X face as it was; selecting the body in the model tree draws all its faces so.
+        /// </summary>
+        [Fact]
+        public void PickedFaceAndTreeSelectedBodyAreDrawnInTheSelectionColour()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                EntityItemNode body = (EntityItemNode)document.GetTree().Nodes[0].Nodes[0];
+                var faces = new List<int>();
+                PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
+                int top = faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10);
+                double[] onTop = { 5, 3, 10 }, onSide = { 20, 2, 4 };
+                Color before = ColorAt(document.DisplayControl, onTop);
+                Assert.False(Red(before), before.ToString());
+
+                ToolsOnModelTests.PickFace(document, top);
+                Color picked = ColorAt(document.DisplayControl, onTop), other = ColorAt(document.DisplayControl, onSide);
+                Assert.True(Red(picked), picked.ToString());
+                Assert.False(Red(other), other.ToString());
+
+                // The user clicks the body in the model tree (the pick may have left it selected there).
+                body.Selected = false;
+                document.GetTree().ActiveNode = body;
+                body.Selected = true;
+                Application.DoEvents();
+                Color selected = ColorAt(document.DisplayControl, onSide);
+                Assert.True(Red(selected), selected.ToString());
+            });
+        }
+
+        /// <summary>An opened point cloud's points are drawn in the view (blue GL points).</summary>
+        [Fact]
+        public void PointCloudPointsAreDrawn()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                string cloud = Path.Combine(Path.GetDirectoryName(document.SourceFileName), "cloud.xyz");
+                File.WriteAllLines(cloud, Enumerable.Range(0, 400).Select(i => (i % 20) + " " + (i / 20) + " " + (i % 7)));
+                window.ViewFile(new[] { cloud }, false, new ArrayList());
+                Application.DoEvents();
+                var cloudDocument = Assert.IsAssignableFrom<CADDocumentBase>(window.ActiveMdiChild);
+                Assert.NotSame(document, cloudDocument);
+                Assert.True(Count(cloudDocument.DisplayControl, c => c.B > 200 && c.R < 60 && c.G < 60) > 100);
+            });
+        }
+
+        /// <summary>
+        /// Parts compare: the compare document's view frames the two parts and draws them (the
+        /// block in the compare's blue), not only its numbers.
+        /// </summary>
+        [Fact]
+        public unsafe void CompareViewDrawsTheParts()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                string other = Path.Combine(Path.GetDirectoryName(document.SourceFileName), "other");
+                var basis = new AXIS2_sf_t { location = new VECTOR_t(0, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
+                BODY_t block;
+                BODY.create_solid_block(40, 20, 12, &basis, &block);
+                PsUtility.SavePSFile(new ArrayList { block.Value }, other);
+                window.ViewFile(new[] { other + ".x_b" }, false, new ArrayList());
+                window.SetActiveDocument(document);
+                Application.DoEvents();
+                var timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DRARINIXCompareDialog");
+                    if (dialog == null) return;
+                    timer.Stop();
+                    Func<string, Control> find = name =>
+                    {
+                        for (Type type = dialog.GetType(); ; type = type.BaseType)
+                        {
+                            FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                            if (field != null)
+                                return (Control)field.GetValue(dialog);
+                        }
+                    };
+                    find("drarinixCompareTargetFileEditBox").Text = other + ".x_b";
+                    ((Button)find("drarinixButtonNext")).PerformClick();
+                    ((DRARINIX.LorlaLio.DRARINIXRadioButton)find("compareGeomRadioButton")).CheckedIndex = 1;
+                    ((Button)find("drarinixButtonNext")).PerformClick();
+                };
+                timer.Start();
+                ToolsOnModelTests.Start(window, "Parts Compare");
+                timer.Dispose();
+                var compare = Assert.IsType<ModelCompareDocument>(window.GetDocumentsList().Cast<object>().Last());
+                OpenGlDisplayControl display = compare.GetDisplayControl();
+                Box3D box = display.BoundingBox;
+                Assert.Equal(new[] { -20.0, -10, 0, 20, 10, 12 }, new[] { box.xmin, box.ymin, box.zmin, box.xmax, box.ymax, box.zmax });
+                Assert.True(Count(display, c => c.B > c.R + 60 && c.B > c.G + 60) > 1000);
+            });
+        }
+    }
+}
