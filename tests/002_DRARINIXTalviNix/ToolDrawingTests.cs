@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRARINIX.CADDocuments;
+using DRARINIX.CybeLor;
+using DRARINIX.Drivers;
+using DRARINIX.MelveTor;
+using Tests.DisplayComponent;
+using Xunit;
+
+namespace Tests.TalviNix
+{
+    /// <summary>
+    /// What the tools draw in the document's view and how much of the document their panes take,
+    /// on the opened 40 x 20 x 10 block.
+    /// </summary>
+    public class ToolDrawingTests
+    {
+        static bool Black(System.Drawing.Color c) => c.R < 40 && c.G < 40 && c.B < 40;
+
+        static IEnumerable<Control> Descendants(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        static int TopFace(Document document)
+        {
+            var faces = new List<int>();
+            PsUtility.GetFaceList(((EntityItemNode)document.GetTree().Nodes[0].Nodes[0]).GetOriginalBody(), ref faces);
+            return faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10);
+        }
+
+        /// <summary>
+        /// Section View's Show Outline draws the section's outline: the edges round the block's cut
+        /// through the middle, unlit lines where the view had none.
+        /// </summary>
+        [Fact]
+        public void ShowOutlineDrawsTheSectionsOutline()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                Control panel = (Control)ToolsOnModelTests.Start(window, "Section View");
+                int before = ModelViewDrawingTests.Count(document.DisplayControl, Black);
+                ToolStripItem outline = Descendants(panel).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == "Show Outline");
+                outline.PerformClick();
+                Application.DoEvents();
+                int after = ModelViewDrawingTests.Count(document.DisplayControl, Black);
+                Assert.True(after > before + 200, before + " -> " + after);
+            });
+        }
+
+        /// <summary>The footprint of the block, looked at from its top face, is drawn with its edges (black lines).</summary>
+        [Fact]
+        public void FootprintDrawsItsEdges()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                ToolsOnModelTests.Start(window, "Footprint");
+                int before = ModelViewDrawingTests.Count(document.DisplayControl, Black);
+                ToolsOnModelTests.PickFace(document, TopFace(document));
+                int after = ModelViewDrawingTests.Count(document.DisplayControl, Black);
+                Assert.True(after > before + 200, before + " -> " + after);
+            });
+        }
+
+        /// <summary>
+        /// Wall Thickness Analysis docks its pane beside the view at the pane's width (403), leaving
+        /// the view the rest of the document.
+        /// </summary>
+        [Fact]
+        public void WallThicknessAnalysisPaneLeavesTheViewItsShare()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
+                var split = (SplitContainer)typeof(CADDocumentBase).GetField("splitContainer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
+                Assert.False(split.Panel2Collapsed);
+                Assert.Equal(split.Width - 403, split.SplitterDistance);
+            });
+        }
+
+        /// <summary>
+        /// The per-face wall thickness of the block: every corner of the top face's strip measures
+        /// the block's height (10) through it, and every face gets its values.
+        /// </summary>
+        [Fact]
+        public void ThicknessAnalysisMeasuresEachFaceAtItsStripCorners()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                object feature = ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
+                EntityItemNode body = (EntityItemNode)document.GetTree().Nodes[0].Nodes[0];
+                var thickness = new Dictionary<int, List<double>>();
+                var progress = new DRARINIXProgress();
+                object[] args = { body, thickness, progress, 1, 1 };
+                feature.GetType().GetMethod("DoThicknessAnalysis", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(feature, args);
+                progress.Dispose();
+                thickness = (Dictionary<int, List<double>>)args[1];
+                Assert.Equal(6, thickness.Count);
+                List<double> top = thickness[TopFace(document)];
+                Assert.Equal(4, top.Count);
+                Assert.All(top, value => Assert.Equal(10, value, 6));
+            });
+        }
+    }
+}
