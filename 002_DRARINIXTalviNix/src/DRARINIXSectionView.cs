@@ -462,6 +462,7 @@ namespace DRARINIX.TalviNix
         {
             m_dispCtrl = CADDocument.DisplayControl;
             m_EvntTransformPlane += m_dispCtrl.TransformPlane;
+            m_EvntTransformPlane += UpdateOutLine;
             m_EvntSecVwUpdateSectVwData += m_dispCtrl.UpdateSectionviewData;
             m_EvntSecVwCloseSectView += m_dispCtrl.CloseSectionView;
             m_EvntCreateSectVewOutLine += CreateOutLine;
@@ -1194,6 +1195,13 @@ namespace DRARINIX.TalviNix
             PsUtility.GotoPmark(mark);
             PsUtility.DeletePMark(mark);
             transformedBodyList.DeleteAllBodies();
+        }
+
+        /// <summary>A shown outline follows the plane once the display has moved it.</summary>
+        private void UpdateOutLine(ClipPlane ClipInfo, double offset, double FirstAngle, double SecondAngle)
+        {
+            if (ClipInfo.m_isShowOutLine)
+                ShowOutLine(true);
         }
 
         /// <summary>Drops the outline list.</summary>

@@ -31,7 +31,7 @@ namespace Tests.TalviNix
 
         /// <summary>
         /// Section View's Show Outline draws the section's outline: the edges round the block's cut
-        /// through the middle, unlit lines where the view had none.
+        /// through the middle, unlit lines where the view had none; it moves with the plane.
         /// </summary>
         [Fact]
         public void ShowOutlineDrawsTheSectionsOutline()
@@ -45,6 +45,11 @@ namespace Tests.TalviNix
                 Application.DoEvents();
                 int after = ModelViewDrawingTests.Count(document.DisplayControl, Black);
                 Assert.True(after > before + 200, before + " -> " + after);
+
+                // The outline follows the plane: moved above the block, the plane cuts nothing and
+                // no outline is left at the old cut.
+                ((DRARINIX.LorlaLio.DRARINIXNumericSpinControl)panel.Controls.Find("drarinixNumericSpinControl1", true).Single()).ultraNumericEditor1.Value = 12000.0;
+                Assert.True(ModelViewDrawingTests.Count(document.DisplayControl, Black) < before + 200);
             });
         }
 
