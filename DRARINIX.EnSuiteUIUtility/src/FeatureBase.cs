@@ -49,9 +49,11 @@ namespace DRARINIX.EnSuiteUIUtility
             return null;
         }
 
+        /// <summary>A tool that names a sub toolbar has it shown by its document.</summary>
         public virtual bool ShowSubToolbar()
         {
-            return false;
+            IFeatureUI feature = this as IFeatureUI;
+            return !string.IsNullOrEmpty(feature != null ? feature.GetSubToolbar() : GetSubToolbar());
         }
 
         public virtual bool IsSubToolbarMultiSelect()
@@ -75,9 +77,11 @@ namespace DRARINIX.EnSuiteUIUtility
             return true;
         }
 
+        /// <summary>A tool that gives its UI a height is shown in the document's floating feature window; one that gives none is docked.</summary>
         public virtual bool IsFeatureUIDocked()
         {
-            return true;
+            IFeatureUI feature = this as IFeatureUI;
+            return (feature != null ? feature.GetFeatureUIHeight() : GetFeatureUIHeight()) == 0;
         }
 
         public virtual int GetFeatureUIHeight()

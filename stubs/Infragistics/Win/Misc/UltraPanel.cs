@@ -1,6 +1,10 @@
 // Stand-in for Infragistics' Infragistics.Win.Misc.UltraPanel (commercial WinForms library, served by no registry):
-// a panel whose child controls go into its ClientArea.
+// a panel whose child controls go into its ClientArea; its preferred size is its content's, and the
+// ClientArea follows its size.
+using System;
 using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
@@ -14,6 +18,59 @@ namespace Infragistics.Win.Misc
         {
             clientArea.Dock = DockStyle.Fill;
             Controls.Add(clientArea);
+        }
+
+        /// <summary>
+        /// The size that shows the ClientArea's controls, with the panel's border and padding: the
+        /// extent of the placed controls and of the docked ones stacked in the order they dock (the
+        /// last added first). Hidden controls take no room; those of a hidden page or tab still do.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            int dockedWidth = 0, dockedHeight = 0, width = 0, height = 0;
+            for (int i = clientArea.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = clientArea.Controls[i];
+                if (!TakesPartInLayout(child))
+                    continue;
+                switch (child.Dock)
+                {
+                    case DockStyle.Top:
+                    case DockStyle.Bottom:
+                        width = Math.Max(width, dockedWidth + child.Width);
+                        dockedHeight += child.Height;
+                        break;
+                    case DockStyle.Left:
+                    case DockStyle.Right:
+                        height = Math.Max(height, dockedHeight + child.Height);
+                        dockedWidth += child.Width;
+                        break;
+                    case DockStyle.Fill:
+                        width = Math.Max(width, dockedWidth + child.Width);
+                        height = Math.Max(height, dockedHeight + child.Height);
+                        break;
+                    default:
+                        width = Math.Max(width, child.Right + child.Margin.Right);
+                        height = Math.Max(height, child.Bottom + child.Margin.Bottom);
+                        break;
+                }
+            }
+            Size content = new Size(Math.Max(width, dockedWidth), Math.Max(height, dockedHeight));
+            return content + clientArea.Padding.Size + SizeFromClientSize(Size.Empty) + Padding.Size;
+        }
+
+        /// <summary>The control's own Visible setting (Mono's VisibleInternal), whether or not its parents are shown.</summary>
+        private static bool TakesPartInLayout(Control control)
+        {
+            PropertyInfo ownVisible = typeof(Control).GetProperty("VisibleInternal", BindingFlags.NonPublic | BindingFlags.Instance);
+            return ownVisible != null ? (bool)ownVisible.GetValue(control, null) : control.Visible;
+        }
+
+        /// <summary>The ClientArea fills the panel at once, also while the panel's layout is suspended.</summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            clientArea.Bounds = DisplayRectangle;
         }
 
         public void BeginInit()

@@ -1,5 +1,8 @@
 // Stand-in for Infragistics' Infragistics.Win.UltraWinGrid.UltraGridCell (commercial WinForms library, served by no registry): a cell of
-// the underlying DataGridView; its settings stay with the cell (kept in the cell's Tag).
+// the underlying DataGridView; its settings are kept by the grid for the cell's row and column, so that they outlast a
+// rebind (which makes the DataGridView's rows and columns anew).
+using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -7,7 +10,7 @@ namespace Infragistics.Win.UltraWinGrid
 {
     public class UltraGridCell
     {
-        private readonly DataGridViewCell cell;
+        private DataGridViewCell cell;
         private Activation activation;
         private Appearance appearance;
         private Appearance buttonAppearance;
@@ -21,10 +24,25 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal static UltraGridCell Of(UltraGridRow row, DataGridViewCell cell)
         {
-            UltraGridCell gridCell = cell.Tag as UltraGridCell;
-            if (gridCell == null)
-                cell.Tag = gridCell = new UltraGridCell(row, cell);
+            UltraGridCell gridCell;
+            if (!row.Grid.CellSettings.TryGetValue(KeyOf(cell), out gridCell))
+                row.Grid.CellSettings[KeyOf(cell)] = gridCell = new UltraGridCell(row, cell);
+            else if (gridCell.cell != cell)
+            {
+                gridCell.Row = row;
+                gridCell.cell = cell;
+                gridCell.Activation = gridCell.activation;
+            }
             return gridCell;
+        }
+
+        /// <summary>The cell's row (its bound data row; the grid's row when unbound) and its column's key.</summary>
+        internal static Tuple<object, string> KeyOf(DataGridViewCell cell)
+        {
+            DataGridViewRow row = cell.OwningRow;
+            DataRowView item = row.DataBoundItem as DataRowView;
+            string column = string.IsNullOrEmpty(cell.OwningColumn.DataPropertyName) ? cell.OwningColumn.Name : cell.OwningColumn.DataPropertyName;
+            return Tuple.Create(item != null ? item.Row : row.DataBoundItem ?? row, column);
         }
 
         public UltraGridRow Row { get; private set; }

@@ -1,12 +1,13 @@
 // Stand-in for Infragistics' Infragistics.Win.UltraWinGrid.UltraGridColumn (commercial WinForms library, served by no registry): a column of
-// the grid's bound table; its width is the underlying DataGridView column's.
+// the grid's bound table; its width is the underlying DataGridView column's, and a rebind hands its settings on to the
+// column made anew.
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
 {
     public class UltraGridColumn
     {
-        private readonly DataGridViewColumn column;
+        private DataGridViewColumn column;
         private Appearance cellAppearance;
         private Appearance cellButtonAppearance;
 
@@ -19,6 +20,16 @@ namespace Infragistics.Win.UltraWinGrid
         internal DataGridViewColumn GridColumn
         {
             get { return column; }
+        }
+
+        /// <summary>Shows the column in the DataGridView's column made anew, with its width, visibility and caption.</summary>
+        internal void Rebind(DataGridViewColumn newColumn)
+        {
+            newColumn.Width = column.Width;
+            newColumn.Visible = column.Visible;
+            newColumn.HeaderText = column.HeaderText;
+            column = newColumn;
+            Header = new ColumnHeader(newColumn);
         }
 
         public ColumnHeader Header { get; private set; }

@@ -29,7 +29,10 @@ namespace Infragistics.Win.UltraWinListView
                     return;
                 checkState = value;
                 if (Control != null)
+                {
+                    Control.Invalidate();
                     Control.OnItemCheckStateChanged(this);
+                }
             }
         }
 

@@ -57,6 +57,12 @@ namespace Infragistics.Win.UltraWinListView
             owner.Items.Add(item);
         }
 
+        public new void AddRange(IEnumerable<UltraListViewItem> items)
+        {
+            foreach (UltraListViewItem item in items)
+                Add(item);
+        }
+
         public new void Clear()
         {
             base.Clear();

@@ -12,6 +12,18 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         public string ControlName { get; set; }
-        public Control Control { get; set; }
+        private Control control;
+
+        /// <summary>The tool's control; a popup tool's control is hidden until it drops it down.</summary>
+        public Control Control
+        {
+            get { return control; }
+            set
+            {
+                control = value;
+                if (control != null && this is PopupControlContainerTool)
+                    control.Visible = false;
+            }
+        }
     }
 }

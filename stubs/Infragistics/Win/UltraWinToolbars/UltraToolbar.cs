@@ -20,7 +20,19 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>The manager the toolbar was added to.</summary>
         internal UltraToolbarsManager Manager { get; set; }
         public string Text { get; set; }
-        public bool Visible { get; set; } = true;
+        private bool visible = true;
+
+        /// <summary>Whether the toolbar is shown; its manager's dock areas show it again when changed.</summary>
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                visible = value;
+                if (Manager != null)
+                    Manager.RefreshDockAreas();
+            }
+        }
         public int DockedColumn { get; set; }
         public int DockedRow { get; set; }
         public DockedPosition DockedPosition { get; set; }

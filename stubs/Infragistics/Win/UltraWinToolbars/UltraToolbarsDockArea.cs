@@ -52,9 +52,16 @@ namespace Infragistics.Win.UltraWinToolbars
                 Controls[0].Dispose();
             if (toolbarsManager == null)
                 return;
+            foreach (ToolBase tool in toolbarsManager.Tools)
+            {
+                if (tool is PopupControlContainerTool)
+                    ((PopupControlContainerTool)tool).FindControl(this);
+            }
             bool ribbonShown = dockedPosition == DockedPosition.Top && toolbarsManager.Ribbon.Visible;
             if (ribbonShown)
                 BuildRibbon();
+            else if (Dock == DockStyle.Top || Dock == DockStyle.Bottom)
+                Height = 0;
             foreach (UltraToolbar toolbar in toolbarsManager.Toolbars)
             {
                 if (toolbar.DockedPosition != dockedPosition || !toolbar.Visible)
@@ -150,6 +157,26 @@ namespace Infragistics.Win.UltraWinToolbars
                 tool.SharedProps.Changed += delegate { Apply(menu, tool); };
                 Apply(menu, tool);
                 return menu;
+            }
+            PopupControlContainerTool containerTool = tool as PopupControlContainerTool;
+            if (containerTool != null)
+            {
+                ToolStripDropDownButton dropDown = new ToolStripDropDownButton();
+                dropDown.DropDownItems.Add(new ToolStripSeparator());
+                dropDown.DropDownOpening += delegate
+                {
+                    dropDown.DropDownItems.Clear();
+                    containerTool.OnBeforeToolDropdown();
+                    Control control = containerTool.FindControl(dropDown.Owner);
+                    if (control != null)
+                    {
+                        control.Visible = true;
+                        dropDown.DropDownItems.Add(new ToolStripControlHost(control));
+                    }
+                };
+                tool.SharedProps.Changed += delegate { Apply(dropDown, tool); };
+                Apply(dropDown, tool);
+                return dropDown;
             }
             PopupColorPickerTool colorTool = tool as PopupColorPickerTool;
             if (colorTool != null)

@@ -1,5 +1,6 @@
 // Stand-in for Infragistics' Infragistics.Win.UltraWinToolbars.UltraToolbarsManager (commercial WinForms library, served by
-// no registry): holds the tools and toolbars, which its dock areas show, and raises the tools' events.
+// no registry): holds the tools and toolbars, which its dock areas show, and raises the tools' events. Docked within
+// a container that the form gives no dock areas of the manager, it docks its own there.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -13,6 +14,8 @@ namespace Infragistics.Win.UltraWinToolbars
         private readonly ToolbarsCollection toolbars;
         private readonly ToolbarSettings toolbarSettings = new ToolbarSettings();
         private readonly List<UltraToolbarsDockArea> dockAreas = new List<UltraToolbarsDockArea>();
+        private readonly List<UltraToolbarsDockArea> ownDockAreas = new List<UltraToolbarsDockArea>();
+        private Control dockWithinContainer;
         private bool initializing;
 
         public event ToolClickEventHandler ToolClick;
@@ -67,7 +70,48 @@ namespace Infragistics.Win.UltraWinToolbars
             get { return toolbarSettings; }
         }
 
-        public Control DockWithinContainer { get; set; }
+        /// <summary>
+        /// The container whose dock areas show the toolbars. Where the form gives the manager none,
+        /// the manager docks its own four there; they leave it when the manager is docked elsewhere
+        /// or nowhere (null), and when the form's own dock areas join the manager.
+        /// </summary>
+        public Control DockWithinContainer
+        {
+            get { return dockWithinContainer; }
+            set
+            {
+                if (dockWithinContainer == value)
+                    return;
+                RemoveOwnDockAreas();
+                dockWithinContainer = value;
+                if (!initializing)
+                    AddOwnDockAreas();
+            }
+        }
+
+        private void AddOwnDockAreas()
+        {
+            if (dockWithinContainer == null || dockAreas.Count > 0)
+                return;
+            foreach (DockedPosition position in new[] { DockedPosition.Left, DockedPosition.Right, DockedPosition.Top, DockedPosition.Bottom })
+            {
+                UltraToolbarsDockArea dockArea = new UltraToolbarsDockArea();
+                dockArea.DockedPosition = position;
+                ownDockAreas.Add(dockArea);
+                dockArea.ToolbarsManager = this;
+                dockWithinContainer.Controls.Add(dockArea);
+            }
+        }
+
+        private void RemoveOwnDockAreas()
+        {
+            foreach (UltraToolbarsDockArea dockArea in ownDockAreas)
+            {
+                dockAreas.Remove(dockArea);
+                dockArea.Dispose();
+            }
+            ownDockAreas.Clear();
+        }
         public object ImageListSmall { get; set; }
         public System.Drawing.Color ImageTransparentColor { get; set; }
         public int DesignerFlags { get; set; }
@@ -86,11 +130,14 @@ namespace Infragistics.Win.UltraWinToolbars
         public void EndInit()
         {
             initializing = false;
+            AddOwnDockAreas();
             RefreshDockAreas();
         }
 
         internal void Register(UltraToolbarsDockArea dockArea)
         {
+            if (!ownDockAreas.Contains(dockArea))
+                RemoveOwnDockAreas();
             if (!dockAreas.Contains(dockArea))
                 dockAreas.Add(dockArea);
             if (!initializing)
