@@ -93,12 +93,13 @@ namespace Tests.TalviNix
         /// <summary>
         /// Draft and undercut analysis, pulled along a face's normal: the grid counts the faces of
         /// each class (that face and its opposite one, drafted or seen along and against the pull;
-        /// the four sides vertical).
+        /// the four sides vertical), and the faces of the first class are drawn in that class's
+        /// colour of the grid.
         /// </summary>
         [Theory]
-        [InlineData("Draft Analysis", "pullDirectionCtrl", "okButton", "(1)", "(1)", null)]
-        [InlineData("Undercut Analysis", "undercutAnalysisDirectionCtrl", "undercutokButton", "(1)", "(1)", "(4)")]
-        public void AnalysisColoursTheFacesByClass(string tool, string direction, string ok, string first, string second, string third)
+        [InlineData("Draft Analysis", "pullDirectionCtrl", "okButton", "(1)", "(1)", null, "positiveFacesColor")]
+        [InlineData("Undercut Analysis", "undercutAnalysisDirectionCtrl", "undercutokButton", "(1)", "(1)", "(4)", "visibleFacesColor")]
+        public void AnalysisColoursTheFacesByClass(string tool, string direction, string ok, string first, string second, string third, string firstColour)
         {
             ToolsOnModelTests.OnModel((window, document) =>
             {
@@ -111,6 +112,9 @@ namespace Tests.TalviNix
                 Assert.EndsWith(second, grid.Rows[1].Cells[1].Value.ToString());
                 if (third != null)
                     Assert.EndsWith(third, grid.Rows[2].Cells[1].Value.ToString());
+                System.Drawing.Color colour = grid.Rows[0].Cells[2].ButtonAppearance.BackColor;
+                Assert.False(colour.IsEmpty);
+                Assert.Equal(new[] { colour.R / 255f, colour.G / 255f, colour.B / 255f, 1f }, (float[])panel.GetType().GetField(firstColour, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel));
             });
         }
 

@@ -30,25 +30,25 @@ namespace Tests.TalviNix
         }
 
         /// <summary>A completed pick of the entity, with the hit point in its middle. Returns how many picks passed the validation.</summary>
-        private static int Pick(Document document, int tag)
+        internal static int Pick(Document document, int tag)
         {
             var box = PsUtility.GetBoundingBox(tag);
             return ToolsOnModelTests.Pick(document, new[] { (box.xmin + box.xmax) / 2, (box.ymin + box.ymax) / 2, (box.zmin + box.zmax) / 2 }, new Pair(tag, Body(document)));
         }
 
-        private static EntityItemNode Body(Document document)
+        internal static EntityItemNode Body(Document document)
         {
             return (EntityItemNode)document.GetTree().Nodes[0].Nodes[0];
         }
 
-        private static int Face(Document document, int index)
+        internal static int Face(Document document, int index)
         {
             var faces = new List<int>();
             PsUtility.GetFaceList(Body(document).GetOriginalBody(), ref faces);
             return faces[index];
         }
 
-        private static int Edge(Document document, int index)
+        internal static int Edge(Document document, int index)
         {
             var edges = new List<int>();
             PsUtility.GetEdgeList(Body(document).GetOriginalBody(), ref edges);
@@ -56,7 +56,7 @@ namespace Tests.TalviNix
         }
 
         /// <summary>The rows of the panel's grids, cells joined by " | ".</summary>
-        private static List<string> Rows(Control control)
+        internal static List<string> Rows(Control control)
         {
             var rows = new List<string>();
             if (control is DataGridView)

@@ -78,12 +78,19 @@ namespace Infragistics.Win.UltraWinToolbars
                     Height = strip.PreferredSize.Height;
                 toolbar.Width = strip.PreferredSize.Width;
                 toolbar.Height = strip.PreferredSize.Height;
-                foreach (ToolStripItem item in strip.Items)
-                {
-                    ToolBase tool = item.Tag as ToolBase;
-                    if (tool != null)
-                        tool.Bounds = item.Bounds;
-                }
+                ShowBounds(strip);
+                strip.LayoutCompleted += delegate { ShowBounds(strip); };
+            }
+        }
+
+        /// <summary>Each tool, and its root tool, takes the bounds its item is shown at.</summary>
+        private static void ShowBounds(ToolStrip strip)
+        {
+            foreach (ToolStripItem item in strip.Items)
+            {
+                ToolBase tool = item.Tag as ToolBase;
+                if (tool != null)
+                    tool.Bounds = tool.RootTool.Bounds = item.Bounds;
             }
         }
 
@@ -161,18 +168,34 @@ namespace Infragistics.Win.UltraWinToolbars
             PopupControlContainerTool containerTool = tool as PopupControlContainerTool;
             if (containerTool != null)
             {
+                // The control is lent to the drop down while it is open and then given back to its
+                // form hidden; its host is never finalized, which would dispose the control.
                 ToolStripDropDownButton dropDown = new ToolStripDropDownButton();
+                Control owner = null;
                 dropDown.DropDownItems.Add(new ToolStripSeparator());
                 dropDown.DropDownOpening += delegate
                 {
                     dropDown.DropDownItems.Clear();
+                    if (!tool.SharedProps.Visible)
+                        return;
                     containerTool.OnBeforeToolDropdown();
                     Control control = containerTool.FindControl(dropDown.Owner);
-                    if (control != null)
-                    {
-                        control.Visible = true;
-                        dropDown.DropDownItems.Add(new ToolStripControlHost(control));
-                    }
+                    if (control == null)
+                        return;
+                    owner = control.Parent;
+                    ToolStripControlHost host = new ToolStripControlHost(control);
+                    GC.SuppressFinalize(host);
+                    control.Visible = true;
+                    dropDown.DropDownItems.Add(host);
+                };
+                dropDown.DropDownClosed += delegate
+                {
+                    ToolStripControlHost host = dropDown.DropDownItems.Count > 0 ? dropDown.DropDownItems[0] as ToolStripControlHost : null;
+                    if (host == null)
+                        return;
+                    dropDown.DropDownItems.Remove(host);
+                    host.Control.Visible = false;
+                    host.Control.Parent = owner;
                 };
                 tool.SharedProps.Changed += delegate { Apply(dropDown, tool); };
                 Apply(dropDown, tool);
