@@ -112,6 +112,7 @@ namespace Infragistics.Win.UltraWinToolbars
             }
             ownDockAreas.Clear();
         }
+
         public object ImageListSmall { get; set; }
         public System.Drawing.Color ImageTransparentColor { get; set; }
         public int DesignerFlags { get; set; }
