@@ -68,18 +68,18 @@ namespace Tests.TalviNix
         }
 
         /// <summary>
-        /// Wall Thickness Analysis docks its pane beside the view at the pane's width (403), leaving
-        /// the view the rest of the document.
+        /// Wall Thickness Analysis, a tool with a UI height, shows in the floating feature window
+        /// and leaves the view the whole document.
         /// </summary>
         [Fact]
-        public void WallThicknessAnalysisPaneLeavesTheViewItsShare()
+        public void WallThicknessAnalysisLeavesTheViewItsShare()
         {
             ToolsOnModelTests.OnModel((window, document) =>
             {
                 ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
                 var split = (SplitContainer)typeof(CADDocumentBase).GetField("splitContainer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
-                Assert.False(split.Panel2Collapsed);
-                Assert.Equal(split.Width - 403, split.SplitterDistance);
+                Assert.True(split.Panel2Collapsed);
+                Assert.True(((Form)typeof(CADDocumentBase).GetField("FloatingFeatureWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document)).Visible);
             });
         }
 
