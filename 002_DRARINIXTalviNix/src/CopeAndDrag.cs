@@ -150,7 +150,7 @@ namespace DRARINIX.TalviNix
                 EntityItemNode entityItemNode = enumerator.Current.Key as EntityItemNode;
 
                 // actual node
-                if (entityItemNode.GetEsDataSubtype() == ESDATASUBTYPE.ES_DATASUBTYPE__NOT_APPLICABLE)
+                if (entityItemNode.GetEsDataSubtype() == ESDATASUBTYPE.Solids)
                 {
                     entityItemNodeList.Add(entityItemNode);
                 }

@@ -421,15 +421,6 @@ namespace DRARINIX.TalviNix
                                     }
                                     fl.CopyTo(filepath, false);
                                 }
-                                string nativecadname = curNode.GetNativeCADName(curNode);
-                                // Each part's ProductInfo is renamed to the body's native CAD name
-                                // and given the doc type "Part".
-                                CleanProductInfoXmlFile(infoXMLDoc, nativecadname, "Part");
-                                EsDataObject newPartEsDataObject = new EsDataObject(infoXMLDoc, "dv1", newPartVarintFolderpath, true);
-                                newPartEsDataObject.IsAVariant = true;
-
-                                XmlDocument collaHistProdIndDoc = newPartEsDataObject.GetDetailInfoXMLDocument();
-                                XmlDocument collaHistprodIndDoc = esdataObject.GetComponentInfoXMLDocument();
                                 StringCollection Names = null;
                                 string partpropertyVale = string.Empty;
                                 string Persistanitid = string.Empty;
@@ -445,6 +436,14 @@ namespace DRARINIX.TalviNix
                                 {
                                     partpropertyVale = Names[0];
                                 }
+                                // Each part's ProductInfo is renamed to the body's name and given
+                                // the doc type "Part".
+                                CleanProductInfoXmlFile(infoXMLDoc, partpropertyVale, "Part");
+                                EsDataObject newPartEsDataObject = new EsDataObject(infoXMLDoc, "dv1", newPartVarintFolderpath, true);
+                                newPartEsDataObject.IsAVariant = true;
+
+                                XmlDocument collaHistProdIndDoc = newPartEsDataObject.GetDetailInfoXMLDocument();
+                                XmlDocument collaHistprodIndDoc = esdataObject.GetComponentInfoXMLDocument();
                                 // Every component gets the input file's cumulative transform, so
                                 // each body keeps its position in the assembly.
                                 double[,] globalTrans = new EsTransfMatrix(m_SelectedFileItemNode.GetTransformation_Cum()).MATRIX;
