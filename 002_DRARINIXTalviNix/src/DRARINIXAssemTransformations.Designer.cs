@@ -103,7 +103,10 @@ namespace DRARINIX.TalviNix
             this.insertToGroupBox.Text = "Component";
             this.insertToGroupBox.Size = new Size(207, 45);
             this.insertToGroupBox.Controls.Add(this.ccecompmovecsyscompnameComboBox);
+            // The C-Sys fields keep their own height: docked, an auto-sized pick control is as high as
+            // its content, which fills it (0 under Mono), and its box could not be clicked to pick a C-Sys.
             this.drarinixMoveCompSourceCSysPickCtrl.Dock = DockStyle.Top;
+            this.drarinixMoveCompSourceCSysPickCtrl.AutoSize = false;
             this.drarinixMoveCompSourceCSysPickCtrl.Name = "drarinixMoveCompSourceCSysPickCtrl";
             this.drarinixMoveCompSourceCSysPickCtrl.ControlOption = DRARINIXPickCtrl.CONTROL_OPTION.C_SYS;
             this.drarinixMoveCompSourceCSysPickCtrl.Tag = "Source C_Sys";
@@ -112,6 +115,7 @@ namespace DRARINIX.TalviNix
             this.drarinixMoveCompSourceCSysPickCtrl.FocusInfoEvent += new DRARINIXPickCtrl.FocusInfoEventHandler(this.FocusInfoEvent);
             this.drarinixMoveCompSourceCSysPickCtrl.PickCtrlOnDataClearEvent += new DRARINIXPickCtrl.PickCtrlDataCleared(this.PickCtrl_PickCtrlOnDataClearEvent);
             this.drarinixMoveCompDestinationCSysPickCtrl.Dock = DockStyle.Top;
+            this.drarinixMoveCompDestinationCSysPickCtrl.AutoSize = false;
             this.drarinixMoveCompDestinationCSysPickCtrl.Name = "drarinixMoveCompDestinationCSysPickCtrl";
             this.drarinixMoveCompDestinationCSysPickCtrl.ControlOption = DRARINIXPickCtrl.CONTROL_OPTION.C_SYS;
             this.drarinixMoveCompDestinationCSysPickCtrl.Tag = "Destination C-Sys";
@@ -142,6 +146,7 @@ namespace DRARINIX.TalviNix
             this.drarinixGroupBox2.Size = new Size(207, 45);
             this.drarinixGroupBox2.Controls.Add(this.ccecomptransfcompnameComboBox);
             this.drarinixAboutCSysPickCtrl.Dock = DockStyle.Top;
+            this.drarinixAboutCSysPickCtrl.AutoSize = false;
             this.drarinixAboutCSysPickCtrl.Name = "drarinixAboutCSysPickCtrl";
             this.drarinixAboutCSysPickCtrl.ControlOption = DRARINIXPickCtrl.CONTROL_OPTION.C_SYS;
             this.drarinixAboutCSysPickCtrl.Tag = "About C-Sys";
