@@ -29,17 +29,17 @@ namespace Tests.TalviNix
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        static object Field(object owner, string name)
+        internal static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, Any).GetValue(owner);
         }
 
-        static object Call(object owner, string name, params object[] args)
+        internal static object Call(object owner, string name, params object[] args)
         {
             return owner.GetType().GetMethod(name, Any).Invoke(owner, args);
         }
 
-        static void Click(object feature, string handler)
+        internal static void Click(object feature, string handler)
         {
             Call(feature, handler, null, EventArgs.Empty);
             Application.DoEvents();
@@ -49,12 +49,12 @@ namespace Tests.TalviNix
 
         static void Pick(CADDocumentBase document, double[] point, params Pair[] entities) => ToolsOnModelTests.Pick(document, point, entities);
 
-        static List<FileItemNode> Components(CADDocumentBase document)
+        internal static List<FileItemNode> Components(CADDocumentBase document)
         {
             return document.GetTree().Nodes[0].Nodes.Cast<object>().OfType<FileItemNode>().ToList();
         }
 
-        static EntityItemNode Body(DRARINIXTreeNode node)
+        internal static EntityItemNode Body(DRARINIXTreeNode node)
         {
             return node.Nodes.Cast<object>().OfType<EntityItemNode>().First();
         }
@@ -66,7 +66,7 @@ namespace Tests.TalviNix
         }
 
         /// <summary>A part of two blocks side by side (the kernel's), saved in the model's folder and opened; its document.</summary>
-        static unsafe Document OpenTwoBlockPart(Express3DClass window, string folder)
+        internal static unsafe Document OpenTwoBlockPart(Express3DClass window, string folder)
         {
             ArrayList bodies = new ArrayList();
             foreach (double x in new[] { 0.0, 0.1 })
@@ -95,7 +95,7 @@ namespace Tests.TalviNix
         }
 
         /// <summary>The job, after which a tool it left open (a failed step) is ended, so that the window closes.</summary>
-        static Action<Express3DClass, Document> Ending(Action<Express3DClass, Document> job)
+        internal static Action<Express3DClass, Document> Ending(Action<Express3DClass, Document> job)
         {
             return (window, document) =>
             {
@@ -112,7 +112,7 @@ namespace Tests.TalviNix
         }
 
         /// <summary>A new assembly with two block parts (block.x_b, plate.x_b) inserted by the Insert Component tool.</summary>
-        static void OnAssembly(Action<Express3DClass, Document> job)
+        internal static void OnAssembly(Action<Express3DClass, Document> job)
         {
             ToolsOnModelTests.OnModel((window, model) =>
             {

@@ -1,0 +1,103 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DRARINIX.CADDocuments;
+using DRARINIX.CybeLor;
+using DRARINIX.Drivers;
+using DRARINIX.EnSuiteUIUtility;
+using DRARINIX.MelveTor;
+using Pair = System.Web.UI.Pair;
+using Xunit;
+using static Tests.TalviNix.AssemblyToolsOnModelTests;
+
+namespace Tests.TalviNix
+{
+    /// <summary>
+    /// Cope And Drag on a one-block part, the component names Multibody to Assembly gives, and a
+    /// C-Sys clicked in the model tree for Move Component, each started from the main window's ribbon.
+    /// </summary>
+    public class AssemblyToolsFromStartTests
+    {
+        /// <summary>
+        /// The part's solid body is the pattern body: a planar face picked as the parting plane
+        /// enables OK, which cuts the body into a new document of a cope and a drag part.
+        /// </summary>
+        [Fact]
+        public void CopeAndDragCutsTheOneBlockPartAtThePickedFace()
+        {
+            ToolsOnModelTests.OnModel(Ending((window, model) =>
+            {
+                object tool = ToolsOnModelTests.Start(window, "Cope And Drag");
+                Control ok = (Control)Field(tool, "okButton");
+                Assert.False(ok.Enabled);
+                EntityItemNode body = Body((DRARINIXTreeNode)model.GetTree().Nodes[0]);
+                List<int> faces = new List<int>();
+                PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
+                int top = faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10);
+                Assert.Equal(1, ToolsOnModelTests.Pick(model, new double[] { 0, 0, 10 }, new Pair(top, body)));
+                Assert.True(ok.Enabled);
+                Click(tool, "okButton_Click");
+
+                CADDocumentBase result = (CADDocumentBase)window.GetDocumentsList()[window.GetDocumentsList().Count - 1];
+                Assert.Equal("block.x_b_CopeAndDrag.ES3D", result.Text);
+                List<FileItemNode> parts = Components(result);
+                Assert.Equal(2, parts.Count);
+                // The plane is the block's top: all of it lies behind, in the drag part.
+                EntityItemNode drag = Assert.Single(parts[1].Nodes.Cast<object>().OfType<EntityItemNode>());
+                Assert.True(PsUtility.IsSolidBody(drag.GetOriginalBody()));
+                Assert.Empty(parts[0].Nodes.Cast<object>().OfType<EntityItemNode>());
+            }));
+        }
+
+        /// <summary>Each component Multibody to Assembly makes is named after its body, in the tree and in Assembly Relations.</summary>
+        [Fact]
+        public void MultibodyComponentsCarryTheirBodiesNames()
+        {
+            ToolsOnModelTests.OnModel(Ending((window, model) =>
+            {
+                OpenTwoBlockPart(window, Path.GetDirectoryName(model.SourceFileName));
+                Click(ToolsOnModelTests.Start(window, "Multibody to Assembly"), "okButton_Click");
+
+                CADDocumentBase assembly = (CADDocumentBase)window.GetDocumentsList()[window.GetDocumentsList().Count - 1];
+                Assert.Equal(new[] { "Body1", "Body2" }, Components(assembly).Select(c => c.Text).ToArray());
+                object relations = ToolsOnModelTests.Start(window, "Assembly Relations");
+                ToolsOnModelTests.Pick(assembly, new double[3], new Pair(-1, Components(assembly)[1]));
+                Assert.Equal("Component : Body2", ((Control)Field(relations, "assemblyRelationForLabel")).Text);
+            }));
+        }
+
+        /// <summary>
+        /// Move Component's C-Sys field, clicked, takes the C-Sys then clicked in the model tree;
+        /// the tool stays, and a displacement along X with OK moves the component.
+        /// </summary>
+        [Fact]
+        public void MoveComponentTakesTheCSysClickedInTheTree()
+        {
+            OnAssembly((window, assembly) =>
+            {
+                IFeatureUI tool = (IFeatureUI)ToolsOnModelTests.Start(window, "Move Component");
+                tool.SetSubOption("Move/Rotate component", true);
+                FileItemNode component = Components(assembly)[1];
+                ((dynamic)Field(tool, "ccecomptransfcompnameComboBox")).SelectedIndex = ((ArrayList)Field(tool, "m_FileItemNodeList")).IndexOf(component);
+                Control csys = (Control)Field(tool, "drarinixAboutCSysPickCtrl");
+                Assert.True(csys.Height > 0);
+                ((Control)Field(csys, "CSysEditBox")).Focus();
+                Application.DoEvents();
+                RefCoordSysNode wcs = assembly.GetTree().Nodes[0].Nodes.Cast<object>().OfType<RefCoordSysNode>().Single();
+                ((TreeView)assembly.GetTree()).SelectedNode = wcs;
+                Application.DoEvents();
+
+                Assert.Same(tool, assembly.ActiveFeature);
+                Assert.StartsWith("WCS", ((dynamic)csys).Pick_Text);
+                ((Control)Field(tool, "ccecomptransfdispXEditBox")).Text = "10";
+                Application.DoEvents();
+                Click(tool, "ccecomptransOKButton_Click");
+                double[] at = DRARINIX.MathUtil.Matrix4X4.TransformPoint(component.LocalTransformMatrix, new[] { 0.04, 0, 0.01 });
+                Assert.Equal(new[] { 0.05, 0, 0.01 }, at.Select(v => Math.Round(v, 6)).ToArray());
+            });
+        }
+    }
+}
