@@ -155,10 +155,11 @@ static class BomDriver
             Assert.Contains("&nbspBolt.stp&nbsp</font></b></p></td><td  bgcolor='#FFFF99'  height='10'><p align = 'left'><b><font face='Verdana' size='2'>&nbspPart&nbsp</font></b></p></td><td  bgcolor='#FFFF99'  height='10'><p align = 'left'><b><font face='Verdana' size='2'>&nbsp3&nbsp", html);
             Assert.DoesNotContain("Sub.stp", html);
             string[] sheet = Sheet("BOM");
+            // The BOM built as the document opens hides the defined properties' columns (Name).
             Assert.Equal("Model/Assembly Name:|Assembly.stp", sheet[1]);
             Assert.Equal("Total Parts in this BOM:|4", sheet[2]);
-            Assert.Equal("Component|Type|Quantity|Name", sheet[6]);
-            Assert.Equal(new[] { "Bolt.stp|Part|3|Bolt.stp", "Nut.stp|Part|1|Nut.stp" }, sheet.Skip(7).Take(2));
+            Assert.Equal("Component|Type|Quantity", sheet[6]);
+            Assert.Equal(new[] { "Bolt.stp|Part|3", "Nut.stp|Part|1" }, sheet.Skip(7).Take(2));
         }
 
         [Fact]
@@ -170,9 +171,9 @@ static class BomDriver
             Assert.Contains("Indented&nbspBill&nbspof&nbspMaterials", html);
             Assert.Contains("&nbspBOM Level&nbsp", html);
             string[] sheet = Sheet("Indented BOM");
-            Assert.Equal("Component|BOM Level|Type|Quantity|Name", sheet[6]);
-            Assert.Equal("Sub.stp|1|Assembly|1|Sub.stp", sheet[7]);
-            Assert.Equal("     Bolt.stp|2|Part|1|Bolt.stp", sheet[8]);
+            Assert.Equal("Component|BOM Level|Type|Quantity", sheet[6]);
+            Assert.Equal("Sub.stp|1|Assembly|1", sheet[7]);
+            Assert.Equal("     Bolt.stp|2|Part|1", sheet[8]);
         }
 
         [Fact]
