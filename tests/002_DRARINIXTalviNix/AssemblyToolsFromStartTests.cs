@@ -52,7 +52,7 @@ namespace Tests.TalviNix
             }));
         }
 
-        /// <summary>Each component Multibody to Assembly makes is named after its body, in the tree and in Assembly Relations.</summary>
+        /// <summary>Each component Multibody to Assembly makes is named after its body, in the tree, Interference and Assembly Relations.</summary>
         [Fact]
         public void MultibodyComponentsCarryTheirBodiesNames()
         {
@@ -63,6 +63,8 @@ namespace Tests.TalviNix
 
                 CADDocumentBase assembly = (CADDocumentBase)window.GetDocumentsList()[window.GetDocumentsList().Count - 1];
                 Assert.Equal(new[] { "Body1", "Body2" }, Components(assembly).Select(c => c.Text).ToArray());
+                // The name Interference lists a component under.
+                Assert.Equal(new[] { "Body1", "Body2" }, Components(assembly).Select(c => c.GetName()).ToArray());
                 object relations = ToolsOnModelTests.Start(window, "Assembly Relations");
                 ToolsOnModelTests.Pick(assembly, new double[3], new Pair(-1, Components(assembly)[1]));
                 Assert.Equal("Component : Body2", ((Control)Field(relations, "assemblyRelationForLabel")).Text);
