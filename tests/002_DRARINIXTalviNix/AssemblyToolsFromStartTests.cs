@@ -44,10 +44,11 @@ namespace Tests.TalviNix
                 CADDocumentBase result = (CADDocumentBase)window.GetDocumentsList()[window.GetDocumentsList().Count - 1];
                 Assert.Equal("block.x_b_CopeAndDrag.ES3D", result.Text);
                 List<FileItemNode> parts = Components(result);
-                Assert.Equal(2, parts.Count);
+                Assert.Equal(new[] { "Cope_block_x_b", "Drag_block_x_b" }, parts.Select(p => p.Text).ToArray());
                 // The plane is the block's top: all of it lies behind, in the drag part.
                 EntityItemNode drag = Assert.Single(parts[1].Nodes.Cast<object>().OfType<EntityItemNode>());
                 Assert.True(PsUtility.IsSolidBody(drag.GetOriginalBody()));
+                Assert.Equal("Solid1", drag.Text);
                 Assert.Empty(parts[0].Nodes.Cast<object>().OfType<EntityItemNode>());
             }));
         }
