@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Runtime.InteropServices;
+using TK = global::OpenTK.Graphics.OpenGL;
 
 namespace DRARINIX.OpenGL
 {
@@ -30,6 +33,112 @@ namespace DRARINIX.OpenGL
 
         [DllImport(Library, EntryPoint = "gluSphere")]
         private static extern void gluSphere(IntPtr quad, double radius, int slices, int stacks);
+
+        [DllImport(Library)]
+        private static extern IntPtr gluNewTess();
+
+        [DllImport(Library)]
+        private static extern void gluDeleteTess(IntPtr tess);
+
+        [DllImport(Library)]
+        private static extern void gluTessCallback(IntPtr tess, int which, IntPtr callback);
+
+        [DllImport(Library)]
+        private static extern void gluTessProperty(IntPtr tess, int which, double value);
+
+        [DllImport(Library)]
+        private static extern void gluTessNormal(IntPtr tess, double x, double y, double z);
+
+        [DllImport(Library)]
+        private static extern void gluTessBeginPolygon(IntPtr tess, IntPtr data);
+
+        [DllImport(Library)]
+        private static extern void gluTessBeginContour(IntPtr tess);
+
+        [DllImport(Library)]
+        private static extern void gluTessVertex(IntPtr tess, IntPtr location, IntPtr data);
+
+        [DllImport(Library)]
+        private static extern void gluTessEndContour(IntPtr tess);
+
+        [DllImport(Library)]
+        private static extern void gluTessEndPolygon(IntPtr tess);
+
+        private const int GLU_TESS_BEGIN = 100100;
+        private const int GLU_TESS_VERTEX = 100101;
+        private const int GLU_TESS_END = 100102;
+        private const int GLU_TESS_COMBINE = 100105;
+        private const int GLU_TESS_WINDING_RULE = 100140;
+        private const int GLU_TESS_WINDING_NONZERO = 100131;
+
+        private delegate void TessBegin(int type);
+        private delegate void TessVertex(IntPtr vertex);
+        private delegate void TessEnd();
+        private delegate void TessCombine(IntPtr coords, IntPtr vertices, IntPtr weights, IntPtr outVertex);
+
+        // The tessellator's callbacks hand its triangles to the current GL (and so into the list
+        // being compiled); vertices are three doubles in unmanaged memory, as the tessellator keeps them.
+        private static readonly TessBegin s_TessBegin = type => TK.GL.Begin((TK.PrimitiveType)type);
+        private static readonly TessVertex s_TessVertex = TessVertexToGL;
+        private static readonly TessEnd s_TessEnd = () => TK.GL.End();
+        private static readonly TessCombine s_TessCombine = TessCombineVertex;
+        private static readonly List<IntPtr> s_TessMemory = new List<IntPtr>();
+        private static readonly double[] s_TessVertexBuffer = new double[3];
+
+        /// <summary>
+        /// Fills the region the closed contours enclose (non-zero winding, as glyph outlines are
+        /// wound) with triangles in the plane z = 0 facing +z, each point scaled by scale.
+        /// </summary>
+        internal static void TessellateContours(List<PointF[]> contours, double scale)
+        {
+            IntPtr tess = gluNewTess();
+            gluTessCallback(tess, GLU_TESS_BEGIN, Marshal.GetFunctionPointerForDelegate(s_TessBegin));
+            gluTessCallback(tess, GLU_TESS_VERTEX, Marshal.GetFunctionPointerForDelegate(s_TessVertex));
+            gluTessCallback(tess, GLU_TESS_END, Marshal.GetFunctionPointerForDelegate(s_TessEnd));
+            gluTessCallback(tess, GLU_TESS_COMBINE, Marshal.GetFunctionPointerForDelegate(s_TessCombine));
+            gluTessProperty(tess, GLU_TESS_WINDING_RULE, GLU_TESS_WINDING_NONZERO);
+            gluTessNormal(tess, 0, 0, 1);
+            gluTessBeginPolygon(tess, IntPtr.Zero);
+            foreach (PointF[] contour in contours)
+            {
+                gluTessBeginContour(tess);
+                foreach (PointF point in contour)
+                {
+                    IntPtr vertex = TessAllocate(point.X * scale, point.Y * scale, 0);
+                    gluTessVertex(tess, vertex, vertex);
+                }
+                gluTessEndContour(tess);
+            }
+            gluTessEndPolygon(tess);
+            gluDeleteTess(tess);
+            foreach (IntPtr vertex in s_TessMemory)
+            {
+                Marshal.FreeHGlobal(vertex);
+            }
+            s_TessMemory.Clear();
+        }
+
+        private static IntPtr TessAllocate(double x, double y, double z)
+        {
+            IntPtr vertex = Marshal.AllocHGlobal(3 * sizeof(double));
+            Marshal.Copy(new[] { x, y, z }, 0, vertex, 3);
+            s_TessMemory.Add(vertex);
+            return vertex;
+        }
+
+        private static void TessVertexToGL(IntPtr vertex)
+        {
+            Marshal.Copy(vertex, s_TessVertexBuffer, 0, 3);
+            TK.GL.Vertex3(s_TessVertexBuffer);
+        }
+
+        /// <summary>Where contours cross, the tessellator asks for a vertex at the crossing point.</summary>
+        private static void TessCombineVertex(IntPtr coords, IntPtr vertices, IntPtr weights, IntPtr outVertex)
+        {
+            double[] point = new double[3];
+            Marshal.Copy(coords, point, 0, 3);
+            Marshal.WriteIntPtr(outVertex, TessAllocate(point[0], point[1], point[2]));
+        }
 
         public static int Project(double objX, double objY, double objZ, double[] model, double[] proj, int[] view, out double winX, out double winY, out double winZ)
         {
