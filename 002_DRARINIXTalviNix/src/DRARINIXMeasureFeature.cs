@@ -1568,7 +1568,6 @@ namespace DRARINIX.TalviNix
             this.m_Distance2 = 0;
             this.m_iSelectedHoleId = -1;
             this.m_FeatureInfo = "";
-            this.m_dOriginalTextWidth = 0;
             this.m_dDiagonalLength = 0;
             this.m_ChamferDimParams = null;
             this.m_FilletArrowParams = null;
