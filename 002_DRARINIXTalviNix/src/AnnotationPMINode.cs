@@ -30,7 +30,7 @@ namespace DRARINIX.TalviNix
                 return null;
             ((DRARINIXDataObjects)node.OriginalDataObject).SetES3DMajorFormatVersion(GeneralUtility.m_MajorFormatVersion.ToString());
             // A generic annotation (its data holds the note type) named in the model tree.
-            node.SetEsDataSubtype(ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION);
+            node.SetEsDataSubtype(ESDATASUBTYPE.AnnotationNote);
             node.AddInternalProperty(PROPERTY.NAME, "Annotation", UNITS.UNIT_NONE, VALUE_TYPE.TYPE_STRING);
             node.Text = "Annotation";
             if (color != null)
@@ -70,7 +70,7 @@ namespace DRARINIX.TalviNix
                 textData->DRARINIX_PMIText_Direction = Doubles(blocks, screenX, 1.0);
 
                 DRARINIXGenericPMIAnnotation annotation = new DRARINIXGenericPMIAnnotation();
-                annotation.CCEPMI_PMIType = ESDATASUBTYPE.ES_PMI_AttribNote;
+                annotation.CCEPMI_PMIType = ESDATASUBTYPE.AnnotationNote;
                 annotation.CCEPMI_NoTextLineCollection = 1;
                 annotation.CCEPMI_TextLineCollection = textData;
                 annotation.CCEPMI_IsViewNormal = isViewNormal ? 1 : 0;
@@ -124,7 +124,7 @@ namespace DRARINIX.TalviNix
             userString.StringData = (SymbolString*)Allocate(blocks, sizeof(SymbolString) * Math.Max(1, value.Length));
             for (int i = 0; i < value.Length; i++)
             {
-                userString.StringData[i].CharType = 0;
+                userString.StringData[i].CharType = 1;
                 userString.StringData[i].Character = value[i];
             }
             return userString;

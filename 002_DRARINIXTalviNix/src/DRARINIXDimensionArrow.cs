@@ -1050,7 +1050,7 @@ namespace DRARINIX.TalviNix
              else
                 m_dimPmiItem.AddInternalProperty(UnifiedInterop.PROPERTY.PROP_COLOR, "RGB(1.0,1.0,1.0)", 0, UnifiedInterop.VALUE_TYPE.VT_INT);
 
-            m_dimPmiItem.SetEsDataSubtype(ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION);
+            m_dimPmiItem.SetEsDataSubtype(ESDATASUBTYPE.Dimension);
 
             // The dimension plane is built from the text start point and the text, vertical and
             // normal directions. The inverse is used to express all points in plane-local
@@ -1072,7 +1072,7 @@ namespace DRARINIX.TalviNix
             FillDimensionInfo(ref drarinixGenericPMINode.DimensionInfo, invDimPlane, dUnitConvFactor);
 
             drarinixGenericPMINode.IsViewNormal = 0;
-            drarinixGenericPMINode.PMIType = ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION;
+            drarinixGenericPMINode.PMIType = ESDATASUBTYPE.Dimension;
 
             //To enable the visibility of PMI Dimension data node
             m_dimPmiItem.ISVISIBILE = 1;
@@ -1138,7 +1138,7 @@ namespace DRARINIX.TalviNix
             else
                 pmiItemNode.AddInternalProperty(UnifiedInterop.PROPERTY.PROP_COLOR,
                    "RGB(1.0,1.0,1.0)", 0, UnifiedInterop.VALUE_TYPE.VT_INT);
-            pmiItemNode.SetEsDataSubtype(ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION);
+            pmiItemNode.SetEsDataSubtype(ESDATASUBTYPE.Dimension);
 
             double[] plane = new double[16];
             GlUtility.Set3DTextTransfMatrix(DimTextStartPoint, DimTextDir,
@@ -1156,7 +1156,7 @@ namespace DRARINIX.TalviNix
             FillDimensionInfo(ref drarinixGenericPMINode.DimensionInfo, invDimPlane, dUnitConvFactor);
 
             drarinixGenericPMINode.IsViewNormal = 0;
-            drarinixGenericPMINode.PMIType = ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION;
+            drarinixGenericPMINode.PMIType = ESDATASUBTYPE.Dimension;
 
             //Refresh the complete cad document 
             fileNode.OriginalDataObject.ISMODIFIED=true;

@@ -3,11 +3,12 @@ using System.Runtime.InteropServices;
 namespace UnifiedInterop
 {
     // CCESYMBOLTYPE
-    // - the kind of one entry of a USERSTRING (SymbolString.CharType): 0 is a plain character,
-    //   CCESYMBOL a PMI symbol whose Character holds a CCESYMBOL value.
+    // - the kind of one entry of a USERSTRING (SymbolString.CharType): CCESYMBOL (0) a PMI symbol
+    //   whose Character holds a CCESYMBOL value, 1 a plain character (the symbol strings the
+    //   callers build mark plain text '1', e.g. "11111" for "Arial").
     [ComVisible(true)]
     public enum CCESYMBOLTYPE
     {
-        CCESYMBOL = 1
+        CCESYMBOL = 0
     };
 }

@@ -157,22 +157,22 @@ namespace DRARINIX.MelveTor
 
             switch (m_OriginalPMIItemObj.GetEsDataSubtype())
             {
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DATUM:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
                     LeftImages.Add(Resources.Datum);
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DATUM_TARGET:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                     LeftImages.Add(Resources.DatumTarget);
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     LeftImages.Add(Resources.Roughness);
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_AttribNote:
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_ANNOTATION:
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_POLYLINE:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
+                case UnifiedInterop.ESDATASUBTYPE.GdtPmi:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
                     LeftImages.Add(Resources.AnnotationNote);
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DIMENSION:
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_FCF:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
                     LeftImages.Add(Resources.Dimension);
                     break;
                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_CoordSys:
@@ -269,7 +269,7 @@ namespace DRARINIX.MelveTor
             double[] location = new double[3];
             switch (GetEsDataSubType())
             {
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_AttribNote://17
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote://17
                     int  meTag =System.Convert.ToInt32(m_OriginalPMIItemObj.GetES3DMajorFormatVersion());
                     if (GeneralUtility.m_MajorFormatVersion > meTag)//3.1.7,Good
                     {
@@ -315,7 +315,7 @@ namespace DRARINIX.MelveTor
                         }
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_ROUGHNESS://23
+                case UnifiedInterop.ESDATASUBTYPE.Roughness://23
                    m_drarinixGenericPMIRoughness = m_OriginalPMIItemObj.GetPMIESRoughnessData();//23
 
                    if (Is_TransForm)
@@ -335,8 +335,8 @@ namespace DRARINIX.MelveTor
                        location = GetLocation();
                    }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DATUM_TARGET://21, 22
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget://21, 22
                     m_drarinixGenericPMIDatum = m_OriginalPMIItemObj.GetPMIESDatumData();//21/22 
                     if (Is_TransForm)
                     {
@@ -355,7 +355,7 @@ namespace DRARINIX.MelveTor
                         location = GetLocation();
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DIMENSION:	//18
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:	//18
                     m_drarinixPMIDimension = m_OriginalPMIItemObj.GetPMIESDimensionData();
                     if (Is_TransForm)
                     {
@@ -364,7 +364,7 @@ namespace DRARINIX.MelveTor
                     location = GetLocation();
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_POLYLINE://19
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline://19
                     m_drarinixPMIPolyLineData = m_OriginalPMIItemObj.GetPMIESPolyLineData();
                     if (Is_TransForm)
                     {
@@ -384,7 +384,7 @@ namespace DRARINIX.MelveTor
                      }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_FCF://20
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline://20
                     m_drarinixPMIPolyLineData = m_OriginalPMIItemObj.GetPMIESPolyLineData();
                     if (Is_TransForm)
                     {
@@ -437,7 +437,7 @@ namespace DRARINIX.MelveTor
                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_CONTROLLPOINT_AND_CONTROLPOLYGON://14
                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_CROSS_SECTION_CURVE://15
                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_Layout://16
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_ANNOTATION://24
+                case UnifiedInterop.ESDATASUBTYPE.GdtPmi://24
                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_VC_LINEAR://25
                     break;
             }
@@ -525,7 +525,7 @@ namespace DRARINIX.MelveTor
 
             switch (m_OriginalPMIItemObj.GetEsDataSubtype())
             {
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_AttribNote://17
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote://17
                     int l_Version = Convert.ToInt32(m_OriginalPMIItemObj.GetES3DMajorFormatVersion());
 
                     if (GeneralUtility.m_MajorFormatVersion > l_Version)//Good
@@ -595,20 +595,20 @@ namespace DRARINIX.MelveTor
                         Draw_DRARINIXGenericPMIAnnotation(m_drarinixGenericPMIAnnoNode);
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     Draw_DRARINIXGenericRoughnessData(m_drarinixGenericPMIRoughness);
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DATUM_TARGET:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                     Draw_DRARINIXGenericDatumData(m_drarinixGenericPMIDatum);
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DIMENSION:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
                     Draw_DRARINIXGenericPMIDimension(m_drarinixPMIDimension);
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_POLYLINE:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
                     Draw_PMIPolyLineData(m_drarinixPMIPolyLineData,ColorData);
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_FCF:
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
                     Draw_PMIPolyLineData(m_drarinixPMIPolyLineData, ColorData);
                     break;
                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_CoordSys:
@@ -1310,7 +1310,7 @@ namespace DRARINIX.MelveTor
 
                                 MathUtil.Vector.FindEndPoint(BottomLeft, distance / 2, direction, pntOnLine);
 
-                                if (l_bIsTailNone && GetEsDataSubType() == ESDATASUBTYPE.ES_PMI_ROUGHNESS)
+                                if (l_bIsTailNone && GetEsDataSubType() == ESDATASUBTYPE.Roughness)
                                 {
                                     if (BottomLeft != null && BottomRight != null)
                                     {
@@ -1342,7 +1342,7 @@ namespace DRARINIX.MelveTor
                                         distanceArray = null;
                                     }
                                 }
-                                else if (GetEsDataSubType() == ESDATASUBTYPE.ES_PMI_AttribNote || GetEsDataSubType() == ESDATASUBTYPE.ES_PMI_POLYLINE)
+                                else if (GetEsDataSubType() == ESDATASUBTYPE.AnnotationNote || GetEsDataSubType() == ESDATASUBTYPE.AnnotationNotePolyline)
                                 {
                                     double[] mTopLeftPoint = new double[3];
                                     double[] mTopRightPoint = new double[3];
@@ -1611,7 +1611,7 @@ namespace DRARINIX.MelveTor
             for (noLeaders = 0; noLeaders < NoLeaders; ++noLeaders)
             {
                 calloutPositionData[noLeaders] =DRARINIX_CALLOUT_POSITION.TextAlignUndefined;
-                if (noLeaders == 0 || GetEsDataSubType()==ESDATASUBTYPE.ES_PMI_ROUGHNESS)
+                if (noLeaders == 0 || GetEsDataSubType()==ESDATASUBTYPE.Roughness)
                 {
                     switch (LeaderTailPosition)
                     {
@@ -1823,7 +1823,7 @@ namespace DRARINIX.MelveTor
             double[] pLocation = new double[3];
             switch (GetEsDataSubType())
             {
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_AttribNote:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
                     pLocation[0] = 0;
                     pLocation[1] = 0;
                     pLocation[2] = 0;
@@ -1844,7 +1844,7 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     pLocation[0] = 0;
                     pLocation[1] = 0;
                     pLocation[2] = 0;
@@ -1860,8 +1860,8 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DATUM_TARGET:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                     pLocation[0] = 0;
                     pLocation[1] = 0;
                     pLocation[2] = 0;
@@ -1882,7 +1882,7 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DIMENSION:	//18
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:	//18
                     if (m_drarinixPMIDimension.DimensionInfo.drarinixDimMainText.NoText > 0)
                     {
                         unsafe
@@ -1934,8 +1934,8 @@ namespace DRARINIX.MelveTor
                     pLocation = ComputePlaneLocation();
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_POLYLINE:
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_FCF:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
                     {
 
                         int iPolyCount = m_drarinixPMIPolyLineData.NoOfPolyLinePoints;
@@ -1967,7 +1967,7 @@ namespace DRARINIX.MelveTor
                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_CROSS_SECTION_CURVE://15
                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_Layout://16
                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_EMPTY:
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_ANNOTATION:
+                case UnifiedInterop.ESDATASUBTYPE.GdtPmi:
                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_VC_LINEAR:
                     break;
             }
@@ -2131,7 +2131,7 @@ namespace DRARINIX.MelveTor
         {
             switch (m_OriginalPMIItemObj.GetEsDataSubtype())
             {
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_AttribNote://17
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote://17
                     int l_Version = Convert.ToInt32(m_OriginalPMIItemObj.GetES3DMajorFormatVersion());
 
                     if (GeneralUtility.m_MajorFormatVersion > l_Version)//Good
@@ -2144,14 +2144,14 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DATUM_TARGET:
+                 case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                     m_drarinixGenericPMIDatum.Release();
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     m_drarinixGenericPMIRoughness.Release();
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_DIMENSION:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
                     m_drarinixPMIDimension.Release();
                     break;
 
@@ -2168,13 +2168,13 @@ namespace DRARINIX.MelveTor
                     m_dSecArrowTransMatrix = null;
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_POLYLINE://19
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline://19
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_FCF://20
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline://20
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.ES_PMI_ANNOTATION://24
+                case UnifiedInterop.ESDATASUBTYPE.GdtPmi://24
                     break;
 
                 case UnifiedInterop.ESDATASUBTYPE.ES_PMI_EMPTY://26
@@ -2210,7 +2210,7 @@ namespace DRARINIX.MelveTor
             }
             bool isScreenAlligned = false;
             UnifiedInterop.ESDATASUBTYPE Maintype = m_OriginalPMIItemObj.GetEsDataSubtype();
-            if (Maintype == UnifiedInterop.ESDATASUBTYPE.ES_PMI_AttribNote)
+            if (Maintype == UnifiedInterop.ESDATASUBTYPE.AnnotationNote)
             {
                 isScreenAlligned = (m_OriginalPMIItemObj.GetPMIAnnotationData().CCEPMI_IsViewNormal == 1) ? true : false;
             }
@@ -2232,9 +2232,9 @@ namespace DRARINIX.MelveTor
         }
         public bool IsPickable()
         {
-            if (GetEsDataSubType() == ESDATASUBTYPE.ES_PMI_AttribNote || ISVISIBILE == 0 ||
-                GetEsDataSubType() == ESDATASUBTYPE.ES_PMI_DIMENSION ||
-                GetEsDataSubType() == ESDATASUBTYPE.ES_PMI_DATUM || GetEsDataSubType() == ESDATASUBTYPE.ES_PMI_DATUM_TARGET)
+            if (GetEsDataSubType() == ESDATASUBTYPE.AnnotationNote || ISVISIBILE == 0 ||
+                GetEsDataSubType() == ESDATASUBTYPE.Dimension ||
+                GetEsDataSubType() == ESDATASUBTYPE.Datum || GetEsDataSubType() == ESDATASUBTYPE.DatumTarget)
             {
                 return false;
             }
@@ -2245,14 +2245,14 @@ namespace DRARINIX.MelveTor
         {
             switch (m_OriginalPMIItemObj.GetEsDataSubtype())
             {
-                case ESDATASUBTYPE.ES_PMI_AttribNote:
-                case ESDATASUBTYPE.ES_PMI_DATUM:
-                case ESDATASUBTYPE.ES_PMI_DATUM_TARGET:
-                case ESDATASUBTYPE.ES_PMI_DIMENSION:
-                case ESDATASUBTYPE.ES_PMI_FCF:
-                case ESDATASUBTYPE.ES_PMI_ROUGHNESS:
-                case ESDATASUBTYPE.ES_PMI_POLYLINE:
-                case ESDATASUBTYPE.ES_PMI_ANNOTATION:
+                case ESDATASUBTYPE.AnnotationNote:
+                case ESDATASUBTYPE.Datum:
+                case ESDATASUBTYPE.DatumTarget:
+                case ESDATASUBTYPE.Dimension:
+                case ESDATASUBTYPE.DimensionPolyline:
+                case ESDATASUBTYPE.Roughness:
+                case ESDATASUBTYPE.AnnotationNotePolyline:
+                case ESDATASUBTYPE.GdtPmi:
                 case ESDATASUBTYPE.ES_PMI_SEC_ARROW:
                     break;
                 default:

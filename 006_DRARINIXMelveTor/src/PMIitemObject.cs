@@ -180,7 +180,7 @@ namespace DRARINIX.MelveTor
 
             switch (GetEsDataSubtype())
             {
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
                     int majVersion = Convert.ToInt32(GetES3DMajorFormatVersion());
 
                     if (DRARINIX.EnSuiteUIUtility.GeneralUtility.m_MajorFormatVersion > majVersion)
@@ -202,15 +202,15 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     ESCCEGenericPMIRoughness ESDrarinixGenericPMIRoughness = GetPMIESRoughnessData();
                     UnifiedInterop.DRARINIXGenericPMIRoughness drarinixGenericPMIRoughness = ESDrarinixGenericPMIRoughness.GetTransformed(GetUnitTransMatrix(), 1.0 / fUnitFactor).Clone2();
                     newPmiItemObject.SetPMIRoughnessData(drarinixGenericPMIRoughness, parentFileUnit);
 
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM_TARGET:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                     ESCCEGenericPMIDatum ESDrarinixGenericPMIDatum = GetPMIESDatumData();
                     UnifiedInterop.DRARINIXGenericPMIDatum drarinixGenericPMIDatum = ESDrarinixGenericPMIDatum.GetTransformed(GetUnitTransMatrix(), 1.0 / fUnitFactor).Clone2();
                     
@@ -224,31 +224,31 @@ namespace DRARINIX.MelveTor
                     newPmiItemObject.SetPMIAnnotationData(drarinixGenericPMIAnnotation, parentFileUnit);
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
                     ESCCEGenericPMIDimension ESDrarinixGenericPMIDimension = GetPMIESDimensionData();
                     UnifiedInterop.DRARINIXGenericPMIDimension drarinixGenericPMIDimension = ESDrarinixGenericPMIDimension.GetTransformed(GetUnitTransMatrix(), 1.0 / fUnitFactor).Clone2();
                     
                     newPmiItemObject.SetPMIDimensionData(drarinixGenericPMIDimension, parentFileUnit);
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION_POLYLINE:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION_POLYLINE:
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
                     ESCCEPMIPolylineData ESDrarinixGenericPMIPolyLineData = GetPMIESPolyLineData();
                     UnifiedInterop.CCEPMIPolylineData drarinixGenericPMIPolyLineData = ESDrarinixGenericPMIPolyLineData.GetTransformed(GetUnitTransMatrix(), 1.0 / fUnitFactor).Clone2();
                     
                     newPmiItemObject.SetPMIPolyLineData(drarinixGenericPMIPolyLineData, parentFileUnit);
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_COORDINATESYSTEM:
+                case UnifiedInterop.ESDATASUBTYPE.CSys:
                     ESCCECoOrdinateSystem ESDrarinixGenericPMICoordinateSys = GetPMIESCoordinateSystemData();
                     UnifiedInterop.DRARINIXCoOrdinateSystem drarinixGenericPMICoordinateSys = ESDrarinixGenericPMICoordinateSys.GetTransformed(GetUnitTransMatrix(), 1.0 / fUnitFactor).Clone2();
                     
                     newPmiItemObject.SetPMICoordinateSystemData(drarinixGenericPMICoordinateSys, parentFileUnit);
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_PLANE:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_POINTS:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_AXIS:
+                case UnifiedInterop.ESDATASUBTYPE.Planes:
+                case UnifiedInterop.ESDATASUBTYPE.Points:
+                case UnifiedInterop.ESDATASUBTYPE.Axis:
                     ESCCEAttribReference eSDrarinixGenericPMIAttribRef = GetPMIESAttribReferenceData();
                     UnifiedInterop.DRARINIXAttribReference drarinixGenericPMIAttribRef = eSDrarinixGenericPMIAttribRef.GetTransformed(GetUnitTransMatrix(), 1.0 / fUnitFactor).Clone2();
                     
@@ -265,7 +265,7 @@ namespace DRARINIX.MelveTor
             base.SetEsDataXMLNode(esdatanode);
             int majVersion = Convert.ToInt32(GetES3DMajorFormatVersion());
             SetPMIDetails();
-            if (GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION && DRARINIX.EnSuiteUIUtility.GeneralUtility.m_MajorFormatVersion > majVersion)
+            if (GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.AnnotationNote && DRARINIX.EnSuiteUIUtility.GeneralUtility.m_MajorFormatVersion > majVersion)
             {
                 XmlNode pmiAnnotationNoteNode = m_esDataNode.SelectSingleNode("AttribNote");
 
@@ -278,7 +278,7 @@ namespace DRARINIX.MelveTor
             {
                 switch (GetEsDataSubtype())
                 {
-                    case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION:
+                    case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
                         XmlNode pmiAnnotationNode = m_esDataNode.SelectSingleNode("AnnotationNote");
 
                         if (pmiAnnotationNode != null)
@@ -287,7 +287,7 @@ namespace DRARINIX.MelveTor
                         }
                         break;
 
-                    case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ROUGHNESS:
+                    case UnifiedInterop.ESDATASUBTYPE.Roughness:
                         XmlNode pmiRoughnessNode = m_esDataNode.SelectSingleNode("Roughness");
 
                         if (pmiRoughnessNode != null)
@@ -296,7 +296,7 @@ namespace DRARINIX.MelveTor
                         }
                         break;
 
-                    case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM_TARGET:
+                    case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                         XmlNode drarinixGenericDatumTargetNode = m_esDataNode.SelectSingleNode("DatumTarget");
 
                         if (drarinixGenericDatumTargetNode != null)
@@ -305,7 +305,7 @@ namespace DRARINIX.MelveTor
                         }
                         break;
 
-                    case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM:
+                    case UnifiedInterop.ESDATASUBTYPE.Datum:
                         XmlNode drarinixGenericDatumNode = m_esDataNode.SelectSingleNode("Datum");
 
                         if (drarinixGenericDatumNode != null)
@@ -314,7 +314,7 @@ namespace DRARINIX.MelveTor
                         }
                         break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
                         XmlNode drarinixGenericDimensionNode = m_esDataNode.SelectSingleNode("Dimension");
 
                         if (drarinixGenericDimensionNode != null)
@@ -323,7 +323,7 @@ namespace DRARINIX.MelveTor
                         }
                         break;
 
-                    case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_COORDINATESYSTEM:
+                    case UnifiedInterop.ESDATASUBTYPE.CSys:
                         XmlNode pmiCoordinateSysNode = m_esDataNode.SelectSingleNode("Co-OrdinateSystem");
 
                         if (pmiCoordinateSysNode != null)
@@ -332,9 +332,9 @@ namespace DRARINIX.MelveTor
                         }
                         break;
 
-                    case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_AXIS:
-                    case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_PLANE:
-                    case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_POINTS:
+                    case UnifiedInterop.ESDATASUBTYPE.Axis:
+                    case UnifiedInterop.ESDATASUBTYPE.Planes:
+                    case UnifiedInterop.ESDATASUBTYPE.Points:
                         XmlNode pmiAttribReferenceNode = m_esDataNode.SelectSingleNode("AttribReference");
 
                         if (pmiAttribReferenceNode != null)
@@ -343,8 +343,8 @@ namespace DRARINIX.MelveTor
                         }
                         break;
 
-                    case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION_POLYLINE:
-                    case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION_POLYLINE:
+                    case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
+                    case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
                         m_drarinixPMIPolyLineData = GetPMIESPolyLineData(m_esDataNode.SelectSingleNode("Polyline"));
                         break;
                 }
@@ -392,7 +392,7 @@ namespace DRARINIX.MelveTor
         {
             if (m_esDataNode != null)
             {
-                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION;
+                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.AnnotationNote;
                 XmlAttributeCollection esDataAttrColl = m_esDataNode.Attributes;
                 for (int i = 0; i < esDataAttrColl.Count; i++)
                 {
@@ -402,51 +402,51 @@ namespace DRARINIX.MelveTor
                         switch (esDataSubType)
                         {
                             case "AnnotationNote":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.AnnotationNote;
                                 break;
 
                             case "Datum":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.Datum;
                                 break;
 
                             case "DatumTarget":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM_TARGET;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DatumTarget;
                                 break;
 
                             case "Roughness":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ROUGHNESS;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.Roughness;
                                 break;
 
                             case "Dimension":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.Dimension;
                                 break;
 
                             case "CSys":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_COORDINATESYSTEM;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.CSys;
                                 break;
 
                             case "Axis":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_AXIS;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.Axis;
                                 break;
 
                             case "Planes":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_PLANE;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.Planes;
                                 break;
 
                             case "Points":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_POINTS;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.Points;
                                 break;
 
                             case "AnnotationNotePolyline":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION_POLYLINE;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline;
                                 break;
 
                             case "DimensionPolyline":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION_POLYLINE;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DimensionPolyline;
                                 break;
 
                             case "Not_Defined":
-                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_PMI_UNSUPPORTED_CAD_PRIM;
+                                m_ESDataSubType = UnifiedInterop.ESDATASUBTYPE.Not_Defined;
                                 break;
                         }
                     }
@@ -794,7 +794,7 @@ namespace DRARINIX.MelveTor
         {
             switch (m_ESDataSubType)
             {
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
                     int majVersion = Convert.ToInt32(GetES3DMajorFormatVersion());
 
                     if (DRARINIX.EnSuiteUIUtility.GeneralUtility.m_MajorFormatVersion > majVersion)
@@ -806,31 +806,31 @@ namespace DRARINIX.MelveTor
                         m_drarinixGenericPMIAnno.Release();
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM_TARGET:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                     this.m_drarinixPMIDatum.Release();
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     this.m_drarinixPMIRoughness.Release();
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
                     this.m_drarinixPMIDimension.Release();
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION_POLYLINE:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION_POLYLINE:
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
                     m_drarinixPMIPolyLineData.Release();
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_COORDINATESYSTEM:
+                case UnifiedInterop.ESDATASUBTYPE.CSys:
                     m_drarinixCoOrdinateSystem.Release();
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_PLANE:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_POINTS:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_AXIS:
+                case UnifiedInterop.ESDATASUBTYPE.Planes:
+                case UnifiedInterop.ESDATASUBTYPE.Points:
+                case UnifiedInterop.ESDATASUBTYPE.Axis:
                     m_drarinixAttribReference.Release();
                     break;
             }
@@ -857,7 +857,7 @@ namespace DRARINIX.MelveTor
 
             switch (GetEsDataSubtype())
             {
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
 
                     this.m_drarinixGenericPMIAnno = this.m_drarinixGenericPMIAnno.GetTransformed(TransMatrix, fUnitFactor);
                     XmlNode pmiAnnotationNode = m_esDataNode.SelectSingleNode(GetPMISubTypeAsString(this.m_drarinixGenericPMIAnno));
@@ -871,8 +871,8 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM_TARGET:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                     this.m_drarinixPMIDatum = this.m_drarinixPMIDatum.GetTransformed(TransMatrix, fUnitFactor);
                     XmlNode pmiDatumNode = m_esDataNode.SelectSingleNode(this.GetPMISubTypeAsString(this.m_drarinixPMIDatum));
 
@@ -885,7 +885,7 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
 
                     m_drarinixPMIRoughness = m_drarinixPMIRoughness.GetTransformed(TransMatrix, fUnitFactor);
                     XmlNode pmiRoughnessNode = m_esDataNode.SelectSingleNode(this.GetPMISubTypeAsString(m_drarinixPMIRoughness));
@@ -898,7 +898,7 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
                     this.m_drarinixPMIDimension = this.m_drarinixPMIDimension.GetTransformed(TransMatrix, fUnitFactor);
                     XmlNode pmiDimensionNode = m_esDataNode.SelectSingleNode(GetPMISubTypeAsString(this.m_drarinixPMIDimension));
 
@@ -911,8 +911,8 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION_POLYLINE:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION_POLYLINE:
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
                     this.m_drarinixPMIPolyLineData = this.m_drarinixPMIPolyLineData.GetTransformed(TransMatrix, fUnitFactor);
                     XmlNode pmiPolyLineDatNode = m_esDataNode.SelectSingleNode("Polyline");
 
@@ -924,9 +924,9 @@ namespace DRARINIX.MelveTor
 
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_PLANE:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_POINTS:
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_AXIS:
+                case UnifiedInterop.ESDATASUBTYPE.Planes:
+                case UnifiedInterop.ESDATASUBTYPE.Points:
+                case UnifiedInterop.ESDATASUBTYPE.Axis:
                     this.m_drarinixAttribReference = m_drarinixAttribReference.GetTransformed(TransMatrix, fUnitFactor);
                     XmlNode AttribRefNode = m_esDataNode.SelectSingleNode("AttribReference");
 
@@ -938,7 +938,7 @@ namespace DRARINIX.MelveTor
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_COORDINATESYSTEM:
+                case UnifiedInterop.ESDATASUBTYPE.CSys:
                     this.m_drarinixCoOrdinateSystem = m_drarinixCoOrdinateSystem.GetTransformed(TransMatrix, fUnitFactor);
                     XmlNode pmiCoordinateSysNode = m_esDataNode.SelectSingleNode("Co-OrdinateSystem");
 
@@ -1789,7 +1789,7 @@ namespace DRARINIX.MelveTor
                 double fontPointSizeDouble = -1;
                 bool fontUnderline = false;
                 System.Drawing.FontStyle fontStyle = System.Drawing.FontStyle.Regular;
-                if (m_ESDataSubType == UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION)
+                if (m_ESDataSubType == UnifiedInterop.ESDATASUBTYPE.AnnotationNote)
                 {
                     ESCCEPMIText drarinixAnnoNoteFontDetails = new ESCCEPMIText();
                     if (m_drarinixGenericPMIAnno.CCEPMI_TextLineCollection != null)
@@ -1950,48 +1950,48 @@ namespace DRARINIX.MelveTor
             string pmiSubType = null;
             switch (GetEsDataSubtype())
             {
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNote:
                     if (PMIDataObject is ESCCEGenericPMIAnnotation)
                     {
                         pmiSubType = "AnnotationNote";
                     }
                     break;
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ROUGHNESS:
+                case UnifiedInterop.ESDATASUBTYPE.Roughness:
                     if (PMIDataObject is ESCCEGenericPMIRoughness)
                     {
                         pmiSubType = "Roughness";
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM:
+                case UnifiedInterop.ESDATASUBTYPE.Datum:
                     if (PMIDataObject is ESCCEGenericPMIAnnotation || PMIDataObject is ESCCEGenericPMIDatum)
                     {
                         pmiSubType = "Datum";
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM_TARGET:
+                case UnifiedInterop.ESDATASUBTYPE.DatumTarget:
                     if (PMIDataObject is ESCCEGenericPMIAnnotation || PMIDataObject is ESCCEGenericPMIDatum)
                     {
                         pmiSubType = "DatumTarget";
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION:
+                case UnifiedInterop.ESDATASUBTYPE.Dimension:
                     if (PMIDataObject is ESCCEGenericPMIDimension)
                     {
                         pmiSubType = "Dimension";
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION_POLYLINE:
+                case UnifiedInterop.ESDATASUBTYPE.AnnotationNotePolyline:
                     if (PMIDataObject is ESCCEPMIPolylineData)
                     {
                         pmiSubType = "AnnotationNotePolyline";
                     }
                     break;
 
-                case UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION_POLYLINE:
+                case UnifiedInterop.ESDATASUBTYPE.DimensionPolyline:
                     if (PMIDataObject is ESCCEPMIPolylineData)
                     {
                         pmiSubType = "DimensionPolyline";
@@ -2003,27 +2003,27 @@ namespace DRARINIX.MelveTor
 
         UnifiedInterop.ESDATASUBTYPE GetEsDataSubTypeFromPMIString(string pmiDetails)
         {
-            UnifiedInterop.ESDATASUBTYPE pmiSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION;
+            UnifiedInterop.ESDATASUBTYPE pmiSubType = UnifiedInterop.ESDATASUBTYPE.AnnotationNote;
             switch (pmiDetails)
             {
                 case "AnnotationNote":
-                    pmiSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ANNOTATION;
+                    pmiSubType = UnifiedInterop.ESDATASUBTYPE.AnnotationNote;
                     break;
 
                 case "Dimension":
-                    pmiSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DIMENSION;
+                    pmiSubType = UnifiedInterop.ESDATASUBTYPE.Dimension;
                     break;
 
                 case "Roughness":
-                    pmiSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_ROUGHNESS;
+                    pmiSubType = UnifiedInterop.ESDATASUBTYPE.Roughness;
                     break;
 
                 case "Datum":
-                    pmiSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM;
+                    pmiSubType = UnifiedInterop.ESDATASUBTYPE.Datum;
                     break;
 
                 case "DatumTarget":
-                    pmiSubType = UnifiedInterop.ESDATASUBTYPE.DRARINIX_DATASUBTYPE_DATUM_TARGET;
+                    pmiSubType = UnifiedInterop.ESDATASUBTYPE.DatumTarget;
                     break;
             }
 

@@ -236,7 +236,7 @@ static class Driver
 
             Assert.Equal(new[]
             {
-                "Annotations: DRARINIXAnnotations 1 DRARINIX_DATASUBTYPE_ANNOTATION Annotation 'Note 1'", "Create Coordinate System: CreateCSys 1", "Flatten Assembly: DRARINIXFlattenAssembly 1",
+                "Annotations: DRARINIXAnnotations 1 AnnotationNote Annotation 'Note 1'", "Create Coordinate System: CreateCSys 1", "Flatten Assembly: DRARINIXFlattenAssembly 1",
                 "Multibody to Assembly: DRARINIXMultibodyToAssembly 1", "Insert Component: InsertComponent 1", "Move Component: DRARINIXAssemTransformations 1",
                 "Assembly Relations: DRARINIXAssemblyRelations 1", "Cope And Drag: CopeAndDrag 1", "BOM: CCEBOM 2",
                 "Explode: DRARINIXExplode 3 frame_Exploded.ES3D: Bolt.stp Nut.stp WCS Annotation"
