@@ -66,8 +66,10 @@ namespace DRARINIX.TalviNix
                 textData->DRARINIX_PMIText_CalloutPosition = DRARINIX_CALLOUT_POSITION.DRARINIX_CALLOUTPOSITION_NONE;
                 textData->CCEPMIText_NoLInes = lines.Length;
                 textData->CCEPMIText_DataInLineCollection = textLines;
-                textData->DRARINIX_PMIText_Location = Doubles(blocks, textPosition, fileFactor);
-                textData->DRARINIX_PMIText_Direction = Doubles(blocks, screenX, 1.0);
+                // The text's place, direction and leader are given in the view plane (which stands
+                // at the text), as the PMI node draws them through it.
+                textData->DRARINIX_PMIText_Location = Doubles(blocks, new double[3], 1.0);
+                textData->DRARINIX_PMIText_Direction = Doubles(blocks, new double[] { 1.0, 0.0, 0.0 }, 1.0);
 
                 DRARINIXGenericPMIAnnotation annotation = new DRARINIXGenericPMIAnnotation();
                 annotation.CCEPMI_PMIType = ESDATASUBTYPE.AnnotationNote;
@@ -85,9 +87,10 @@ namespace DRARINIX.TalviNix
                 {
                     DRARINIX_Point* points = (DRARINIX_Point*)Allocate(blocks, sizeof(DRARINIX_Point) * 2);
                     points[0].DRARINIXNoPoints = 3;
-                    points[0].DRARINIXPointData = Doubles(blocks, textPosition, fileFactor);
+                    double[] leaderOffset = MathUtil.Vector.Subtract(leaderPoint, textPosition);
+                    points[0].DRARINIXPointData = Doubles(blocks, new[] { MathUtil.Vector.Dot(leaderOffset, screenX), MathUtil.Vector.Dot(leaderOffset, screenY), MathUtil.Vector.Dot(leaderOffset, screenZ) }, fileFactor);
                     points[1].DRARINIXNoPoints = 3;
-                    points[1].DRARINIXPointData = Doubles(blocks, leaderPoint, fileFactor);
+                    points[1].DRARINIXPointData = Doubles(blocks, new double[3], 1.0);
                     DRARINIXLeader* leader = (DRARINIXLeader*)Allocate(blocks, sizeof(DRARINIXLeader));
                     leader->DRARINIXLeader_NoPoints = 2;
                     leader->DRARINIXLeader_PointCollection = points;

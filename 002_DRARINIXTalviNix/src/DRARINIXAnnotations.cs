@@ -447,8 +447,12 @@ namespace DRARINIX.TalviNix
             double[] ScreenZ = new double[3];
             GlUtility.GetCurrentTransformation(ref ScreenX, ref ScreenY, ref ScreenZ);
             string fontName = fontEditor.SelectedIndex >= 0 ? fontEditor.Items[fontEditor.SelectedIndex].DisplayText : fontEditor.Text;
-            AnnotationPMINode.Create(CADDocument, m_sNoteString, m_bIsLeader ? m_dLeaderEndPoint : m_dLeaderStartPoint, m_bIsLeader ? m_dLeaderStartPoint : null,
+            PMIItemNode note = AnnotationPMINode.Create(CADDocument, m_sNoteString, m_bIsLeader ? m_dLeaderEndPoint : m_dLeaderStartPoint, m_bIsLeader ? m_dLeaderStartPoint : null,
                 ScreenX, ScreenY, ScreenZ, m_bIsViewNormal, fontName, Convert.ToDouble(annotTextSizeNumSpinCtrl.Value), Bold.Checked, Italic.Checked, m_fPickedTextColor);
+            // The note writes its text with the feature's font, whose glyphs are made in the
+            // view's context (the OK button keeps End from releasing it).
+            if (note != null && m_fontHandler != null)
+                note.SetEsFontHandle(m_fontHandler);
         }
 
         private void Button_Click(object sender, System.EventArgs e)

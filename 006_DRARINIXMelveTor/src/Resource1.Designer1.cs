@@ -309,6 +309,9 @@ namespace DRARINIX.MelveTor
                         TextStartLocationUpper = null;
                     }
                     break;
+                // A note's text (PMIItemNode hands its notes' callouts the note subtype) starts
+                // where its callout position puts it.
+                case ESDATASUBTYPE.AnnotationNote:
                 case ESDATASUBTYPE.ESDATASUBTYPE_PMITOLERANCE:
                 case ESDATASUBTYPE.ESDATASUBTYPE_PMIDIMALIGNEDTEXT:
                     double[] TextStartLocationToleranceorDimalign = new double[3];
