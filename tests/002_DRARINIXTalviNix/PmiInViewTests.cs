@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using DRARINIX.CADDocuments;
 using DRARINIX.CybeLor;
 using DRARINIX.Drivers;
@@ -59,7 +61,7 @@ namespace Tests.TalviNix
             });
         }
 
-        /// <summary>A note typed at a point picked on the block's top and placed with OK writes its text (blue) in the view.</summary>
+        /// <summary>A note typed at a point picked on the block's top and placed with OK writes its text (blue) in the view; the project file names it a note.</summary>
         [Fact]
         public void AnnotationPlacedWithOkWritesItsTextInTheView()
         {
@@ -75,6 +77,10 @@ namespace Tests.TalviNix
                 ((Control)Field(annotations, "drarinixAnnotTextBox")).Text = "Note 1";
                 annotations.GetType().GetMethod("Button_Click", Any).Invoke(annotations, new[] { Field(annotations, "drarinixAnnotOkButton"), EventArgs.Empty });
                 Assert.Null(document.ActiveFeature);
+                // The project file holds the note's subtype under the name its reader takes.
+                XmlNode data = null;
+                ((DRARINIX.MelveTor.PMIItemObject)Assert.Single(document.GetTree().Nodes[0].Nodes.Cast<object>().OfType<DRARINIX.MelveTor.PMIItemNode>()).OriginalDataObject).GetEsDataXMLNode(ref data);
+                Assert.Equal("AnnotationNote", data.Attributes["esDataSubType"].Value);
 
                 int blue = Pixels(document, pixel => pixel.B > 120 && pixel.R < 60 && pixel.G < 60);
                 Assert.True(blue > 40, blue + " blue pixels");

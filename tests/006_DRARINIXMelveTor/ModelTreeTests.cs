@@ -129,7 +129,7 @@ static class TreeDriver
                 "1|RefPlaneNode|Plane1|1",
                 "1|RefCoordSysNode|CSys1|1",
                 "1|RefAxisNode|Axis1|1",
-                "1|PMIItemNode|Note1|0",
+                "1|PMIItemNode|Note1|1",
                 "1|PointcloudItemNode|Cloud1|1",
                 "1|GroupItemNode||0",
                 "1|FolderItemNode|Datums|0",
