@@ -138,7 +138,9 @@ namespace DRARINIX.CADDocuments
             m_strExitStatus = "Success";
             Color color = Color.Green;
 
-            if (status < 0)
+            // On Unix a program's exit code reaches the caller as its low byte (the translator's -1
+            // comes back as 255), so any status other than 0 is the translator's failure.
+            if (status != 0)
             {
                 // Exit code -1000 under quick view leads to a second run without quick view;
                 // component nodes from the first run are removed first so the report does not list
@@ -158,7 +160,7 @@ namespace DRARINIX.CADDocuments
                     status = RunTranslationProcess();
                 }
 
-                // Re-tested after the possible rerun, so -1234 and other negative codes here
+                // Re-tested after the possible rerun, so -1234 and other non-zero codes here
                 // reflect the second run when one took place.
                 if (status == -1234)
                 {
@@ -169,7 +171,7 @@ namespace DRARINIX.CADDocuments
                     XmlNode node = m_TransSummaryXML.SelectSingleNode(@"TranslationSummary/OutputFile");
                     node.InnerText = "";
                 }
-                else if (status < 0)
+                else if (status != 0)
                 {
                     m_strExitStatus = "Failed";
                     color = Color.Tomato;

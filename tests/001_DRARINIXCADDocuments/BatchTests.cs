@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DRARINIX.CADDocuments;
 using DRARINIX.EnSuiteUIUtility;
+using DRARINIX.LorlaLio;
 using Infragistics.Win.UltraWinTree;
 using Tests.Documents;
 using Xunit;
@@ -88,6 +89,42 @@ namespace Tests.CADDocuments
                 Assert.Contains(Path.Combine(folder, "a.stl"), summary);
                 Assert.Contains(Path.Combine(folder, "b.stl"), summary);
                 Assert.Equal(2, summary.Split(new[] { "<td>Success</td>" }, StringSplitOptions.None).Length - 1);
+            }
+            finally
+            {
+                batch.Close();
+            }
+        }
+
+        // An input deleted before Start: the translator program exits with -1 (missing file),
+        // which reaches the batch as 255 on Unix; its row and the summary say it failed.
+        [Fact]
+        public void InputDeletedBeforeStartIsReportedFailed()
+        {
+            string folder = Folder("Deleted", "a.stl", "b.stl");
+            FakeShell shell = new FakeShell();
+            Batch batch = Open(shell, new[] { Path.Combine(folder, "a.stl"), Path.Combine(folder, "b.stl") }, "JT Files (*.jt)");
+            try
+            {
+                Button next = Field<Button>(batch, "nextBtn");
+                next.PerformClick();
+                Application.DoEvents();
+                next.PerformClick();
+                Application.DoEvents();
+                File.Delete(Path.Combine(folder, "b.stl"));
+                next.PerformClick();
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (next.Text != "View Summary" && DateTime.Now < end)
+                    Application.DoEvents();
+                ListView rows = Field<ListView>(batch, "processListView");
+                Assert.Equal(new[] { "Success", "Failed" }, rows.Items.Cast<ListViewItem>()
+                    .Select(item => ((DRARINIXControlListViewSubItem)item.SubItems[3]).GetControl.Text));
+                next.PerformClick();
+
+                string summary = File.ReadAllText((string)shell.Arguments[shell.Calls.LastIndexOf("CreateDocument")][1]);
+                Assert.Equal(1, summary.Split(new[] { "<td>Success</td>" }, StringSplitOptions.None).Length - 1);
+                Assert.Equal(1, summary.Split(new[] { "<td>Failed</td>" }, StringSplitOptions.None).Length - 1);
+                Assert.False(File.Exists(Path.Combine(folder, "b.jt")));
             }
             finally
             {
