@@ -114,6 +114,7 @@ namespace DRARINIX.LorlaLio
             {
                 GeneralSettings.CommonSettings.updateState = UpdateState.Notify;
             }
+            GeneralSettings.CommonSettings.SaveSettings();
         }
         #endregion
 

@@ -6,7 +6,8 @@ namespace DRARINIX.EnSuiteUIUtility
 {
     /// <summary>
     /// The user's settings file (UI.cfg): an XML document under the user's application data folder
-    /// holding the proxy settings (Proxy_Settings) and the mapped folders (Mapped_Folders_List).
+    /// holding the proxy settings (Proxy_Settings), the common settings (Common_Settings) and the
+    /// mapped folders (Mapped_Folders_List).
     /// </summary>
     public static partial class DRARINIXSettings
     {
@@ -54,12 +55,18 @@ namespace DRARINIX.EnSuiteUIUtility
                 LoadSettings();
             }
 
-            /// <summary>Reads Proxy_Settings from the settings file; absent values keep their defaults.</summary>
+            /// <summary>
+            /// Reads Proxy_Settings from the settings file; absent values keep their defaults. A file
+            /// without them (none before the program's first start) gets the defaults written.
+            /// </summary>
             public static void LoadSettings()
             {
                 XmlNode settings = LoadDocument().DocumentElement.SelectSingleNode("Proxy_Settings");
                 if (settings == null)
+                {
+                    SaveSettings();
                     return;
+                }
                 IsProxyServer = Read(settings, "IsProxyServer", "No") == "Yes";
                 ProxyAddress = Read(settings, "ProxyAddress", "");
                 Proxyport = Read(settings, "ProxyPort", "");

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
@@ -17,6 +18,28 @@ namespace DRARINIX.EnSuiteUIUtility
         public partial class CommonSettingsData
         {
             public UpdateState updateState = UpdateState.Active;
+
+            /// <summary>The settings kept in Common_Settings of the settings file; absent ones keep their defaults.</summary>
+            public CommonSettingsData()
+            {
+                XmlNode state = DRARINIXSettings.LoadDocument().DocumentElement.SelectSingleNode("Common_Settings/UpdateState");
+                if (state != null)
+                    Enum.TryParse(state.InnerText, out updateState);
+            }
+
+            /// <summary>Writes the settings to Common_Settings of the settings file.</summary>
+            public void SaveSettings()
+            {
+                XmlDocument doc = DRARINIXSettings.LoadDocument();
+                XmlNode settings = doc.DocumentElement.SelectSingleNode("Common_Settings");
+                if (settings == null)
+                    settings = doc.DocumentElement.AppendChild(doc.CreateElement("Common_Settings"));
+                XmlNode state = settings.SelectSingleNode("UpdateState");
+                if (state == null)
+                    state = settings.AppendChild(doc.CreateElement("UpdateState"));
+                state.InnerText = updateState.ToString();
+                DRARINIXSettings.SaveDocument(doc);
+            }
         }
 
         /// <summary>The recently opened files, most recent first, kept in the settings file.</summary>
