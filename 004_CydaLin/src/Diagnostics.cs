@@ -254,6 +254,8 @@ namespace CydaLin
             }
             catch
             {
+                // GetProdInfo and the report read the name: it is left empty.
+                ProcessorArchi = "";
                 treeView1.Nodes["nodeSysInfo"].Nodes["nodeProcessor"].ImageIndex = 0;
                 VerifySysInfo = false;
             }
@@ -983,7 +985,16 @@ namespace CydaLin
         /// </summary>
         private void GetBITSServiceInfo()
         {
-            System.ServiceProcess.ServiceController[] scServices = System.ServiceProcess.ServiceController.GetServices();
+            System.ServiceProcess.ServiceController[] scServices;
+            try
+            {
+                scServices = System.ServiceProcess.ServiceController.GetServices();
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no service manager to list the services of: BITS is not found.
+                scServices = new System.ServiceProcess.ServiceController[0];
+            }
 
             bool isBITSServiceFound = false;
 

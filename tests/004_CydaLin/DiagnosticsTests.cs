@@ -45,8 +45,9 @@ static class DiagnosticsHost
 <applicationSettings><DRARINIX.LorlaLio.Properties.Settings><setting name=""LorlaLio_WKG_DBAccess_WKG_DBAccess"" serializeAs=""String""><value>{0}</value></setting>
 </DRARINIX.LorlaLio.Properties.Settings></applicationSettings></configuration>";
 
-        [Fact]
-        public void Wizard_ShowsEachCheckInItsTree_AndViewReportWritesTheLog()
+        // Runs the wizard's diagnosis and View Report in the host program, with the licence
+        // server's stand-in running; gives the check tree's icons and the report.
+        static string Diagnose(string processorIdentifier, out string report)
         {
             string dir = Tests.AlriVex.LicenseEntryTests.Folder;
             string host = Path.Combine(dir, "DiagnosticsHost.exe");
@@ -65,9 +66,9 @@ static class DiagnosticsHost
                 using (new LicenceServer.LicenceServer("http://localhost:" + port + "/"))
                 {
                     var start = new ProcessStartInfo("mono", "\"" + host + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-                    // Windows names the processor in this variable, which the wizard reads.
-                    if (Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER") == null)
-                        start.EnvironmentVariables["PROCESSOR_IDENTIFIER"] = "Intel64 Family 6 Model 85 Stepping 7, GenuineIntel";
+                    start.EnvironmentVariables.Remove("PROCESSOR_IDENTIFIER");
+                    if (processorIdentifier != null)
+                        start.EnvironmentVariables["PROCESSOR_IDENTIFIER"] = processorIdentifier;
                     using (Process process = Process.Start(start))
                     {
                         tree = process.StandardOutput.ReadToEnd();
@@ -80,6 +81,16 @@ static class DiagnosticsHost
                 if (!installed)
                     Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE\\IXLARA-E");
             }
+            report = File.ReadAllText(log).Replace("\r\n", "\n");
+            return tree;
+        }
+
+        [Fact]
+        public void Wizard_ShowsEachCheckInItsTree_AndViewReportWritesTheLog()
+        {
+            // Windows names the processor in this variable, which the wizard reads.
+            string report;
+            string tree = Diagnose("Intel64 Family 6 Model 85 Stepping 7, GenuineIntel", out report);
 
             // Image 1 is Ok, 0 is Fail: the licence is refused, so the licence node fails.
             foreach (string ok in new[] { "NodeCpuId", "nodeR/wRegistry", "nodeConnectivity", "nodeInstalledComp", "nodecompversion" })
@@ -87,10 +98,24 @@ static class DiagnosticsHost
             Assert.Contains("nodeLicstatus=0", tree);
             Assert.Contains("nodeProdInfo=0", tree);
 
-            string report = File.ReadAllText(log);
-            Assert.Contains("License status: \n  Local: Failed\n  Web: Failed with error: -3", report.Replace("\r\n", "\n"));
+            Assert.Contains("License status: \n  Local: Failed\n  Web: Failed with error: -3", report);
             Assert.Contains("  CAD Viewers", report);
             Assert.Contains("End of log file", report);
+        }
+
+        // Where no processor is named (no PROCESSOR_IDENTIFIER, as here) and the services can't be
+        // listed (Mono), the processor check fails and the report still holds all its lines.
+        [Fact]
+        public void WithoutAProcessorName_TheReportHoldsAllItsLines()
+        {
+            string report;
+            string tree = Diagnose(null, out report);
+
+            Assert.Contains("nodeProcessor=0", tree);
+            Assert.Contains("nodeConnectivity=1", tree);
+            foreach (string line in new[] { "Operating system: ", "  BITS Service : Not Available\nProcessor: \nActive network cards: ", "CPUID: ", "RAM size in GB: ",
+                "Product Information", "Registry permissions: Yes", "Connectivity to server: Yes\nLicense status: \n  Local: Failed\n  Web: Failed with error: -3", "End of log file" })
+                Assert.Contains(line, report);
         }
     }
 }
