@@ -29,6 +29,15 @@ namespace Tests.WelvoZo
             return zip;
         }
 
+        // The helper's remote object keeps its port and name while the process lives: free them for the next run.
+        static void FreeRemoteObject(Form form)
+        {
+            foreach (var channel in System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels)
+                System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(channel);
+            System.Runtime.Remoting.RemotingServices.Disconnect((MarshalByRefObject)form.GetType()
+                .GetField("mi_Transfer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
+        }
+
         // The job: WelvoZo.exe <list> True <process> <program.exe> runs every pending component
         // of the list (a zip unpacked into the program folder, an exe run and deleted), skips an
         // entry already "Success", marks each one "Success", counts the run and starts the program.
@@ -62,9 +71,7 @@ namespace Tests.WelvoZo
             timer.Start();
             Application.Run(form);
             timer.Dispose();
-            // The helper's remote object keeps its port while the process lives: free it for the next run.
-            foreach (var channel in System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels)
-                System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(channel);
+            FreeRemoteObject(form);
 
             var doc = new XmlDocument();
             doc.Load(list);
@@ -77,6 +84,68 @@ namespace Tests.WelvoZo
             Assert.False(File.Exists(zip));
             Assert.False(File.Exists(setup));
             Directory.Delete(unpacked, true);
+            Directory.Delete(dir, true);
+        }
+
+        // .msi components: each is first removed by its product code (msiexec /x), then, the last
+        // being a fix component, installed through the Windows Installer (msi.dll); the one whose
+        // package is missing fails there (the installer tells the helper's handler), the helper
+        // says so, and the program is started.
+        [Fact]
+        public void InstallsAnExistingMsi_ReportsAMissingOneFailed_AndStartsTheProgram()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "WelvoZo" + Guid.NewGuid().ToString("N"))).FullName;
+            Directory.CreateDirectory(Path.Combine(dir, "Update"));
+            string program = Path.Combine(dir, "Program.exe");
+            var options = new System.CodeDom.Compiler.CompilerParameters(new[] { "System.dll" }, program) { GenerateExecutable = true };
+            Assert.Empty(new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options,
+                "class Program { static void Main() { System.IO.File.WriteAllText(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, \"started.txt\"), \"\"); } }").Errors);
+            string package = Path.Combine(dir, "comp.msi");
+            File.WriteAllText(package, "package");
+            string missing = Path.Combine(dir, "gone.msi");
+            string list = Path.Combine(dir, "list.xml");
+            string fix = "<DRARINIX_FixCompNode>1</DRARINIX_FixCompNode></DRARINIX_COMP>";
+            File.WriteAllText(list, "<DRARINIX_LIST><DRARINIX_SelfRestart>Yes</DRARINIX_SelfRestart><DRARINIX_COMPONENTS>" +
+                Entry(missing, "").Replace("</DRARINIX_COMP>", fix) + Entry(package, "").Replace("</DRARINIX_COMP>", fix) + "</DRARINIX_COMPONENTS></DRARINIX_LIST>");
+            string log = Path.Combine(Application.StartupPath, "InstallError.log");
+            long logStart = File.Exists(log) ? new FileInfo(log).Length : 0;
+
+            Type installer = typeof(global::WelvoZo.UnZipApi).Assembly.GetType("WelvoZo.WelvoZoer");
+            string application = "NoSuchProcess" + Guid.NewGuid().ToString("N");
+            var form = (Form)Activator.CreateInstance(installer, new object[] { new[] { list, "True", application, program } });
+            var messages = new System.Collections.Generic.List<string>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                {
+                    messages.Add(open.Text);
+                    open.BeginInvoke(new MethodInvoker(open.Close));
+                }
+            };
+            timer.Start();
+            Application.Run(form);
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!File.Exists(Path.Combine(dir, "started.txt")) && DateTime.Now < end)
+                System.Threading.Thread.Sleep(200);
+            timer.Dispose();
+            FreeRemoteObject(form);
+
+            // The helper's "fatal error in Update" message, under the application's name.
+            Assert.Equal(new[] { application }, messages);
+            string written;
+            using (var stream = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                stream.Position = logStart;
+                written = new StreamReader(stream).ReadToEnd();
+            }
+            Assert.Contains("Installation of comp is success", written);
+            Assert.Contains("Message Type : ERROR", written);
+            Assert.Contains("Installation of gone is Failed", written);
+            var doc = new XmlDocument();
+            doc.Load(list);
+            Assert.Equal("Success", doc.SelectSingleNode("//DRARINIX_COMP[DRARINIX_PATH='" + package + "']/DRARINIX_STATUS").InnerText);
+            Assert.True(File.Exists(Path.Combine(dir, "started.txt")));
             Directory.Delete(dir, true);
         }
 
