@@ -117,7 +117,7 @@ namespace Tests.WelvoZo
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.GetType().DeclaringType == typeof(MessageBox)).ToList())
                 {
                     messages.Add(open.Text);
                     open.BeginInvoke(new MethodInvoker(open.Close));
