@@ -29,7 +29,7 @@ namespace Tests.LorlaLio
         }
 
         // Starts the main window, does the work once it is shown and closes it; the licence pages
-        // and the screens the work opens are handed to answer, as a user would answer them.
+        // are closed and the screens the window opens are handed to answer, as a user would answer them.
         static void RunProgram(Action<Express3DClass> work, Action<Form> answer)
         {
             var window = new Express3DClass(new string[0]);
@@ -40,7 +40,7 @@ namespace Tests.LorlaLio
                 {
                     if (form.GetType().DeclaringType == typeof(MessageBox))
                         form.Close();
-                    else
+                    else if (form.Owner == window)
                         answer(form);
                 }
             };
