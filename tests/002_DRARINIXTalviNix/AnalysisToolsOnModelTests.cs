@@ -170,7 +170,8 @@ namespace Tests.TalviNix
         /// <summary>
         /// Parts compare: the ribbon tool's compare dialog takes the other open part (a higher
         /// block) as the target, its points against the block, and opens the compare document,
-        /// whose report gives the share of the points within and beyond the tolerances.
+        /// whose report gives the share of the points within and beyond the tolerances, and whose
+        /// view frames the two parts and draws them (the block in the compare's blue).
         /// </summary>
         [Fact]
         public unsafe void PartsCompareComparesWithTheSecondPart()
@@ -216,6 +217,10 @@ namespace Tests.TalviNix
                 Assert.True(int.Parse(Find<Control>(report, "ptCountLabel").Text) > 0);
                 Assert.InRange(bands[2], 1, 99);
                 Assert.Equal(100, bands[0] + bands[1] + bands[2], 0);
+                OpenGlDisplayControl display = compare.GetDisplayControl();
+                Box3D box = display.BoundingBox;
+                Assert.Equal(new[] { -20.0, -10, 0, 20, 10, 12 }, new[] { box.xmin, box.ymin, box.zmin, box.xmax, box.ymax, box.zmax });
+                Assert.True(Tests.DisplayComponent.ModelViewDrawingTests.Count(display, c => c.B > c.R + 60 && c.B > c.G + 60) > 1000);
             });
         }
 

@@ -102,53 +102,5 @@ namespace Tests.DisplayComponent
                 Assert.True(Count(cloudDocument.DisplayControl, c => c.B > 200 && c.R < 60 && c.G < 60) > 100);
             });
         }
-
-        /// <summary>
-        /// Parts compare: the compare document's view frames the two parts and draws them (the
-        /// block in the compare's blue), not only its numbers.
-        /// </summary>
-        [Fact]
-        public unsafe void CompareViewDrawsTheParts()
-        {
-            ToolsOnModelTests.OnModel((window, document) =>
-            {
-                string other = Path.Combine(Path.GetDirectoryName(document.SourceFileName), "other");
-                var basis = new AXIS2_sf_t { location = new VECTOR_t(0, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
-                BODY_t block;
-                BODY.create_solid_block(40, 20, 12, &basis, &block);
-                PsUtility.SavePSFile(new ArrayList { block.Value }, other);
-                window.ViewFile(new[] { other + ".x_b" }, false, new ArrayList());
-                window.SetActiveDocument(document);
-                Application.DoEvents();
-                var timer = new Timer { Interval = 300 };
-                timer.Tick += (s, e) =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DRARINIXCompareDialog");
-                    if (dialog == null) return;
-                    timer.Stop();
-                    Func<string, Control> find = name =>
-                    {
-                        for (Type type = dialog.GetType(); ; type = type.BaseType)
-                        {
-                            FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                            if (field != null)
-                                return (Control)field.GetValue(dialog);
-                        }
-                    };
-                    find("drarinixCompareTargetFileEditBox").Text = other + ".x_b";
-                    ((Button)find("drarinixButtonNext")).PerformClick();
-                    ((DRARINIX.LorlaLio.DRARINIXRadioButton)find("compareGeomRadioButton")).CheckedIndex = 1;
-                    ((Button)find("drarinixButtonNext")).PerformClick();
-                };
-                timer.Start();
-                ToolsOnModelTests.Start(window, "Parts Compare");
-                timer.Dispose();
-                var compare = Assert.IsType<ModelCompareDocument>(window.GetDocumentsList().Cast<object>().Last());
-                OpenGlDisplayControl display = compare.GetDisplayControl();
-                Box3D box = display.BoundingBox;
-                Assert.Equal(new[] { -20.0, -10, 0, 20, 10, 12 }, new[] { box.xmin, box.ymin, box.zmin, box.xmax, box.ymax, box.zmax });
-                Assert.True(Count(display, c => c.B > c.R + 60 && c.B > c.G + 60) > 1000);
-            });
-        }
     }
 }
