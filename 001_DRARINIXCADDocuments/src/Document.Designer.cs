@@ -213,7 +213,8 @@ namespace DRARINIX.CADDocuments
                 GetSolidandSheetCount(ref solicCount, ref sheetcount);
                 if (solicCount == 0)
                 {
-                    ToolbarUtility.SetToolEnableState(MainApplication.ApplicationMenu, "Search Features", false);
+                    ToolbarUtility.SetToolEnableState(MainApplication.ApplicationMenu, "Search Fillet", false);
+                    ToolbarUtility.SetToolEnableState(MainApplication.ApplicationMenu, "Search Holes", false);
                     ToolbarUtility.SetToolEnableState(MainApplication.ApplicationMenu, "Delete Faces", false);
                 }
                 if (solicCount > 1)

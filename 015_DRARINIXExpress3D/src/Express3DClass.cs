@@ -130,8 +130,10 @@ namespace DRARINIX.Express3D
         /// <summary>Shows a licence page: its title, its text and the one button it offers, which is the answer.</summary>
         private void ShowLicensePage(string[] pSA)
         {
-            string[] text = new string[Math.Max(0, pSA.Length - 4)];
-            Array.Copy(pSA, 3, text, 0, text.Length);
+            // The error page's text follows its mode (0 or 2), which is no text.
+            int first = pSA[0] == ((int)RenlaNor.ePAGENAME.ePAGE_USTSP_NOTIFY_ERROR_PAGE).ToString() ? 4 : 3;
+            string[] text = new string[Math.Max(0, pSA.Length - first - 1)];
+            Array.Copy(pSA, first, text, 0, text.Length);
             MessageBox.Show(this, string.Join(Environment.NewLine, text), pSA[1]);
         }
 
@@ -145,13 +147,14 @@ namespace DRARINIX.Express3D
             ToolStripMenuItem file = new ToolStripMenuItem("&File");
             file.DropDownItems.Add("&New Assembly...", null, delegate { NewAssembly(); });
             file.DropDownItems.Add("&Open...", null, delegate { OpenFile(); });
+            file.DropDownItems.Add("Save &As...", null, delegate { SaveAs(); });
             file.DropDownItems.Add("&Search Files", null, delegate { OpenDocument(DOCUMENTTYPE.SEARCH, new object[] { "Search Files" }); });
             file.DropDownItems.Add("&Batch Translation", null, delegate { OpenDocument(DOCUMENTTYPE.BATCH, null); });
             // The active document prints itself, if it is one that prints.
             file.DropDownItems.Add("&Print...", null, delegate { if (ActiveMdiChild is IPrintableDocument) ((IPrintableDocument)ActiveMdiChild).PrintDocument(); });
             file.DropDownItems.Add("E&xit", null, delegate { Close(); });
             ToolStripMenuItem documents = new ToolStripMenuItem("&Documents");
-            documents.DropDownItems.Add("&Web Page", null, delegate { OpenDocument(DOCUMENTTYPE.BROWSER, new object[] { "about:blank" }); });
+            documents.DropDownItems.Add("&Web Page", null, delegate { OpenDocument(DOCUMENTTYPE.BROWSER, null); });
             documents.DropDownItems.Add("&Help", null, delegate { OpenDocument(DOCUMENTTYPE.HELP, new object[] { GetApplicationHelpUrlPath(), "Help", false }); });
             documents.DropDownItems.Add("S&upport", null, delegate { OpenDocument(DOCUMENTTYPE.SUPPORT, null); });
             documents.DropDownItems.Add("&Publication", null, delegate { OpenDocument(DOCUMENTTYPE.ESPUBLISH, new object[] { "", DOCUMENTSTATE.NEW }); });
@@ -194,12 +197,31 @@ namespace DRARINIX.Express3D
                 m_applicationMenu.Tools.Add(new ButtonTool(key));
                 browserToolbar.Tools.AddTool(key);
             }
+            // The image document's markup tools (ImageDocument.ProcessTool): the shapes and text,
+            // selecting and cropping, the pen's width, arrow heads and colour, delete, undo, redo.
+            RibbonTab markup = m_applicationMenu.Ribbon.Tabs.Add("Markup");
+            AddMarkupTools(markup.Groups.Add("Draw"), true, "Line", "Rectangle", "Rounded Rectangle", "Ellipse", "Cloud", "Text", "Select", "Crop");
+            AddMarkupTools(markup.Groups.Add("Pen"), true, "1", "2", "3", "4", "5", "None", "SingleHead", "DoubleHead");
+            m_applicationMenu.Tools.Add(new PopupColorPickerTool("MarkUp PenColor"));
+            markup.Groups["Pen"].Tools.AddTool("MarkUp PenColor");
+            AddMarkupTools(markup.Groups.Add("Edit"), false, "Delete", "Undo", "Redo");
             m_applicationMenu.ToolClick += InfrastructureItemsToolClick;
             UltraToolbarsDockArea ribbonArea = new UltraToolbarsDockArea();
             ribbonArea.DockedPosition = DockedPosition.Top;
             ribbonArea.ToolbarsManager = m_applicationMenu;
             Controls.Add(ribbonArea);
             Controls.Add(menu);
+        }
+
+        private void AddMarkupTools(RibbonGroup group, bool stateTools, params string[] keys)
+        {
+            foreach (string key in keys)
+            {
+                ButtonTool tool = stateTools ? new StateButtonTool(key) : new ButtonTool(key);
+                tool.SharedProps.Caption = key;
+                m_applicationMenu.Tools.Add(tool);
+                group.Tools.AddTool(key);
+            }
         }
 
         /// <summary>The explorer bar and the file organizer, docked left; both open what they are asked to.</summary>
@@ -232,11 +254,59 @@ namespace DRARINIX.Express3D
         {
             using (OpenFileDialogwithOptionButton dialog = new OpenFileDialogwithOptionButton(this))
             {
-                ArrayList filters = FileDialogs.GetSupportedFilterList(DOCUMENTTYPE.UNKNOWN, FILEDIALOGOPTION.OPEN);
+                ArrayList docTypes = new ArrayList { DOCUMENTTYPE.CAD3D, DOCUMENTTYPE.TESSELATION, DOCUMENTTYPE.POINTCLOUD, DOCUMENTTYPE.IMAGE, DOCUMENTTYPE.FORMAT, DOCUMENTTYPE.ESPUBLISH };
+                ArrayList filters = FileDialogs.GetModifiedDlgFilterList(docTypes, null, FILEDIALOGOPTION.OPEN);
                 dialog.Filter = string.Join("|", (string[])filters.ToArray(typeof(string)));
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                     ViewFile(new[] { dialog.FileName }, dialog.IsQuickView, new ArrayList());
             }
+        }
+
+        /// <summary>
+        /// File > Save As: a save dialog of the types the active document writes (a 3D document's
+        /// view also as a picture; a document that writes none, its own file's type) hands the
+        /// name and type chosen to the document's SaveAs.
+        /// </summary>
+        private void SaveAs()
+        {
+            IFormatDocument document = ActiveMdiChild as IFormatDocument;
+            FormatDocumentBase formatDocument = ActiveMdiChild as FormatDocumentBase;
+            if (document == null || formatDocument == null)
+                return;
+            ArrayList types = FileDialogs.GetSupportedFilterList(((IDocument)document).GetDocumentType(), formatDocument.CADDOCUMENTSUBTYPE, FILEDIALOGOPTION.SAVE);
+            if (document is CADDocumentBase)
+                types.AddRange(FileDialogs.GetSupportedFilterList(DOCUMENTTYPE.IMAGE, FILEDIALOGOPTION.SAVE));
+            if (types.Count == 0 && FileDialogs.GetInputFileFilterName(document.SourceFileName) != null)
+                types.Add(FileDialogs.GetInputFileFilterName(document.SourceFileName));
+            if (types.Count == 0)
+                return;
+            ArrayList filters = new ArrayList();
+            foreach (string type in types)
+                filters.Add(type + "|*." + string.Join(";*.", (string[])FileDialogs.GetFilterExtensions(type, FILEDIALOGOPTION.SAVE).ToArray(typeof(string))));
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Title = "Save As";
+                dialog.Filter = string.Join("|", (string[])filters.ToArray(typeof(string)));
+                dialog.FileName = FileDialogs.GetDefaultSaveFileName(document.SourceFileName);
+                if (Path.IsPathRooted(document.SourceFileName ?? ""))
+                    dialog.InitialDirectory = Path.GetDirectoryName(document.SourceFileName);
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                string fileName = dialog.FileName;
+                string type = (string)types[dialog.FilterIndex - 1];
+                if (FileDialogs.GetFileInfoFromFileType(type).eDocType == DOCUMENTTYPE.IMAGE && document is CADDocumentBase)
+                    ((CADDocumentBase)document).SaveAsImageFile(fileName);
+                else
+                    document.SaveAs(ref fileName, DefaultVersion(type), FileDialogs.GetFilterFileType(type));
+            }
+        }
+
+        /// <summary>The version number a type is written in by default ("" for a type with no versions).</summary>
+        private static string DefaultVersion(string type)
+        {
+            Dictionary<string, string> versions = FileDialogs.GetFilterVersions(type);
+            string version = FileDialogs.GetDefaultVersion(type);
+            return versions != null && version != null && versions.ContainsKey(version) ? versions[version] : "";
         }
 
         /// <summary>
@@ -510,7 +580,10 @@ namespace DRARINIX.Express3D
             ViewFile(new[] { fileName }, false, new ArrayList());
         }
 
-        /// <summary>A ribbon feature tool starts the feature the application profile gives for it in the active document.</summary>
+        /// <summary>
+        /// A ribbon feature tool starts the feature the application profile gives for it in the
+        /// active document; the feature tools (TalviNix's) work on a model, so only in a 3D document.
+        /// </summary>
         public void InfrastructureItemsToolClick(object sender, ToolClickEventArgs e)
         {
             IFormatDocument document = ActiveMdiChild as IFormatDocument;
@@ -518,7 +591,10 @@ namespace DRARINIX.Express3D
             if (document == null || featureID == null)
                 return;
             int id = Convert.ToInt32(featureID);
-            document.ProcessFeature(AppProfiles.GetAppProfileObj().GetAssemblyDll(id), AppProfiles.GetAppProfileObj().GetAssemblyName(id), e.Tool, null);
+            string dll = AppProfiles.GetAppProfileObj().GetAssemblyDll(id);
+            if (dll == "TalviNix.dll" && !(document is ICADDocument))
+                return;
+            document.ProcessFeature(dll, AppProfiles.GetAppProfileObj().GetAssemblyName(id), e.Tool, null);
         }
 
         public ImageList GetInfrastructureImageList()

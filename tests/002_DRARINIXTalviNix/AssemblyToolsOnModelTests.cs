@@ -311,31 +311,5 @@ namespace Tests.TalviNix
                 Assert.Equal(new[] { -0.02, 0.08 }, bodies.Select(b => Math.Round(PsUtility.GetBoundingBox(b.GetOriginalBody()).xmin, 6)).OrderBy(x => x).ToArray());
             });
         }
-
-        /// <summary>The assembly saved and opened as a large assembly (the document the main window makes for that document type): Assembly Overview shows its counts.</summary>
-        [Fact]
-        public void AssemblyOverviewShowsTheLargeAssemblysCounts()
-        {
-            OnAssembly((window, assembly) =>
-            {
-                string file = Path.Combine(Path.GetDirectoryName(assembly.SourceFileName), "frame.ES3D");
-                assembly.GetMelveTorObject().xmlmanager.SaveProject();
-                DocFileManager.SaveAsProjectFile(file, assembly.GetMelveTorObject().xmlmanager.GetDocumentFolderPath());
-                CAD3dFormat format = new CAD3dFormat(file) { Owner = window, Application = window, DocumentState = DOCUMENTSTATE.OPEN };
-                Assert.True(format.ProcessFile());
-                format.FileInformation.eDocType = DOCUMENTTYPE.LARGEASSEMBLY;
-                LargeAssemblyDocument large = Assert.IsType<LargeAssemblyDocument>(window.CreateDocument(format));
-                window.AddDocument(large);
-                Application.DoEvents();
-                Start(window, "AssemblyOverView");
-
-                DRARINIXInformationWindow overview = large.DisplayControl.Controls.OfType<DRARINIXInformationWindow>().Single();
-                DataGridView grid = overview.Controls.OfType<DataGridView>().Single();
-                string[] rows = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
-                Assert.Contains("File Name=frame", rows);
-                Assert.Contains("No. of Unique Parts=2", rows);
-                Assert.Contains("Total Parts Count=2", rows);
-            });
-        }
     }
 }

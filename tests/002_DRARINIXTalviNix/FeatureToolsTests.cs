@@ -13,12 +13,12 @@ namespace Tests.TalviNix
     {
         /// <summary>Each measuring and information tool is created as a document creates it: by the dll and type name of its toolbar tool in the application profile.</summary>
         [Theory]
-        [InlineData("Measure")]
+        [InlineData("Distance/Angle")]
         [InlineData("Fillet/Chamfer")]
         [InlineData("Geometric Information")]
         [InlineData("List of Faces")]
         [InlineData("Statistics")]
-        [InlineData("Search Features")]
+        [InlineData("Search Fillet")]
         [InlineData("Area / Perimeter")]
         [InlineData("Property Manager")]
         [InlineData("Delete Faces")]

@@ -144,7 +144,7 @@ namespace Tests.TalviNix
                 PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
                 int top = faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10);
                 int front = faces.Single(f => PsUtility.GetBoundingBox(f).ymax == -10);
-                window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools["Measure"]));
+                window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools["Distance/Angle"]));
                 // The measure's Distance option, as the document's measure toolbar sets it.
                 document.ActiveFeature.SetSubOption("Distance", true);
                 Application.DoEvents();
@@ -189,7 +189,7 @@ namespace Tests.TalviNix
         /// its panel is shown in the document, and the document's reset ends and disposes it.
         /// </summary>
         [Theory]
-        [InlineData("Measure", "DRARINIXMeasure")]
+        [InlineData("Distance/Angle", "DRARINIXMeasure")]
         [InlineData("Fillet/Chamfer", "DRARINIXMeasureFeature")]
         [InlineData("Wall Thickness", "DRARINIXMeasureFeature")]
         [InlineData("Section View", "DRARINIXSectionView")]
