@@ -49,6 +49,12 @@ namespace DRARINIX.Documents
         }
     }
 
+    /// <summary>Adding a drawn markup.</summary>
+    public class CommandAdd : Command
+    {
+        public CommandAdd(GraphicsList list) : base(list) { }
+    }
+
     /// <summary>Deleting the selected markup.</summary>
     public class CommandDelete : Command
     {

@@ -192,7 +192,9 @@ namespace DRARINIX.Documents
         /// <summary>Keeps the finished markup and starts a fresh one of the same tool.</summary>
         public void AddandReProcessFeature(MarkUpBase markUp)
         {
+            CommandAdd add = new CommandAdd(markUpList);
             markUpList.Add(markUp);
+            AddCommandToHistory(add, markUpList);
             ReProcessFeature();
         }
 

@@ -32,7 +32,7 @@ namespace Tests.AlriVex
         internal static string ServiceUrl(int port) => "http://localhost:" + port + "/webkeygen/WKG_DBAccess.asmx";
 
         // Points LorlaLio's WKG_DBAccess client at this machine through its URL setting.
-        static void PointClientAt(string url)
+        internal static void PointClientAt(string url)
         {
             Type settings = typeof(DRARINIX.LorlaLio.WKG_DBAccess.WKG_DBAccess).Assembly.GetType("DRARINIX.LorlaLio.Properties.Settings");
             ((ApplicationSettingsBase)settings.GetProperty("Default").GetValue(null))["LorlaLio_WKG_DBAccess_WKG_DBAccess"] = url;

@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 using static Tests.CADDocuments.DocumentJobsTests;
 using static Tests.TalviNix.ToolsOnModelTests;
+using LicenseEntryTests = Tests.AlriVex.LicenseEntryTests;
 
 namespace Tests.Express3D
 {
@@ -34,16 +35,29 @@ namespace Tests.Express3D
                 ComboBox types = combos.Single(c => c.Items.Cast<object>().Any(i => i.ToString() == type));
                 types.SelectedIndex = types.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(type);
                 combos.Single(c => c != types).Text = fileName;
+                // (Mono's dialog makes its pictures' thumbnails on a thread that waits for the
+                // window; closed before they are made, it waits for that thread forever.)
+                for (int i = 0; i < 20; i++, System.Threading.Thread.Sleep(25))
+                    Application.DoEvents();
                 ((Button)dialog.AcceptButton).PerformClick();
             });
             MenuItem(window, "Save &As...").PerformClick();
             Application.DoEvents();
         }
 
-        static void Click(Express3DClass window, string key)
+        /// <summary>Clicks the ribbon's button of the tool key, as a user does.</summary>
+        static void Click(Control parent, string key)
         {
-            typeof(UltraToolbarsManager).GetMethod("OnToolClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(window.ApplicationMenu, new object[] { window.ApplicationMenu.Tools[key] });
+            foreach (Control control in parent.Controls)
+            {
+                ToolStripItem item = control is ToolStrip strip ? strip.Items.Cast<ToolStripItem>().FirstOrDefault(i => (i.Tag as ToolBase)?.Key == key) : null;
+                if (item != null)
+                {
+                    item.PerformClick();
+                    return;
+                }
+                Click(control, key);
+            }
         }
 
         // An assembly made with New Assembly, with the part inserted, saved with File > Save As as
@@ -82,6 +96,158 @@ namespace Tests.Express3D
                     Assert.NotEqual(image.GetPixel(1, image.Height / 2), image.GetPixel(image.Width / 2, image.Height / 2));
                 }
             });
+        }
+
+        /// <summary>A small picture beside the model.</summary>
+        static string Picture(Document part)
+        {
+            string picture = Path.Combine(Path.GetDirectoryName(part.SourceFileName), "picture.png");
+            using (Bitmap bitmap = new Bitmap(400, 300))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.Clear(Color.White);
+                bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            return picture;
+        }
+
+        // File > Open lists the types the program reads (not those it only writes) and lists the
+        // files of the type chosen; the picture chosen opens as an image document.
+        [Fact]
+        public void OpenDialog_ListsTheReadableTypes_AndFiltersTheFilesByThem()
+        {
+            OnModel((window, part) =>
+            {
+                string picture = Picture(part);
+                string[] types = null, pictures = null, models = null;
+                string Image = "Image Files (*.bmp;*.jpg;*.jpeg;*.gif;*.png;*.tif)", Parasolid = "Parasolid Files (*.x_t;*.x_b;*.xmt_txt;*.xmt_bin)";
+                Answer("Open", dialog =>
+                {
+                    dialog.Controls.OfType<TextBox>().Single().Text = Path.GetDirectoryName(picture);
+                    ((Button)dialog.AcceptButton).PerformClick();
+                    ComboBox type = dialog.Controls.OfType<ComboBox>().Single();
+                    ListView files = dialog.Controls.OfType<ListView>().Single();
+                    Func<string[]> listed = () => files.Items.Cast<ListViewItem>().Where(i => File.Exists((string)i.Tag)).Select(i => i.Text).ToArray();
+                    types = type.Items.Cast<string>().ToArray();
+                    type.SelectedItem = Parasolid;
+                    models = listed();
+                    type.SelectedItem = Image;
+                    pictures = listed();
+                    files.Items.Cast<ListViewItem>().Single(i => i.Text == "picture.png").Selected = true;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                });
+                MenuItem(window, "&Open...").PerformClick();
+                Application.DoEvents();
+
+                Assert.Contains("EnSuite CAD Files (*.ES3D)", types);
+                Assert.Contains("STL Files (*.stl)", types);
+                Assert.DoesNotContain("3D PDF Files (*.pdf)", types);
+                Assert.Equal(new[] { "block.x_b" }, models);
+                Assert.Equal(new[] { "picture.png" }, pictures);
+                ImageDocument image = Assert.IsType<ImageDocument>(window.GetDocumentsList().Cast<object>().Last());
+                Assert.Equal(picture, image.SourceFileName);
+            });
+        }
+
+        // Documents > Web Page opens with its address bar; the address typed is gone to.
+        [Fact]
+        public void WebPage_TakesATypedAddress()
+        {
+            OnModel((window, part) =>
+            {
+                string page = Path.Combine(Path.GetDirectoryName(part.SourceFileName), "page.html");
+                File.WriteAllText(page, "<html><body>page</body></html>");
+                MenuItem(window, "&Web Page").PerformClick();
+                Application.DoEvents();
+                WebPageDocument web = Assert.IsType<WebPageDocument>(window.GetDocumentsList().Cast<object>().Last());
+                Assert.True(web.Controls.Find("m_AddressPanel", true).Single().Visible);
+                Control address = web.Controls.Find("m_cmbAddress", true).Single();
+                address.Text = new Uri(page).AbsoluteUri;
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(address, new object[] { new KeyEventArgs(Keys.Return) });
+                Application.DoEvents();
+                Assert.Contains(new Uri(page).AbsoluteUri, ((ComboBox)address).Items.Cast<string>());
+                web.Close();
+            });
+        }
+
+        // A picture opened in the window is marked up with the Markup tab's tools: a line and a
+        // rectangle, Undo takes the rectangle away, and Save As writes the marked picture.
+        [Fact]
+        public void MarkupTab_MarksUpAPicture_ThatSaveAsWrites()
+        {
+            OnModel((window, part) =>
+            {
+                window.ViewFile(new[] { Picture(part) }, false, new ArrayList());
+                ImageDocument image = Assert.IsType<ImageDocument>(window.GetDocumentsList().Cast<object>().Last());
+                Application.DoEvents();
+                Action<int, int, int, int> drag = (x1, y1, x2, y2) =>
+                {
+                    foreach (var step in new[] { Tuple.Create("Down", x1, y1), Tuple.Create("Move", x2, y2), Tuple.Create("Up", x2, y2) })
+                        typeof(Control).GetMethod("OnMouse" + step.Item1, BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(image.ImageControl.m_PictureBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, step.Item2, step.Item3, 0) });
+                    Application.DoEvents();
+                };
+                Click(window, "Line");
+                drag(20, 20, 120, 20);
+                Click(window, "Rectangle");
+                drag(40, 60, 140, 120);
+                Assert.Equal(2, image.ImageControl.IMarkUpList.Count);
+                Click(window, "Undo");
+                Assert.Equal(1, image.ImageControl.IMarkUpList.Count);
+                Assert.Equal("LINE", image.ImageControl.IMarkUpList[0].Name);
+
+                string saved = Path.Combine(Path.GetDirectoryName(part.SourceFileName), "marked.png");
+                SaveAs(window, "Image Files (*.bmp;*.jpg;*.jpeg;*.gif;*.png;*.tif)", saved);
+                using (Bitmap written = new Bitmap(saved))
+                {
+                    Assert.Equal(new Size(400, 300), written.Size);
+                    Assert.Equal(Color.Red.ToArgb(), written.GetPixel(30, 10).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), written.GetPixel(30, 200).ToArgb());
+                }
+            });
+        }
+
+        // A Tools-tab tool clicked while a picture is the active document starts nothing there.
+        [Fact]
+        public void FeatureTool_StartsNothingInAPicture()
+        {
+            OnModel((window, part) =>
+            {
+                window.ViewFile(new[] { Picture(part) }, false, new ArrayList());
+                ImageDocument image = Assert.IsType<ImageDocument>(window.GetDocumentsList().Cast<object>().Last());
+                Application.DoEvents();
+                window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools["Distance/Angle"]));
+                Application.DoEvents();
+                Assert.Null(image.ActiveFeature);
+                Assert.Null(part.ActiveFeature);
+            });
+        }
+
+        // The refused licence's error page shows the server's message, not the page's mode.
+        [Fact]
+        public void LicencePage_ShowsTheMessageWithoutThePagesMode()
+        {
+            int port = LicenseEntryTests.FreePort();
+            LicenseEntryTests.PointClientAt(LicenseEntryTests.ServiceUrl(port));
+            var window = new Express3DClass(new string[0]);
+            var pages = new System.Collections.Generic.List<string>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form page in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    pages.Add((string)page.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page));
+                    page.Close();
+                }
+            };
+            window.Shown += (s, e) => window.BeginInvoke(new MethodInvoker(window.Close));
+            timer.Start();
+            using (new LicenceServer.LicenceServer("http://localhost:" + port + "/"))
+                Application.Run(window);
+            timer.Dispose();
+
+            string text = Assert.Single(pages);
+            Assert.StartsWith(LicenceServer.LicenceServer.Refusal, text);
         }
     }
 }
