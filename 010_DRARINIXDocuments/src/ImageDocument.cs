@@ -28,12 +28,21 @@ namespace DRARINIX.Documents
             // The picture is copied so that the file stays free while the document is open.
             using (Image image = Image.FromFile(sourceFileName))
                 imageControl.Image = new Bitmap(image);
-            Load += delegate { if (MainApplication != null) MainApplication.ApplicationMenu.ToolClick += ApplicationMenu_ToolClick; };
+            // The pen colour picker reports its colour as a value change, the other tools as clicks.
+            Load += delegate
+            {
+                if (MainApplication == null)
+                    return;
+                MainApplication.ApplicationMenu.ToolClick += ApplicationMenu_ToolClick;
+                MainApplication.ApplicationMenu.ToolValueChanged += ApplicationMenu_ToolValueChanged;
+            };
             FormClosed += delegate
             {
                 imageControl.EndFeature();
-                if (MainApplication != null)
-                    MainApplication.ApplicationMenu.ToolClick -= ApplicationMenu_ToolClick;
+                if (MainApplication == null)
+                    return;
+                MainApplication.ApplicationMenu.ToolClick -= ApplicationMenu_ToolClick;
+                MainApplication.ApplicationMenu.ToolValueChanged -= ApplicationMenu_ToolValueChanged;
             };
         }
 
@@ -140,6 +149,12 @@ namespace DRARINIX.Documents
         private void ApplicationMenu_ToolClick(object sender, ToolClickEventArgs e)
         {
             // Only the document the user works in takes the ribbon's tools.
+            if (MdiParent == null || MdiParent.ActiveMdiChild == this)
+                ProcessTool(e.Tool);
+        }
+
+        private void ApplicationMenu_ToolValueChanged(object sender, ToolEventArgs e)
+        {
             if (MdiParent == null || MdiParent.ActiveMdiChild == this)
                 ProcessTool(e.Tool);
         }

@@ -111,6 +111,14 @@ namespace Tests.Express3D
             return picture;
         }
 
+        /// <summary>The picture opened in the window, as its active document.</summary>
+        static ImageDocument OpenPicture(Express3DClass window, Document part)
+        {
+            window.ViewFile(new[] { Picture(part) }, false, new ArrayList());
+            Application.DoEvents();
+            return Assert.IsType<ImageDocument>(window.GetDocumentsList().Cast<object>().Last());
+        }
+
         // File > Open lists the types the program reads (not those it only writes) and lists the
         // files of the type chosen; the picture chosen opens as an image document.
         [Fact]
@@ -170,16 +178,15 @@ namespace Tests.Express3D
             });
         }
 
-        // A picture opened in the window is marked up with the Markup tab's tools: a line and a
-        // rectangle, Undo takes the rectangle away, and Save As writes the marked picture.
+        // A picture opened in the window is marked up with the Markup tab's tools: a line in the
+        // pen colour chosen and a rectangle, Undo takes the rectangle away, and Save As writes the
+        // marked picture.
         [Fact]
         public void MarkupTab_MarksUpAPicture_ThatSaveAsWrites()
         {
             OnModel((window, part) =>
             {
-                window.ViewFile(new[] { Picture(part) }, false, new ArrayList());
-                ImageDocument image = Assert.IsType<ImageDocument>(window.GetDocumentsList().Cast<object>().Last());
-                Application.DoEvents();
+                ImageDocument image = OpenPicture(window, part);
                 Action<int, int, int, int> drag = (x1, y1, x2, y2) =>
                 {
                     foreach (var step in new[] { Tuple.Create("Down", x1, y1), Tuple.Create("Move", x2, y2), Tuple.Create("Up", x2, y2) })
@@ -187,6 +194,8 @@ namespace Tests.Express3D
                             .Invoke(image.ImageControl.m_PictureBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, step.Item2, step.Item3, 0) });
                     Application.DoEvents();
                 };
+                // The pen colour, as the colour picker's dialog sets it.
+                ((PopupColorPickerTool)window.ApplicationMenu.Tools["MarkUp PenColor"]).SelectedColor = Color.Green;
                 Click(window, "Line");
                 drag(20, 20, 120, 20);
                 Click(window, "Rectangle");
@@ -201,7 +210,7 @@ namespace Tests.Express3D
                 using (Bitmap written = new Bitmap(saved))
                 {
                     Assert.Equal(new Size(400, 300), written.Size);
-                    Assert.Equal(Color.Red.ToArgb(), written.GetPixel(30, 10).ToArgb());
+                    Assert.Equal(Color.Green.ToArgb(), written.GetPixel(30, 10).ToArgb());
                     Assert.Equal(Color.White.ToArgb(), written.GetPixel(30, 200).ToArgb());
                 }
             });
@@ -213,9 +222,7 @@ namespace Tests.Express3D
         {
             OnModel((window, part) =>
             {
-                window.ViewFile(new[] { Picture(part) }, false, new ArrayList());
-                ImageDocument image = Assert.IsType<ImageDocument>(window.GetDocumentsList().Cast<object>().Last());
-                Application.DoEvents();
+                ImageDocument image = OpenPicture(window, part);
                 window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools["Distance/Angle"]));
                 Application.DoEvents();
                 Assert.Null(image.ActiveFeature);
