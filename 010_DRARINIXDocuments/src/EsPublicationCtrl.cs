@@ -188,8 +188,7 @@ namespace DRARINIX.Documents
         {
             try
             {
-                using (FileStream stream = File.Create(fileName))
-                    XamlWriter.Save(GetFixedDocument(), stream);
+                WriteEsPublishFile(fileName);
                 return true;
             }
             catch (Exception)
@@ -202,16 +201,29 @@ namespace DRARINIX.Documents
         {
             try
             {
-                if (File.Exists(fileName))
-                    File.Delete(fileName);
-                using (XpsDocument xpsDocument = new XpsDocument(fileName, FileAccess.ReadWrite))
-                    XpsDocument.CreateXpsDocumentWriter(xpsDocument).Write(GetFixedDocument());
+                WriteXpsFile(fileName);
                 return true;
             }
             catch (Exception)
             {
                 return false;
             }
+        }
+
+        // The WPF writing is in methods of its own, so that where WPF cannot be loaded (Mono) the
+        // failure to load them is caught by the saves above.
+        private void WriteEsPublishFile(string fileName)
+        {
+            using (FileStream stream = File.Create(fileName))
+                XamlWriter.Save(GetFixedDocument(), stream);
+        }
+
+        private void WriteXpsFile(string fileName)
+        {
+            if (File.Exists(fileName))
+                File.Delete(fileName);
+            using (XpsDocument xpsDocument = new XpsDocument(fileName, FileAccess.ReadWrite))
+                XpsDocument.CreateXpsDocumentWriter(xpsDocument).Write(GetFixedDocument());
         }
     }
 }

@@ -81,6 +81,21 @@ namespace Tests.Express3D
             });
         }
 
+        // A publication's Save As offers its type; its writing is WPF, which Mono does not load:
+        // the save answers false and the program goes on.
+        [Fact]
+        public void SaveAs_OfAPublication_WhereWpfIsMissing_LeavesTheProgramRunning()
+        {
+            OnModel((window, part) =>
+            {
+                MenuItem(window, "&Publication").PerformClick();
+                Application.DoEvents();
+                EsPublicationDocument publication = Assert.IsType<EsPublicationDocument>(window.GetDocumentsList().Cast<object>().Last());
+                SaveAs(window, "EnSuite Publication Files (*.espub)", Path.Combine(Path.GetDirectoryName(part.SourceFileName), "notes.espub"));
+                Assert.Same(publication, window.ActiveMdiChild);
+            });
+        }
+
         // The 3D document's Save As offers the picture types: the view is written as a picture.
         [Fact]
         public void SaveAs_WritesTheViewOfABlockAsAPicture()
