@@ -288,8 +288,9 @@ namespace DRARINIX.Express3D
                 dialog.Title = "Save As";
                 dialog.Filter = string.Join("|", (string[])filters.ToArray(typeof(string)));
                 dialog.FileName = FileDialogs.GetDefaultSaveFileName(document.SourceFileName);
-                if (Path.IsPathRooted(document.SourceFileName ?? ""))
-                    dialog.InitialDirectory = Path.GetDirectoryName(document.SourceFileName);
+                // The document's folder; a document with no file, the user's documents folder.
+                dialog.InitialDirectory = Path.IsPathRooted(document.SourceFileName ?? "") ? Path.GetDirectoryName(document.SourceFileName)
+                    : Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                     return;
                 string fileName = dialog.FileName;

@@ -43,6 +43,13 @@ namespace Tests.Express3D
             });
             MenuItem(window, "Save &As...").PerformClick();
             Application.DoEvents();
+            // Mono's file dialogs open in the folder the last one opened in (kept per user) and
+            // hang where it was deleted, as the model's folder will be: a dialog opened in a
+            // folder that stays, and cancelled, leaves that one.
+            Answer("Open", folder => folder.Close());
+            string stays = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Express3D.Dialogs")).FullName;
+            using (OpenFileDialog dialog = new OpenFileDialog { InitialDirectory = stays })
+                dialog.ShowDialog();
         }
 
         /// <summary>Clicks the ribbon's button of the tool key, as a user does.</summary>
