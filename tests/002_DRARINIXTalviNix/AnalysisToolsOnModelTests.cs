@@ -94,7 +94,8 @@ namespace Tests.TalviNix
         /// Draft and undercut analysis, pulled along a face's normal: the grid counts the faces of
         /// each class (that face and its opposite one, drafted or seen along and against the pull;
         /// the four sides vertical), and the faces of the first class are drawn in that class's
-        /// colour of the grid.
+        /// colour of the grid. The direction control's page (pick or edit) fills its tab control, which
+        /// shows no headers (the page is switched from code).
         /// </summary>
         [Theory]
         [InlineData("Draft Analysis", "pullDirectionCtrl", "okButton", "(1)", "(1)", null, "positiveFacesColor")]
@@ -104,6 +105,8 @@ namespace Tests.TalviNix
             ToolsOnModelTests.OnModel((window, document) =>
             {
                 Control panel = Start(window, document, tool);
+                var tabs = Find<Infragistics.Win.UltraWinTabControl.UltraTabControl>(Find<Control>(panel, direction), "tabControl");
+                Assert.Equal(new System.Drawing.Rectangle(System.Drawing.Point.Empty, tabs.Size), tabs.SelectedTab.TabPage.Bounds);
                 Enter(Find<Control>(panel, direction), "pickEditBox");
                 ToolsOnModelTests.PickFace(document, Face(document, 0, 0, 1));
                 Click(panel, ok);

@@ -1,5 +1,6 @@
 // Stand-in for Infragistics' Infragistics.Win.UltraWinTabControl.UltraTabControl (commercial WinForms library, served by no
-// registry): a row of tab headers above the selected tab's page; clicking a header selects its tab.
+// registry): a row of tab headers above the selected tab's page (in the styles whose callers leave room for it); clicking a
+// header selects its tab.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -121,9 +122,11 @@ namespace Infragistics.Win.UltraWinTabControl
             Invalidate();
         }
 
+        /// <summary>Only the Default, VisualStudio and VisualStudio2005 styles show headers (their callers lay pages out below
+        /// them); in the others the callers size the pages to the whole control and switch them from code.</summary>
         private int HeaderSpace
         {
-            get { return style == UltraTabControlStyle.Wizard ? 0 : HeaderHeight; }
+            get { return style == UltraTabControlStyle.Default || style == UltraTabControlStyle.VisualStudio || style == UltraTabControlStyle.VisualStudio2005 ? HeaderHeight : 0; }
         }
 
         private void ShowSelectedPage()
