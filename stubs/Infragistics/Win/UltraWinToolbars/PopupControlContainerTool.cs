@@ -17,7 +17,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
         /// <summary>
         /// The root tool's control: the one set, else the one of ControlName on the form of the
-        /// control near (a dock area of the manager). It is hidden until the tool drops it down.
+        /// control near (a dock area of the manager). Setting it hides it (ControlContainerTool.Control)
+        /// until the tool drops it down.
         /// </summary>
         internal Control FindControl(Control near)
         {
@@ -29,10 +30,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     top = top.Parent;
                 Control[] found = top.Controls.Find(root.ControlName, true);
                 if (found.Length > 0)
-                {
                     root.Control = found[0];
-                    root.Control.Visible = false;
-                }
             }
             return root.Control;
         }
