@@ -13,6 +13,8 @@ namespace Infragistics.Win.Misc
     {
         private readonly Panel clientArea = new Panel();
         private Appearance appearance;
+        /// <summary>Mono's Control.VisibleInternal, looked up once (null where there is none).</summary>
+        private static readonly PropertyInfo ownVisible = typeof(Control).GetProperty("VisibleInternal", BindingFlags.NonPublic | BindingFlags.Instance);
 
         public UltraPanel()
         {
@@ -62,7 +64,6 @@ namespace Infragistics.Win.Misc
         /// <summary>The control's own Visible setting (Mono's VisibleInternal), whether or not its parents are shown.</summary>
         private static bool TakesPartInLayout(Control control)
         {
-            PropertyInfo ownVisible = typeof(Control).GetProperty("VisibleInternal", BindingFlags.NonPublic | BindingFlags.Instance);
             return ownVisible != null ? (bool)ownVisible.GetValue(control, null) : control.Visible;
         }
 
