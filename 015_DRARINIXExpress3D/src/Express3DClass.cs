@@ -282,7 +282,7 @@ namespace DRARINIX.Express3D
                 return;
             ArrayList filters = new ArrayList();
             foreach (string type in types)
-                filters.Add(type + "|*." + string.Join(";*.", (string[])FileDialogs.GetFilterExtensions(type, FILEDIALOGOPTION.SAVE).ToArray(typeof(string))));
+                filters.Add(FileDialogs.GetDialogFilter(type));
             using (SaveFileDialog dialog = new SaveFileDialog())
             {
                 dialog.Title = "Save As";

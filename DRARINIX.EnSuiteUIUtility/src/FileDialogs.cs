@@ -221,6 +221,12 @@ namespace DRARINIX.EnSuiteUIUtility
             return Text(filter, "Name") + "|" + string.Join(";", patterns.ToArray());
         }
 
+        /// <summary>The dialog filter "Name|*.a;*.b" of the filter named filterName.</summary>
+        public static string GetDialogFilter(string filterName)
+        {
+            return DialogFilter(FindByName(filterName));
+        }
+
         /// <summary>Output versions of the filter: display text to version number.</summary>
         public static Dictionary<string, string> GetFilterVersions(string filterName)
         {
