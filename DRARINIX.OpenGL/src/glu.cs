@@ -38,9 +38,6 @@ namespace DRARINIX.OpenGL
         private static extern IntPtr gluNewTess();
 
         [DllImport(Library)]
-        private static extern void gluDeleteTess(IntPtr tess);
-
-        [DllImport(Library)]
         private static extern void gluTessCallback(IntPtr tess, int which, IntPtr callback);
 
         [DllImport(Library)]
@@ -84,6 +81,7 @@ namespace DRARINIX.OpenGL
         private static readonly TessCombine s_TessCombine = TessCombineVertex;
         private static readonly List<IntPtr> s_TessMemory = new List<IntPtr>();
         private static readonly double[] s_TessVertexBuffer = new double[3];
+        private static IntPtr s_Tess = IntPtr.Zero;
 
         /// <summary>
         /// Fills the region the closed contours enclose (non-zero winding, as glyph outlines are
@@ -91,13 +89,18 @@ namespace DRARINIX.OpenGL
         /// </summary>
         internal static void TessellateContours(List<PointF[]> contours, double scale)
         {
-            IntPtr tess = gluNewTess();
-            gluTessCallback(tess, GLU_TESS_BEGIN, Marshal.GetFunctionPointerForDelegate(s_TessBegin));
-            gluTessCallback(tess, GLU_TESS_VERTEX, Marshal.GetFunctionPointerForDelegate(s_TessVertex));
-            gluTessCallback(tess, GLU_TESS_END, Marshal.GetFunctionPointerForDelegate(s_TessEnd));
-            gluTessCallback(tess, GLU_TESS_COMBINE, Marshal.GetFunctionPointerForDelegate(s_TessCombine));
-            gluTessProperty(tess, GLU_TESS_WINDING_RULE, GLU_TESS_WINDING_NONZERO);
-            gluTessNormal(tess, 0, 0, 1);
+            // One tessellator, set up once, serves every glyph of every font.
+            if (s_Tess == IntPtr.Zero)
+            {
+                s_Tess = gluNewTess();
+                gluTessCallback(s_Tess, GLU_TESS_BEGIN, Marshal.GetFunctionPointerForDelegate(s_TessBegin));
+                gluTessCallback(s_Tess, GLU_TESS_VERTEX, Marshal.GetFunctionPointerForDelegate(s_TessVertex));
+                gluTessCallback(s_Tess, GLU_TESS_END, Marshal.GetFunctionPointerForDelegate(s_TessEnd));
+                gluTessCallback(s_Tess, GLU_TESS_COMBINE, Marshal.GetFunctionPointerForDelegate(s_TessCombine));
+                gluTessProperty(s_Tess, GLU_TESS_WINDING_RULE, GLU_TESS_WINDING_NONZERO);
+                gluTessNormal(s_Tess, 0, 0, 1);
+            }
+            IntPtr tess = s_Tess;
             gluTessBeginPolygon(tess, IntPtr.Zero);
             foreach (PointF[] contour in contours)
             {
@@ -110,7 +113,6 @@ namespace DRARINIX.OpenGL
                 gluTessEndContour(tess);
             }
             gluTessEndPolygon(tess);
-            gluDeleteTess(tess);
             foreach (IntPtr vertex in s_TessMemory)
             {
                 Marshal.FreeHGlobal(vertex);
