@@ -1139,8 +1139,6 @@ namespace DRARINIX.TalviNix
                 m_EvntCreateSectVewOutLine(m_ClipInfo);
         }
 
-        private const int GL_ENABLE_BIT = 0x00002000;
-
         /// <summary>
         /// Builds the outline list the display draws while the outline is shown: the edges round the
         /// faces the plane cuts from the document's bodies, unlit and smoothed (as the CAD section
@@ -1175,7 +1173,7 @@ namespace DRARINIX.TalviNix
                 // The outline lies in the plane, so the clip plane is off while it is drawn (as for
                 // the plane's arrows); the list restores what it switches.
                 OpenGL.gl.NewList(ClipInfo.m_GlSecOutLineList, OpenGL.gl.GL_COMPILE);
-                OpenGL.gl.PushAttrib(GL_ENABLE_BIT);
+                OpenGL.gl.PushAttrib(OpenGL.gl.GL_ENABLE_BIT);
                 OpenGL.gl.Disable(OpenGL.gl.GL_CLIP_PLANE0);
                 GlUtility.LightsOFF();
                 OpenGL.gl.Enable(OpenGL.gl.GL_LINE_SMOOTH);

@@ -25,6 +25,7 @@ namespace DRARINIX.OpenGL
         public const int GL_POLYGON = 0x0009;
         public const int GL_DEPTH_BUFFER_BIT = 0x00000100;
         public const int GL_STENCIL_BUFFER_BIT = 0x00000400;
+        public const int GL_ENABLE_BIT = 0x00002000;
         public const int GL_COLOR_BUFFER_BIT = 0x00004000;
         public const int GL_LIST_BIT = 0x00020000;
         public const int GL_ALL_ATTRIB_BITS = unchecked((int)0x000FFFFF);
