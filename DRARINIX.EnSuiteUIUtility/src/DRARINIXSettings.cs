@@ -39,6 +39,15 @@ namespace DRARINIX.EnSuiteUIUtility
             doc.Save(path);
         }
 
+        /// <summary>Sets the text of a section's value, adding the value where the section lacks it.</summary>
+        internal static void Write(XmlNode settings, string name, string value)
+        {
+            XmlNode node = settings.SelectSingleNode(name);
+            if (node == null)
+                node = settings.AppendChild(settings.OwnerDocument.CreateElement(name));
+            node.InnerText = value ?? "";
+        }
+
         /// <summary>How the program reaches the internet: directly or through a proxy server.</summary>
         public static class ProxySettings
         {
@@ -97,14 +106,6 @@ namespace DRARINIX.EnSuiteUIUtility
             {
                 XmlNode node = settings.SelectSingleNode(name);
                 return node == null ? fallback : node.InnerText;
-            }
-
-            private static void Write(XmlNode settings, string name, string value)
-            {
-                XmlNode node = settings.SelectSingleNode(name);
-                if (node == null)
-                    node = settings.AppendChild(settings.OwnerDocument.CreateElement(name));
-                node.InnerText = value ?? "";
             }
         }
     }

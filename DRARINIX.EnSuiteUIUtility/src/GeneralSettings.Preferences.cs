@@ -34,10 +34,7 @@ namespace DRARINIX.EnSuiteUIUtility
                 XmlNode settings = doc.DocumentElement.SelectSingleNode("Common_Settings");
                 if (settings == null)
                     settings = doc.DocumentElement.AppendChild(doc.CreateElement("Common_Settings"));
-                XmlNode state = settings.SelectSingleNode("UpdateState");
-                if (state == null)
-                    state = settings.AppendChild(doc.CreateElement("UpdateState"));
-                state.InnerText = updateState.ToString();
+                DRARINIXSettings.Write(settings, "UpdateState", updateState.ToString());
                 DRARINIXSettings.SaveDocument(doc);
             }
         }
