@@ -25,8 +25,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             {
                 var plane = Kernel.Get(face.Geom, CLASS_t.PLANE);
                 if (plane == null) return null;
-                double[] n = plane.Doubles.Skip(3).Take(3).ToArray();
-                planes.Add(new[] { plane.Doubles.Take(3).ToArray(), face.Type == 0 ? n : n.Select(c => -c).ToArray() });
+                planes.Add(new[] { plane.Doubles.Take(3).ToArray(), Topo.Outward(face, plane) });
             }
             var corners = Corners(body);
             return planes.Count > 3 && corners.All(p => planes.All(q => Kernel.Dot(Kernel.Sub(p, q[0]), q[1]) < 1e-9)) ? planes : null;

@@ -27,8 +27,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 var plane = Kernel.Get(face.Geom, CLASS_t.PLANE);
                 var edges = Kernel.Of(face.Body, CLASS_t.EDGE).ToList();
                 if (plane == null || edges.Any(e => Kernel.Get(e.Geom, CLASS_t.LINE) == null)) return Kernel.NotDone("FACE.offset_2");
-                double[] n = Kernel.Unit(plane.Doubles.Skip(3).Take(3).ToArray());
-                if (face.Type != 0) n = n.Select(c => -c).ToArray();
+                double[] n = Kernel.Unit(Topo.Outward(face, plane));
                 double[] centre = Kernel.Add(plane.Doubles.Take(3).ToArray(), n, offsets[i]);
                 var own = Topo.EdgesOfFace(face).ToList();
                 var vertices = own.SelectMany(e => Kernel.Get(e).Kids).Distinct().ToList();

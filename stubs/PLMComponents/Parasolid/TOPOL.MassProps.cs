@@ -63,7 +63,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             normal = null;
             var plane = Kernel.Get(face.Geom);
             if (plane == null || plane.Class != CLASS_t.PLANE) return null;
-            normal = Kernel.Unit(plane.Doubles.Skip(3).Take(3).Select(c => face.Type == 0 ? c : -c).ToArray());
+            normal = Kernel.Unit(Topo.Outward(face, plane));
             var loops = new List<List<double[][]>>();
             foreach (var loop in face.Kids.Select(k => Kernel.Get(k)))
             {

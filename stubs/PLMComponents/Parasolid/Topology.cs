@@ -13,6 +13,13 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
 
         internal static IEnumerable<int> EdgesOfFace(Ent face) => face.Kids.SelectMany(l => Kernel.Get(l)?.Kids ?? new List<int>()).Distinct().ToList();
 
+        /// <summary>The face's outward normal: its plane's normal, turned round where the face runs against its surface.</summary>
+        internal static double[] Outward(Ent face, Ent plane)
+        {
+            double[] n = plane.Doubles.Skip(3).Take(3).ToArray();
+            return face.Type == 0 ? n : n.Select(c => -c).ToArray();
+        }
+
         internal static ERROR.code_t Body(int tag, CLASS_t cls, BODY_t* body, string function)
         {
             var e = Kernel.Get(tag, cls);
