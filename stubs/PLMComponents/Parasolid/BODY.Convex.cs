@@ -50,9 +50,12 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             if (planes == null || planes.Count != 6) return null;
             var axes = new List<double[]>();
             foreach (var q in planes)
-                if (!axes.Any(a => Math.Abs(Math.Abs(Kernel.Dot(a, q[1])) - 1) < 1e-9)) axes.Add(Kernel.Unit(q[1]));
+                if (!axes.Any(a => Parallel(a, q[1]))) axes.Add(Kernel.Unit(q[1]));
             return axes.Count == 3 ? axes : null;
         }
+
+        /// <summary>Whether two directions of unit length are parallel, either way round.</summary>
+        internal static bool Parallel(double[] a, double[] b) => Math.Abs(Math.Abs(Kernel.Dot(a, b)) - 1) < 1e-9;
 
         internal static List<double[]> Corners(int body) => Kernel.Of(body, CLASS_t.VERTEX).Select(v => Kernel.Pos(v.Geom)).ToList();
 
@@ -111,7 +114,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             {
                 // Blocks: the common interval along each of the body's three face directions.
                 var axes = BlockAxes(body.Value);
-                if (axes == null || toolPlanes.Any(p => p.Count != 6) || toolPlanes.SelectMany(x => x).Any(q => !axes.Any(a => Math.Abs(Math.Abs(Kernel.Dot(a, q[1])) - 1) < 1e-9)))
+                if (axes == null || toolPlanes.Any(p => p.Count != 6) || toolPlanes.SelectMany(x => x).Any(q => !axes.Any(a => Parallel(a, q[1]))))
                     return Kernel.NotDone("BODY.intersect_bodies");
                 var lo = new double[3]; var hi = new double[3];
                 for (int i = 0; i < 3; i++)
@@ -204,7 +207,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 // Outside each pair of opposite faces by the larger of the two heights, if any.
                 var outside = planes.Select(q => Math.Max(0, Kernel.Dot(Kernel.Sub(p, q[0]), Kernel.Unit(q[1])))).ToList();
                 var axes = planes.Select(q => Kernel.Unit(q[1])).ToList();
-                if (axes.Any(a => axes.Count(b => Math.Abs(Math.Abs(Kernel.Dot(a, b)) - 1) < 1e-9) != 2 || axes.Count(b => Math.Abs(Kernel.Dot(a, b)) < 1e-9) != 4))
+                if (axes.Any(a => axes.Count(b => BODY.Parallel(a, b)) != 2 || axes.Count(b => Math.Abs(Kernel.Dot(a, b)) < 1e-9) != 4))
                     return Kernel.NotDone("TOPOL.range_array_vector");
                 best = Math.Min(best, Math.Sqrt(outside.Sum(h => h * h)));
             }

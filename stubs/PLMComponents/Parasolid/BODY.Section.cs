@@ -21,7 +21,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             if (Kernel.Get(body.Value, CLASS_t.BODY) == null || plane == null) return Kernel.BadTag("BODY.section_with_surf");
             double[] normal = Kernel.Unit(plane.Doubles.Skip(3).Take(3).ToArray());
             var axes = BlockAxes(body.Value);
-            int a = axes == null ? -1 : axes.FindIndex(x => Math.Abs(Math.Abs(Kernel.Dot(x, normal)) - 1) < 1e-9);
+            int a = axes == null ? -1 : axes.FindIndex(x => Parallel(x, normal));
             if (a < 0) return Kernel.NotDone("BODY.section_with_surf");
             double[] lo = new double[3], hi = new double[3];
             for (int i = 0; i < 3; i++)
@@ -49,7 +49,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                     faces[side].AddRange(Kernel.Of(piece.Value, CLASS_t.FACE).Where(f =>
                     {
                         double[] d = Kernel.Get(f.Geom).Doubles;
-                        return Math.Abs(Math.Abs(Kernel.Dot(d.Skip(3).Take(3).ToArray(), axes[a])) - 1) < 1e-9 && Math.Abs(Kernel.Dot(d.Take(3).ToArray(), axes[a]) - cut) <= Kernel.Precision;
+                        return Parallel(d.Skip(3).Take(3).ToArray(), axes[a]) && Math.Abs(Kernel.Dot(d.Take(3).ToArray(), axes[a]) - cut) <= Kernel.Precision;
                     }).Select(f => (FACE_t)f.Tag));
                 }
                 Kernel.Delete(body.Value);
