@@ -25,9 +25,7 @@ namespace Tests.TalviNix
                 window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools["Footprint"]));
                 Application.DoEvents();
                 Control panel = Assert.IsAssignableFrom<Control>(document.ActiveFeature);
-                var faces = new List<int>();
-                PsUtility.GetFaceList(((DRARINIX.CybeLor.EntityItemNode)document.GetTree().Nodes[0].Nodes[0]).GetOriginalBody(), ref faces);
-                ToolsOnModelTests.PickFace(document, faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10));
+                ToolsOnModelTests.PickFace(document, ToolsOnModelTests.TopFace(document));
                 Func<string, string> text = name => panel.Controls.Find(name, true).Single().Text;
                 Assert.Equal("40000.000 mm", text("footPrintLengthTextBox"));
                 Assert.Equal("20000.000 mm", text("footPrintBreadthTextBox"));
@@ -37,7 +35,7 @@ namespace Tests.TalviNix
                 var footprint = Assert.IsType<DRARINIX.CybeLor.EntityItemNode>(document.GetTree().Nodes[0].Nodes[1]);
                 Assert.Equal("ES_gen_footprint", footprint.Tag);
                 double area = 0;
-                faces.Clear();
+                var faces = new List<int>();
                 PsUtility.GetFaceList(footprint.GetOriginalBody(), ref faces);
                 Assert.True(PsUtility.FaceGetArea(Assert.Single(faces), ref area));
                 Assert.Equal(800, area, 9);

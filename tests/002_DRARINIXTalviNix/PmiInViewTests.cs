@@ -48,11 +48,7 @@ namespace Tests.TalviNix
             ToolsOnModelTests.OnModel((window, document) =>
             {
                 ToolsOnModelTests.Start(window, "Length/Radius");
-                EntityItemNode body = (EntityItemNode)document.GetTree().Nodes[0].Nodes[0];
-                var edges = new List<int>();
-                PsUtility.GetEdgeList(body.GetOriginalBody(), ref edges);
-                var box = PsUtility.GetBoundingBox(edges[0]);
-                Assert.Equal(1, ToolsOnModelTests.Pick(document, new[] { (box.xmin + box.xmax) / 2, (box.ymin + box.ymax) / 2, (box.zmin + box.zmax) / 2 }, new Pair(edges[0], body)));
+                Assert.Equal(1, MeasuringToolsOnModelTests.Pick(document, MeasuringToolsOnModelTests.Edge(document, 0)));
 
                 // The lines and arrows alone are about 160 red pixels; the value's glyphs add over 30.
                 int red = Pixels(document, pixel => pixel.R > 150 && pixel.G < 80 && pixel.B < 80);

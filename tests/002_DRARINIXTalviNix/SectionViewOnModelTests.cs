@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DRARINIX.CybeLor;
-using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
 using Infragistics.Win.UltraWinToolbars;
@@ -24,10 +22,7 @@ namespace Tests.TalviNix
         {
             ToolsOnModelTests.OnModel((window, document) =>
             {
-                EntityItemNode body = (EntityItemNode)document.GetTree().Nodes[0].Nodes[0];
-                var faces = new List<int>();
-                PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
-                int top = faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10);
+                int top = ToolsOnModelTests.TopFace(document);
                 window.InfrastructureItemsToolClick(window.ApplicationMenu, new ToolClickEventArgs(window.ApplicationMenu.Tools["Section View"]));
                 Application.DoEvents();
                 Control panel = (Control)document.ActiveFeature;

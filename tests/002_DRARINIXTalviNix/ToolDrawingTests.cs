@@ -22,13 +22,6 @@ namespace Tests.TalviNix
 
         static IEnumerable<Control> Descendants(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
-        static int TopFace(Document document)
-        {
-            var faces = new List<int>();
-            PsUtility.GetFaceList(((EntityItemNode)document.GetTree().Nodes[0].Nodes[0]).GetOriginalBody(), ref faces);
-            return faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10);
-        }
-
         /// <summary>
         /// Section View's Show Outline draws the section's outline: the edges round the block's cut
         /// through the middle, unlit lines where the view had none; it moves with the plane.
@@ -61,7 +54,7 @@ namespace Tests.TalviNix
             {
                 ToolsOnModelTests.Start(window, "Footprint");
                 int before = ModelViewDrawingTests.Count(document.DisplayControl, Black);
-                ToolsOnModelTests.PickFace(document, TopFace(document));
+                ToolsOnModelTests.PickFace(document, ToolsOnModelTests.TopFace(document));
                 int after = ModelViewDrawingTests.Count(document.DisplayControl, Black);
                 Assert.True(after > before + 200, before + " -> " + after);
             });
@@ -101,7 +94,7 @@ namespace Tests.TalviNix
                 progress.Dispose();
                 thickness = (Dictionary<int, List<double>>)args[1];
                 Assert.Equal(6, thickness.Count);
-                List<double> top = thickness[TopFace(document)];
+                List<double> top = thickness[ToolsOnModelTests.TopFace(document)];
                 Assert.Equal(4, top.Count);
                 Assert.All(top, value => Assert.Equal(10, value, 6));
             });

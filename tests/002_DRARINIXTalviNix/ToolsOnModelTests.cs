@@ -101,6 +101,14 @@ namespace Tests.TalviNix
             Application.DoEvents();
         }
 
+        /// <summary>The opened block's top face (at z = 10).</summary>
+        internal static int TopFace(Document document)
+        {
+            var faces = new System.Collections.Generic.List<int>();
+            PsUtility.GetFaceList(((EntityItemNode)document.GetTree().Nodes[0].Nodes[0]).GetOriginalBody(), ref faces);
+            return faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10);
+        }
+
         /// <summary>Starts the ribbon tool in the active document and gives the feature it started.</summary>
         internal static object Start(Express3DClass window, string tool)
         {

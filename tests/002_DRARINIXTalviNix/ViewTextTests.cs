@@ -1,9 +1,5 @@
-using System.Collections.Generic;
 using System.Drawing;
-using DRARINIX.CybeLor;
-using DRARINIX.Drivers;
 using Xunit;
-using Pair = System.Web.UI.Pair;
 
 namespace Tests.TalviNix
 {
@@ -20,12 +16,8 @@ namespace Tests.TalviNix
             ToolsOnModelTests.OnModel((window, document) =>
             {
                 ToolsOnModelTests.Start(window, "Draft Angle");
-                EntityItemNode body = (EntityItemNode)document.GetTree().Nodes[0].Nodes[0];
-                var faces = new List<int>();
-                PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
-                int top = faces[5];
-                var box = PsUtility.GetBoundingBox(top);
-                Assert.Equal(1, ToolsOnModelTests.Pick(document, new[] { (box.xmin + box.xmax) / 2, (box.ymin + box.ymax) / 2, box.zmax }, new Pair(top, body)));
+                // Face 5 is the top: its box is flat, so the pick's middle lies at its zmax.
+                Assert.Equal(1, MeasuringToolsOnModelTests.Pick(document, MeasuringToolsOnModelTests.Face(document, 5)));
 
                 int black = 0;
                 using (Bitmap view = document.DisplayControl.GetDocumentBitMap())

@@ -65,9 +65,7 @@ namespace Tests.DisplayComponent
             ToolsOnModelTests.OnModel((window, document) =>
             {
                 EntityItemNode body = (EntityItemNode)document.GetTree().Nodes[0].Nodes[0];
-                var faces = new List<int>();
-                PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
-                int top = faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10);
+                int top = ToolsOnModelTests.TopFace(document);
                 double[] onTop = { 5, 3, 10 }, onSide = { 20, 2, 4 };
                 Color before = ColorAt(document.DisplayControl, onTop);
                 Assert.False(Red(before), before.ToString());
