@@ -142,7 +142,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static ERROR.code_t boolean_2(BODY_t target, int n_tools, BODY_t[] tools, boolean_o_t options, out TOPOL.track_r_t tracking, out boolean_r_t results)
         { tracking = default(TOPOL.track_r_t); results = default(boolean_r_t); return Kernel.NotDone("BODY.boolean_2"); }
 
-
         public static ERROR.code_t imprint_plane(BODY_t body, PLANE_t plane, double tolerance, int* n_edges, EDGE_t** edges)
         { *n_edges = 0; *edges = null; return Kernel.NotDone("BODY.imprint_plane"); }
 
