@@ -37,7 +37,7 @@ namespace Tests.TalviNix
         /// A completed pick of these entities of the body at the point of the model under the
         /// mouse, as the display's picking hands it to the active feature.
         /// </summary>
-        static void Pick(Document document, double[] point, params int[] entities) => PickOn(document, Body(document), point, entities);
+        static void Pick(Document document, double[] point, params int[] entities) => PickOn(document, MeasuringToolsOnModelTests.Body(document), point, entities);
 
         /// <summary>The same, on the entities of the given node.</summary>
         static void PickOn(Document document, object node, double[] point, params int[] entities)
@@ -45,12 +45,10 @@ namespace Tests.TalviNix
             Assert.NotEqual(0, ToolsOnModelTests.Pick(document, point, entities.Select(id => new Pair(id, node)).ToArray()));
         }
 
-        static EntityItemNode Body(Document document) => (EntityItemNode)document.GetTree().Nodes[0].Nodes[0];
-
         static List<int> Faces(Document document)
         {
             var faces = new List<int>();
-            PsUtility.GetFaceList(Body(document).GetOriginalBody(), ref faces);
+            PsUtility.GetFaceList(MeasuringToolsOnModelTests.Body(document).GetOriginalBody(), ref faces);
             return faces;
         }
 
@@ -164,7 +162,7 @@ namespace Tests.TalviNix
                 Find<DRARINIX.LorlaLio.DRARINIXNumericSpinControl>(panel, "thicknessSpinCtrl").ultraNumericEditor1.Value = 2000.0;
                 ToolsOnModelTests.PickFace(document, Face(document, 0, 0, 1));
                 Click(panel, "okBtn");
-                Box3D box = PsUtility.GetBoundingBox(Body(document).GetOriginalBody());
+                Box3D box = PsUtility.GetBoundingBox(MeasuringToolsOnModelTests.Body(document).GetOriginalBody());
                 Assert.Equal(12, box.zmax, 6);
                 Assert.Equal(0, box.zmin, 6);
             });
