@@ -52,6 +52,19 @@ namespace Tests.CADDocuments
             return Field<UltraTree>(batch, "foldersTreeView").GetNodeByKey(file).Cells[column].Appearance.ForeColor;
         }
 
+        static bool Draws(Control control, Color colour)
+        {
+            using (Bitmap shot = new Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(shot, new Rectangle(Point.Empty, control.Size));
+                for (int x = 0; x < shot.Width; x++)
+                    for (int y = 0; y < shot.Height; y++)
+                        if (Math.Abs(shot.GetPixel(x, y).GetHue() - colour.GetHue()) < 5 && shot.GetPixel(x, y).GetSaturation() > 0.5)
+                            return true;
+            }
+            return false;
+        }
+
         static void SpecifyOutputFolder(Batch batch, string folder)
         {
             typeof(Batch).GetProperty("SpecifiedOutputDirector", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(batch, folder);
@@ -119,6 +132,11 @@ namespace Tests.CADDocuments
                 ListView rows = Field<ListView>(batch, "processListView");
                 Assert.Equal(new[] { "Success", "Failed" }, rows.Items.Cast<ListViewItem>()
                     .Select(item => ((DRARINIXControlListViewSubItem)item.SubItems[3]).GetControl.Text));
+                // The rows show (nothing on the page covers the list), their status cells their text in the status colour
+                // (smoothed into the background).
+                Assert.DoesNotContain(rows.Parent.Controls.Cast<Control>(), c => c != rows && c.Visible && c.Bounds.IntersectsWith(rows.Bounds));
+                Assert.Equal(new[] { true, true }, rows.Items.Cast<ListViewItem>().Zip(new[] { Color.Green, Color.Tomato },
+                    (item, colour) => Draws(((DRARINIXControlListViewSubItem)item.SubItems[3]).GetControl, colour)));
                 next.PerformClick();
 
                 string summary = File.ReadAllText((string)shell.Arguments[shell.Calls.LastIndexOf("CreateDocument")][1]);

@@ -147,16 +147,14 @@ namespace Infragistics.Win.UltraWinTabControl
             }
             if (SharedControlsPage != null)
                 SharedControlsPage.Visible = false;
-            // The shared controls are shown on whichever page is selected.
+            // The shared controls are shown on whichever page is selected, behind its own controls (docked before them), as
+            // the designers list them on each page.
             if (selectedTab != null && selectedTab.TabPage != null)
             {
                 foreach (Control control in sharedControls)
                 {
                     if (control.Parent != selectedTab.TabPage)
-                    {
                         selectedTab.TabPage.Controls.Add(control);
-                        control.BringToFront();
-                    }
                 }
             }
         }
