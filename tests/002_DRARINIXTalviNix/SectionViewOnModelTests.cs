@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DRARINIX.EnSuiteUIUtility;
@@ -15,7 +16,7 @@ namespace Tests.TalviNix
         /// the middle on the XY plane; with Select, a click on the top face puts the plane there, facing
         /// into the block, and an offset of 4 m (4000 mm shown) moves it to z = 6, keeping the block
         /// below; Section Info gives the cut's area and perimeter and the kept part's volume. Ending the
-        /// tool takes the section off.
+        /// tool takes the section off. Section Info's values, Retain Section and Cancel show whole.
         /// </summary>
         [Fact]
         public void SectionViewCutsTheBlockAtAPickedFaceAndItsOffset()
@@ -36,16 +37,27 @@ namespace Tests.TalviNix
                 Assert.Same(plane, document.DisplayControl.m_ClipInfoFromTool[0]);
                 Assert.Equal(new double[] { 0, 0, -1, 6 }, plane.m_Coefficent.Select(c => System.Math.Round(c, 3)));
 
-                ToolStripItem info = Descendants(panel).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == "Section Info");
-                info.PerformClick();
+                Tool(panel, "Section Info").PerformClick();
                 // The section's properties: the 40 x 20 cut, its edge and the block's kept part below z = 6.
                 Assert.Equal(new[] { "800000000.000 sq mm", "120000.000 mm", "4800000000000.000 cubic mm" },
                     new[] { "sectionAreaEditBox", "secPerimeterEditBox", "sectionOnesidVolEditBox" }.Select(box => panel.Controls.Find(box, true).Single().Text));
+                // They show in the floating feature window with Retain Section and Cancel, each wholly inside the panels that hold it.
+                Application.DoEvents();
+                foreach (string name in new[] { "sectionAreaEditBox", "secPerimeterEditBox", "sectionOnesidVolEditBox", "RetainSectionBtn", "ResetSectionBtn2" })
+                {
+                    Control shown = panel.Controls.Find(name, true).Single();
+                    Assert.True(shown.Visible, name);
+                    Rectangle bounds = shown.RectangleToScreen(shown.ClientRectangle);
+                    for (Control parent = shown.Parent; parent != null; parent = parent.Parent)
+                        Assert.True(parent.RectangleToScreen(parent.ClientRectangle).Contains(bounds), name + " cut off by " + parent.GetType().Name + " " + parent.Name);
+                }
 
                 document.ResetFeature();
                 Assert.Empty(document.DisplayControl.m_ClipInfoFromTool);
             });
         }
+
+        static ToolStripItem Tool(Control panel, string name) => Descendants(panel).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
 
         static IEnumerable<Control> Descendants(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }

@@ -1,5 +1,6 @@
 // Stand-in for Infragistics' Infragistics.Win.Misc.UltraExpandableGroupBox (commercial WinForms library, served by no registry):
-// a group box that collapses to its header and expands back to ExpandedSize.
+// a group box that collapses to its header and expands back to ExpandedSize. Its header is its text: a box
+// without text has none, so its panel fills it (as the designers place it) and collapsed it takes no room.
 using System.Drawing;
 
 namespace Infragistics.Win.Misc
@@ -34,8 +35,13 @@ namespace Infragistics.Win.Misc
                 foreach (System.Windows.Forms.Control child in Controls)
                     if (child is UltraExpandableGroupBoxPanel)
                         child.Visible = value;
-                Size = value ? expandedSize : new Size(expandedSize.Width, CollapsedHeight);
+                Size = value ? expandedSize : new Size(expandedSize.Width, string.IsNullOrEmpty(Text) ? 0 : CollapsedHeight);
             }
+        }
+
+        public override Rectangle DisplayRectangle
+        {
+            get { return string.IsNullOrEmpty(Text) ? ClientRectangle : base.DisplayRectangle; }
         }
     }
 }

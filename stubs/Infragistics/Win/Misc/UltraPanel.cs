@@ -20,6 +20,8 @@ namespace Infragistics.Win.Misc
         {
             clientArea.Dock = DockStyle.Fill;
             Controls.Add(clientArea);
+            // An auto-sized panel takes its content's new size whenever the ClientArea lays out again.
+            clientArea.Layout += (sender, e) => { if (AutoSize && Parent != null) Parent.PerformLayout(this, "Bounds"); };
         }
 
         /// <summary>
