@@ -1195,11 +1195,14 @@ namespace DRARINIX.TalviNix
             transformedBodyList.DeleteAllBodies();
         }
 
-        /// <summary>A shown outline follows the plane once the display has moved it.</summary>
+        /// <summary>A shown outline follows the plane once the display has moved it, and is drawn there.</summary>
         private void UpdateOutLine(ClipPlane ClipInfo, double offset, double FirstAngle, double SecondAngle)
         {
             if (ClipInfo.m_isShowOutLine)
+            {
                 ShowOutLine(true);
+                UpdateSectionView();
+            }
         }
 
         /// <summary>Drops the outline list.</summary>

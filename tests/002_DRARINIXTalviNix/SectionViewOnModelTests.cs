@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using DRARINIX.DisplayComponent;
+using DRARINIX.DisplayUtility;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
 using Infragistics.Win.UltraWinToolbars;
@@ -54,6 +57,35 @@ namespace Tests.TalviNix
 
                 document.ResetFeature();
                 Assert.Empty(document.DisplayControl.m_ClipInfoFromTool);
+            });
+        }
+
+        /// <summary>
+        /// With Show Outline on, moving the plane by its offset box leaves the view drawn with the
+        /// outline (black) at the new plane: the frame last drawn is the one a new drawing gives.
+        /// </summary>
+        [Fact]
+        public void OutlineIsDrawnAtThePlaneItMovesTo()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                Control panel = (Control)ToolsOnModelTests.Start(window, "Section View");
+                Tool(panel, "Show Outline").PerformClick();
+                ((DRARINIXNumericSpinControl)panel.Controls.Find("drarinixNumericSpinControl1", true).Single()).ultraNumericEditor1.Value = 2000.0;
+                OpenGlDisplayControl display = document.DisplayControl;
+                byte[] pixels = new byte[4 * display.Width * display.Height];
+                GCHandle pin = GCHandle.Alloc(pixels, GCHandleType.Pinned);
+                display.MakeRenderingContextCurrent();
+                using (Bitmap shown = GlUtility.GLCaptureScreen(Point.Empty, display.Width, display.Height, ref pixels, ref pin))
+                using (Bitmap drawn = display.GetDocumentBitMap())
+                {
+                    var points = Enumerable.Range(0, drawn.Width * drawn.Height).Select(i => new Point(i % drawn.Width, i / drawn.Width)).ToList();
+                    int black = points.Count(p => drawn.GetPixel(p.X, p.Y).GetBrightness() < 0.1);
+                    int changed = points.Count(p => shown.GetPixel(p.X, p.Y) != drawn.GetPixel(p.X, p.Y));
+                    Assert.True(black > 100 && changed == 0, black + " black pixels, " + changed + " changed");
+                }
+                pin.Free();
+                document.ResetFeature();
             });
         }
 
