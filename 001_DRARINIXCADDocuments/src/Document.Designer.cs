@@ -414,6 +414,10 @@ namespace DRARINIX.CADDocuments
             Infragistics.Win.UltraWinToolbars.StateButtonTool tool_DeleteFaces = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Delete Faces", "");
             Infragistics.Win.UltraWinToolbars.StateButtonTool Tool_DeleteFillets = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Delete Fillets", "");
             Infragistics.Win.UltraWinToolbars.StateButtonTool Tool_DeleteHoles = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Delete Holes", "");
+            Infragistics.Win.UltraWinToolbars.UltraToolbar displayThicknessAnalysisToolbar = new Infragistics.Win.UltraWinToolbars.UltraToolbar("Thickness Analysis SubToolbar");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool tool_AtSelectedPoint = new Infragistics.Win.UltraWinToolbars.StateButtonTool("At selected point", "");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool tool_SelectedFace = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Selected face", "");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool tool_SelectedBody = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Selected body", "");
             Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.StateButtonTool displayMeasureMassTool = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Measure Mass", "");
@@ -498,6 +502,9 @@ namespace DRARINIX.CADDocuments
             Infragistics.Win.UltraWinToolbars.StateButtonTool displayPrintEntitiesAllTool = new Infragistics.Win.UltraWinToolbars.StateButtonTool("All Entities", "");
             Infragistics.Win.Appearance appearance38 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolbars.StateButtonTool displayPrintEntitiesSolidsOnlyTool = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Solids Only", "");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool tool_AtSelectedPoint1 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("At selected point", "");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool tool_SelectedFace1 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Selected face", "");
+            Infragistics.Win.UltraWinToolbars.StateButtonTool tool_SelectedBody1 = new Infragistics.Win.UltraWinToolbars.StateButtonTool("Selected body", "");
             Infragistics.Win.Appearance appearance39 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance40 = new Infragistics.Win.Appearance();
             Infragistics.Win.UltraWinToolTip.UltraToolTipInfo ultraToolTipInfo1 = new Infragistics.Win.UltraWinToolTip.UltraToolTipInfo("Fillet", Infragistics.Win.ToolTipImage.Default, null, Infragistics.Win.DefaultableBoolean.Default);
@@ -610,6 +617,13 @@ namespace DRARINIX.CADDocuments
             tool_DeleteFaces,
             Tool_DeleteFillets,
             Tool_DeleteHoles});
+            displayThicknessAnalysisToolbar.DockedColumn = 0;
+            displayThicknessAnalysisToolbar.DockedRow = 9;
+            displayThicknessAnalysisToolbar.Text = "Thickness Analysis SubToolbar";
+            displayThicknessAnalysisToolbar.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            tool_AtSelectedPoint,
+            tool_SelectedFace,
+            tool_SelectedBody});
             this.displayToolbarsManager.Toolbars.AddRange(new Infragistics.Win.UltraWinToolbars.UltraToolbar[] {
             displayMeasureUltraToolbar,
             displaySearchFeaturesToolbar,
@@ -620,7 +634,8 @@ namespace DRARINIX.CADDocuments
             displayTransformationsUltraToolbar,
             displayCreateDatumEntity,
             displayBoundingBoxUltraToolbar,
-            UltraToolbar2});
+            UltraToolbar2,
+            displayThicknessAnalysisToolbar});
 
             this.displayToolbarsManager.ToolbarSettings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
             this.displayToolbarsManager.ToolbarSettings.AllowDockBottom = Infragistics.Win.DefaultableBoolean.False;
@@ -813,7 +828,10 @@ namespace DRARINIX.CADDocuments
             du_FilletsTool,
             du_HolesTool,
             displayPrintEntitiesAllTool,
-            displayPrintEntitiesSolidsOnlyTool});
+            displayPrintEntitiesSolidsOnlyTool,
+            tool_AtSelectedPoint1,
+            tool_SelectedFace1,
+            tool_SelectedBody1});
             appearance41.BackColor = System.Drawing.Color.White;
             appearance41.BackColor2 = System.Drawing.Color.White;
             appearance41.Image = ((object)(resources.GetObject("appearance40.Image")));

@@ -77,6 +77,30 @@ namespace Tests.TalviNix
         }
 
         /// <summary>
+        /// Wall Thickness Analysis, started after another tool, shows its own caption and its
+        /// sub-toolbar's default option (At selected point): a click on the block's top face
+        /// gives its height (10), one on its front face its depth (20), within the display's
+        /// depth read.
+        /// </summary>
+        [Fact]
+        public void WallThicknessAnalysisMeasuresTheClickedFace()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                ToolsOnModelTests.Start(window, "Volume/Weight");
+                object feature = ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
+                Assert.Equal("Wall Thickness", ((Control)typeof(CADDocumentBase).GetField("featureBaseTitle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document)).Text);
+                FieldInfo distance = feature.GetType().GetField("m_Distance1", BindingFlags.NonPublic | BindingFlags.Instance);
+                ToolsOnModelTests.PickFace(document, ToolsOnModelTests.TopFace(document));
+                Assert.InRange((double)distance.GetValue(feature), 9.8, 10.2);
+                var faces = new List<int>();
+                PsUtility.GetFaceList(MeasuringToolsOnModelTests.Body(document).GetOriginalBody(), ref faces);
+                ToolsOnModelTests.PickFace(document, faces.Single(f => PsUtility.GetBoundingBox(f).ymax == -10));
+                Assert.InRange((double)distance.GetValue(feature), 19.8, 20.2);
+            });
+        }
+
+        /// <summary>
         /// The per-face wall thickness of the block: every corner of the top face's strip measures
         /// the block's height (10) through it, and every face gets its values.
         /// </summary>
