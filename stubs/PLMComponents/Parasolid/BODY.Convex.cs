@@ -5,7 +5,9 @@
 // ones whose regions were made void, in the rectangle of face they share); two convex solids clash
 // when no face normal or edge cross product separates them; bodies of straight edges are nearest a
 // plane at a vertex; a point's distance to a block adds up its heights outside the block's faces
-// (rectangles are made as BODY.Outline.cs's planar sheets).
+// (rectangles are made as BODY.Outline.cs's planar sheets). TOPOL.range_geom: a point is nearest a
+// planar face of straight edges at its foot on the plane, where that lies inside the face's loops,
+// else at the nearest point of its edges.
 // Other bodies answer not_implemented.
 using System;
 using System.Collections.Generic;
@@ -215,6 +217,48 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
             result = range_result_t.DISTANCE_RESULT;
             range.distance = best;
             return ERROR.code_t.no_errors;
+        }
+
+        /// <summary>
+        /// The least distance from a point to a planar face of straight edges: the point's foot on
+        /// the plane where the loops' edges cross a line from it along the plane's u direction an odd
+        /// number of times (inside the face), else the nearest point of the face's edges.
+        /// </summary>
+        public static ERROR.code_t range_geom(TOPOL_t topol, GEOM_t geom, range_geom_o_t* options, range_result_t* result, range_2_r_t* range)
+        {
+            *result = range_result_t.not_found;
+            if (Kernel.Get(topol.Value) == null || Kernel.Get(geom.Value) == null) return Kernel.BadTag("TOPOL.range_geom");
+            var point = Kernel.Get(geom.Value, CLASS_t.POINT);
+            var face = Kernel.Get(topol.Value, CLASS_t.FACE);
+            var plane = face == null ? null : Kernel.Get(face.Geom, CLASS_t.PLANE);
+            var edges = plane == null ? new List<Ent>() : Topo.EdgesOfFace(face).Select(e => Kernel.Get(e)).ToList();
+            if (point == null || edges.Count == 0 || edges.Any(e => Kernel.Get(e.Geom, CLASS_t.LINE) == null || e.Kids.Count != 2))
+                return Kernel.NotDone("TOPOL.range_geom");
+            double[] p = point.Doubles, n = plane.Doubles.Skip(3).Take(3).ToArray();
+            double[] foot = Kernel.Add(p, n, -Kernel.Dot(Kernel.Sub(p, plane.Doubles.Take(3).ToArray()), n)), f = Eval.SurfaceParam(plane, foot);
+            var ends = edges.Select(e => e.Kids.Select(v => Kernel.Points(v)[0]).ToArray()).ToList();
+            bool inside = ends.Select(s => s.Select(q => Eval.SurfaceParam(plane, q)).ToArray()).Count(s =>
+                (s[0][1] > f[1]) != (s[1][1] > f[1]) && s[0][0] + (f[1] - s[0][1]) / (s[1][1] - s[0][1]) * (s[1][0] - s[0][0]) > f[0]) % 2 == 1;
+            double[] near = inside ? foot : ends.Select(s =>
+            {
+                double[] d = Kernel.Sub(s[1], s[0]);
+                return Kernel.Add(s[0], d, Math.Max(0, Math.Min(1, Kernel.Dot(Kernel.Sub(p, s[0]), d) / Kernel.Dot(d, d))));
+            }).OrderBy(q => Kernel.Length(Kernel.Sub(p, q))).First();
+            *result = range_result_t.DISTANCE_RESULT;
+            range->distance = Kernel.Length(Kernel.Sub(p, near));
+            range->endsI0 = new range_end_t { entity = topol, vector = new VECTOR_t(near) };
+            range->endsI1 = new range_end_t { vector = new VECTOR_t(p) };
+            return ERROR.code_t.no_errors;
+        }
+
+        public static ERROR.code_t range_geom(TOPOL_t topol, GEOM_t geom, range_geom_o_t options, out range_result_t result, out range_2_r_t range)
+        {
+            range_result_t r = range_result_t.not_found;
+            range_2_r_t d = default(range_2_r_t);
+            var code = range_geom(topol, geom, &options, &r, &d);
+            result = r;
+            range = d;
+            return code;
         }
 
         /// <summary>The least overlap of two convex solids over the separating directions (negative: apart).</summary>

@@ -1,9 +1,10 @@
 // Stand-in for the geometry kernel wrapper's modelling operations (PLMComponents.Parasolid.PK_.Unsafe):
 // booleans, sections, imprints, offsets, blends, face deletion, feature recognition, outlines and
 // distances are the geometry kernel's own work and are not rebuilt; each answers not_implemented
-// with empty results (the exact cases for blocks: BODY.Convex.cs, sections BODY.Section.cs, and outlines of them:
-// BODY.Outline.cs; among planar faces no blend is found). Wire and sheet bodies made
-// from existing curves and faces, geometry transforms and session marks are done.
+// with empty results (the exact cases for blocks: BODY.Convex.cs, with a point's distance to a
+// planar face, sections BODY.Section.cs, and outlines of them: BODY.Outline.cs; among planar faces
+// no blend is found). Wire and sheet bodies made from existing curves and faces, geometry
+// transforms and session marks are done.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,11 +52,6 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static ERROR.code_t range_vector(TOPOL_t topol, VECTOR_t vector, range_vector_o_t options, out range_result_t result, out range_1_r_t range)
         { result = range_result_t.not_found; range = default(range_1_r_t); return Kernel.NotDone("TOPOL.range_vector"); }
 
-        public static ERROR.code_t range_geom(TOPOL_t topol, GEOM_t geom, range_geom_o_t* options, range_result_t* result, range_2_r_t* range)
-        { *result = range_result_t.not_found; return Kernel.NotDone("TOPOL.range_geom"); }
-
-        public static ERROR.code_t range_geom(TOPOL_t topol, GEOM_t geom, range_geom_o_t options, out range_result_t result, out range_2_r_t range)
-        { result = range_result_t.not_found; range = default(range_2_r_t); return Kernel.NotDone("TOPOL.range_geom"); }
     }
 
     public static unsafe partial class GEOM
