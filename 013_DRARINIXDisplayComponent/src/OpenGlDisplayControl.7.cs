@@ -5,6 +5,7 @@ using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.OpenGL;
 using DRARINIX.DisplayUtility;
 using DRARINIX.MelveTor;
+using DRARINIX.MathUtil;
 using System.Collections.Generic;
 using Infragistics.Win.UltraWinToolbars;
 
@@ -63,7 +64,8 @@ namespace DRARINIX.DisplayComponent
         }
 
         /// <summary>
-        /// Turns a pick ray's window position and depth into a 3D point in ProjectedPoint.
+        /// Turns a pick ray's window position and depth into a 3D point in ProjectedPoint, which
+        /// a body node then puts on the picked entity.
         /// </summary>
         public virtual void PickPositionOnEntity(DRARINIX.DisplayUtility.PickingRay PickRay, int Entity, DRARINIX.MelveTor.DRARINIXTreeNode node, float depth, ref double[] ProjectedPoint)
         {
@@ -84,6 +86,14 @@ namespace DRARINIX.DisplayComponent
             float zPix = depth;
           
             GlUtility.GetGl3dPickPosition(ptX, ptY, zPix, m_ViewportTranslation, ref ProjectedPoint);
+            // The depth is the nearest within the pick square, so the point may lie off the entity.
+            IEntityItem entityIct = node as IEntityItem;
+            if (entityIct != null)
+            {
+                EsPoint toPoint = new EsPoint(ProjectedPoint);
+                entityIct.PickPositionOnEntity(new EsPoint(ProjectedPoint), Entity, ref toPoint);
+                ProjectedPoint = toPoint.coord;
+            }
         }
 
         /// <summary>
