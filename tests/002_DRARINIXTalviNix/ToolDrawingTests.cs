@@ -79,8 +79,7 @@ namespace Tests.TalviNix
         /// <summary>
         /// Wall Thickness Analysis, started after another tool, shows its own caption and its
         /// sub-toolbar's default option (At selected point): a click on the block's top face
-        /// gives its height (10), one on its front face its depth (20), within the display's
-        /// depth read.
+        /// gives its height (10), one on its front face its depth (20), as the display shows them.
         /// </summary>
         [Fact]
         public void WallThicknessAnalysisMeasuresTheClickedFace()
@@ -92,11 +91,12 @@ namespace Tests.TalviNix
                 Assert.Equal("Wall Thickness", ((Control)typeof(CADDocumentBase).GetField("featureBaseTitle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document)).Text);
                 FieldInfo distance = feature.GetType().GetField("m_Distance1", BindingFlags.NonPublic | BindingFlags.Instance);
                 ToolsOnModelTests.PickFace(document, ToolsOnModelTests.TopFace(document));
-                Assert.InRange((double)distance.GetValue(feature), 9.8, 10.2);
+                Func<double> shown = () => Math.Round((double)distance.GetValue(feature) * document.GetDisplayConverFactor(), document.GetDocumentPrecession());
+                Assert.Equal(10000, shown());
                 var faces = new List<int>();
                 PsUtility.GetFaceList(MeasuringToolsOnModelTests.Body(document).GetOriginalBody(), ref faces);
                 ToolsOnModelTests.PickFace(document, faces.Single(f => PsUtility.GetBoundingBox(f).ymax == -10));
-                Assert.InRange((double)distance.GetValue(feature), 19.8, 20.2);
+                Assert.Equal(20000, shown());
             });
         }
 
