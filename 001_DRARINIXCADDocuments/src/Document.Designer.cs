@@ -159,7 +159,7 @@ namespace DRARINIX.CADDocuments
         /// <summary>
         /// Refreshes the display
         /// </summary>
-        public void RefreshDisplay()
+        public override void RefreshDisplay()
         {
             DisplayControl.RefreshDisplay();
         }

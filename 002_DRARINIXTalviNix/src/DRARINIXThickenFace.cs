@@ -595,9 +595,8 @@ namespace DRARINIX.TalviNix
             if (nodesToRegen.Count > 0)
             {
                 DRARINIXNodeGLTools.TessellateDocument(nodesToRegen, null);
-                CADDocument.RegenerateGL(ENTITYTYPE.SOLID_BODY);
-                CADDocument.RegenerateGL(ENTITYTYPE.SHEET_BODY);
-                CADDocument.RegenerateGL(ENTITYTYPE.ES_1D_FINITE_ELEMENT);
+                CADDocument.RegenerateGL(ENTITYTYPE.ENTITYTYPE_FACE);
+                CADDocument.RegenerateGL(ENTITYTYPE.ENTITYTYPE_EDGE);
             }
 
         }
@@ -1154,7 +1153,7 @@ namespace DRARINIX.TalviNix
             gl.BlendFunc(gl.GLenum.GL_SRC_ALPHA, gl.GLenum.GL_ONE_MINUS_SRC_ALPHA);
             gl.PolygonMode(gl.GLenum.GL_FRONT_AND_BACK, gl.GLenum.GL_FILL);
 
-            for (int i = 0; i < listOfFaces.Count; i++)
+            for (int i = 0; i < m_GLThickenTag.Count; i++)
             {
                 // Index i is used as a key into m_GLThickenTag. This relies on the keys being
                 // 0..n-1, as assigned by Frustrum_m_GlPsTag_FromGo.

@@ -152,7 +152,11 @@ namespace Tests.TalviNix
             });
         }
 
-        /// <summary>Thicken face: the top face of the block, thickened by 2000 mm (2 model units, metres), raises the block to 12 high.</summary>
+        /// <summary>
+        /// Thicken face: the top face of the block, thickened by 2000 mm (2 model units, metres),
+        /// raises the block to 12 high. The preview draws the thickened block over it in light
+        /// yellow (its whole top), and after OK the view draws the higher block.
+        /// </summary>
         [Fact]
         public void ThickenFaceMovesThePickedFaceOut()
         {
@@ -161,10 +165,15 @@ namespace Tests.TalviNix
                 Control panel = Start(window, document, "Thicken Face");
                 Find<DRARINIX.LorlaLio.DRARINIXNumericSpinControl>(panel, "thicknessSpinCtrl").ultraNumericEditor1.Value = 2000.0;
                 ToolsOnModelTests.PickFace(document, Face(document, 0, 0, 1));
+                Func<System.Drawing.Color, bool> model = c => c.R > c.B + 60;
+                int block = Tests.DisplayComponent.ModelViewDrawingTests.Count(document.DisplayControl, model);
+                Click(panel, "previewBtn");
+                Assert.True(Tests.DisplayComponent.ModelViewDrawingTests.Count(document.DisplayControl, c => c.G > 190 && c.B < 100) > block / 3);
                 Click(panel, "okBtn");
                 Box3D box = PsUtility.GetBoundingBox(MeasuringToolsOnModelTests.Body(document).GetOriginalBody());
                 Assert.Equal(12, box.zmax, 6);
                 Assert.Equal(0, box.zmin, 6);
+                Assert.True(Tests.DisplayComponent.ModelViewDrawingTests.Count(document.DisplayControl, model) > block + 1000);
             });
         }
 
