@@ -476,9 +476,9 @@ namespace UnifiedInterop
             MATERIAL = MATERIALTYPE, NX_NAME = NATIVECAD_NAME, PERSISTANTID = PERSISTANTID_PRIMARY,
             PROPERTY_PERSISTENT_ID = PERSISTANTID_PRIMARY, PROP_FILENAME_PATH = NAME,
             STATE_TRANSPARENCY = TRANSPARENCY,
-        // Names the analysis tools (002) use. The kernel entity a node holds, a value of its own, and the same values under other names.
-        PARASOLID_ENTITY = 5000,
-        TITLE = NAME, LABEL = NAME, ES_PROP_NAME = NAME, COMMENTS = NOTES, DESCRIPTION = NOTES, PROPERTY_RGB = COLOR,
+        // Names the analysis tools (002) use for the same values (the shrink wrap and the footprint name their new nodes with PARASOLID_ENTITY, DESCRIPTION and COMMENTS).
+        PARASOLID_ENTITY = NAME,
+        TITLE = NAME, LABEL = NAME, ES_PROP_NAME = NAME, COMMENTS = NAME, DESCRIPTION = NAME, PROPERTY_RGB = COLOR,
         ROP_COLOR = COLOR, ROP_ID = IDENTIFIER, BODY_DIMENSION_UNITS = UNITS, PROPERTY_DISPLAY_UNITS = UNITS,
         PROP_SETUP_UNIT = UNITS, ROP_DOCUMENT_UNITS = UNITS,
     } ;

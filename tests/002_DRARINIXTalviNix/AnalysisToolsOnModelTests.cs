@@ -273,7 +273,9 @@ namespace Tests.TalviNix
 
         /// <summary>
         /// Shrink wrap: the wrap of the block, made in a new part document, is a faceted body with
-        /// the block's own extent (a block is its own convex wrap).
+        /// the block's own extent (a block is its own convex wrap), and the exact solid sewn from its
+        /// facets (Convert to exact solid, checked at the start) holds the block's volume and is
+        /// drawn in the new document; the new nodes carry their names.
         /// </summary>
         [Fact]
         public void ShrinkWrapWrapsTheModelInANewPart()
@@ -284,9 +286,20 @@ namespace Tests.TalviNix
                 Click(panel, "drarinixShrinkOkbtn");
                 var wrapped = Assert.IsType<Document>(window.GetDocumentsList().Cast<object>().Last());
                 Assert.EndsWith("_ShrinkedPart.ES3D", wrapped.Text);
-                var wrap = Assert.IsAssignableFrom<TesselationItemNode>(Assert.Single(wrapped.GetTree().Nodes[0].Nodes.Cast<object>()));
+                var root = wrapped.GetTree().Nodes[0];
+                Assert.Equal(wrapped.Text, root.Text);
+                var wrap = Assert.IsAssignableFrom<TesselationItemNode>(root.Nodes[0]);
+                Assert.Equal("ShrinkBody_Tess", wrap.Text);
                 Box3D box = wrap.GetNodeBoundingBox();
                 Assert.Equal(new[] { -20.0, 20, -10, 10, 0, 10 }, new[] { box.xmin, box.xmax, box.ymin, box.ymax, box.zmin, box.zmax }.Select(v => Math.Round(v, 6)));
+                var solid = Assert.IsType<EntityItemNode>(root.Nodes[1]);
+                Assert.Equal("ShrinkBody", solid.Text);
+                Assert.True(PsUtility.IsSolidBody(solid.GetOriginalBody()));
+                double[] amount = new double[1], mass = new double[1], centre = new double[3], inertia = new double[9], periphery = new double[1];
+                CLASS_t type = 0;
+                Assert.True(PsUtility.GetTopologicalBodyProperties(1, new TOPOL_t[] { solid.GetOriginalBody() }, ref amount, ref mass, ref centre, ref inertia, ref periphery, ref type));
+                Assert.Equal(8000, amount[0], 1);
+                Assert.True(Tests.DisplayComponent.ModelViewDrawingTests.Count(wrapped.DisplayControl, c => c.R > c.B + 60) > 10000);
             });
         }
     }

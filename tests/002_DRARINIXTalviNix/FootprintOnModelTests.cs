@@ -15,7 +15,7 @@ namespace Tests.TalviNix
         /// <summary>
         /// A click on the top face of the 40 x 20 x 10 block (metres) looks down on it: the
         /// footprint is its 40 x 20 base, shown in millimetres with its area, and Add puts it in the
-        /// model as a sheet.
+        /// model as a sheet, named in the tree.
         /// </summary>
         [Fact]
         public void PickedFaceGivesTheBlocksFootprint()
@@ -34,6 +34,7 @@ namespace Tests.TalviNix
                 Application.DoEvents();
                 var footprint = Assert.IsType<DRARINIX.CybeLor.EntityItemNode>(document.GetTree().Nodes[0].Nodes[1]);
                 Assert.Equal("ES_gen_footprint", footprint.Tag);
+                Assert.Equal("footprint_1", footprint.Text);
                 double area = 0;
                 var faces = new List<int>();
                 PsUtility.GetFaceList(footprint.GetOriginalBody(), ref faces);

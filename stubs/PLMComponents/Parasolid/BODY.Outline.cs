@@ -39,14 +39,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                     var loop = Kernel.New(CLASS_t.LOOP, b.Tag);
                     loop.Owner = face.Tag;
                     loop.Type = (int)(ring == outer ? LOOP.type_t.outer : LOOP.type_t.inner);
-                    var vertices = points.Select(p =>
-                    {
-                        var vertex = Kernel.New(CLASS_t.VERTEX, b.Tag);
-                        var point = Kernel.New(CLASS_t.POINT, b.Tag);
-                        point.Doubles = p;
-                        vertex.Geom = point.Tag;
-                        return vertex.Tag;
-                    }).ToArray();
+                    var vertices = points.Select(p => Vertex(b.Tag, p)).ToArray();
                     for (int i = 0; i < points.Count; i++)
                     {
                         var edge = Kernel.New(CLASS_t.EDGE, b.Tag);
@@ -62,6 +55,16 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 }
             }
             return b.Tag;
+        }
+
+        /// <summary>A vertex of the body at the position.</summary>
+        internal static int Vertex(int body, double[] position)
+        {
+            var vertex = Kernel.New(CLASS_t.VERTEX, body);
+            var point = Kernel.New(CLASS_t.POINT, body);
+            point.Doubles = position;
+            vertex.Geom = point.Tag;
+            return vertex.Tag;
         }
 
         /// <summary>Twice the ring's area times its normal (Newell's sum).</summary>
