@@ -31,7 +31,7 @@ unsafe partial class CEsTransMgr
         ES_ProcessOptions esProcOpt = GetProcessOptions(pEsProcOpt);
         _m_gstrMainMsg = "Translating " + Path.GetFileName(gstrIpFilename);
 
-        int iResult = EsTranslator.TranslateFile(gstrDllName, gstrIpFilename, gstrOpFilename, ref esProcOpt, _m_eFileUnit,
+        int iResult = EsTranslator.TranslateFile(gstrDllName, gstrIpFilename, gstrOpFilename, outputfileType, ref esProcOpt, _m_eFileUnit,
                                                  _m_gStatusCallback, _m_gVerboseCallback);
         return LogResult(iResult, "Translating " + gstrIpFilename);
     }

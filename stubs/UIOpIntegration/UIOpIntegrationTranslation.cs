@@ -4,15 +4,20 @@
 // view, j: the output format of a batch translation). The real programs read the CAD file through
 // the native translator into an ES3D project in the output folder (into the project already there,
 // for an inserted component), or, in a batch (j: given), translate it into the output file. They
-// can't be had, so like the translator's stand-in (stubs/Translator) this one reads no CAD format:
-// the project holds the file's root node (name, location, size, unit) without geometry, and a
-// batch translation copies the file. It keeps the rules the document relies on: progress lines
-// "Reading ( n ) of [ m ]" on standard output, the exit code is the translation status (0, or the
-// translator's negative error: a missing file, no entity type selected).
+// can't be had, so this one runs the translator's stand-in (stubs/Translator) in a kernel session of
+// its own, with the reader that the file's type names (ExtensionFilters.xml, EsViewer.xml), as
+// opening a file does: a Parasolid part's bodies go into the project's object (its GeomInfo.x_b),
+// another file gives its root node (name, location, size, unit) without geometry; a batch translates
+// a Parasolid file into Parasolid or STL (j: 0/1, 100/110) and fails on the rest. It keeps the rules
+// the document relies on: progress lines "Reading ( n ) of [ m ]" on standard output, the exit code
+// is the translation status (0, or the translator's negative error).
 using System;
 using System.IO;
 using System.Text;
+using System.Xml;
 using DRARINIX.DraveTia;
+using DRARINIX.Drivers;
+using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
 using UnifiedInterop;
 using Translator;
@@ -35,6 +40,7 @@ namespace UIOpIntegration
             string inputFile = FromWidenedUtf8(args[0]);
             string outputFolder = FromWidenedUtf8(args[1]);
             bool batch = false;
+            int format = -1;
 
             ES_ProcessOptions options = new ES_ProcessOptions();
             Es_FileUnit unit = Es_FileUnit.Es_FileUnit__MM;
@@ -72,12 +78,18 @@ namespace UIOpIntegration
                         break;
                     case "j":
                         batch = true;
+                        format = value;
                         break;
                 }
             }
 
+            FILEINFO fileInfo = new FILEINFO();
+            FileDialogs.GetDoctypeFiletypeAndExtensions(inputFile, fileInfo);
+            XmlNode reader = GeneralUtility.GetEsViewerXmlDocumnet().SelectSingleNode("Conversion/Source[@Type='" + fileInfo.eFileType + "']/DLL");
+            string readerDll = reader == null ? null : reader.InnerText;
+            ParasolidKernel.CreateKernelObject();
             if (batch)
-                return EsTranslator.TranslateFile(string.Empty, inputFile, outputFolder, ref options, unit, s_Status, s_Verbose);
+                return EsTranslator.TranslateFile(readerDll, inputFile, outputFolder, format, ref options, unit, s_Status, s_Verbose);
 
             MelveTor exchange = new MelveTor(inputFile);
             string projectFolder = exchange.xmlmanager.GetDocumentFolderPath();
@@ -89,7 +101,7 @@ namespace UIOpIntegration
                     CopyFolder(outputFolder, projectFolder);
                 exchange.xmlmanager.LoadBasicXmls();
                 IFileItemNode root;
-                int result = EsTranslator.ImportToTree(string.Empty, inputFile, exchange, ref options, unit, s_Status, s_Verbose, out root);
+                int result = EsTranslator.ImportToTree(readerDll, inputFile, exchange, ref options, unit, s_Status, s_Verbose, out root);
                 if (result != EsTranslator.Success)
                     return result;
 

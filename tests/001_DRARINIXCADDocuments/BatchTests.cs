@@ -1,21 +1,24 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DRARINIX.CADDocuments;
+using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.LorlaLio;
 using Infragistics.Win.UltraWinTree;
+using PLMComponents.Parasolid.PK_.Unsafe;
 using Tests.Documents;
 using Xunit;
 
 namespace Tests.CADDocuments
 {
-    // The batch translation wizard as "Send For Batch" opens it: STL files of the input type, then
+    // The batch translation wizard as "Send For Batch" opens it: files of the input type, then
     // an output type picked in its tree, the Next/Start buttons, and the summary it hands the shell.
-    public class BatchTests
+    public unsafe class BatchTests
     {
         static T Field<T>(Batch batch, string name)
         {
@@ -33,9 +36,24 @@ namespace Tests.CADDocuments
             return folder;
         }
 
-        static Batch Open(FakeShell shell, string[] files, string outputType)
+        /// <summary>A folder of block parts (the kernel's, saved as Parasolid binary files).</summary>
+        static string Parts(string name, params string[] parts)
         {
-            Batch batch = shell.Open(new Batch(files, "STL Files (*.stl)"));
+            string folder = Folder(name);
+            ParasolidKernel.CreateKernelObject();
+            AXIS2_sf_t basis = new AXIS2_sf_t { location = new VECTOR_t(0, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
+            BODY_t block;
+            Assert.Equal(ERROR.code_t.no_errors, BODY.create_solid_block(0.04, 0.02, 0.01, &basis, &block));
+            foreach (string part in parts)
+                PsUtility.SavePSFile(new ArrayList { block.Value }, Path.Combine(folder, part));
+            return folder;
+        }
+
+        const string Parasolid = "Parasolid Files (*.x_t;*.x_b;*.xmt_txt;*.xmt_bin)";
+
+        static Batch Open(FakeShell shell, string[] files, string outputType, string inputType = "STL Files (*.stl)")
+        {
+            Batch batch = shell.Open(new Batch(files, inputType));
             Field<UltraTree>(batch, "outputFileTypeTree").Nodes[outputType].CheckedState = CheckState.Checked;
             Application.DoEvents();
             return batch;
@@ -59,12 +77,13 @@ namespace Tests.CADDocuments
             Application.DoEvents();
         }
 
+        // Parasolid parts to STL: the translator program writes each part's facets (12 for a block).
         [Fact]
         public void BatchTranslatesFilesAndOpensItsHtmlSummary()
         {
-            string folder = Folder("Job", "a.stl", "b.stl");
+            string folder = Parts("Job", "a", "b");
             FakeShell shell = new FakeShell();
-            Batch batch = Open(shell, new[] { Path.Combine(folder, "a.stl"), Path.Combine(folder, "b.stl") }, "JT Files (*.jt)");
+            Batch batch = Open(shell, new[] { Path.Combine(folder, "a.x_b"), Path.Combine(folder, "b.x_b") }, "STL Text Files (*.stl)", Parasolid);
             try
             {
                 Button next = Field<Button>(batch, "nextBtn");
@@ -86,9 +105,11 @@ namespace Tests.CADDocuments
                 Assert.Equal(DOCUMENTSTATE.READONLY, args[2]);
                 string summary = File.ReadAllText((string)args[1]);
                 Assert.Contains("Batch Translation Summary", summary);
-                Assert.Contains(Path.Combine(folder, "a.stl"), summary);
-                Assert.Contains(Path.Combine(folder, "b.stl"), summary);
+                Assert.Contains(Path.Combine(folder, "a.x_b"), summary);
+                Assert.Contains(Path.Combine(folder, "b.x_b"), summary);
                 Assert.Equal(2, summary.Split(new[] { "<td>Success</td>" }, StringSplitOptions.None).Length - 1);
+                foreach (string part in new[] { "a", "b" })
+                    Assert.Equal(12, File.ReadAllLines(Path.Combine(folder, part + ".stl")).Count(line => line.StartsWith(" facet normal")));
             }
             finally
             {
@@ -101,9 +122,9 @@ namespace Tests.CADDocuments
         [Fact]
         public void InputDeletedBeforeStartIsReportedFailed()
         {
-            string folder = Folder("Deleted", "a.stl", "b.stl");
+            string folder = Parts("Deleted", "a", "b");
             FakeShell shell = new FakeShell();
-            Batch batch = Open(shell, new[] { Path.Combine(folder, "a.stl"), Path.Combine(folder, "b.stl") }, "JT Files (*.jt)");
+            Batch batch = Open(shell, new[] { Path.Combine(folder, "a.x_b"), Path.Combine(folder, "b.x_b") }, "STL Text Files (*.stl)", Parasolid);
             try
             {
                 Button next = Field<Button>(batch, "nextBtn");
@@ -111,7 +132,7 @@ namespace Tests.CADDocuments
                 Application.DoEvents();
                 next.PerformClick();
                 Application.DoEvents();
-                File.Delete(Path.Combine(folder, "b.stl"));
+                File.Delete(Path.Combine(folder, "b.x_b"));
                 next.PerformClick();
                 DateTime end = DateTime.Now.AddSeconds(60);
                 while (next.Text != "View Summary" && DateTime.Now < end)
@@ -124,7 +145,7 @@ namespace Tests.CADDocuments
                 string summary = File.ReadAllText((string)shell.Arguments[shell.Calls.LastIndexOf("CreateDocument")][1]);
                 Assert.Equal(1, summary.Split(new[] { "<td>Success</td>" }, StringSplitOptions.None).Length - 1);
                 Assert.Equal(1, summary.Split(new[] { "<td>Failed</td>" }, StringSplitOptions.None).Length - 1);
-                Assert.False(File.Exists(Path.Combine(folder, "b.jt")));
+                Assert.False(File.Exists(Path.Combine(folder, "b.stl")));
             }
             finally
             {

@@ -1,6 +1,8 @@
+using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -20,13 +22,13 @@ namespace Tests.CADDocuments
     /// <summary>A part's 3D document saved as other file types (the document's Save As) and reopened in the main window; its attached files opened.</summary>
     public class ExportTests
     {
-        // STEP, STL and IGES go through the translator (its stand-in writes the tree), a Parasolid
-        // part through the kernel: the saved file opens again as a 3D document of that name, the
-        // Parasolid part with the block's body.
+        // STL (text and binary) goes through the translator, whose stand-in writes the block's
+        // facets as the kernel facets it for the view (12 triangles, in the document's
+        // millimetres: the block is 40 m long), a Parasolid part through the kernel: the saved
+        // file opens again as a 3D document of that name, the Parasolid part with the block's body.
         [Theory]
-        [InlineData("STEP", "block.stp")]
         [InlineData("STLT", "block.stl")]
-        [InlineData("IGES", "block.igs")]
+        [InlineData("STLB", "block.stl")]
         [InlineData("PARASOLID", "copy.x_t")]
         public void SaveAs_WritesTheFileThatOpensAgain(string fileType, string name)
         {
@@ -36,6 +38,14 @@ namespace Tests.CADDocuments
                 Directory.CreateDirectory(Path.GetDirectoryName(saved));
                 Assert.True(part.SaveAs(ref saved, "", fileType));
                 Assert.True(File.Exists(saved));
+                if (fileType == "STLT")
+                {
+                    string[] vertices = File.ReadAllLines(saved).Where(line => line.Trim().StartsWith("vertex")).ToArray();
+                    Assert.Equal(36, vertices.Length);
+                    Assert.Equal(20000, vertices.Max(line => double.Parse(line.Trim().Split(' ')[1], CultureInfo.InvariantCulture)));
+                }
+                if (fileType == "STLB")
+                    Assert.Equal(12u, BitConverter.ToUInt32(File.ReadAllBytes(saved), 80));
                 part.Close();
                 window.ViewFile(new[] { saved }, false, new ArrayList());
                 Application.DoEvents();
@@ -47,6 +57,21 @@ namespace Tests.CADDocuments
                     Box3D box = PsUtility.GetBoundingBox(body.GetOriginalBody());
                     Assert.Equal(new[] { 40.0, 20.0, 10.0 }, new[] { box.xmax - box.xmin, box.ymax - box.ymin, box.zmax - box.zmin });
                 }
+            });
+        }
+
+        // A type the translator's stand-in does not write (STEP, as IGES) is refused with the
+        // translator's error, whose message Save As shows, and no file is written.
+        [Fact]
+        public void SaveAs_TypeTheTranslatorDoesNotWriteIsRefused()
+        {
+            OnModel((window, part) =>
+            {
+                string saved = Path.Combine(Path.GetDirectoryName(part.SourceFileName), "block.stp");
+                string message = null;
+                Assert.False(part.SaveSelectedFile(FileDialogs.GetFilterNameFromFileType("STEP"), "", ref saved, ref message));
+                Assert.Equal("The translator could not be loaded.", message);
+                Assert.False(File.Exists(saved));
             });
         }
 

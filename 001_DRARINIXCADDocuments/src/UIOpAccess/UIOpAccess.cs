@@ -17,7 +17,8 @@ namespace UIOpAccess
         public const string UIPManagerDLLName = "UIPManager.dll";
 
         // UIPManager.dll is the native translator; it can't be had, so these entry points hand on
-        // to its stand-in (stubs/Translator, EsTranslator), which reads no CAD format.
+        // to its stand-in (stubs/Translator, EsTranslator), which reads and writes Parasolid only
+        // (and writes STL).
 
         /// <summary>The stand-in needs no licensed session: always 0.</summary>
         public static int InitializeSession(IntPtr LicSettingFnPtr)
@@ -103,7 +104,7 @@ namespace UIOpAccess
 
         /// <summary>
         /// Saves the tree node into a file of the given format and version: the stand-in writes
-        /// the tree's nodes as XML.
+        /// its bodies as Parasolid or STL, and refuses the other formats.
         /// </summary>
         /// <param name="DataExchange">Data exchange object</param>
         /// <param name="RootTreeNode">Tree Node to be exported</param>

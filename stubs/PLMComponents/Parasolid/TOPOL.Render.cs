@@ -1,7 +1,8 @@
-// Stand-in for the geometry kernel wrapper's graphical output (PLMComponents.Parasolid.PK_.Unsafe.TOPOL
-// render_line / render_facet): the kernel stand-in hands edges and faces to the frustrum's GO
-// callbacks. Edges go out as line, circle or ellipse segments; a planar face bounded by one loop
-// of straight edges goes out as one triangle strip; other faces go out empty.
+// Stand-in for the geometry kernel wrapper's graphical output and facets
+// (PLMComponents.Parasolid.PK_.Unsafe.TOPOL render_line / render_facet / facet): the kernel stand-in
+// hands edges and faces to the frustrum's GO callbacks, and faces' triangles to the caller. Edges go
+// out as line, circle or ellipse segments; a planar face bounded by one loop of straight edges goes
+// out as one triangle strip; other faces go out empty.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -128,13 +129,8 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         public static ERROR.code_t render_facet(int n_topols, TOPOL_t[] topols, TRANSF_t[] transfs, TRANSF_t view, render_facet_o_t* options)
         {
             if (!Kernel.Started) return Kernel.NotStarted("TOPOL.render_facet");
-            var faces = new List<Ent>();
-            for (int i = 0; i < n_topols; i++)
-            {
-                var t = Kernel.Get(topols[i].Value);
-                if (t == null) return Kernel.BadTag("TOPOL.render_facet");
-                faces.AddRange(t.Class == CLASS_t.FACE ? new List<Ent> { t } : Kernel.Of(t.Class == CLASS_t.BODY ? t.Tag : t.Body, CLASS_t.FACE));
-            }
+            var faces = Faces(n_topols, topols);
+            if (faces == null) return Kernel.BadTag("TOPOL.render_facet");
             foreach (var byBody in faces.GroupBy(f => f.Body))
             {
                 Open(SegBody, byBody.Key);
@@ -148,6 +144,45 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
                 Close(SegBody, byBody.Key);
             }
             return ERROR.code_t.no_errors;
+        }
+
+        /// <summary>
+        /// The facets of the topologies' faces, the triangles of the strips render_facet hands to
+        /// the frustrum (the view's): one row a triangle, its normal then its three corners wound
+        /// round it, in model space (PK_TOPOL_facet's tables, in plain form).
+        /// </summary>
+        public static ERROR.code_t facet(int n_topols, TOPOL_t[] topols, out double[][] facets)
+        {
+            facets = new double[0][];
+            if (!Kernel.Started) return Kernel.NotStarted("TOPOL.facet");
+            var faces = Faces(n_topols, topols);
+            if (faces == null) return Kernel.BadTag("TOPOL.facet");
+            var rows = new List<double[]>();
+            foreach (var strip in faces.Select(Strip).Where(s => s != null))
+            {
+                var normal = strip.Item1.Skip(3 * strip.Item2).Take(3).ToArray();
+                for (int k = 0; k + 2 < strip.Item2; k++)
+                {
+                    var c = Enumerable.Range(k, 3).Select(j => strip.Item1.Skip(3 * j).Take(3).ToArray()).ToArray();
+                    if (Kernel.Dot(Kernel.Cross(Kernel.Sub(c[1], c[0]), Kernel.Sub(c[2], c[0])), normal) < 0) c = new[] { c[0], c[2], c[1] };
+                    rows.Add(normal.Concat(c.SelectMany(p => p)).ToArray());
+                }
+            }
+            facets = rows.ToArray();
+            return ERROR.code_t.no_errors;
+        }
+
+        /// <summary>The faces of the topologies (a face, or a body's or its entity's body's faces); null for a bad tag.</summary>
+        static List<Ent> Faces(int n_topols, TOPOL_t[] topols)
+        {
+            var faces = new List<Ent>();
+            for (int i = 0; i < n_topols; i++)
+            {
+                var t = Kernel.Get(topols[i].Value);
+                if (t == null) return null;
+                faces.AddRange(t.Class == CLASS_t.FACE ? new List<Ent> { t } : Kernel.Of(t.Class == CLASS_t.BODY ? t.Tag : t.Body, CLASS_t.FACE));
+            }
+            return faces;
         }
 
         /// <summary>Positions then normals of a triangle strip over a planar face with one loop of straight edges.</summary>
