@@ -2787,10 +2787,8 @@ namespace DRARINIX.MelveTor
                 IEntityItemNode pEntityItem = e33.Current.Key as IEntityItemNode;
 
                 ESDATASUBTYPE entityType = pEntityItem.GetEsDataSubtype();
-                if (entityType == ESDATASUBTYPE.SOLID_GEOM
-                    || entityType == ESDATASUBTYPE.NONRATIONALBSPLSURFACE
-                    || entityType == ESDATASUBTYPE.NURB
-                    || entityType == ESDATASUBTYPE.SURFACE)
+                if (entityType == ESDATASUBTYPE.Solids
+                    || entityType == ESDATASUBTYPE.Sheets)
                 {
                     EntityNodes.Add(pEntityItem);
                 }

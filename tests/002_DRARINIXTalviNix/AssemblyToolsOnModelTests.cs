@@ -81,19 +81,6 @@ namespace Tests.TalviNix
             return (Document)window.ActiveMdiChild;
         }
 
-        /// <summary>A block body of the kernel's under the component, as the Parasolid reader gives a part its body.</summary>
-        static unsafe void AddBlockBody(CADDocumentBase document, FileItemNode component)
-        {
-            AXIS2_sf_t basis = new AXIS2_sf_t { location = new VECTOR_t(0, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
-            BODY_t block;
-            Assert.Equal(ERROR.code_t.no_errors, BODY.create_solid_block(0.04, 0.02, 0.01, &basis, &block));
-            bool processed = false;
-            EntityItemNode body = (EntityItemNode)document.GetMelveTorObject().CreateNewNode(component, UnifiedInterop.NODETYPE.ESDATA, "Body1", ref processed);
-            body.SetEsDataSubtype(UnifiedInterop.ESDATASUBTYPE.Solids);
-            body.AddEntity((uint)block.Value);
-            component.CreateDisplayItem();
-        }
-
         /// <summary>The job, after which a tool it left open (a failed step) is ended, so that the window closes.</summary>
         internal static Action<Express3DClass, Document> Ending(Action<Express3DClass, Document> job)
         {
@@ -127,15 +114,14 @@ namespace Tests.TalviNix
                     Click(insert, "okButton_Click");
                 }
                 assembly.ResetFeature();
-                // The translator's stand-in brings no geometry with an inserted part: each
-                // component is given a block body of the kernel's, as the Parasolid reader gives it.
-                foreach (FileItemNode component in Components(assembly).Where(c => !c.Nodes.Cast<object>().OfType<EntityItemNode>().Any()))
-                    AddBlockBody(assembly, component);
                 Ending(job)(window, assembly);
             });
         }
 
-        /// <summary>Each part inserted with OK becomes a component of the assembly, after its WCS.</summary>
+        /// <summary>
+        /// Each part inserted with OK becomes a component of the assembly, after its WCS, with the
+        /// block body the Parasolid reader gives it, its six faces made ready for the view.
+        /// </summary>
         [Fact]
         public void InsertComponentPutsEachPartUnderTheAssembly()
         {
@@ -143,6 +129,7 @@ namespace Tests.TalviNix
             {
                 Assert.Equal(new[] { "WCS", "block.x_b", "plate.x_b" }, assembly.GetTree().Nodes[0].Nodes.Cast<TreeNode>().Select(c => c.Text).ToArray());
                 Assert.True(((FileItemNode)assembly.GetTree().Nodes[0]).IsAssembly);
+                Assert.All(Components(assembly), c => Assert.Equal(6, ((EntityItemObject)Body(c).OriginalDataObject).m_GLFaceTag.Count));
             });
         }
 
@@ -297,7 +284,7 @@ namespace Tests.TalviNix
         {
             OnAssembly((window, assembly) =>
             {
-                Components(assembly)[1].UpdateLocalMatrix(new double[,] { { 1, 0, 0, 0.1 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } });
+                Components(assembly)[1].UpdateLocalMatrix(new double[,] { { 1, 0, 0, 100 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } });
                 object flatten = Start(window, "Flatten Assembly");
                 ((CheckBox)Field(flatten, "SolidBodyCheckBox_dup")).Checked = false;
                 Click(flatten, "okButton_Click");
@@ -308,7 +295,7 @@ namespace Tests.TalviNix
                 Assert.False(root.IsAssembly);
                 List<EntityItemNode> bodies = root.Nodes.Cast<object>().OfType<EntityItemNode>().ToList();
                 Assert.Equal(2, bodies.Count);
-                Assert.Equal(new[] { -0.02, 0.08 }, bodies.Select(b => Math.Round(PsUtility.GetBoundingBox(b.GetOriginalBody()).xmin, 6)).OrderBy(x => x).ToArray());
+                Assert.Equal(new[] { -20.0, 80 }, bodies.Select(b => Math.Round(PsUtility.GetBoundingBox(b.GetOriginalBody()).xmin, 6)).OrderBy(x => x).ToArray());
             });
         }
     }
