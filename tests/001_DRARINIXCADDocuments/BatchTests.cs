@@ -153,6 +153,24 @@ namespace Tests.CADDocuments
             }
         }
 
+        // The wizard's pages lie below its header (shared by the pages): the first input type shows.
+        [Fact]
+        public void FirstInputTypeShowsBelowTheHeader()
+        {
+            Batch batch = new FakeShell().Open(new Batch());
+            try
+            {
+                TreeView types = Field<UltraTree>(batch, "inputFileTypeTree");
+                Control header = Field<Control>(batch, "headerLabel");
+                Assert.StartsWith("Parasolid", types.Nodes[0].Text);
+                Assert.True(types.RectangleToScreen(types.Nodes[0].Bounds).Top >= header.RectangleToScreen(header.ClientRectangle).Bottom);
+            }
+            finally
+            {
+                batch.Close();
+            }
+        }
+
         [Fact]
         public void OutputNamesTakeTheOutputTypesExtensionInTheChosenFolder()
         {

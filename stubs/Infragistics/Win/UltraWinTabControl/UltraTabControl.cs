@@ -147,7 +147,9 @@ namespace Infragistics.Win.UltraWinTabControl
             }
             if (SharedControlsPage != null)
                 SharedControlsPage.Visible = false;
-            // The shared controls are shown on whichever page is selected.
+            // The shared controls are shown on whichever page is selected: docked ones are docked
+            // before the page's own controls (a page filled by its content fills what they leave),
+            // the others stand in front of them.
             if (selectedTab != null && selectedTab.TabPage != null)
             {
                 foreach (Control control in sharedControls)
@@ -155,7 +157,10 @@ namespace Infragistics.Win.UltraWinTabControl
                     if (control.Parent != selectedTab.TabPage)
                     {
                         selectedTab.TabPage.Controls.Add(control);
-                        control.BringToFront();
+                        if (control.Dock == DockStyle.None)
+                            control.BringToFront();
+                        else
+                            control.SendToBack();
                     }
                 }
             }
