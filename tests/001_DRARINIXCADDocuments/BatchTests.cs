@@ -59,6 +59,31 @@ namespace Tests.CADDocuments
             return batch;
         }
 
+        /// <summary>Clicks Next, Next and Start (the job done first before Start) and waits until the batch has run; its Next/View Summary button.</summary>
+        static Button Run(Batch batch, Action beforeStart = null)
+        {
+            Button next = Field<Button>(batch, "nextBtn");
+            foreach (string step in new[] { "Next >>", "Next >>", "Start" })
+            {
+                Assert.Equal(step, next.Text);
+                if (step == "Start")
+                    beforeStart?.Invoke();
+                next.PerformClick();
+                Application.DoEvents();
+            }
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (next.Text != "View Summary" && DateTime.Now < end)
+                Application.DoEvents();
+            return next;
+        }
+
+        /// <summary>The status each row of the batch's list shows.</summary>
+        static string[] Statuses(Batch batch)
+        {
+            return Field<ListView>(batch, "processListView").Items.Cast<ListViewItem>()
+                .Select(item => ((DRARINIXControlListViewSubItem)item.SubItems[3]).GetControl.Text).ToArray();
+        }
+
         static object Output(Batch batch, string file, string column)
         {
             UltraTree tree = Field<UltraTree>(batch, "foldersTreeView");
@@ -86,17 +111,7 @@ namespace Tests.CADDocuments
             Batch batch = Open(shell, new[] { Path.Combine(folder, "a.x_b"), Path.Combine(folder, "b.x_b") }, "STL Text Files (*.stl)", Parasolid);
             try
             {
-                Button next = Field<Button>(batch, "nextBtn");
-                foreach (string step in new[] { "Next >>", "Next >>", "Start" })
-                {
-                    Assert.Equal(step, next.Text);
-                    next.PerformClick();
-                    Application.DoEvents();
-                }
-                DateTime end = DateTime.Now.AddSeconds(60);
-                while (next.Text != "View Summary" && DateTime.Now < end)
-                    Application.DoEvents();
-                next.PerformClick();
+                Run(batch).PerformClick();
 
                 int call = shell.Calls.LastIndexOf("CreateDocument");
                 Assert.True(call >= 0);
@@ -127,25 +142,33 @@ namespace Tests.CADDocuments
             Batch batch = Open(shell, new[] { Path.Combine(folder, "a.x_b"), Path.Combine(folder, "b.x_b") }, "STL Text Files (*.stl)", Parasolid);
             try
             {
-                Button next = Field<Button>(batch, "nextBtn");
-                next.PerformClick();
-                Application.DoEvents();
-                next.PerformClick();
-                Application.DoEvents();
-                File.Delete(Path.Combine(folder, "b.x_b"));
-                next.PerformClick();
-                DateTime end = DateTime.Now.AddSeconds(60);
-                while (next.Text != "View Summary" && DateTime.Now < end)
-                    Application.DoEvents();
-                ListView rows = Field<ListView>(batch, "processListView");
-                Assert.Equal(new[] { "Success", "Failed" }, rows.Items.Cast<ListViewItem>()
-                    .Select(item => ((DRARINIXControlListViewSubItem)item.SubItems[3]).GetControl.Text));
+                Button next = Run(batch, () => File.Delete(Path.Combine(folder, "b.x_b")));
+                Assert.Equal(new[] { "Success", "Failed" }, Statuses(batch));
                 next.PerformClick();
 
                 string summary = File.ReadAllText((string)shell.Arguments[shell.Calls.LastIndexOf("CreateDocument")][1]);
                 Assert.Equal(1, summary.Split(new[] { "<td>Success</td>" }, StringSplitOptions.None).Length - 1);
                 Assert.Equal(1, summary.Split(new[] { "<td>Failed</td>" }, StringSplitOptions.None).Length - 1);
                 Assert.False(File.Exists(Path.Combine(folder, "b.stl")));
+            }
+            finally
+            {
+                batch.Close();
+            }
+        }
+
+        // An output type the translator's stand-in does not write (STEP) fails with its error: the
+        // row says Failed and no file is written.
+        [Fact]
+        public void OutputTypeTheTranslatorDoesNotWriteIsReportedFailed()
+        {
+            string folder = Parts("Step", "a");
+            Batch batch = Open(new FakeShell(), new[] { Path.Combine(folder, "a.x_b") }, "STEP Export Files (*.stp;*.step)", Parasolid);
+            try
+            {
+                Run(batch);
+                Assert.Equal(new[] { "Failed" }, Statuses(batch));
+                Assert.False(File.Exists(Path.Combine(folder, "a.stp")));
             }
             finally
             {
