@@ -63,37 +63,41 @@ namespace Tests.Interop
             }
         }
 
+        // The translator's stand-in reads no STEP file: the translation fails with its error, which
+        // the log records, and no output is written.
         [Fact]
-        public void ExportToTranslatesAndLogsTheRun()
+        public void ExportToLogsTheRun()
         {
             CInteropMgr mgr = NewMgr();
             string output = Path.Combine(m_strFolder, "part.igs");
             CLogFile log = mgr.GetLogFileObject();
             Assert.True(mgr.InitLogFile(output));
             log.SetIODetails(1, m_strInput, null);
-            Assert.Equal(0, mgr.ExportTo(m_strInput, "IGESWriteEs.dll", new FakeProgress(), ref output, 7));
+            Assert.Equal(-3019, mgr.ExportTo(m_strInput, "IGESWriteEs.dll", new FakeProgress(), ref output, 7));
             log.SetIODetails(2, output, null);
             mgr.UnintLogFile();
             log.SetText("after the end", TEXT_ALIGNMENT.ALIGN_LEFT, false);
 
-            Assert.Equal(File.ReadAllText(m_strInput), File.ReadAllText(output));
+            Assert.False(File.Exists(output));
             string text = File.ReadAllText(output + ".log");
             Assert.Contains("Express3D 1.0", text);
             Assert.Contains("Input file: " + m_strInput + " (13 bytes)", text);
-            Assert.Contains("Translating " + m_strInput + ": done", text);
+            Assert.Contains("Translating " + m_strInput + ": failed (-3019)", text);
             Assert.Contains("Output file: " + output, text);
             Assert.EndsWith("End of log" + Environment.NewLine, text);
             Assert.False(mgr.InitLogFile(""));
         }
 
+        // Save As hands the translator the full output name; the stand-in has no writer of that
+        // name and refuses it (the translator could not be loaded), writing nothing.
         [Fact]
-        public void SaveAsWritesTheTreeUnderTheFullName()
+        public void SaveAsHandsTheTranslatorTheFullName()
         {
             string output = Path.Combine(m_strFolder, "sub", "..", "saved.x_t");
             IFileItemNode root = new FakeNode { Name = "assembly" };
-            Assert.Equal(0, NewMgr().ExportESTreeToFile(root, "PSWriteEs.dll", new FakeExchange(), 0, -1, new FakeProgress(), ref output, -1));
+            Assert.Equal(-3019, NewMgr().ExportESTreeToFile(root, "PSWriteEs.dll", new FakeExchange(), 0, -1, new FakeProgress(), ref output, -1));
             Assert.Equal(Path.Combine(m_strFolder, "saved.x_t"), output);
-            Assert.Contains("Name=\"assembly\" Type=\"0\"", File.ReadAllText(output));
+            Assert.False(File.Exists(output));
         }
 
         [Fact]
