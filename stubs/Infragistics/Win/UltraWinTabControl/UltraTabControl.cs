@@ -147,14 +147,21 @@ namespace Infragistics.Win.UltraWinTabControl
             }
             if (SharedControlsPage != null)
                 SharedControlsPage.Visible = false;
-            // The shared controls are shown on whichever page is selected, behind its own controls (docked before them), as
-            // the designers list them on each page.
+            // The shared controls are shown on whichever page is selected: docked ones are docked
+            // before the page's own controls (a page filled by its content fills what they leave),
+            // the others stand in front of them.
             if (selectedTab != null && selectedTab.TabPage != null)
             {
                 foreach (Control control in sharedControls)
                 {
                     if (control.Parent != selectedTab.TabPage)
+                    {
                         selectedTab.TabPage.Controls.Add(control);
+                        if (control.Dock == DockStyle.None)
+                            control.BringToFront();
+                        else
+                            control.SendToBack();
+                    }
                 }
             }
         }
