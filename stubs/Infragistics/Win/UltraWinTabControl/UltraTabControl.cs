@@ -147,9 +147,9 @@ namespace Infragistics.Win.UltraWinTabControl
             }
             if (SharedControlsPage != null)
                 SharedControlsPage.Visible = false;
-            // The shared controls are shown on whichever page is selected: docked ones are docked
-            // before the page's own controls (a page filled by its content fills what they leave),
-            // the others stand in front of them.
+            // The shared controls are shown on whichever page is selected: added behind the page's own
+            // controls, the docked ones are docked before them (a page filled by its content fills what
+            // they leave); the others are brought in front of them.
             if (selectedTab != null && selectedTab.TabPage != null)
             {
                 foreach (Control control in sharedControls)
@@ -159,8 +159,6 @@ namespace Infragistics.Win.UltraWinTabControl
                         selectedTab.TabPage.Controls.Add(control);
                         if (control.Dock == DockStyle.None)
                             control.BringToFront();
-                        else
-                            control.SendToBack();
                     }
                 }
             }
