@@ -70,6 +70,13 @@ namespace DRARINIX.Documents
 
         public override void SetFeature(IFeatureUI mEvents)
         {
+            // A null feature ends the active one (a new tool started, the document closed) as the
+            // publication's own ResetFeature does.
+            if (mEvents == null)
+            {
+                this.ResetFeature();
+                return;
+            }
             base.ActiveFeature = mEvents;
             // ActiveFeature is stored before this check, so the feature stays active even when no
             // tree item is selected and no cursor changes.

@@ -71,5 +71,26 @@ namespace Tests.Documents
             Assert.False(shell.Menu.Tools["InsertTextBox"].SharedProps.Enabled);
             doc.Close();
         }
+
+        [Fact]
+        public void AnInsertToolStartedWhileAnotherIsActive_TakesItsPlace()
+        {
+            var shell = new FakeShell("InsertTextBox", "InsertPictureBox");
+            var doc = shell.Open(new EsPublicationDocument(string.Empty, DOCUMENTSTATE.NEW));
+            var pubCtrl = Field<EsPublicationCtrl>(doc, "esPublicationCtrl");
+            var page = (EsPresentationCtrl)pubCtrl.GetActiveTreeItem().PresentationPage;
+            var tabPage = Field<UltraTabPageControl>(page, "ultraTabPageControl1");
+            string dll = typeof(EsPublicationDocument).Assembly.Location;
+            doc.ProcessFeature(dll, "DRARINIX.Documents.EsPublishDocument.InsertTextBox", shell.Menu.Tools["InsertTextBox"], null);
+            doc.ProcessFeature(dll, "DRARINIX.Documents.EsPublishDocument.InsertPictureBox", shell.Menu.Tools["InsertPictureBox"], null);
+            Assert.Equal("InsertPictureBox", pubCtrl.ActiveFeatureName);
+            Assert.Same(shell.Menu.Tools["InsertPictureBox"], doc.FeatureTool);
+            Mouse(tabPage, "Down", 50, 50);
+            Mouse(tabPage, "Move", 150, 150);
+            Mouse(tabPage, "Up", 150, 150);
+            Assert.Single(tabPage.Controls.OfType<EsPictureBox>().Where(p => p.Name == "t1PictureBox1"));
+            Assert.Null(pubCtrl.ActiveFeatureName);
+            doc.Close();
+        }
     }
 }
