@@ -16,8 +16,9 @@ using static Tests.TalviNix.AssemblyToolsOnModelTests;
 namespace Tests.TalviNix
 {
     /// <summary>
-    /// Cope And Drag on a one-block part, the component names Multibody to Assembly gives, and a
-    /// C-Sys clicked in the model tree for Move Component, each started from the main window's ribbon.
+    /// Cope And Drag on a one-block part (a face picked, or a plane set in its popup), the component
+    /// names Multibody to Assembly gives, and a C-Sys clicked in the model tree for Move Component,
+    /// each started from the main window's ribbon.
     /// </summary>
     public class AssemblyToolsFromStartTests
     {
@@ -50,6 +51,31 @@ namespace Tests.TalviNix
                 Assert.True(PsUtility.IsSolidBody(drag.GetOriginalBody()));
                 Assert.Equal("Solid1", drag.Text);
                 Assert.Empty(parts[0].Nodes.Cast<object>().OfType<EntityItemNode>());
+            }));
+        }
+
+        /// <summary>
+        /// The Parting Plane's popup button opens the plane popup over the tool's floating window;
+        /// the YZ plane chosen there and committed with its OK is the plane OK cuts the body at.
+        /// </summary>
+        [Fact]
+        public void CopeAndDragCutsThePartAtThePlaneSetInItsPopup()
+        {
+            ToolsOnModelTests.OnModel(Ending((window, model) =>
+            {
+                object tool = ToolsOnModelTests.Start(window, "Cope And Drag");
+                object plane = Field(tool, "drarinixCopeNDragPlanePickCtrl");
+                Call(plane, "popUpButton_Click", Field(plane, "flipPlanepopUpButton"), EventArgs.Empty);
+                Control popup = ((Form)Field(plane, "popupForm")).Controls[0];
+                ((ComboBox)Field(popup, "drarinixSectionPlaneComboBox")).SelectedIndex = 1;
+                Click(popup, "okButton_Click");
+                Assert.Equal("YZ-Plane", ((dynamic)plane).Pick_Text);
+                Click(tool, "okButton_Click");
+
+                CADDocumentBase result = (CADDocumentBase)window.GetDocumentsList()[window.GetDocumentsList().Count - 1];
+                Box3D[] halves = Components(result).Select(p => PsUtility.GetBoundingBox(Body(p).GetOriginalBody())).ToArray();
+                Assert.Equal(new[] { 20.0, 20.0 }, halves.Select(b => Math.Round(b.xmax - b.xmin, 6)).ToArray());
+                Assert.Equal(halves[0].xmax, halves[1].xmin, 6);
             }));
         }
 

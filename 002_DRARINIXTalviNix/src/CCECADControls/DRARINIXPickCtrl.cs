@@ -653,7 +653,7 @@ namespace DRARINIX.TalviNix.CCECADControls
         /// Builds a borderless popup holding a single DRARINIXPlaneCtrl. The plane accessors rely
         /// on that control being Controls[0].
         /// </summary>
-        private Form GetPopUpForm()
+        private Form GetPopUpForm(Form documentForm)
         {
             this.popupForm = new System.Windows.Forms.Form();
             DRARINIXPlaneCtrl drarinixPlaneCtrl = new DRARINIXPlaneCtrl();
@@ -662,8 +662,8 @@ namespace DRARINIX.TalviNix.CCECADControls
             drarinixPlaneCtrl.Name = "drarinixPlaneCtrl1";
             drarinixPlaneCtrl.Size = new global::System.Drawing.Size(221, 189);
             drarinixPlaneCtrl.TabIndex = 0;
-            // The plane control is given this control's parent form as its owner, not the popup.
-            drarinixPlaneCtrl.SetOwnerForm(this.ParentForm);
+            // The plane control is given the document's form as its owner, not the popup.
+            drarinixPlaneCtrl.SetOwnerForm(documentForm);
 
             this.popupForm.AutoScaleDimensions = new SizeF(96f,96f);
             this.popupForm.AutoScaleMode = AutoScaleMode.Dpi;
@@ -925,7 +925,9 @@ namespace DRARINIX.TalviNix.CCECADControls
         /// </summary>
         private void popUpButton_Click(object sender, EventArgs e)
         {
-            Form frm = ParentForm;
+            // In a floating feature form the document is its FeatureDocument, as for the edit boxes.
+            FloatingFeatureForm floating = ParentForm as FloatingFeatureForm;
+            Form frm = floating != null ? floating.FeatureDocument as Form : ParentForm;
             ICADDocument icadDoc = null; 
             if (frm != null)
             {
@@ -940,7 +942,7 @@ namespace DRARINIX.TalviNix.CCECADControls
                 if (icadDoc != null)
                     doc = icadDoc as IDocument;
 
-                popupForm = GetPopUpForm();
+                popupForm = GetPopUpForm(frm);
                 // Raised before Show, so listeners can prepare before the popup appears.
                 PlaneDefBtnClickEvent(sender);
                 popupForm.Show(ParentForm);
