@@ -787,7 +787,7 @@ namespace DRARINIX.TalviNix
                 // Unchecked means the buttons are placed below the body panel and only whole
                 // bodies can be picked.
                 btnPnl.Location = new Point(btnPnl.Location.X, (selectedBodiesPnl.Location.Y + selectedBodiesPnl.Size.Height));
-                SetPickFilter((int)ENTITYTYPE.BODY);
+                SetPickFilter((int)PICKFILTER.BODY);
                 m_nSelectedEntity = SelectedEntity.Body;
                 selectedBodiesPnl.Visible = true;
 

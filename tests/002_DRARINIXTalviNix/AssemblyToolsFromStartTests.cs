@@ -16,9 +16,9 @@ using static Tests.TalviNix.AssemblyToolsOnModelTests;
 namespace Tests.TalviNix
 {
     /// <summary>
-    /// Cope And Drag on a one-block part (a face picked, or a plane set in its popup), the component
-    /// names Multibody to Assembly gives, and a C-Sys clicked in the model tree for Move Component,
-    /// each started from the main window's ribbon.
+    /// Cope And Drag on a one-block part (a face picked, or a plane set in its popup), Multibody to
+    /// Assembly (its component names, the bodies clicked in the view), and a C-Sys clicked in the
+    /// model tree for Move Component, each started from the main window's ribbon.
     /// </summary>
     public class AssemblyToolsFromStartTests
     {
@@ -76,6 +76,32 @@ namespace Tests.TalviNix
                 Box3D[] halves = Components(result).Select(p => PsUtility.GetBoundingBox(Body(p).GetOriginalBody())).ToArray();
                 Assert.Equal(new[] { 20.0, 20.0 }, halves.Select(b => Math.Round(b.xmax - b.xmin, 6)).ToArray());
                 Assert.Equal(halves[0].xmax, halves[1].xmin, 6);
+            }));
+        }
+
+        /// <summary>
+        /// With "All solid bodies" unchecked, each body clicked in the view is listed, and OK makes
+        /// the assembly of the listed bodies.
+        /// </summary>
+        [Fact]
+        public void MultibodyToAssemblyTakesTheBodiesClickedInTheView()
+        {
+            ToolsOnModelTests.OnModel(Ending((window, model) =>
+            {
+                Document part = OpenTwoBlockPart(window, Path.GetDirectoryName(model.SourceFileName));
+                object tool = ToolsOnModelTests.Start(window, "Multibody to Assembly");
+                ((CheckBox)Field(tool, "ExportAllSolidsChckBox")).Checked = false;
+                foreach (EntityItemNode body in part.GetTree().Nodes[0].Nodes.Cast<object>().OfType<EntityItemNode>())
+                {
+                    List<int> faces = new List<int>();
+                    PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
+                    ToolsOnModelTests.PickFace(part, faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 0.01));
+                }
+                Assert.Equal(2, ((dynamic)Field(tool, "bodyListView")).Items.Count);
+                Click(tool, "okButton_Click");
+
+                CADDocumentBase assembly = (CADDocumentBase)window.GetDocumentsList()[window.GetDocumentsList().Count - 1];
+                Assert.Equal(new[] { "Body1", "Body2" }, Components(assembly).Select(c => c.Text).ToArray());
             }));
         }
 
