@@ -177,6 +177,7 @@ namespace DRARINIX.TalviNix
             AddTabs(this.moveTypeTabCtrl, "moveTypeTabCtrl", this.ultraTabSharedControlsPage2,
                 tabTranslate, "Translate", this.ultraTabPageControl4, tabRotate, "Rotate", this.ultraTabPageControl5);
             this.moveTypeTabCtrl.Size = new Size(207, 30);
+            this.moveTypeTabCtrl.Style = UltraTabControlStyle.Wizard;
             this.MoveCompMoveTypeGroupBox.Dock = DockStyle.Top;
             this.MoveCompMoveTypeGroupBox.Name = "MoveCompMoveTypeGroupBox";
             this.MoveCompMoveTypeGroupBox.Text = "Move type";
@@ -206,6 +207,7 @@ namespace DRARINIX.TalviNix
             this.drarinixGroupBox1.Size = new Size(207, 45);
             this.drarinixGroupBox1.Controls.Add(this.ccecompInSpecDircompnameComboBox);
             this.MoveCompSpecDirDirectionCtrl.Dock = DockStyle.Top;
+            this.MoveCompSpecDirDirectionCtrl.AutoSize = false;
             this.MoveCompSpecDirDirectionCtrl.Name = "MoveCompSpecDirDirectionCtrl";
             this.MoveCompSpecDirDirectionCtrl.Tag = "X Direction";
             this.MoveCompSpecDirDirectionCtrl.Label_Text = "Direction";
@@ -229,6 +231,7 @@ namespace DRARINIX.TalviNix
             AddTabs(this.drarinixTabControl2, "drarinixTabControl2", this.ultraTabSharedControlsPage3,
                 tabSpecDirTranslate, "Translate", this.ultraTabPageControl7, tabSpecDirRotate, "Rotate", this.ultraTabPageControl8);
             this.drarinixTabControl2.Size = new Size(207, 30);
+            this.drarinixTabControl2.Style = UltraTabControlStyle.Wizard;
             this.MoveCompSpecDirMoveTypeGroupBox.Dock = DockStyle.Top;
             this.MoveCompSpecDirMoveTypeGroupBox.Name = "MoveCompSpecDirMoveTypeGroupBox";
             this.MoveCompSpecDirMoveTypeGroupBox.Text = "Move type";
@@ -316,6 +319,12 @@ namespace DRARINIX.TalviNix
             {
                 if (control is DRARINIXEditBox)
                     control.Size = new Size(45, 20);
+                else if (control is DRARINIXNumericSpinControl)
+                {
+                    // Auto-sized in a flow row, a spin control is as wide as its docked content: none under Mono.
+                    control.AutoSize = false;
+                    control.Size = new Size(90, 21);
+                }
                 row.Controls.Add(control);
             }
             page.Controls.Add(row);
