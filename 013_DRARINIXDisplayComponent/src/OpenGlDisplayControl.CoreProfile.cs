@@ -8,7 +8,7 @@ namespace DRARINIX.DisplayComponent
         /// <summary>How this control draws: immediate mode here; the core-profile control says CoreProfile.</summary>
         public virtual DISPLAYCONTROLPROFILE DisplayControlProfileType
         {
-            get { return DISPLAYCONTROLPROFILE.DEFAULT; }
+            get { return DISPLAYCONTROLPROFILE.IMMEDIATE_MODE; }
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ using DRARINIX.Express3D;
 using DRARINIX.MelveTor;
 using Infragistics.Win.UltraWinToolbars;
 using PLMComponents.Parasolid.PK_.Unsafe;
+using Tests.DisplayComponent;
 using Xunit;
 
 namespace Tests.TalviNix
@@ -275,6 +276,32 @@ namespace Tests.TalviNix
 
                 double[] at = DRARINIX.MathUtil.Matrix4X4.TransformPoint(component.LocalTransformMatrix, point);
                 Assert.Equal(moved, at.Select(v => Math.Round(v, 6)).ToArray());
+            });
+        }
+
+        /// <summary>
+        /// Move Component's displacement fields show whole; a component moved along the WCS's X by
+        /// its own length (40 m, typed in the document's millimetres) is drawn there, its top face
+        /// beside the other's.
+        /// </summary>
+        [Fact]
+        public void MovedComponentIsDrawnAtItsNewPlace()
+        {
+            OnAssembly((window, assembly) =>
+            {
+                IFeatureUI tool = (IFeatureUI)Start(window, "Move Component");
+                tool.SetSubOption("Move/Rotate component", true);
+                ((dynamic)Field(tool, "ccecomptransfcompnameComboBox")).SelectedIndex = ((ArrayList)Field(tool, "m_FileItemNodeList")).IndexOf(Components(assembly)[1]);
+                Call(tool, "FocusInfoEvent", Field(tool, "drarinixAboutCSysPickCtrl"), "C-Sys");
+                Pick(assembly, new double[3], new Pair(-1, assembly.GetTree().Nodes[0].Nodes.Cast<object>().OfType<RefCoordSysNode>().Single()));
+                Control x = (Control)Field(tool, "ccecomptransfdispXEditBox");
+                Assert.True(x.Bottom <= x.Parent.Height, x.Bounds + " in " + x.Parent.Size);
+                x.Text = "40000";
+                Application.DoEvents();
+                Click(tool, "ccecomptransOKButton_Click");
+
+                Assert.Equal(ModelViewDrawingTests.ColorAt(assembly.DisplayControl, new double[] { 0, 0, 10 }),
+                    ModelViewDrawingTests.ColorAt(assembly.DisplayControl, new double[] { 40, 0, 10 }));
             });
         }
 
