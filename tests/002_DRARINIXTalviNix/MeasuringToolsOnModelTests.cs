@@ -136,6 +136,22 @@ namespace Tests.TalviNix
             });
         }
 
+        /// <summary>Area/Perimeter's grid, at its designer's size, shows the area and perimeter rows whole, with no scroll bar.</summary>
+        [Fact]
+        public void AreaPerimeterGridShowsBothRowsWhole()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                ICADFeature feature = Start(window, document, "Area / Perimeter");
+                Pick(document, Face(document, 0));
+
+                DataGridView grid = Find<DataGridView>(feature, "AreaPerimeterGrid");
+                Assert.Equal(2, grid.DisplayedRowCount(false));
+                Assert.Equal(2, grid.DisplayedColumnCount(false));
+                End(document);
+            });
+        }
+
         /// <summary>Two faces give their normal distance and the angle between them; the document's units and decimal places apply to the next pick.</summary>
         [Fact]
         public void MeasureGivesDistanceAndAngleBetweenTwoFacesInTheDocumentUnits()
