@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,6 +9,8 @@ using DRARINIX.CybeLor;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.Express3D;
+using DRARINIXApplyMaterial;
+using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
@@ -211,6 +214,42 @@ namespace Tests.TalviNix
                 Assert.Contains("Center of Gravity | ( 0.000, 0.000, 5000.000 ) mm", rows);
                 End(document);
             });
+        }
+
+        /// <summary>
+        /// A material chosen in the Material row's drop-down (the user's materials file) gives the
+        /// weight and the density; every row shows, and only the material's editor lies over the grid.
+        /// </summary>
+        [Fact]
+        public void VolumeWeightShowsTheDensityOfTheChosenMaterial()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "MyMaterialTypes.xml");
+            File.WriteAllText(file, "<MyMaterials><Material Name=\"Steel\" Type=\"Metals\" Density=\"7850\"/></MyMaterials>");
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                ICADFeature feature = Start(window, document, "Volume/Weight");
+                MaterialExplorerTree.SetMyMaterialsXmlPath(file);
+                Pick(document, Body(document).GetOriginalBody());
+                DataGridView grid = Find<DataGridView>(feature, "massGrid");
+                UltraTextEditor editor = Assert.Single(grid.Controls.OfType<UltraTextEditor>());
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { System.EventArgs.Empty });
+
+                var tree = (MaterialExplorerTree)((DropDownEditorButton)editor.ButtonsRight[0]).Control;
+                var steel = tree.Nodes["MyMaterialTypes"].Nodes["MyMaterialTypes/Metals"].Nodes["MyMaterialTypes//Metals//Steel"];
+                steel.BringIntoView();
+                steel.Selected = true;
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, steel.Bounds.X + 2, steel.Bounds.Y + 2, 0) });
+                Application.DoEvents();
+
+                List<string> rows = Rows(grid);
+                Assert.Contains("Weight | 62800000000.000 gm", rows);
+                Assert.Contains("Density | 0.008 gm/cubic mm", rows);
+                Assert.Equal(rows.Count, grid.DisplayedRowCount(false));
+                Assert.Equal("Steel", Assert.Single(grid.Controls.OfType<UltraTextEditor>()).Text);
+                End(document);
+            });
+            File.Delete(file);
         }
 
         /// <summary>Feature information: the wall behind a picked face is measured along its normal; a planar face is no fillet or chamfer.</summary>
