@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using DRARINIX.CADDocuments;
@@ -10,6 +9,7 @@ using DRARINIX.CybeLor;
 using DRARINIX.Drivers;
 using Xunit;
 using Pair = System.Web.UI.Pair;
+using static Tests.TalviNix.AssemblyToolsOnModelTests;
 
 namespace Tests.TalviNix
 {
@@ -19,13 +19,6 @@ namespace Tests.TalviNix
     /// </summary>
     public class PmiInViewTests
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, Any).GetValue(owner);
-        }
-
         /// <summary>The pixels of the view that match the colour, left of the axes in its top right corner.</summary>
         static int Pixels(CADDocumentBase document, Func<Color, bool> match)
         {
@@ -68,10 +61,10 @@ namespace Tests.TalviNix
                 var faces = new List<int>();
                 PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
                 ((CheckBox)Field(annotations, "drarinixAnnotleaderChkBox")).Checked = false;
-                annotations.GetType().GetMethod("drarinixAnnotLocationCtrl_FocusInfoEvent", Any).Invoke(annotations, new[] { Field(annotations, "drarinixAnnotLocationCtrl"), "Location" });
+                Call(annotations, "drarinixAnnotLocationCtrl_FocusInfoEvent", Field(annotations, "drarinixAnnotLocationCtrl"), "Location");
                 ToolsOnModelTests.Pick(document, new[] { 0.0, 0.0, 10.0 }, new Pair(faces[5], body));
                 ((Control)Field(annotations, "drarinixAnnotTextBox")).Text = "Note 1";
-                annotations.GetType().GetMethod("Button_Click", Any).Invoke(annotations, new[] { Field(annotations, "drarinixAnnotOkButton"), EventArgs.Empty });
+                Call(annotations, "Button_Click", Field(annotations, "drarinixAnnotOkButton"), EventArgs.Empty);
                 Assert.Null(document.ActiveFeature);
                 // The project file holds the note's subtype under the name its reader takes.
                 XmlNode data = null;

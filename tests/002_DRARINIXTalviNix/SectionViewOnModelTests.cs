@@ -89,7 +89,7 @@ namespace Tests.TalviNix
             });
         }
 
-        static ToolStripItem Tool(Control panel, string name) => Descendants(panel).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
+        internal static ToolStripItem Tool(Control panel, string name) => Descendants(panel).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
 
         static IEnumerable<Control> Descendants(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }

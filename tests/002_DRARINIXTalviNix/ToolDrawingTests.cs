@@ -20,8 +20,6 @@ namespace Tests.TalviNix
     {
         static bool Black(System.Drawing.Color c) => c.R < 40 && c.G < 40 && c.B < 40;
 
-        static IEnumerable<Control> Descendants(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-
         /// <summary>
         /// Section View's Show Outline draws the section's outline: the edges round the block's cut
         /// through the middle, unlit lines where the view had none; it moves with the plane.
@@ -33,7 +31,7 @@ namespace Tests.TalviNix
             {
                 Control panel = (Control)ToolsOnModelTests.Start(window, "Section View");
                 int before = ModelViewDrawingTests.Count(document.DisplayControl, Black);
-                ToolStripItem outline = Descendants(panel).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == "Show Outline");
+                ToolStripItem outline = SectionViewOnModelTests.Tool(panel, "Show Outline");
                 outline.PerformClick();
                 Application.DoEvents();
                 int after = ModelViewDrawingTests.Count(document.DisplayControl, Black);
