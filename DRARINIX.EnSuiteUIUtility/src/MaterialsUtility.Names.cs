@@ -6,7 +6,7 @@ namespace DRARINIX.EnSuiteUIUtility
 {
     /// <summary>
     /// Material keys have the form "template//category//material"; a template is named by its
-    /// file name without the extension.
+    /// file name without the extension, the user's own (MyMaterialTypes.xml) also as "MY MATERIALS".
     /// </summary>
     public static partial class MaterialsUtility
     {
@@ -52,6 +52,8 @@ namespace DRARINIX.EnSuiteUIUtility
         {
             if (string.IsNullOrEmpty(template) || File.Exists(template))
                 return template;
+            if (template == "MY MATERIALS")
+                return m_MyMaterialTypesXmlPath;
             foreach (string path in GetMaterialTemplates(null))
                 if (string.Compare(Path.GetFileNameWithoutExtension(path), template, true) == 0)
                     return path;

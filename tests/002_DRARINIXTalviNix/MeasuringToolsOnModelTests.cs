@@ -217,11 +217,14 @@ namespace Tests.TalviNix
         }
 
         /// <summary>
-        /// A material chosen in the Material row's drop-down (the user's materials file) gives the
-        /// weight and the density; every row shows, and only the material's editor lies over the grid.
+        /// A material chosen in the Material row's drop-down (the user's materials file, under its
+        /// template name or MY MATERIALS) gives the weight and the density; every row shows, and
+        /// only the material's editor lies over the grid.
         /// </summary>
-        [Fact]
-        public void VolumeWeightShowsTheDensityOfTheChosenMaterial()
+        [Theory]
+        [InlineData("MyMaterialTypes")]
+        [InlineData("MY MATERIALS")]
+        public void VolumeWeightShowsTheDensityOfTheChosenMaterial(string parent)
         {
             string file = Path.Combine(Path.GetTempPath(), "MyMaterialTypes.xml");
             File.WriteAllText(file, "<MyMaterials><Material Name=\"Steel\" Type=\"Metals\" Density=\"7850\"/></MyMaterials>");
@@ -235,7 +238,7 @@ namespace Tests.TalviNix
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { System.EventArgs.Empty });
 
                 var tree = (MaterialExplorerTree)((DropDownEditorButton)editor.ButtonsRight[0]).Control;
-                var steel = tree.Nodes["MyMaterialTypes"].Nodes["MyMaterialTypes/Metals"].Nodes["MyMaterialTypes//Metals//Steel"];
+                var steel = tree.Nodes[parent].Nodes[parent + "/Metals"].Nodes[parent + "//Metals//Steel"];
                 steel.BringIntoView();
                 steel.Selected = true;
                 typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree,
