@@ -79,7 +79,7 @@ namespace DRARINIXApplyMaterial
                 categoryNode.Nodes.Add(key, key.Substring(last + 2));
         }
 
-        /// <summary>The user's materials as (category, name, density), from the Material elements of MY MATERIALS' file.</summary>
+        /// <summary>The user's materials as (category, name, density), from the MaterialCategory/Material elements of MY MATERIALS' file.</summary>
         private static List<string[]> ReadMyMaterials()
         {
             List<string[]> materials = new List<string[]>();
@@ -88,7 +88,7 @@ namespace DRARINIXApplyMaterial
             XmlDocument doc = new XmlDocument();
             doc.Load(m_myMaterialsXmlPath);
             foreach (XmlElement material in doc.SelectNodes("//Material"))
-                materials.Add(new string[] { material.GetAttribute("Type"), material.GetAttribute("Name"), material.GetAttribute("Density") });
+                materials.Add(new string[] { ((XmlElement)material.ParentNode).GetAttribute("Category"), material["Name"]?.InnerText, material["Density"]?.InnerText });
             return materials;
         }
     }

@@ -28,7 +28,7 @@ namespace DRARINIX.EnSuiteUIUtility
         }
 
         /// <summary>
-        /// A property (an attribute such as Density) of the material a key names, read from its
+        /// A property (an element such as Density) of the material a key names, read from its
         /// template; empty when the template or material is not found.
         /// </summary>
         public static string ObtainMaterialProperty(string materialKey, string propertyName)
@@ -42,8 +42,8 @@ namespace DRARINIX.EnSuiteUIUtility
             XmlDocument doc = new XmlDocument();
             doc.Load(templatePath);
             foreach (XmlElement material in doc.SelectNodes("//Material"))
-                if (string.Compare(material.GetAttribute("Name"), name, true) == 0)
-                    return material.GetAttribute(propertyName);
+                if (string.Compare(material["Name"]?.InnerText, name, true) == 0)
+                    return material[propertyName]?.InnerText ?? string.Empty;
             return string.Empty;
         }
 

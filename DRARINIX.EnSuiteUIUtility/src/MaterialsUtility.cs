@@ -7,8 +7,9 @@ using System.Xml;
 namespace DRARINIX.EnSuiteUIUtility
 {
     /// <summary>
-    /// The material templates: XML files whose Material elements give a material's Name and its
-    /// Type; the user's own (MyMaterialTypes.xml) is set by the material features.
+    /// The material templates: XML files whose Material elements give a material's Name (and
+    /// Density), under a MaterialCategory whose Category is its type, as the user's own
+    /// (MyMaterialTypes.xml, set by the material features) is written by Apply Material.
     /// </summary>
     public static partial class MaterialsUtility
     {
@@ -43,9 +44,9 @@ namespace DRARINIX.EnSuiteUIUtility
             doc.Load(templatePath);
             foreach (XmlElement material in doc.SelectNodes("//Material"))
             {
-                string name = material.GetAttribute("Name");
+                string name = material["Name"]?.InnerText ?? string.Empty;
                 if (name.Length > 0 && !materialTypes.ContainsKey(name))
-                    materialTypes.Add(name, material.GetAttribute("Type"));
+                    materialTypes.Add(name, ((XmlElement)material.ParentNode).GetAttribute("Category"));
             }
             return materialTypes;
         }

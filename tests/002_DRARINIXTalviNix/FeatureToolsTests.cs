@@ -68,7 +68,7 @@ namespace Tests.TalviNix
         public void MaterialKeyGivesNameAndDensity()
         {
             string file = Path.Combine(Path.GetTempPath(), "MyMaterialTypes.xml");
-            File.WriteAllText(file, "<Materials><Material Name=\"Steel\" Type=\"Metals\" Density=\"7850\"/></Materials>");
+            File.WriteAllText(file, "<MyMaterials><MaterialTemplate Name=\"MY MATERIALS\"><MaterialCategory Category=\"Metals\"><Material><Name>Steel</Name><Density>7850</Density></Material></MaterialCategory></MaterialTemplate></MyMaterials>");
             MaterialsUtility.SetMyMaterialTypesXmlPath(file);
 
             Assert.Equal("Steel", MaterialsUtility.GetMaterialNodeName("MyMaterialTypes//Metals//Steel"));

@@ -227,7 +227,7 @@ namespace Tests.TalviNix
         public void VolumeWeightShowsTheDensityOfTheChosenMaterial(string parent)
         {
             string file = Path.Combine(Path.GetTempPath(), "MyMaterialTypes.xml");
-            File.WriteAllText(file, "<MyMaterials><Material Name=\"Steel\" Type=\"Metals\" Density=\"7850\"/></MyMaterials>");
+            File.WriteAllText(file, "<MyMaterials><MaterialTemplate Name=\"MY MATERIALS\"><MaterialCategory Category=\"Metals\"><Material><Name>Steel</Name><Density>7850</Density></Material></MaterialCategory></MaterialTemplate></MyMaterials>");
             ToolsOnModelTests.OnModel((window, document) =>
             {
                 ICADFeature feature = Start(window, document, "Volume/Weight");
