@@ -66,7 +66,9 @@ namespace Infragistics.Win.UltraWinEditors
                 return;
             if (dropDown == null)
             {
-                dropDown = new ToolStripDropDown();
+                // The control keeps its own font: Mono's ToolStripDropDown (11 pt) would pass on one
+                // that a TreeView, its nodes measured already, draws wrapped over each other.
+                dropDown = new ToolStripDropDown { Font = control.Font };
                 dropDown.Items.Add(new ToolStripControlHost(control) { AutoSize = false, Size = control.Size });
             }
             if (owner != null && owner.IsHandleCreated)
