@@ -463,6 +463,9 @@ namespace DRARINIX.Express3D
             if (documentBase == null || m_documents.Contains(document))
                 return;
             documentBase.FormClosed += delegate { m_documents.Remove(document); };
+            // The document made active sets its properties: a 3D document's kernel partition
+            // becomes the session's current one, where the tools create and roll back.
+            documentBase.Activated += delegate { document.SetProperty(); };
             m_documents.Add(document);
             if (!document.ShowDocument())
                 documentBase.Close();

@@ -99,6 +99,33 @@ namespace Tests.TalviNix
         }
 
         /// <summary>
+        /// After a shrink wrap, whose new document is closed again, every click of Wall Thickness
+        /// Analysis on the block measures: the block's document, active again, makes its kernel
+        /// partition the current one, where the tool marks and rolls back its probe (the probe's
+        /// intersection takes the block with it).
+        /// </summary>
+        [Fact]
+        public void WallThicknessAnalysisMeasuresEveryClickAfterAShrinkWrapsDocumentCloses()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                Control shrink = (Control)ToolsOnModelTests.Start(window, "Shrink Wrap");
+                ((Button)shrink.Controls.Find("drarinixShrinkOkbtn", true).Single()).PerformClick();
+                Application.DoEvents();
+                ((Form)window.GetDocumentsList()[1]).Close();
+                Application.DoEvents();
+                object feature = ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
+                FieldInfo distance = feature.GetType().GetField("m_Distance1", BindingFlags.NonPublic | BindingFlags.Instance);
+                for (int click = 0; click < 2; click++)
+                {
+                    distance.SetValue(feature, 0.0);
+                    ToolsOnModelTests.PickFace(document, ToolsOnModelTests.TopFace(document));
+                    Assert.Equal(10, (double)distance.GetValue(feature), 6);
+                }
+            });
+        }
+
+        /// <summary>
         /// The per-face wall thickness of the block: every corner of the top face's strip measures
         /// the block's height (10) through it, and every face gets its values.
         /// </summary>
