@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace DRARINIX.LorlaLio
@@ -41,6 +42,7 @@ namespace DRARINIX.LorlaLio
 
         private void PlaceControls()
         {
+            List<Control> placed = new List<Control>();
             foreach (ListViewItem item in Items)
             {
                 foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
@@ -48,12 +50,17 @@ namespace DRARINIX.LorlaLio
                     DRARINIXControlListViewSubItem subItem = sub as DRARINIXControlListViewSubItem;
                     if (subItem == null || subItem.GetControl == null)
                         continue;
+                    placed.Add(subItem.GetControl);
                     System.Drawing.Rectangle bounds = subItem.Bounds;
                     bounds.Inflate(-ControlPadding, -ControlPadding);
                     if (subItem.GetControl.Bounds != bounds)
                         subItem.GetControl.Bounds = bounds;
                 }
             }
+            // The controls of items no longer in the list (cleared or removed) leave it.
+            for (int i = Controls.Count - 1; i >= 0; i--)
+                if (!placed.Contains(Controls[i]))
+                    Controls.Remove(Controls[i]);
         }
     }
 }

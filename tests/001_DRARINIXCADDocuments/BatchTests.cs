@@ -192,6 +192,30 @@ namespace Tests.CADDocuments
             }
         }
 
+        // New Session, then a second run (STEP, which fails): the list holds only the new rows'
+        // bars, so no Success of the first run lies over them.
+        [Fact]
+        public void RunAfterNewSessionShowsOnlyItsOwnResults()
+        {
+            string folder = Parts("Sessions", "a", "b");
+            string[] files = { Path.Combine(folder, "a.x_b"), Path.Combine(folder, "b.x_b") };
+            Batch batch = Open(new FakeShell(), files, "STL Text Files (*.stl)", Parasolid);
+            try
+            {
+                Run(batch);
+                Field<Button>(batch, "prevBtn").PerformClick();
+                Field<UltraTree>(batch, "inputFileTypeTree").Nodes[Parasolid].CheckedState = CheckState.Checked;
+                Field<UltraTree>(batch, "outputFileTypeTree").Nodes["STEP Export Files (*.stp;*.step)"].CheckedState = CheckState.Checked;
+                typeof(Batch).GetMethod("AddFileToList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(batch, new object[] { files });
+                Run(batch);
+                Assert.Equal(new[] { "Failed", "Failed" }, Field<ListView>(batch, "processListView").Controls.Cast<Control>().Select(bar => bar.Text));
+            }
+            finally
+            {
+                batch.Close();
+            }
+        }
+
         // The wizard's pages lie below its header (shared by the pages): the first input type shows.
         [Fact]
         public void FirstInputTypeShowsBelowTheHeader()
