@@ -11,6 +11,8 @@ namespace Infragistics.Win.UltraWinEditors
     {
         private readonly ValueListItemsCollection items = new ValueListItemsCollection();
         private int checkedIndex = -1;
+        private int itemSpacingVertical;
+        private int itemSpacingHorizontal;
         private bool updating;
         private Appearance appearance;
 
@@ -63,8 +65,21 @@ namespace Infragistics.Win.UltraWinEditors
 
         public Appearance ItemAppearance { get; set; }
         public UIElementBorderStyle BorderStyle { get; set; }
-        public int ItemSpacingVertical { get; set; }
-        public int ItemSpacingHorizontal { get; set; }
+
+        /// <summary>Room between the items of a column, half of it above the first; the buttons are laid out again when it changes.</summary>
+        public int ItemSpacingVertical
+        {
+            get { return itemSpacingVertical; }
+            set { itemSpacingVertical = value; PerformLayout(); }
+        }
+
+        /// <summary>Room between columns; the buttons are laid out again when it changes.</summary>
+        public int ItemSpacingHorizontal
+        {
+            get { return itemSpacingHorizontal; }
+            set { itemSpacingHorizontal = value; PerformLayout(); }
+        }
+
         public int TextIndentation { get; set; }
         public bool UseAppStyling { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
@@ -80,19 +95,42 @@ namespace Infragistics.Win.UltraWinEditors
         private void BuildButtons()
         {
             Controls.Clear();
-            int y = 0;
             for (int i = 0; i < items.Count; i++)
             {
                 RadioButton button = new RadioButton();
                 button.Text = items[i].ToString();
                 button.AutoSize = true;
-                button.Location = new Point(0, y);
                 button.Tag = i;
                 button.CheckedChanged += Button_CheckedChanged;
                 Controls.Add(button);
-                y += button.PreferredSize.Height + ItemSpacingVertical;
             }
             SyncButtons();
+            PerformLayout();
+        }
+
+        /// <summary>
+        /// The items go down a column, each in a row of its text's height and ItemSpacingVertical,
+        /// its text in the row's middle; one that would end below the control starts the next column,
+        /// ItemSpacingHorizontal to the right (a set as low as one item shows its items in a row).
+        /// Done again as the size or the spacing changes.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            int top = ItemSpacingVertical / 2, x = 0, y = top, columnWidth = 0;
+            foreach (Control button in Controls)
+            {
+                int height = TextRenderer.MeasureText(button.Text, button.Font).Height;
+                if (y > top && y + height > Height)
+                {
+                    x += columnWidth + ItemSpacingHorizontal;
+                    y = top;
+                    columnWidth = 0;
+                }
+                button.Location = new Point(x, y - (button.PreferredSize.Height - height) / 2);
+                y += height + ItemSpacingVertical;
+                columnWidth = Math.Max(columnWidth, button.PreferredSize.Width);
+            }
         }
 
         private void SyncButtons()
