@@ -170,8 +170,8 @@ namespace DRARINIX.CADDocuments
 
         /// <summary>
         /// The table is bound through a DataSet before the property list is filled, so the list
-        /// sees the fixed columns. BOM starts checked and its table is built, with its property
-        /// columns, before the list is filled.
+        /// sees the fixed columns. BOM starts checked: its ToolClick builds the table, with its
+        /// property columns, before the list is filled.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
@@ -185,7 +185,6 @@ namespace DRARINIX.CADDocuments
             {
                 stateButtonTool.Checked = true;
             }
-            BOMClick(KEY_TOOL_BOM);
 
             //Popuate Tool List
             PopulatePropertyListTool();

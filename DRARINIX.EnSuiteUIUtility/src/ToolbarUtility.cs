@@ -16,12 +16,16 @@ namespace DRARINIX.EnSuiteUIUtility
             SetToolCheckState(manager, manager.Tools[toolKey], check);
         }
 
+        /// <summary>
+        /// Sets the state without raising ToolClick: the callers run what the click would (or call
+        /// the handler themselves), and the handlers set states through it.
+        /// </summary>
         public static void SetToolCheckState(UltraToolbarsManager manager, ToolBase tool, bool check)
         {
             StateButtonTool stateTool = tool as StateButtonTool;
             if (stateTool != null && stateTool.Checked != check)
             {
-                stateTool.Checked = check;
+                stateTool.InitializeChecked(check);
             }
         }
 

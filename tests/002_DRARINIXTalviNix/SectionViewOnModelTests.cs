@@ -89,6 +89,34 @@ namespace Tests.TalviNix
             });
         }
 
+        /// <summary>
+        /// Section Info's values are of the plane they were taken at: moving the plane unchecks
+        /// Section Info, which folds them away, and Section Info then gives the moved plane's.
+        /// </summary>
+        [Fact]
+        public void SectionInfoIsFoldedAwayWhenThePlaneMoves()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                Control panel = (Control)ToolsOnModelTests.Start(window, "Section View");
+                var offset = ((DRARINIXNumericSpinControl)panel.Controls.Find("drarinixNumericSpinControl1", true).Single()).ultraNumericEditor1;
+                var info = (Infragistics.Win.Misc.UltraExpandableGroupBox)panel.Controls.Find("ShowHideTessGrpBox", true).Single();
+                Control volume = panel.Controls.Find("sectionOnesidVolEditBox", true).Single();
+                offset.Value = 2000.0;
+                Tool(panel, "Section Info").PerformClick();
+                Assert.True(info.Expanded);
+                Assert.Equal("1600000000000.000 cubic mm", volume.Text);
+
+                offset.Value = 8000.0;
+                Assert.False(info.Expanded);
+                Assert.False(((ToolStripButton)Tool(panel, "Section Info")).Checked);
+                Tool(panel, "Section Info").PerformClick();
+                Assert.True(info.Expanded);
+                Assert.Equal("6400000000000.000 cubic mm", volume.Text);
+                document.ResetFeature();
+            });
+        }
+
         internal static ToolStripItem Tool(Control panel, string name) => Descendants(panel).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
 
         static IEnumerable<Control> Descendants(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));

@@ -16,19 +16,29 @@ namespace Infragistics.Win.UltraWinToolbars
         {
         }
 
+        /// <summary>Set from code, a change raises the manager's ToolClick for the tool, as a click does.</summary>
         public bool Checked
         {
             get { return RootTool == this ? isChecked : ((StateButtonTool)RootTool).Checked; }
             set
             {
-                if (RootTool != this)
-                {
-                    ((StateButtonTool)RootTool).Checked = value;
-                    return;
-                }
-                isChecked = value;
-                SharedProps.OnChanged();
+                bool changed = Checked != value;
+                InitializeChecked(value);
+                if (changed && ToolbarsManager != null)
+                    ToolbarsManager.OnToolClick(this);
             }
+        }
+
+        /// <summary>Sets the state without raising ToolClick.</summary>
+        public void InitializeChecked(bool value)
+        {
+            if (RootTool != this)
+            {
+                ((StateButtonTool)RootTool).InitializeChecked(value);
+                return;
+            }
+            isChecked = value;
+            SharedProps.OnChanged();
         }
     }
 }

@@ -277,7 +277,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 {
                     StateButtonTool stateTool = tool as StateButtonTool;
                     if (stateTool != null)
-                        stateTool.Checked = !stateTool.Checked;
+                        stateTool.InitializeChecked(!stateTool.Checked);
                     toolbarsManager.OnToolClick(tool);
                 };
                 tool.SharedProps.Changed += delegate { Apply(button, tool); };
