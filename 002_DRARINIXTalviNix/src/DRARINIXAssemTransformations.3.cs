@@ -667,13 +667,13 @@ namespace DRARINIX.TalviNix
              //current sele csys x direction
             double[] refDirection = sourceCoordinate.GetTransformedRefDirection().coord;
             double[] yDir = new double[3];
-            // The axes are made orthonormal: Y = N x X, and the normal is rebuilt as Y x X. This
+            // The axes are made orthonormal: Y = N x X, and the normal is rebuilt as X x Y. This
             // gives X, Y and Z axes at right angles even when the stored normal is not exactly
             // perpendicular to X.
             Vector.Normalize(ref refDirection);
             yDir = Vector.Cross(normalDirection, refDirection);
             Vector.Normalize(ref yDir);
-            normalDirection = Vector.Cross(yDir, refDirection);
+            normalDirection = Vector.Cross(refDirection, yDir);
             Vector.Normalize(ref normalDirection);
             // Any type other than RotationX, RotationY or RotationZ leaves rotationalMatrix
             // unchanged.

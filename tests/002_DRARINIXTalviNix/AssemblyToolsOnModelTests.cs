@@ -249,11 +249,13 @@ namespace Tests.TalviNix
 
         /// <summary>
         /// Move Component about a C-Sys: the component chosen, the assembly's WCS picked, a
-        /// displacement typed along X, or a turn about X; OK keeps the component moved.
+        /// displacement typed along X, or a turn about X or Z (+90 turns +Y into +Z, +X into +Y);
+        /// OK keeps the component moved.
         /// </summary>
         [Theory]
         [InlineData(0, "ccecomptransfdispXEditBox", "10", new[] { 0.04, 0, 0.01 }, new[] { 0.05, 0, 0.01 })]
         [InlineData(1, "rotateSpinCtrl", "90", new[] { 0.04, 0, 0.01 }, new[] { 0.04, -0.01, 0 })]
+        [InlineData(3, "rotateSpinCtrl", "90", new[] { 0.04, 0, 0.01 }, new[] { 0, 0.04, 0.01 })]
         public void MoveComponentMovesOrTurnsItAboutThePickedCSys(int moveType, string valueField, string value, double[] point, double[] moved)
         {
             OnAssembly((window, assembly) =>
