@@ -173,18 +173,49 @@ namespace Tests.CADDocuments
             }
         }
 
-        // An output type the translator's stand-in does not write (STEP) fails with its error: the
-        // row says Failed and no file is written.
+        // Parasolid parts to Parasolid (the wizard selects the fourth version before the saved
+        // one): the translator program writes each part as a text file that the kernel reads
+        // back with its body.
         [Fact]
-        public void OutputTypeTheTranslatorDoesNotWriteIsReportedFailed()
+        public void BatchWritesParasolidFilesThatOpenWithTheirBodies()
         {
-            string folder = Parts("Step", "a");
-            Batch batch = Open(new FakeShell(), new[] { Path.Combine(folder, "a.x_b") }, "STEP Export Files (*.stp;*.step)", Parasolid);
+            string folder = Parts("Parasolid", "a", "b");
+            Batch batch = Open(new FakeShell(), new[] { Path.Combine(folder, "a.x_b"), Path.Combine(folder, "b.x_b") }, Parasolid, Parasolid);
+            try
+            {
+                Run(batch);
+                Assert.Equal(new[] { "Success", "Success" }, Statuses(batch));
+                foreach (string part in new[] { "a", "b" })
+                {
+                    PART.receive_o_t receive = new PART.receive_o_t(true);
+                    int count = 0;
+                    PART_t* parts;
+                    Assert.Equal(ERROR.code_t.no_errors, PART.receive(Path.Combine(folder, part + ".x_t"), &receive, &count, &parts));
+                    Assert.Equal(1, count);
+                }
+            }
+            finally
+            {
+                batch.Close();
+            }
+        }
+
+        // An output type the translator's stand-in does not write (STEP; CATIA V4, whose first
+        // box holds its units, not versions; CGR) fails with its error: the row says Failed and
+        // no file is written.
+        [Theory]
+        [InlineData("STEP Export Files (*.stp;*.step)", "a.stp")]
+        [InlineData("CATIA V4 Files (*.model;*.exp)", "a.model")]
+        [InlineData("CATIA V5 CGR Files (*.cgr)", "a.cgr")]
+        public void OutputTypeTheTranslatorDoesNotWriteIsReportedFailed(string outputType, string output)
+        {
+            string folder = Parts("Refused", "a");
+            Batch batch = Open(new FakeShell(), new[] { Path.Combine(folder, "a.x_b") }, outputType, Parasolid);
             try
             {
                 Run(batch);
                 Assert.Equal(new[] { "Failed" }, Statuses(batch));
-                Assert.False(File.Exists(Path.Combine(folder, "a.stp")));
+                Assert.False(File.Exists(Path.Combine(folder, output)));
             }
             finally
             {

@@ -698,6 +698,8 @@ namespace UIOpAccess
                     }
                     break;
                 case "CATIAV4":
+                case "CATIAV4MODEL":
+                case "CATIAV4EXPORT":
                     iOutFileFormat = 10;
                     break;
                 case "CATIAV5":
