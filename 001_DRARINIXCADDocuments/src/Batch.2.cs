@@ -502,7 +502,8 @@ namespace DRARINIX.CADDocuments
         /// <param name="e"></param>
         private void outputFileTypeTree_AfterCheck(object sender, NodeEventArgs e)
         {
-            if (selectedOutputType != e.TreeNode.Text)
+            // Only the node checked selects: unchecking the others (MouseDown) must not bring theirs back.
+            if (e.TreeNode.CheckedState == System.Windows.Forms.CheckState.Checked && selectedOutputType != e.TreeNode.Text)
             {
                 OutputFileType = e.TreeNode.Text;
                 XmlDocument doc = FileDialogs.ExtXmlDocument;

@@ -247,6 +247,27 @@ namespace Tests.CADDocuments
             }
         }
 
+        // A type clicked above the chosen one is taken: unchecking the old one does not choose it again.
+        [Fact]
+        public void OutputTypeClickedAboveTheChosenOneIsTaken()
+        {
+            Batch batch = new FakeShell().Open(new Batch());
+            try
+            {
+                Field<UltraTree>(batch, "inputFileTypeTree").Nodes[Parasolid].CheckedState = CheckState.Checked;
+                UltraTree outputs = Field<UltraTree>(batch, "outputFileTypeTree");
+                outputs.Nodes["CATIA V5 CGR Files (*.cgr)"].CheckedState = CheckState.Checked;
+                Rectangle step = outputs.Nodes["STEP Export Files (*.stp;*.step)"].Bounds;
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(outputs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, step.X + 5, step.Y + step.Height / 2, 0) });
+                Assert.Equal("STEP Export Files (*.stp;*.step)", Field<string>(batch, "selectedOutputType"));
+            }
+            finally
+            {
+                batch.Close();
+            }
+        }
+
         // The wizard's pages lie below its header (shared by the pages): the first input type shows.
         [Fact]
         public void FirstInputTypeShowsBelowTheHeader()
