@@ -169,6 +169,7 @@ namespace DRARINIX.CADDocuments
                     m_FileTypeEnum = OUTPUTFILETYPE.STLT;
                     break;
 
+                case "JT":
                 case "JTG":
                     m_FileTypeEnum = OUTPUTFILETYPE.JTG;
                     break;

@@ -207,6 +207,7 @@ namespace Tests.CADDocuments
         [InlineData("STEP Export Files (*.stp;*.step)", "a.stp")]
         [InlineData("CATIA V4 Files (*.model;*.exp)", "a.model")]
         [InlineData("CATIA V5 CGR Files (*.cgr)", "a.cgr")]
+        [InlineData("JT Files (*.jt)", "a.jt")]
         public void OutputTypeTheTranslatorDoesNotWriteIsReportedFailed(string outputType, string output)
         {
             string folder = Parts("Refused", "a");
