@@ -37,6 +37,7 @@ namespace Tests.CADDocuments
             using (Batch batch = new Batch())
             {
                 UltraTreeNode catiaV5 = new UltraTreeNode("CATIA V5 Files (*.CATPart;*.CATProduct)", "CATIA V5 Files (*.CATPart;*.CATProduct)");
+                catiaV5.CheckedState = System.Windows.Forms.CheckState.Checked;
                 Call(batch, "outputFileTypeTree_AfterCheck", batch, new NodeEventArgs(catiaV5));
 
                 string output = Path.Combine(Path.GetTempPath(), "out");
