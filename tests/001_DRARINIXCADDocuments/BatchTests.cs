@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DRARINIX.CADDocuments;
 using DRARINIX.Drivers;
@@ -74,6 +75,15 @@ namespace Tests.CADDocuments
             DateTime end = DateTime.Now.AddSeconds(60);
             while (next.Text != "View Summary" && DateTime.Now < end)
                 Application.DoEvents();
+            // The button turns before each file's thread has written its HTML log; the next run
+            // writes the same logs.
+            object manager = Field<object>(batch, "m_ProcessManager");
+            foreach (object process in (IEnumerable)manager.GetType().GetField("m_PartCADFileProcessList").GetValue(manager))
+            {
+                Thread thread = (Thread)process.GetType().GetField("m_Thread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(process);
+                while (thread != null && thread.IsAlive && DateTime.Now < end)
+                    Application.DoEvents();
+            }
             return next;
         }
 
