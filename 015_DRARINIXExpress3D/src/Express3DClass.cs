@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -50,6 +51,7 @@ namespace DRARINIX.Express3D
         private readonly ImageList m_infrastructureImageList = new ImageList();
         private readonly ArrayList m_documents = new ArrayList();
         private readonly string[] m_commandLineFiles;
+        private Form m_activeDocument;
         private GeneralSettings.LicenseType m_licensing = GeneralSettings.LicenseType.NONE;
         private APPLICATIONINVOCATION m_invocation = APPLICATIONINVOCATION.BYCOMMAND;
 
@@ -60,6 +62,19 @@ namespace DRARINIX.Express3D
                 m_invocation = APPLICATIONINVOCATION.COMMANDLINE;
             Text = ApplicationName;
             IsMdiContainer = true;
+            // The document made active sets its properties: a 3D document's kernel partition
+            // becomes the session's current one, where the tools create and roll back. Mono raises
+            // MdiChildActivate only when a child is shown or activated by code, and the child's
+            // Activated not at every activation (a click on its title bar or in its view, the window
+            // in front closed); each one brings the child to the front of the MDI area, though,
+            // which lays the area out, and the front visible child is the active one.
+            EventHandler activated = delegate
+            {
+                if (ActiveMdiChild != m_activeDocument && (m_activeDocument = ActiveMdiChild) is IDocument)
+                    ((IDocument)m_activeDocument).SetProperty();
+            };
+            MdiChildActivate += activated;
+            Controls.OfType<MdiClient>().Single().Layout += delegate { activated(this, EventArgs.Empty); };
             Size = new Size(1200, 800);
             WindowState = FormWindowState.Maximized;
             // Docked last to first: the menu and the ribbon span the top, the panes the left below them.
@@ -463,9 +478,6 @@ namespace DRARINIX.Express3D
             if (documentBase == null || m_documents.Contains(document))
                 return;
             documentBase.FormClosed += delegate { m_documents.Remove(document); };
-            // The document made active sets its properties: a 3D document's kernel partition
-            // becomes the session's current one, where the tools create and roll back.
-            documentBase.Activated += delegate { document.SetProperty(); };
             m_documents.Add(document);
             if (!document.ShowDocument())
                 documentBase.Close();

@@ -1,12 +1,16 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DRARINIX.CADDocuments;
 using DRARINIX.CybeLor;
 using DRARINIX.Drivers;
+using DRARINIX.Express3D;
 using DRARINIX.MelveTor;
+using PLMComponents.Parasolid.PK_.Unsafe;
 using Tests.DisplayComponent;
 using Xunit;
 
@@ -114,15 +118,45 @@ namespace Tests.TalviNix
                 Application.DoEvents();
                 ((Form)window.GetDocumentsList()[1]).Close();
                 Application.DoEvents();
-                object feature = ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
-                FieldInfo distance = feature.GetType().GetField("m_Distance1", BindingFlags.NonPublic | BindingFlags.Instance);
-                for (int click = 0; click < 2; click++)
-                {
-                    distance.SetValue(feature, 0.0);
-                    ToolsOnModelTests.PickFace(document, ToolsOnModelTests.TopFace(document));
-                    Assert.Equal(10, (double)distance.GetValue(feature), 6);
-                }
+                MeasuresEveryClick(window, document);
             });
+        }
+
+        /// <summary>
+        /// With a second part opened after the block, the block's document made active again as a
+        /// click on its title bar or in its view makes it (Mono's MDI window manager brings it to
+        /// the front, raising neither its Activated nor MdiChildActivate) measures every click of
+        /// Wall Thickness Analysis, in its own partition and not in the second part's.
+        /// </summary>
+        [Fact]
+        public unsafe void WallThicknessAnalysisMeasuresEveryClickInTheFirstPartMadeActiveAgain()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                string other = Path.Combine(Path.GetDirectoryName(document.SourceFileName), "other");
+                var basis = new AXIS2_sf_t { location = new VECTOR_t(0, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
+                BODY_t block;
+                BODY.create_solid_block(60, 30, 8, &basis, &block);
+                PsUtility.SavePSFile(new ArrayList { block.Value }, other);
+                window.ViewFile(new[] { other + ".x_b" }, false, new ArrayList());
+                Application.DoEvents();
+                object manager = typeof(Form).GetProperty("WindowManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
+                manager.GetType().GetMethod("Activate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, null);
+                MeasuresEveryClick(window, document);
+            });
+        }
+
+        /// <summary>Wall Thickness Analysis, started in the active block's document, measures its height (10) at every click on its top face.</summary>
+        static void MeasuresEveryClick(Express3DClass window, Document document)
+        {
+            object feature = ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
+            FieldInfo distance = feature.GetType().GetField("m_Distance1", BindingFlags.NonPublic | BindingFlags.Instance);
+            for (int click = 0; click < 2; click++)
+            {
+                distance.SetValue(feature, 0.0);
+                ToolsOnModelTests.PickFace(document, ToolsOnModelTests.TopFace(document));
+                Assert.Equal(10, (double)distance.GetValue(feature), 6);
+            }
         }
 
         /// <summary>
