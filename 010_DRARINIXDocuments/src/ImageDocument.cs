@@ -111,7 +111,14 @@ namespace DRARINIX.Documents
                     if (stateTool != null && !stateTool.Checked)
                         imageControl.EndFeature();
                     else
+                    {
+                        // The tool started ends the one in use: only its button stays checked.
+                        if (stateTool != null)
+                            foreach (string other in new[] { "Line", "Rectangle", "Rounded Rectangle", "Ellipse", "Cloud", "Text", "Select", "Crop" })
+                                if (other != key)
+                                    ToolbarUtility.SetToolCheckState(stateTool.ToolbarsManager, other, false);
                         imageControl.ProcessFeature(key);
+                    }
                     return;
                 case "1":
                 case "2":

@@ -141,6 +141,15 @@ namespace Tests.Express3D
             return Assert.IsType<ImageDocument>(window.GetDocumentsList().Cast<object>().Last());
         }
 
+        /// <summary>A drag on the picture with the left button.</summary>
+        static void Drag(ImageDocument image, int x1, int y1, int x2, int y2)
+        {
+            foreach (var step in new[] { Tuple.Create("Down", x1, y1), Tuple.Create("Move", x2, y2), Tuple.Create("Up", x2, y2) })
+                typeof(Control).GetMethod("OnMouse" + step.Item1, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(image.ImageControl.m_PictureBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, step.Item2, step.Item3, 0) });
+            Application.DoEvents();
+        }
+
         // File > Open lists the types the program reads (not those it only writes) and lists the
         // files of the type chosen; the picture chosen opens as an image document.
         [Fact]
@@ -209,19 +218,12 @@ namespace Tests.Express3D
             OnModel((window, part) =>
             {
                 ImageDocument image = OpenPicture(window, part);
-                Action<int, int, int, int> drag = (x1, y1, x2, y2) =>
-                {
-                    foreach (var step in new[] { Tuple.Create("Down", x1, y1), Tuple.Create("Move", x2, y2), Tuple.Create("Up", x2, y2) })
-                        typeof(Control).GetMethod("OnMouse" + step.Item1, BindingFlags.Instance | BindingFlags.NonPublic)
-                            .Invoke(image.ImageControl.m_PictureBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, step.Item2, step.Item3, 0) });
-                    Application.DoEvents();
-                };
                 // The pen colour, as the colour picker's dialog sets it.
                 ((PopupColorPickerTool)window.ApplicationMenu.Tools["MarkUp PenColor"]).SelectedColor = Color.Green;
                 Click(window, "Line");
-                drag(20, 20, 120, 20);
+                Drag(image, 20, 20, 120, 20);
                 Click(window, "Rectangle");
-                drag(40, 60, 140, 120);
+                Drag(image, 40, 60, 140, 120);
                 Assert.Equal(2, image.ImageControl.IMarkUpList.Count);
                 Click(window, "Undo");
                 Assert.Equal(1, image.ImageControl.IMarkUpList.Count);
@@ -234,6 +236,26 @@ namespace Tests.Express3D
                     Assert.Equal(new Size(400, 300), written.Size);
                     Assert.Equal(Color.Green.ToArgb(), written.GetPixel(30, 10).ToArgb());
                     Assert.Equal(Color.White.ToArgb(), written.GetPixel(30, 200).ToArgb());
+                }
+            });
+        }
+
+        // Each Draw tool clicked once starts, ending the one in use, whose button no longer
+        // shows checked (a checked button clicked again would only end its tool).
+        [Fact]
+        public void MarkupTab_DrawToolClickedOnce_DrawsOnTheNextDrag_WithOnlyItsButtonChecked()
+        {
+            OnModel((window, part) =>
+            {
+                ImageDocument image = OpenPicture(window, part);
+                string[] draw = { "Line", "Rectangle", "Rounded Rectangle", "Ellipse", "Cloud", "Text", "Select", "Crop" };
+                string[] clicked = { "Ellipse", "Cloud", "Ellipse", "Rectangle", "Line" };
+                for (int i = 0; i < clicked.Length; i++)
+                {
+                    Click(window, clicked[i]);
+                    Drag(image, 20, 20, 120, 90);
+                    Assert.Equal(i + 1, image.ImageControl.IMarkUpList.Count);
+                    Assert.Equal(new[] { clicked[i] }, draw.Where(key => ToolbarUtility.GetToolCheckedState(window.ApplicationMenu, key)));
                 }
             });
         }
