@@ -7,6 +7,7 @@ namespace Infragistics.Win.UltraWinToolbars
     public class SharedProps
     {
         private string caption;
+        private string toolTipText;
         private bool enabled = true;
         private bool visible = true;
         private AppearancesSmall appearancesSmall;
@@ -31,7 +32,12 @@ namespace Infragistics.Win.UltraWinToolbars
             set { visible = value; OnChanged(); }
         }
 
-        public string ToolTipText { get; set; }
+        public string ToolTipText
+        {
+            get { return toolTipText; }
+            set { toolTipText = value; OnChanged(); }
+        }
+
         public int Width { get; set; }
         public System.Windows.Forms.Shortcut Shortcut { get; set; }
         public ToolDisplayStyle DisplayStyle { get; set; }
