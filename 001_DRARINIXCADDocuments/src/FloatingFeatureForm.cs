@@ -80,7 +80,7 @@ namespace DRARINIX.CADDocuments
 
         #region Overrides.
         /// <summary>
-        /// F1 opens the feature's help. F11 is re-sent to the main window after it takes focus.
+        /// F1 opens the feature's help. F11 is handed to the main window after it takes focus.
         /// Alt+F4 is swallowed so the borderless form cannot be closed by the keyboard.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
@@ -92,7 +92,7 @@ namespace DRARINIX.CADDocuments
                     return true;                 
                 case Keys.F11:
                     ((Form)FeatureDocument).MdiParent.Focus();
-                    SendKeys.Send("{F11}");
+                    ((Form)FeatureDocument).MdiParent.PreProcessMessage(ref msg);
                     return true;
             }
             if (keyData == (Keys.Alt | Keys.F4))

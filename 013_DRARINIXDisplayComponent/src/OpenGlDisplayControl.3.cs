@@ -814,9 +814,11 @@ namespace DRARINIX.DisplayComponent
                         e.Tool.SharedProps.ToolTipText = "Full screen mode (F11)";
                         e.Tool.SharedProps.AppearancesSmall.Appearance.Image = Properties.Resources.Enter;
                     }
-                    // Full screen itself is toggled by sending F11 to the active window. This case
-                    // only updates the tooltip and icon to match the new checked state.
-                    SendKeys.Send("{F11}");
+                    // Full screen itself is toggled by pressing F11 in this control's window (the
+                    // main window takes it). This case only updates the tooltip and icon to match
+                    // the new checked state.
+                    Message f11 = Message.Create(Handle, 0x100, (IntPtr)Keys.F11, IntPtr.Zero);
+                    PreProcessMessage(ref f11);
                     break;
                 default:
                     break;

@@ -52,6 +52,9 @@ namespace DRARINIX.Express3D
         private readonly string[] m_commandLineFiles;
         private GeneralSettings.LicenseType m_licensing = GeneralSettings.LicenseType.NONE;
         private APPLICATIONINVOCATION m_invocation = APPLICATIONINVOCATION.BYCOMMAND;
+        private FormBorderStyle m_windowedBorder;
+        private FormWindowState m_windowedState;
+        private Rectangle m_windowedBounds;
 
         public Express3DClass(string[] args)
         {
@@ -408,9 +411,44 @@ namespace DRARINIX.Express3D
             get { return m_invocation; }
         }
 
+        /// <summary>Full screen: the window without its border over its whole screen (bounds, not Maximized, which an X server without a window manager never takes).</summary>
         public bool IsFullScreenMode
         {
-            get { return WindowState == FormWindowState.Maximized && FormBorderStyle == FormBorderStyle.None; }
+            get { return FormBorderStyle == FormBorderStyle.None && Bounds == Screen.FromControl(this).Bounds; }
+        }
+
+        /// <summary>
+        /// F11, pressed in any window of the program (a 3D view's FullScreen button sends it), puts the
+        /// window in full screen and back as it was; the 3D documents' FullScreen buttons follow.
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData != Keys.F11)
+                return base.ProcessCmdKey(ref msg, keyData);
+            if (IsFullScreenMode)
+            {
+                FormBorderStyle = m_windowedBorder;
+                Bounds = m_windowedBounds;
+                WindowState = m_windowedState;
+            }
+            else
+            {
+                // The bounds kept are the normal window's, which a maximized one returns to.
+                m_windowedBorder = FormBorderStyle;
+                m_windowedState = WindowState;
+                WindowState = FormWindowState.Normal;
+                m_windowedBounds = Bounds;
+                FormBorderStyle = FormBorderStyle.None;
+                Bounds = Screen.FromControl(this).Bounds;
+            }
+            // A document reads the state when it resizes; one that keeps its size is told here.
+            foreach (object document in m_documents)
+            {
+                CADDocumentBase cadDocument = document as CADDocumentBase;
+                if (cadDocument != null && cadDocument.DisplayControl != null)
+                    cadDocument.DisplayControl.SetFullScreenModeToolOn(IsFullScreenMode);
+            }
+            return true;
         }
 
         public UltraToolbarsManager ApplicationMenu

@@ -18,7 +18,7 @@ using LicenseEntryTests = Tests.AlriVex.LicenseEntryTests;
 
 namespace Tests.Express3D
 {
-    /// <summary>The main window's File > Save As, File > Open's types, Web Page, the markup tab and where the feature tools start.</summary>
+    /// <summary>The main window's File > Save As, File > Open's types, Web Page, the markup tab, where the feature tools start and full screen.</summary>
     public class MainWindowTests
     {
         static ToolStripItem MenuItem(Express3DClass window, string text)
@@ -52,20 +52,20 @@ namespace Tests.Express3D
                 dialog.ShowDialog();
         }
 
-        /// <summary>Clicks the ribbon's button of the tool key, as a user does.</summary>
-        static void Click(Control parent, string key)
+        /// <summary>The button of the tool key in a toolbar or the ribbon, as a user sees it.</summary>
+        static ToolStripItem Button(Control parent, string key)
         {
             foreach (Control control in parent.Controls)
             {
                 ToolStripItem item = control is ToolStrip strip ? strip.Items.Cast<ToolStripItem>().FirstOrDefault(i => (i.Tag as ToolBase)?.Key == key) : null;
-                if (item != null)
-                {
-                    item.PerformClick();
-                    return;
-                }
-                Click(control, key);
+                if ((item = item ?? Button(control, key)) != null)
+                    return item;
             }
+            return null;
         }
+
+        /// <summary>Clicks the ribbon's button of the tool key, as a user does.</summary>
+        static void Click(Control parent, string key) => Button(parent, key).PerformClick();
 
         // An assembly made with New Assembly, with the part inserted, saved with File > Save As as
         // ES3D, opens again with its component.
@@ -249,6 +249,33 @@ namespace Tests.Express3D
                 Application.DoEvents();
                 Assert.Null(image.ActiveFeature);
                 Assert.Null(part.ActiveFeature);
+            });
+        }
+
+        // The view's FullScreen button puts the window in full screen, the button checked with the
+        // tooltip to leave it; F11 pressed in the view brings the window back as it was, and the
+        // button follows.
+        [Fact]
+        public void FullScreen_ByTheViewsButton_AndBackByF11()
+        {
+            OnModel((window, part) =>
+            {
+                Rectangle windowed = window.Bounds;
+                ToolStripButton button = (ToolStripButton)Button(part, "FullScreen");
+                button.PerformClick();
+                Application.DoEvents();
+                Assert.True(window.IsFullScreenMode);
+                Assert.Equal(Screen.FromControl(window).Bounds, window.Bounds);
+                Assert.True(button.Checked);
+                Assert.Equal("Exit full screen mode (F11)", button.ToolTipText);
+                // The key press as the message loop hands it to the control that has the focus.
+                Message f11 = Message.Create(part.DisplayControl.Handle, 0x100, (IntPtr)Keys.F11, IntPtr.Zero);
+                part.DisplayControl.PreProcessMessage(ref f11);
+                Application.DoEvents();
+                Assert.False(window.IsFullScreenMode);
+                Assert.Equal(windowed, window.Bounds);
+                Assert.False(button.Checked);
+                Assert.Equal("Full screen mode (F11)", button.ToolTipText);
             });
         }
 
