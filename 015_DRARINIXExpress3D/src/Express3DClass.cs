@@ -456,6 +456,10 @@ namespace DRARINIX.Express3D
                 FormBorderStyle = FormBorderStyle.None;
                 Bounds = Screen.FromControl(this).Bounds;
             }
+            // Mono raises Move while the bounds are set, before the X window has moved, and a
+            // feature's floating panel placed then read the window's old place on the screen: it
+            // is placed again now that the window is there, as a move of the window places it.
+            OnMove(EventArgs.Empty);
             // A document reads the state when it resizes; one that keeps its size is told here.
             foreach (object document in m_documents)
             {

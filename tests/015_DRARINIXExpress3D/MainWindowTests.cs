@@ -274,6 +274,14 @@ namespace Tests.Express3D
             });
         }
 
+        /// <summary>F11 pressed in the view: the key press as the message loop hands it to the control that has the focus.</summary>
+        static void PressF11(Document part)
+        {
+            Message f11 = Message.Create(part.DisplayControl.Handle, 0x100, (IntPtr)Keys.F11, IntPtr.Zero);
+            part.DisplayControl.PreProcessMessage(ref f11);
+            Application.DoEvents();
+        }
+
         // The view's FullScreen button puts the window in full screen, the button checked with the
         // tooltip to leave it; F11 pressed in the view brings the window back as it was, and the
         // button follows.
@@ -290,14 +298,37 @@ namespace Tests.Express3D
                 Assert.Equal(Screen.FromControl(window).Bounds, window.Bounds);
                 Assert.True(button.Checked);
                 Assert.Equal("Exit full screen mode (F11)", button.ToolTipText);
-                // The key press as the message loop hands it to the control that has the focus.
-                Message f11 = Message.Create(part.DisplayControl.Handle, 0x100, (IntPtr)Keys.F11, IntPtr.Zero);
-                part.DisplayControl.PreProcessMessage(ref f11);
-                Application.DoEvents();
+                PressF11(part);
                 Assert.False(window.IsFullScreenMode);
                 Assert.Equal(windowed, window.Bounds);
                 Assert.False(button.Checked);
                 Assert.Equal("Full screen mode (F11)", button.ToolTipText);
+            });
+        }
+
+        // With the Wall Thickness panel up over a window off the screen's corner, F11 into full
+        // screen and back each leave the panel where a move of the window puts it: at its place
+        // in the document (up to the border inset of its first showing), not where the window was.
+        [Fact]
+        public void FullScreen_AndBack_KeepTheFeaturePanelInItsPlaceInTheDocument()
+        {
+            OnModel((window, part) =>
+            {
+                window.WindowState = FormWindowState.Normal;
+                window.Bounds = new Rectangle(40, 30, 1200, 800);
+                Application.DoEvents();
+                Start(window, "Wall Thickness");
+                Form panel = Application.OpenForms.OfType<FloatingFeatureForm>().Single();
+                Func<Size> offset = () => (Size)panel.Location - (Size)part.PointToScreen(Point.Empty);
+                Size shown = offset();
+                foreach (bool fullScreen in new[] { true, false })
+                {
+                    PressF11(part);
+                    Assert.Equal(fullScreen, window.IsFullScreenMode);
+                    Size placed = offset();
+                    Assert.InRange(shown.Width - placed.Width, 0, SystemInformation.Border3DSize.Width);
+                    Assert.InRange(shown.Height - placed.Height, 0, SystemInformation.Border3DSize.Width);
+                }
             });
         }
 
