@@ -15,6 +15,8 @@ namespace DRARINIX.Documents
     /// </summary>
     public class ImageDocument : FormatDocumentBase, IDocument, IFormatDocument
     {
+        /// <summary>The ribbon's Draw tools: one at a time is in use.</summary>
+        private static readonly string[] DrawTools = { "Line", "Rectangle", "Rounded Rectangle", "Ellipse", "Cloud", "Text", "Select", "Crop" };
         private ImageControl imageControl;
 
         public ImageDocument(string sourceFileName, DOCUMENTSTATE docState)
@@ -35,6 +37,13 @@ namespace DRARINIX.Documents
                     return;
                 MainApplication.ApplicationMenu.ToolClick += ApplicationMenu_ToolClick;
                 MainApplication.ApplicationMenu.ToolValueChanged += ApplicationMenu_ToolValueChanged;
+            };
+            // The picture's tool ends with it: its button no longer shows checked (unchecked as the
+            // picture closes, before the document made active next shows its own).
+            FormClosing += delegate
+            {
+                if (MainApplication != null && imageControl.ActiveFeature != null)
+                    ToolbarUtility.SetToolCheckState(MainApplication.ApplicationMenu, imageControl.ActiveFeature, false);
             };
             FormClosed += delegate
             {
@@ -84,6 +93,21 @@ namespace DRARINIX.Documents
             return true;
         }
 
+        /// <summary>
+        /// Made active, the picture shows its own tool, pen width and arrow heads on the ribbon's
+        /// Draw and Pen buttons, which all pictures share.
+        /// </summary>
+        protected override void SetDocumentProperties()
+        {
+            if (MainApplication == null)
+                return;
+            foreach (string key in DrawTools)
+                ToolbarUtility.SetToolCheckState(MainApplication.ApplicationMenu, key, key == imageControl.ActiveFeature);
+            foreach (string key in new[] { "1", "2", "3", "4", "5", "None", "SingleHead", "DoubleHead" })
+                ToolbarUtility.SetToolCheckState(MainApplication.ApplicationMenu, key,
+                    key == imageControl.BrushWidth.ToString() || key == ((MarkUpBase.ARROWTYPE)imageControl.ArrowType).ToString());
+        }
+
         public void UpdateDocumentTools()
         {
         }
@@ -114,7 +138,7 @@ namespace DRARINIX.Documents
                     {
                         // The tool started ends the one in use: only its button stays checked.
                         if (stateTool != null)
-                            foreach (string other in new[] { "Line", "Rectangle", "Rounded Rectangle", "Ellipse", "Cloud", "Text", "Select", "Crop" })
+                            foreach (string other in DrawTools)
                                 if (other != key)
                                     ToolbarUtility.SetToolCheckState(stateTool.ToolbarsManager, other, false);
                         imageControl.ProcessFeature(key);

@@ -121,9 +121,9 @@ namespace Tests.Express3D
         }
 
         /// <summary>A small picture beside the model.</summary>
-        static string Picture(Document part)
+        static string Picture(Document part, string name = "picture.png")
         {
-            string picture = Path.Combine(Path.GetDirectoryName(part.SourceFileName), "picture.png");
+            string picture = Path.Combine(Path.GetDirectoryName(part.SourceFileName), name);
             using (Bitmap bitmap = new Bitmap(400, 300))
             using (Graphics graphics = Graphics.FromImage(bitmap))
             {
@@ -134,9 +134,9 @@ namespace Tests.Express3D
         }
 
         /// <summary>The picture opened in the window, as its active document.</summary>
-        static ImageDocument OpenPicture(Express3DClass window, Document part)
+        static ImageDocument OpenPicture(Express3DClass window, Document part, string name = "picture.png")
         {
-            window.ViewFile(new[] { Picture(part) }, false, new ArrayList());
+            window.ViewFile(new[] { Picture(part, name) }, false, new ArrayList());
             Application.DoEvents();
             return Assert.IsType<ImageDocument>(window.GetDocumentsList().Cast<object>().Last());
         }
@@ -257,6 +257,41 @@ namespace Tests.Express3D
                     Assert.Equal(i + 1, image.ImageControl.IMarkUpList.Count);
                     Assert.Equal(new[] { clicked[i] }, draw.Where(key => ToolbarUtility.GetToolCheckedState(window.ApplicationMenu, key)));
                 }
+            });
+        }
+
+        // The Draw and Pen buttons, shared by the pictures, show the tool and arrow heads of the
+        // picture made active, also when the one in front closes; a picture closed leaves its
+        // tool's button unchecked, so that one click on it starts the tool in the next picture.
+        [Fact]
+        public void MarkupTab_ButtonsShowTheActivePicturesTool_AndNotAClosedOnes()
+        {
+            OnModel((window, part) =>
+            {
+                string[] keys = { "Line", "Rectangle", "Rounded Rectangle", "Ellipse", "Cloud", "Text", "Select", "Crop", "None", "SingleHead", "DoubleHead" };
+                Func<string[]> shown = () => keys.Where(key => ToolbarUtility.GetToolCheckedState(window.ApplicationMenu, key)).ToArray();
+                ImageDocument first = OpenPicture(window, part);
+                Click(window, "SingleHead");
+                Click(window, "Rectangle");
+                ImageDocument second = OpenPicture(window, part, "second.png");
+                Click(window, "Ellipse");
+                window.SetActiveDocument(first);
+                Application.DoEvents();
+                Assert.Equal(new[] { "Rectangle", "SingleHead" }, shown());
+                window.SetActiveDocument(second);
+                Application.DoEvents();
+                Assert.Equal(new[] { "Ellipse", "None" }, shown());
+                Click(window, "Rectangle");
+                second.Close();
+                Application.DoEvents();
+                Assert.Equal(new[] { "Rectangle", "SingleHead" }, shown());
+                first.Close();
+                Application.DoEvents();
+                Assert.DoesNotContain("Rectangle", shown());
+                ImageDocument third = OpenPicture(window, part, "third.png");
+                Click(window, "Rectangle");
+                Drag(third, 20, 20, 120, 90);
+                Assert.Equal("RECTANGLE", third.ImageControl.IMarkUpList[0].Name);
             });
         }
 
