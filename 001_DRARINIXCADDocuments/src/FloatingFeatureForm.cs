@@ -44,6 +44,8 @@ namespace DRARINIX.CADDocuments
             InitializeComponent();
             ControlBox = false;
             ShowInTaskbar = false;
+            // The document places the window, also when its handle is made again.
+            StartPosition = FormStartPosition.Manual;
             FormBorderStyle = FormBorderStyle.None;
             KeyPreview = true;
             AutoSize = true;
@@ -206,6 +208,9 @@ namespace DRARINIX.CADDocuments
                 {
                     this.Parent = null;
                     this.TopLevel = true;
+                    // Under Mono a form taken out of its parent keeps a child window under a
+                    // hidden one; its handle made again as a top-level window shows it.
+                    this.RecreateHandle();
                     this.Owner = ((Form)this.FeatureDocument).MdiParent;  
                 }
             }

@@ -70,11 +70,19 @@ namespace DRARINIX.Express3D
             // MdiChildActivate only when a child is shown or activated by code, and the child's
             // Activated not at every activation (a click on its title bar or in its view, the window
             // in front closed); each one brings the child to the front of the MDI area, though,
-            // which lays the area out, and the front visible child is the active one.
+            // which lays the area out, and the front visible child is the active one. The document
+            // left takes its floating feature window into itself; the one made active puts its own
+            // back on top.
             EventHandler activated = delegate
             {
-                if (ActiveMdiChild != m_activeDocument && (m_activeDocument = ActiveMdiChild) is IDocument)
+                if (ActiveMdiChild == m_activeDocument)
+                    return;
+                if (m_activeDocument is IFormatDocument)
+                    ((IFormatDocument)m_activeDocument).UpdateActiveFeatureWindow(false);
+                if ((m_activeDocument = ActiveMdiChild) is IDocument)
                     ((IDocument)m_activeDocument).SetProperty();
+                if (m_activeDocument is IFormatDocument)
+                    ((IFormatDocument)m_activeDocument).UpdateActiveFeatureWindow(true);
             };
             MdiChildActivate += activated;
             Controls.OfType<MdiClient>().Single().Layout += delegate { activated(this, EventArgs.Empty); };

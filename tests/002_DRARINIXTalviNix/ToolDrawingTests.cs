@@ -129,33 +129,96 @@ namespace Tests.TalviNix
         /// Wall Thickness Analysis, in its own partition and not in the second part's.
         /// </summary>
         [Fact]
-        public unsafe void WallThicknessAnalysisMeasuresEveryClickInTheFirstPartMadeActiveAgain()
+        public void WallThicknessAnalysisMeasuresEveryClickInTheFirstPartMadeActiveAgain()
         {
             ToolsOnModelTests.OnModel((window, document) =>
             {
-                string other = Path.Combine(Path.GetDirectoryName(document.SourceFileName), "other");
-                var basis = new AXIS2_sf_t { location = new VECTOR_t(0, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
-                BODY_t block;
-                BODY.create_solid_block(60, 30, 8, &basis, &block);
-                PsUtility.SavePSFile(new ArrayList { block.Value }, other);
-                window.ViewFile(new[] { other + ".x_b" }, false, new ArrayList());
-                Application.DoEvents();
-                object manager = typeof(Form).GetProperty("WindowManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
-                manager.GetType().GetMethod("Activate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, null);
+                OpenSecondPart(window, document);
+                Activate(document);
                 MeasuresEveryClick(window, document);
             });
+        }
+
+        /// <summary>
+        /// Wall Thickness Analysis's floating window goes with its part's document: up in a second
+        /// part, it leaves the screen (into that part's document, behind the first part made active,
+        /// where the tool measures); the second part made active again shows it on top where it
+        /// was, and it measures every click on that part's top face (8).
+        /// </summary>
+        [Fact]
+        public void WallThicknessAnalysisWindowGoesWithItsPart()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                Document second = OpenSecondPart(window, document);
+                object feature = ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
+                System.Drawing.Rectangle place = ((Form)typeof(CADDocumentBase).GetField("FloatingFeatureWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(second)).Bounds;
+                System.Drawing.Bitmap shown = Shot(place);
+                Activate(document);
+                Assert.True(Differing(shown, Shot(place)) > place.Width * place.Height / 2);
+                MeasuresEveryClick(window, document);
+                Activate(second);
+                Assert.Equal(0, Differing(shown, Shot(place)));
+                MeasuresEveryClick(feature, second, 8);
+            });
+        }
+
+        /// <summary>What the screen shows in the rectangle.</summary>
+        static System.Drawing.Bitmap Shot(System.Drawing.Rectangle rectangle)
+        {
+            var shot = new System.Drawing.Bitmap(rectangle.Width, rectangle.Height);
+            using (var graphics = System.Drawing.Graphics.FromImage(shot))
+                graphics.CopyFromScreen(rectangle.Location, System.Drawing.Point.Empty, rectangle.Size);
+            return shot;
+        }
+
+        /// <summary>How many pixels of two shots of the same size differ.</summary>
+        static int Differing(System.Drawing.Bitmap a, System.Drawing.Bitmap b)
+        {
+            int count = 0;
+            for (int x = 0; x < a.Width; x++)
+                for (int y = 0; y < a.Height; y++)
+                    if (a.GetPixel(x, y) != b.GetPixel(x, y))
+                        count++;
+            return count;
+        }
+
+        /// <summary>Opens a second part, a 60 x 30 x 8 block, beside the block's document: it becomes the active document.</summary>
+        static unsafe Document OpenSecondPart(Express3DClass window, Document document)
+        {
+            string other = Path.Combine(Path.GetDirectoryName(document.SourceFileName), "other");
+            var basis = new AXIS2_sf_t { location = new VECTOR_t(0, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
+            BODY_t block;
+            BODY.create_solid_block(60, 30, 8, &basis, &block);
+            PsUtility.SavePSFile(new ArrayList { block.Value }, other);
+            window.ViewFile(new[] { other + ".x_b" }, false, new ArrayList());
+            Application.DoEvents();
+            return (Document)window.ActiveMdiChild;
+        }
+
+        /// <summary>Makes the document active as a click on its title bar or in its view does: Mono's MDI window manager brings it to the front.</summary>
+        static void Activate(Document document)
+        {
+            object manager = typeof(Form).GetProperty("WindowManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
+            manager.GetType().GetMethod("Activate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, null);
+            Application.DoEvents();
         }
 
         /// <summary>Wall Thickness Analysis, started in the active block's document, measures its height (10) at every click on its top face.</summary>
         static void MeasuresEveryClick(Express3DClass window, Document document)
         {
-            object feature = ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
+            MeasuresEveryClick(ToolsOnModelTests.Start(window, "Wall Thickness Analysis"), document, 10);
+        }
+
+        /// <summary>Wall Thickness Analysis measures the part's height at every click on its top face.</summary>
+        static void MeasuresEveryClick(object feature, Document document, double height)
+        {
             FieldInfo distance = feature.GetType().GetField("m_Distance1", BindingFlags.NonPublic | BindingFlags.Instance);
             for (int click = 0; click < 2; click++)
             {
                 distance.SetValue(feature, 0.0);
-                ToolsOnModelTests.PickFace(document, ToolsOnModelTests.TopFace(document));
-                Assert.Equal(10, (double)distance.GetValue(feature), 6);
+                ToolsOnModelTests.PickFace(document, ToolsOnModelTests.TopFace(document, height));
+                Assert.Equal(height, (double)distance.GetValue(feature), 6);
             }
         }
 

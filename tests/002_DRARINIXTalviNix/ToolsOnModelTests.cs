@@ -101,12 +101,12 @@ namespace Tests.TalviNix
             Application.DoEvents();
         }
 
-        /// <summary>The opened block's top face (at z = 10).</summary>
-        internal static int TopFace(Document document)
+        /// <summary>The opened block's top face (at z = 10, or the height given).</summary>
+        internal static int TopFace(Document document, double height = 10)
         {
             var faces = new System.Collections.Generic.List<int>();
             PsUtility.GetFaceList(((EntityItemNode)document.GetTree().Nodes[0].Nodes[0]).GetOriginalBody(), ref faces);
-            return faces.Single(f => PsUtility.GetBoundingBox(f).zmin == 10);
+            return faces.Single(f => PsUtility.GetBoundingBox(f).zmin == height);
         }
 
         /// <summary>Starts the ribbon tool in the active document and gives the feature it started.</summary>
