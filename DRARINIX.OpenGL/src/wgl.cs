@@ -231,7 +231,7 @@ namespace DRARINIX.OpenGL
                     {
                         if ((types[i] & (byte)PathPointType.PathTypeMask) == (byte)PathPointType.Start && contour.Count > 0)
                         {
-                            contours.Add(contour.ToArray());
+                            AddContour(contours, contour);
                             contour.Clear();
                         }
                         PointF point = new PointF(points[i].X, m_Baseline - points[i].Y);
@@ -241,13 +241,19 @@ namespace DRARINIX.OpenGL
                         maxX = Math.Max(maxX, point.X);
                         maxY = Math.Max(maxY, point.Y);
                     }
-                    if (contour.Count > 0)
-                    {
-                        contours.Add(contour.ToArray());
-                    }
+                    AddContour(contours, contour);
                     box = RectangleF.FromLTRB(minX, minY, maxX, maxY);
                 }
                 return contours;
+            }
+
+            /// <summary>A contour of fewer than three points encloses nothing (some fonts' flattened glyphs have one) and is left out.</summary>
+            private static void AddContour(List<PointF[]> contours, List<PointF> contour)
+            {
+                if (contour.Count >= 3)
+                {
+                    contours.Add(contour.ToArray());
+                }
             }
 
             public void Dispose()
