@@ -200,7 +200,7 @@ namespace DRARINIX.CADDocuments
             if (bTobeMadeActive == false)
             {
                 this.TopLevel = false;
-                this.Parent = (Form)this.FeatureDocument;
+                WithoutControls(delegate { this.Parent = (Form)this.FeatureDocument; });
             }
             else
             {
@@ -210,10 +210,25 @@ namespace DRARINIX.CADDocuments
                     this.TopLevel = true;
                     // Under Mono a form taken out of its parent keeps a child window under a
                     // hidden one; its handle made again as a top-level window shows it.
-                    this.RecreateHandle();
+                    WithoutControls(this.RecreateHandle);
                     this.Owner = ((Form)this.FeatureDocument).MdiParent;  
                 }
             }
+        }
+
+        /// <summary>
+        /// Runs a change that makes the form's handle again (a new parent, RecreateHandle) while its
+        /// controls wait outside it, keeping their own windows. Under Mono a handle made again with
+        /// its controls inside leaves their controls' earlier windows in the new ones, over the live
+        /// controls, and more of them at each change.
+        /// </summary>
+        private void WithoutControls(MethodInvoker change)
+        {
+            Control[] controls = new Control[Controls.Count];
+            Controls.CopyTo(controls, 0);
+            Controls.Clear();
+            change();
+            Controls.AddRange(controls);
         }
         #endregion
         #region Component Designer generated code

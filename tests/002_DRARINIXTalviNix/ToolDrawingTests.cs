@@ -163,6 +163,32 @@ namespace Tests.TalviNix
             });
         }
 
+        /// <summary>
+        /// Volume/Weight's floating window, made active again after each switch to the other part,
+        /// shows the body's table as it showed it when its part was left (the earlier windows of its
+        /// controls, left over the live ones by a handle made again, showed the empty "Select a Body"
+        /// state, more of them at each switch).
+        /// </summary>
+        [Fact]
+        public void VolumeWeightWindowShowsItsTableAgainAfterEachSwitch()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                Document second = OpenSecondPart(window, document);
+                ToolsOnModelTests.Start(window, "Volume/Weight");
+                ToolsOnModelTests.PickFace(second, ToolsOnModelTests.TopFace(second, 8));
+                System.Drawing.Rectangle place = ((Form)typeof(CADDocumentBase).GetField("FloatingFeatureWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(second)).Bounds;
+                System.Drawing.Bitmap shown = Shot(place);
+                for (int switches = 0; switches < 2; switches++)
+                {
+                    Activate(document);
+                    Activate(second);
+                    // All but the material cell's selection, which goes with the focus.
+                    Assert.InRange(Differing(shown, Shot(place)), 0, place.Width * place.Height / 100);
+                }
+            });
+        }
+
         /// <summary>What the screen shows in the rectangle.</summary>
         static System.Drawing.Bitmap Shot(System.Drawing.Rectangle rectangle)
         {
