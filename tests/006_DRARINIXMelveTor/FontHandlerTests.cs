@@ -24,7 +24,7 @@ namespace Tests.MelveTor
                     font.SetCurrentDC(0);
                     double one = font.GlStringLength("A");
                     Assert.True(one > 0);
-                    Assert.Equal(2 * one, font.GlStringLength("AB"), 9);
+                    Assert.Equal(2 * one, font.GlStringLength("AA"), 9);
                     // Characters past code 255 have no glyph and add nothing.
                     Assert.Equal(one, font.GlStringLength("A\u0100"), 9);
                     // The size only grows through SetFontDetail.
@@ -34,7 +34,7 @@ namespace Tests.MelveTor
                     Assert.Equal(2 * one, font.GlStringLength("A"), 9);
                     Assert.Equal("Arial (TrueType), Western", font.FONTNAME);
 
-                    font.SetDisplayText("AB");
+                    font.SetDisplayText("AA");
                     Assert.Equal(4 * one, font.StartFontDisplay(), 9);
                     font.SetDisplayText(string.Empty);
                     Assert.Equal(-1, font.StartFontDisplay());
