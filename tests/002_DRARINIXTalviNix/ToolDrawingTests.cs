@@ -74,7 +74,7 @@ namespace Tests.TalviNix
                 ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
                 var split = (SplitContainer)typeof(CADDocumentBase).GetField("splitContainer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
                 Assert.True(split.Panel2Collapsed);
-                Assert.True(((Form)typeof(CADDocumentBase).GetField("FloatingFeatureWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document)).Visible);
+                Assert.True(FloatingWindow(document).Visible);
             });
         }
 
@@ -152,7 +152,7 @@ namespace Tests.TalviNix
             {
                 Document second = OpenSecondPart(window, document);
                 object feature = ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
-                System.Drawing.Rectangle place = ((Form)typeof(CADDocumentBase).GetField("FloatingFeatureWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(second)).Bounds;
+                System.Drawing.Rectangle place = FloatingWindow(second).Bounds;
                 System.Drawing.Bitmap shown = Shot(place);
                 Activate(document);
                 Assert.True(Differing(shown, Shot(place)) > place.Width * place.Height / 2);
@@ -177,7 +177,7 @@ namespace Tests.TalviNix
                 Document second = OpenSecondPart(window, document);
                 ToolsOnModelTests.Start(window, "Volume/Weight");
                 ToolsOnModelTests.PickFace(second, ToolsOnModelTests.TopFace(second, 8));
-                System.Drawing.Rectangle place = ((Form)typeof(CADDocumentBase).GetField("FloatingFeatureWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(second)).Bounds;
+                System.Drawing.Rectangle place = FloatingWindow(second).Bounds;
                 System.Drawing.Bitmap shown = Shot(place);
                 for (int switches = 0; switches < 2; switches++)
                 {
@@ -187,6 +187,12 @@ namespace Tests.TalviNix
                     Assert.InRange(Differing(shown, Shot(place)), 0, place.Width * place.Height / 100);
                 }
             });
+        }
+
+        /// <summary>The document's floating feature window.</summary>
+        static Form FloatingWindow(Document document)
+        {
+            return (Form)typeof(CADDocumentBase).GetField("FloatingFeatureWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document);
         }
 
         /// <summary>What the screen shows in the rectangle.</summary>
