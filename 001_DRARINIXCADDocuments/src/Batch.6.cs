@@ -59,8 +59,7 @@ namespace DRARINIX.CADDocuments
             bool bTesselate = LoadSettings.m_LoadSettings.loadCADSettings.Facets;
 
             // The Facets setting is cleared for the whole run and the previous value held in
-            // bTesselate is not written back in this method, so the shared load settings stay
-            // changed after the batch.
+            // bTesselate is written back once all items are processed.
             LoadSettings.m_LoadSettings.loadCADSettings.Facets = false;
 
             foreach (ListViewItem Item in processListView.Items)
@@ -77,9 +76,18 @@ namespace DRARINIX.CADDocuments
                 {
                     string OutputPath = Path.GetDirectoryName(OutputFileName);
 
-                    if (!Directory.Exists(OutputPath))
+                    try
                     {
-                        Directory.CreateDirectory(OutputPath);
+                        if (!Directory.Exists(OutputPath))
+                        {
+                            Directory.CreateDirectory(OutputPath);
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        AddProgressBar(Item);
+                        UpdateProgressBarInfo(Item, Color.Tomato, "Failed");
+                        continue;
                     }
 
                     DRARINIXTreeNode pTreeNode = null;
@@ -195,6 +203,8 @@ namespace DRARINIX.CADDocuments
                     }
                 }
             }
+
+            LoadSettings.m_LoadSettings.loadCADSettings.Facets = bTesselate;
 
             TranslationCompleted();
         }

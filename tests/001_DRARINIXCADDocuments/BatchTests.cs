@@ -234,6 +234,36 @@ namespace Tests.CADDocuments
             }
         }
 
+        // CATIA V5 to STEP (the direct route, on its own thread) into an output folder that can
+        // no longer be made at Start (a file took its name): the row fails and the program goes
+        // on; the load settings' Facets, cleared for the run, is as it was.
+        [Fact]
+        public void DirectStepRunIntoAFolderThatCannotBeMadeFailsItsRow()
+        {
+            string folder = Folder("Direct", "a.CATPart"), output = Folder("DirectOut");
+            bool facets = LoadSettings.m_LoadSettings.loadCADSettings.Facets;
+            // (Start saves the output folder chosen for the next batches: it is put back.)
+            BatchSettings.OutputFolderOptions folders = BatchSettings.m_BatchSettings.outputFolderOptions;
+            BatchSettings.m_BatchSettings.outputFolderOptions = new BatchSettings.OutputFolderOptions();
+            LoadSettings.m_LoadSettings.loadCADSettings.Facets = true;
+            Batch batch = Open(new FakeShell(), new[] { Path.Combine(folder, "a.CATPart") }, "STEP Export Files (*.stp;*.step)", "CATIA V5 Files (*.CATPart;*.CATProduct)");
+            try
+            {
+                SpecifyOutputFolder(batch, output);
+                Run(batch, () => { Directory.Delete(output); File.WriteAllText(output, ""); });
+                Assert.Equal(new[] { "Failed" }, Statuses(batch));
+                Assert.True(LoadSettings.m_LoadSettings.loadCADSettings.Facets);
+            }
+            finally
+            {
+                batch.Close();
+                LoadSettings.m_LoadSettings.loadCADSettings.Facets = facets;
+                BatchSettings.m_BatchSettings.outputFolderOptions = folders;
+                BatchSettings.SaveBatchXmlFile();
+                File.Delete(output);
+            }
+        }
+
         // New Session, then a second run (STEP, which fails): the list holds only the new rows'
         // bars, so no Success of the first run lies over them.
         [Fact]
