@@ -775,9 +775,9 @@ namespace DRARINIX.CADDocuments
                 previousProgressValue = percentage;
                 double[] currentNormal = (double[])arCollectTessellationPoints[j];
 
-                // Each line is "x,y,z" written with ToString in the current culture, so the
-                // separators inside the numbers follow that culture.
-                lineToWrite = (currentNormal[0] * scale).ToString() + "," + (currentNormal[1] * scale).ToString() + "," + (currentNormal[2] * scale).ToString();
+                // Each line is "x,y,z" written with ToString in the invariant culture, so the
+                // numbers always use a dot as decimal separator.
+                lineToWrite = (currentNormal[0] * scale).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + (currentNormal[1] * scale).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + (currentNormal[2] * scale).ToString(System.Globalization.CultureInfo.InvariantCulture);
                 objWrite.WriteLine(lineToWrite);
             }
             objWrite.Flush();
