@@ -259,14 +259,13 @@ namespace DRARINIX.CADDocuments
                     l_UListViewItem.Appearance.Image = l_CRootNode.LeftImages[0];
                 }
                 // The list item's Key is the current count of stored tree keys, so it is meant to
-                // index the key added just below; a listed type that adds no key gives its item
-                // the same Key as the next one that does.
+                // index the key or empty entry added just below.
                 l_UListViewItem.Key = m_dSearchEntityCollection.Count.ToString();
                 l_UListViewItem.Value = l_CRootNode.Text;
                 drarinixEntityListView.Items.Add(l_UListViewItem);
 
                 // Only these node types record their tree key for highlighting in the main tree;
-                // other matching types are still listed but have no key stored.
+                // other matching types are still listed and store an empty entry in its place.
                 switch (l_eNodeType)
                 {
                     case UnifiedInterop.NODETYPE.FILENODE:
@@ -288,6 +287,7 @@ namespace DRARINIX.CADDocuments
                         m_dSearchEntityCollection.Add(l_CRootNode.Key);// Coverity: CHECKED_RETURN
                         break;
                     default:
+                        m_dSearchEntityCollection.Add(null);
                         break;
                 }
             }
@@ -386,6 +386,7 @@ namespace DRARINIX.CADDocuments
                                         }
                                         continue;
                                     default:
+                                        m_dSearchEntityCollection.Add(null);
                                         continue;
                                 }
 

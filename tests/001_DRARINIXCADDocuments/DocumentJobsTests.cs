@@ -166,6 +166,28 @@ namespace Tests.CADDocuments
             });
         }
 
+        // A view wider than the margins but relatively taller prints scaled to the margins' height,
+        // centred across them, all on the page.
+        [Fact]
+        public void Print_ScalesARelativelyTallViewToTheMarginsHeight()
+        {
+            OnModel((window, part) =>
+            {
+                Size view = part.DisplayControl.GetDocumentBitMap().Size;
+                var margins = new Rectangle(20, 20, view.Width / 2, view.Height / 4);
+                var page = new Bitmap(margins.Right + 50, margins.Bottom + 50);
+                using (Graphics graphics = Graphics.FromImage(page))
+                {
+                    graphics.Clear(Color.White);
+                    CCECADDocumentUtilities.DrawPrintDocument(null, new PrintPageEventArgs(graphics, margins, new Rectangle(Point.Empty, page.Size), new PageSettings()), part.DisplayControl);
+                }
+                // (The view's lowest rows may be as white as the page: its top and width place it.)
+                int width = Convert.ToInt32((double)view.Width / view.Height * margins.Height);
+                Rectangle drawn = Inked(page);
+                Assert.Equal(new[] { 20 + (margins.Width - width) / 2, 20, width }, new[] { drawn.X, drawn.Y, drawn.Width });
+            });
+        }
+
         /// <summary>The bounds of what is drawn on a white page.</summary>
         static Rectangle Inked(Bitmap page)
         {
