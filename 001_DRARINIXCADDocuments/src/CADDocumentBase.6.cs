@@ -132,7 +132,7 @@ namespace DRARINIX.CADDocuments
                             FileItemNode rTempNode = m_pTree.SelectedNodes[nBNodeCount] as FileItemNode;
                             // Only nodes whose ISBLANK is -1 are unblanked; the rest are stepped
                             // past.
-                            if (rTempNode.ISBLANK == -1)
+                            if ((rTempNode != null) && (rTempNode.ISBLANK == -1))
                             {
                                 bUnblankStatus = ProcessBlankedEntity(rTempNode);
                                 // A successful unblank steps the index back one so the item that
@@ -752,20 +752,18 @@ namespace DRARINIX.CADDocuments
             {
                 DRARINIXTreeNode currentNode = selFolderNode.Nodes[count] as DRARINIXTreeNode;
 
-                // Only the first child is checked: a folder child decides the result by recursion,
-                // and any other child means data nodes are present.
+                // A folder child is checked by recursion, and any other child means data nodes
+                // are present.
                 if (currentNode.GetNodeType() == NODETYPE.FOLDER)
                 {
-                    if (currentNode.Nodes.Count < 1)
-                        return false;
-                    else
-                        return HasDataNodes(currentNode as FolderItemNode);
+                    if (HasDataNodes(currentNode as FolderItemNode))
+                        return true;
                 }
                 else
-                    break;
+                    return true;
             }
 
-            return true;
+            return false;
         }
 
         //This method sets the tooltip for various tool-bar tools
