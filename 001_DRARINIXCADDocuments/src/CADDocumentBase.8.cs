@@ -184,7 +184,7 @@ namespace DRARINIX.CADDocuments
             int selectedNodesCount = m_pTree.SelectedNodes.Count;
             // Properties is enabled only when one node or none is selected. A file node must not
             // be excluded; any other node takes the state of its parent, which must be a
-            // FileItemNode or the cast gives a null reference.
+            // FileItemNode to be checked; otherwise Properties is enabled.
             if (selectedNodesCount <= 1)
             {
                 if (node is FileItemNode)
@@ -194,7 +194,8 @@ namespace DRARINIX.CADDocuments
                 }
                 else
                 {
-                    if (!(node.Parent as FileItemNode).ExcludedState)
+                    FileItemNode parentFileNode = node.Parent as FileItemNode;
+                    if (parentFileNode == null || !parentFileNode.ExcludedState)
                         isPropertiesEnabled = true;
                 }
             }
