@@ -777,11 +777,13 @@ namespace DRARINIX.CADDocuments
                 // With no parent transform, an identity matrix is used, so the datum transform is
                 // applied as it stands.
                 parentTransCum = new double[4, 4];
+                inverseParentTransCum = new double[4, 4];
                 for (int rows = 0; rows < 4; rows++)
                 {
                     for (int cols = 0; cols < 4; cols++)
                     {
                         parentTransCum[rows, cols] = (rows == cols) ? 1 : 0;
+                        inverseParentTransCum[rows, cols] = (rows == cols) ? 1 : 0;
                     }
                 }
             }
