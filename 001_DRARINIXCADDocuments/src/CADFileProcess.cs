@@ -227,8 +227,8 @@ namespace DRARINIX.CADDocuments
 
                 status = cmdProcess.ExitCode;
 
-                // Abort sets IsFileTerminated only after the kill, so this check runs after
-                // WaitForExit returns; the -1234 result wins over whatever exit code the killed
+                // Abort sets IsFileTerminated before the kill, so this check after WaitForExit
+                // returns sees it; the -1234 result wins over whatever exit code the killed
                 // process reported, and the manager bookkeeping below is skipped for it.
                 if (true == IsFileTerminated)
                 {
@@ -250,6 +250,10 @@ namespace DRARINIX.CADDocuments
             }
             catch (Exception)
             {
+                status = -1;
+                m_ProcessManager.RemoveActiveProcess(this);
+                m_ProcessManager.UpdateRemainingfilesList(this);
+                m_ProcessManager.ActiveThreadCount--;
             }
           
             return status;
@@ -947,6 +951,7 @@ namespace DRARINIX.CADDocuments
 
         public void Pause()
         {
+            Process cmdProcess = this.cmdProcess;
             if (null == cmdProcess)
             {
                 return;
@@ -999,6 +1004,7 @@ namespace DRARINIX.CADDocuments
 
         public void Resume()
         {
+            Process cmdProcess = this.cmdProcess;
             if (null == cmdProcess)
             {
                 return;
@@ -1044,6 +1050,7 @@ namespace DRARINIX.CADDocuments
 
         public void Abort()
         {
+            Process cmdProcess = this.cmdProcess;
             if (null == cmdProcess)
             {
                 return;
@@ -1056,6 +1063,10 @@ namespace DRARINIX.CADDocuments
             {
                 return;
             }
+
+            // Set before the kill so the worker reports "Terminated" even when Kill throws or the
+            // process had already stopped responding.
+            IsFileTerminated = true;
 
             try
             {
@@ -1086,9 +1097,6 @@ namespace DRARINIX.CADDocuments
             }
             finally
             {
-                // Set in finally so the worker reports "Terminated" even when Kill throws or the
-                // process had already stopped responding.
-                IsFileTerminated = true;
                 Monitor.Exit(processLock);
             }
         }
