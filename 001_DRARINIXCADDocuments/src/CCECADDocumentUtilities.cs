@@ -628,13 +628,13 @@ namespace DRARINIX.CADDocuments
                 return;
             }
 
-            // if image width greater than margin bound.
-            if (iWidth > e.MarginBounds.Width)
+            // if image width greater than margin bound and the width-scaled height fits.
+            if (iWidth > e.MarginBounds.Width &&
+                (long)iHeight * e.MarginBounds.Width <= (long)e.MarginBounds.Height * iWidth)
             {
                 // The image is scaled to the margin width while keeping its aspect ratio. For
                 // example, 1600x800 in 800x1000 margins gives a height of 400 and a vertical
-                // offset of 300. If the scaled height still exceeds the margins, the offset goes
-                // negative and the image is not clipped to fit.
+                // offset of 300. Images relatively taller than the margins use the height branch.
                 int adjHeight = Convert.ToInt32((double)iHeight / (double)iWidth * e.MarginBounds.Width);
                 int clientHeightOffset = (e.MarginBounds.Height - adjHeight) / 2;
                 
@@ -651,7 +651,7 @@ namespace DRARINIX.CADDocuments
             // if image height greater than margin bound.
             if (iHeight > e.MarginBounds.Height)
             {
-                // This is reached only when the width fits but the height does not, so the image
+                // This is reached when the height is the limiting side, so the image
                 // is scaled to the margin height and centred horizontally.
                 int adjWidth = Convert.ToInt32((double)iWidth / (double)iHeight * e.MarginBounds.Height);
                 int clientWidthOffset = (e.MarginBounds.Width - adjWidth) / 2;

@@ -246,6 +246,24 @@ namespace Tests.CADDocuments
             });
         }
 
+        // A click on a listed body (a type whose tree key the search keeps no highlight for)
+        // leaves the results and the tree's selection as they were.
+        [Fact]
+        public void EntitySearch_ClickOnAListedBodyKeepsTheResults()
+        {
+            OnModel((window, part) =>
+            {
+                var search = (Control)typeof(CADDocumentBase).GetField("drarinixSearchEditBox", Hidden).GetValue(part);
+                var found = (DRARINIXListView)typeof(CADDocumentBase).GetField("drarinixEntityListView", Hidden).GetValue(part);
+                string body = part.GetTree().Nodes[0].Nodes[0].Text;
+                search.Text = body;
+                Rectangle item = found.GetItemRectangle(0);
+                typeof(Control).GetMethod("OnMouseDown", Hidden).Invoke(found, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + 2, item.Y + 2, 0) });
+                Assert.Equal(new[] { body }, found.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(i => i.Text));
+                Assert.Empty(part.GetTree().SelectedNodes);
+            });
+        }
+
         // Show/hide of datums: the C-Sys tool hides the assembly's coordinate system and shows it again.
         [Fact]
         public void DatumTool_HidesAndShowsTheCoordinateSystems()
