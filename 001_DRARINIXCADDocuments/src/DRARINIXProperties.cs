@@ -116,10 +116,10 @@ namespace DRARINIX.CADDocuments
                         if (string.IsNullOrEmpty(propValue))
                             continue;
                         // Size is stored in bytes and shown in whole kilobytes, halves rounded up:
-                        // 1536 bytes gives 1.5, shown as "2 KB". int.Parse throws on a non-integer
-                        // or a value above int.MaxValue.
-                        double dSize = int.Parse(propValue) / 1024.0;
-                        int iSize = (int)Math.Round(dSize, MidpointRounding.AwayFromZero);
+                        // 1536 bytes gives 1.5, shown as "2 KB". long.Parse throws on a non-integer
+                        // or a value above long.MaxValue.
+                        double dSize = long.Parse(propValue) / 1024.0;
+                        long iSize = (long)Math.Round(dSize, MidpointRounding.AwayFromZero);
                         string strSize = iSize.ToString() + " KB";
                         properties.Add(propName, strSize);
                         continue;
