@@ -468,7 +468,7 @@ namespace DRARINIX.CADDocuments
 
         /// <summary>
         /// The selection count is read before any action runs, because every branch ends by
-        /// clearing the selection.
+        /// clearing the selection, except the node that View Component reselects.
         /// </summary>
         protected override void documentToolbarsManager_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
         {
@@ -537,8 +537,14 @@ namespace DRARINIX.CADDocuments
             {
                 this.ProcessTreeContextMenuItems(e.@Tool);
             }
-            this.@GetTree().@SelectedNodes.Clear();
-            this.@GetTree().@ActiveNode.@Selected = false;
+            if (!(a == "View Component" && count == 0))
+            {
+                this.@GetTree().@SelectedNodes.Clear();
+                if (this.@GetTree().@ActiveNode != null)
+                {
+                    this.@GetTree().@ActiveNode.@Selected = false;
+                }
+            }
             this.ClearSelectedEntities();
         }
 
@@ -755,7 +761,7 @@ namespace DRARINIX.CADDocuments
             {
                 flag = false;
             }
-            bool excludedState = fileItemNode.ExcludedState;
+            bool excludedState = fileItemNode != null && fileItemNode.ExcludedState;
             if (excludedState)
             {
                 flag = false;
