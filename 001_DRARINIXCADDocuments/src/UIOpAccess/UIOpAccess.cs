@@ -521,11 +521,11 @@ namespace UIOpAccess
                 int iCurrentEntity = 0, iTotalEntity = 0;
                 GetProgressStatusInfo(e.Data, ref iCurrentEntity,
                                       ref iTotalEntity);
-                if (iCurrentEntity != -1 && iTotalEntity != -1)
+                if (iCurrentEntity != -1 && iTotalEntity != -1 && m_Progress != null)
                 {
                     // Runs on a thread-pool thread raised by the process output reader, not the UI
                     // thread. m_Progress is null for objects built with the batch constructor, so
-                    // progress output there would throw.
+                    // no progress update is made there.
                     m_Progress.CustomizeStatusMessage(
                         @"Loading " + Path.GetFileName (m_strCADFilePath) + "...",
                         iCurrentEntity, iTotalEntity);
