@@ -321,11 +321,14 @@ namespace DRARINIX.TalviNix
             else if (node is FileItemNode)
             {
                 String nodeOrgData_1 = node.OriginalDataObject.NODENAME;
+                HashSet<String> seenChildNames = new HashSet<String>();
                 for (int i = 0; i < ((UltraTreeNode)node).Nodes.Count; i++)
                 {
                     if (((UltraTreeNode)node).Nodes[i] is FileItemNode)
                     {
                         String s = ((((UltraTreeNode)node).Nodes[i]) as FileItemNode).OriginalDataObject.NODENAME;
+                        if (!seenChildNames.Add(s))
+                            continue;
                         // m_ComponentsList is searched by the child's name. Only the first
                         // matching entry is used, because of the break after its instances are
                         // scanned.
@@ -403,17 +406,18 @@ namespace DRARINIX.TalviNix
                                 BOMStruct parentStruct = m_ParentList[o];
                                 if (String.Compare(parentStruct.name, nodeorg_3) == 0)
                                 {
-                                    // Only the first stored node is compared. A second pass over
-                                    // the same file node matches the first node and is not counted
+                                    // Every stored node is compared. A second pass over a stored
+                                    // file node matches it and is not counted
                                     // twice. If the key differs, the instance is appended and the
                                     // loop stops, so later rows with the same name are not
                                     // checked.
-                                    if (parentStruct.nodes[0].Key == fileNode.Key)
+                                    if (parentStruct.nodes.Exists(p => p.Key == fileNode.Key))
                                     {
                                         isNameFound = true;
                                     }
                                     else
                                     {
+                                        isNameFound = true;
                                         parentStruct.count++;
                                         parentStruct.nodes.Add(fileNode);                  
                                         // BOMStruct is replaced in the list after it changes, in
