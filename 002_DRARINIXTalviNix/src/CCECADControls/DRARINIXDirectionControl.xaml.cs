@@ -198,7 +198,7 @@ namespace DRARINIX.TalviNix.CCECADControls
                 // When the swap button is hidden, the pick box widens and moves left into the
                 // button's space. Example: Width 200 with 22-pixel buttons gives 200 - 59 = 141
                 // for the box, plus 22 for the freed space.
-                if (!this.swapButton.IsVisible)
+                if (!value)
                 {
                     double textBoxWidth = this.Width - (2 * this.swapButton.Width + 15);
 
@@ -712,7 +712,7 @@ namespace DRARINIX.TalviNix.CCECADControls
                 }
                 // This check parses the text, so "0.0" counts as zero here, unlike the plain
                 // string check in ShowFlipArrow.
-                if (Convert.ToDouble(this.X_Direction) == 0 && Convert.ToDouble(this.Y_Direction) == 0 && Convert.ToDouble(this.Z_Direction) == 0)
+                if (ParseOrZero(this.X_Direction) == 0 && ParseOrZero(this.Y_Direction) == 0 && ParseOrZero(this.Z_Direction) == 0)
                 {
                     return false;
                 }
@@ -742,12 +742,27 @@ namespace DRARINIX.TalviNix.CCECADControls
         {
             double[] direction = new double[]
             {
-                Convert.ToDouble(this.X_Direction),
-                Convert.ToDouble(this.Y_Direction),
-                Convert.ToDouble(this.Z_Direction)
+                ParseOrZero(this.X_Direction),
+                ParseOrZero(this.Y_Direction),
+                ParseOrZero(this.Z_Direction)
             };
 
             return direction;
+        }
+
+        private static double ParseOrZero(string text)
+        {
+            double value;
+            return double.TryParse(text, out value) ? value : 0;
+        }
+
+        private static void ResetIfNotNumber(WPFEditBox box)
+        {
+            double value;
+            if (box.Text != "-" && !double.TryParse(box.Text, out value))
+            {
+                box.Text = "0";
+            }
         }
 
         /// <summary>
@@ -826,6 +841,9 @@ namespace DRARINIX.TalviNix.CCECADControls
                     else if (editBox.Name == "directionY") directionY.Text = textFromClipboard;
                     else this.directionZ.Text = textFromClipboard;
                 }
+                ResetIfNotNumber(this.directionX);
+                ResetIfNotNumber(this.directionY);
+                ResetIfNotNumber(this.directionZ);
 
                 //start sending notifications 
                 this.directionX.TextChanged += ValueChanged;
@@ -1119,13 +1137,13 @@ namespace DRARINIX.TalviNix.CCECADControls
             directionY.TextChanged -= new TextChangedEventHandler(ValueChanged);
             directionZ.TextChanged -= new TextChangedEventHandler(ValueChanged);
 
-            // Uses double.Parse, which throws on text that is not a number. Example: "0.7071"
+            // Text that is not a number, such as a lone "-", counts as 0. Example: "0.7071"
             // becomes -0.7071, printed without rounding.
-            double value = double.Parse(directionX.Text) * -1;
+            double value = ParseOrZero(directionX.Text) * -1;
             directionX.Text = value.ToString();
-            value = double.Parse(directionY.Text) * -1;
+            value = ParseOrZero(directionY.Text) * -1;
             directionY.Text = value.ToString();
-            value = double.Parse(directionZ.Text) * -1;
+            value = ParseOrZero(directionZ.Text) * -1;
             directionZ.Text = value.ToString();
 
             directionX.TextChanged += new TextChangedEventHandler(ValueChanged);
