@@ -801,8 +801,8 @@ namespace DRARINIX.TalviNix.CCECADControls
 
         public void ClearArrow()
         {
-            // Only the entity id is cleared. ShowFlipArrow checks it, while
-            // ShowFlipArrowCoreProfile does not.
+            // Only the entity id is cleared. ShowFlipArrow and ShowFlipArrowCoreProfile both
+            // check it.
             mEntityID = 0;
         }
 
@@ -843,8 +843,8 @@ namespace DRARINIX.TalviNix.CCECADControls
 
         public bool ShowFlipArrowCoreProfile(DRARINIX.EnSuiteUIUtility.ICoreProfileDisplayControl displayControl, CoreProfileUtility.ShaderInputs shaderinput)
         {
-            // Unlike ShowFlipArrow, this version checks only for a base point, not an entity id.
-            if (this.m_FlipArowStPnt != null)
+            // Like ShowFlipArrow, this version needs an entity id, and it also checks for a base point.
+            if (this.m_FlipArowStPnt != null && this.mEntityID != 0)
             {
                 // Make sure that direction control does not give (0 0 0) as direction which may cause cross product error / assert in parasolid.
                 if (this.X_Direction == string.Empty || this.Y_Direction == string.Empty || this.Z_Direction == string.Empty)
@@ -938,9 +938,10 @@ namespace DRARINIX.TalviNix.CCECADControls
                 {
                     // A lone "-" is a negative number still being typed. It is left as it is, with
                     // no refresh and no InfoValueChangedEvent. Control_Leave turns it into "0"
-                    // when focus leaves.
+                    // when focus leaves. The arrow is cleared, as it cannot be drawn from it.
                     if (curControl.Text == "-")
                     {
+                        this.ClearArrow();
                         curControl.ValueChanged += new System.EventHandler(this.ValueChanged);
                         return;
                     }
