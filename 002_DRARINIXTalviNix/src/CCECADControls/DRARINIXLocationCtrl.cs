@@ -87,6 +87,7 @@ namespace DRARINIX.TalviNix.CCECADControls
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			CurrentUnit = GetCurrentLinearUnit();
 			
 			//Overriding the context menu.
 			this.pickEditBox.ContextMenu		= GetContextMenu();
@@ -296,7 +297,7 @@ namespace DRARINIX.TalviNix.CCECADControls
 			set
 			{
 				displayMode = value;
-				SwapModeTab(displayMode);
+				SwapModeTab(value == MODE.PICK ? MODE.EDIT : MODE.PICK);
 			}
 			get
 			{
@@ -691,6 +692,7 @@ namespace DRARINIX.TalviNix.CCECADControls
 					this.swapButton.Appearance.Image = "Pick";
 					this.locationToolTip.SetUltraToolTip(this.swapButton, new Infragistics.Win.UltraWinToolTip.UltraToolTipInfo(@"Pick", Infragistics.Win.ToolTipImage.Default, null, Infragistics.Win.DefaultableBoolean.Default));
 					this.tabControl.SelectedTab = this.tabControl.Tabs["EditMode"];
+					this.displayMode = MODE.EDIT;
 					this.locationX.Focus();
 				} 
 				break;
@@ -699,6 +701,7 @@ namespace DRARINIX.TalviNix.CCECADControls
 					this.swapButton.Appearance.Image = "Edit";
 					this.locationToolTip.SetUltraToolTip(this.swapButton, new Infragistics.Win.UltraWinToolTip.UltraToolTipInfo(@"Define", Infragistics.Win.ToolTipImage.Default, null, Infragistics.Win.DefaultableBoolean.Default));
 					this.tabControl.SelectedTab = this.tabControl.Tabs["PickMode"] ;
+					this.displayMode = MODE.PICK;
 					this.pickEditBox.Focus();
 				}
 				break;
