@@ -944,7 +944,8 @@ namespace DRARINIX.TalviNix.CCECADControls
 
                 popupForm = GetPopUpForm(frm);
                 // Raised before Show, so listeners can prepare before the popup appears.
-                PlaneDefBtnClickEvent(sender);
+                if (PlaneDefBtnClickEvent != null)
+                    PlaneDefBtnClickEvent(sender);
                 popupForm.Show(ParentForm);
                 DRARINIXPlaneCtrl planeCtrl = popupForm.Controls[0] as DRARINIXPlaneCtrl;
                 // The whole control stays disabled until the popup closes, which blocks other
