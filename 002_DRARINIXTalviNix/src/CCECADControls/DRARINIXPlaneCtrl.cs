@@ -317,10 +317,10 @@ namespace DRARINIX.TalviNix.CCECADControls {
 
 				if (transMatrix != null) {
 					//transformed plane location                    
-					m_planeLocation = VectorMath.Vector3DTran(transMatrix, m_planeLocation);
+					m_planeLocation = VectorMath.Point3DTran(transMatrix, m_planeLocation);
 					m_planeRefDirection_1 = VectorMath.Vector3DTran(transMatrix, m_planeRefDirection_1);
 					//Transform of normal
-					m_planeNormal = VectorMath.Point3DTran(transMatrix, m_planeNormal);
+					m_planeNormal = VectorMath.Vector3DTran(transMatrix, m_planeNormal);
 				}
 				// The second reference direction is always derived, so the frame stays
 				// perpendicular to the normal.
@@ -822,6 +822,8 @@ namespace DRARINIX.TalviNix.CCECADControls {
 					// Choosing the picked entry again re-reads its geometry, so earlier rotation
 					// or offset is discarded.
 					if (m_PsPlaneEnty != null) {
+						drarinixSectionviewRotaxis1trackBar.Value = 0;
+						drarinixSectionviewRotaxis2trackBar.Value = 0;
 						ReadPlaneInfoFromPickEnt(m_PsPlaneEnty);
 						SetPlaneLocaInfo(m_PsPlaneEnty, m_planeLocation);
 					}
@@ -910,7 +912,9 @@ namespace DRARINIX.TalviNix.CCECADControls {
 		/// document's display list.
 		/// </summary>
 		protected override void Dispose(bool disposing) {
-			RemovePreviewNode();
+			if (m_CurntDoc != null) {
+				RemovePreviewNode();
+			}
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
