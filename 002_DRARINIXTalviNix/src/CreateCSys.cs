@@ -388,9 +388,9 @@ namespace DRARINIX.TalviNix
                             {
                                 DynamicPreview = true;
                             }
-                            else if (ValidateTwoPointAxisDirection())
+                            else
                             {
-                                drarinixAxisOkButton.Enabled = true;
+                                drarinixAxisOkButton.Enabled = ValidateTwoPointAxisDirection();
                             }
                             // The first endpoint is kept in model coordinates from the raw mouse
                             // point, separate from the display-unit values held by the location
