@@ -341,6 +341,9 @@ namespace DRARINIX.TalviNix
             // false, this turns leader mode on. The flag stays in step with the box only while
             // every change of Checked raises the event exactly once.
             drarinixAnnotleaderChkBox.Checked = true;
+            m_dArowTopPoint = new double[3];
+            m_dArowBotmPoint = new double[3];
+            m_dArowShrpPoint = new double[3];
             CreateFeatureDisplayNode();
             // This must be set before any font rebuild or SetFontHandler call, since both use its
             // device context.
@@ -1084,9 +1087,11 @@ namespace DRARINIX.TalviNix
 
             PickingRay mouseCursorLine;
 
-            // The ray is built from the end point's x and y truncated to int, not from the event's
-            // 2D mouse point.
-            DRARINIX.DisplayUtility.GlUtility.GetPickingRay(new Point((int)m_dLeaderEndPoint[0], (int)m_dLeaderEndPoint[1]),
+            // The ray is built from the event's 2D mouse point, whose y counts from the viewport's
+            // bottom; GetPickingRay takes it from the top.
+            int[] viewport = new int[4];
+            gl.GetIntegerv(gl.GL_VIEWPORT, viewport);
+            DRARINIX.DisplayUtility.GlUtility.GetPickingRay(new Point((int)e.Mouse2DPoint[0], viewport[3] - (int)e.Mouse2DPoint[1]),
                 out mouseCursorLine, new double[] {CADDocument.DisplayControl.CurrentViewPortData.centX,
                 CADDocument.DisplayControl.CurrentViewPortData.centY, CADDocument.DisplayControl.CurrentViewPortData.centZ});
 
@@ -1131,8 +1136,10 @@ namespace DRARINIX.TalviNix
 
             PickingRay mouseCursorLine;
 
+            int[] viewport = new int[4];
+            gl.GetIntegerv(gl.GL_VIEWPORT, viewport);
             DRARINIX.DisplayUtility.GlUtility.GetPickingRay(
-                new Point((int)m_dLeaderEndPoint[0], (794 - (int)m_dLeaderEndPoint[1])),
+                new Point((int)e.Mouse2DPoint[0], viewport[3] - (int)e.Mouse2DPoint[1]),
                 out mouseCursorLine,
                 new double[]{
                                 CADDocument.DisplayControl.CurrentViewPortData.centX,
@@ -1822,9 +1829,8 @@ namespace DRARINIX.TalviNix
 
 
             PickingRay mouseCursorLine;
-            // As in immediate mode, the ray uses the end point's truncated x and y, not the
-            // event's 2D point.
-            Point mouse2DPoint = new Point((int)m_dLeaderEndPoint[0], (int)m_dLeaderEndPoint[1]);
+            // As in immediate mode, the ray uses the event's 2D point.
+            Point mouse2DPoint = new Point((int)e.Mouse2DPoint[0], (int)e.Mouse2DPoint[1]);
             CoreProfileGLControl coreProfileDisplayControl = (this.CADDocument.DisplayControl as CoreProfileGLControl);
 
             OpenTK.Matrix4 mvMat = coreProfileDisplayControl.ModelViewMatrix;
@@ -1885,7 +1891,7 @@ namespace DRARINIX.TalviNix
             }
 
             PickingRay mouseCursorLine;
-            // Here the ray uses the event's 2D mouse point, unlike the immediate-mode pick.
+            // Here the ray uses the event's 2D mouse point, as in the immediate-mode pick.
             Point mouse2DPoint = new Point((int)e.Mouse2DPoint[0], (int)e.Mouse2DPoint[1]);
             CoreProfileGLControl coreProfileDisplayControl = (this.CADDocument.DisplayControl as CoreProfileGLControl);
 

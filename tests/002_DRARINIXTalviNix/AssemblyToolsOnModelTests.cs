@@ -229,6 +229,30 @@ namespace Tests.TalviNix
             });
         }
 
+        /// <summary>A part in two instances of one subassembly lists that subassembly once as its parent.</summary>
+        [Fact]
+        public void AssemblyRelationsListAParentOfTwoInstancesOnce()
+        {
+            OnAssembly((window, assembly) =>
+            {
+                bool processed = false;
+                FileItemNode sub = null, part = null;
+                for (int i = 0; i < 2; i++)
+                {
+                    sub = (FileItemNode)assembly.GetMelveTorObject().CreateNewFileNode((FileItemNode)assembly.GetTree().Nodes[0], "Sub", "", ref processed);
+                    part = (FileItemNode)assembly.GetMelveTorObject().CreateNewFileNode(sub, "Part", "", ref processed);
+                }
+                // The two instances of each share their data: its name, and the subassembly's kind.
+                sub.IsAssembly = true;
+                sub.AddInternalProperty(UnifiedInterop.PROPERTY.NAME, "Sub");
+                part.AddInternalProperty(UnifiedInterop.PROPERTY.NAME, "Part");
+                object relations = Start(window, "Assembly Relations");
+                Pick(assembly, new double[3], new Pair(-1, part));
+
+                Assert.Equal(new[] { "Sub" }, ((ListView)Field(relations, "ParentListView")).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
+            });
+        }
+
         /// <summary>Multibody to Assembly opens the part as an assembly of one component per body, each with its body.</summary>
         [Fact]
         public void MultibodyPartBecomesAnAssemblyOfItsBodies()
