@@ -129,9 +129,8 @@ namespace DRARINIX.TalviNix
                 Pair p = (Pair)pickedents[pickno];
                 int viewNo = Convert.ToInt32(p.First);
                 DRARINIXTreeNode node = p.Second as DRARINIXTreeNode;
-                // The combo-box cases rebuild pickedents from the accepted items on every pass of
-                // the loop. Entries past the current index are therefore dropped as the loop
-                // continues.
+                // The combo-box cases collect the accepted items. pickedents is rebuilt from them
+                // once the loop has finished.
                 switch (m_ControlFocusInfo)
                 {
                     case ControlFocusInfo.BetweenTwoCoordCompNameComboBox:
@@ -171,8 +170,6 @@ namespace DRARINIX.TalviNix
                             {
                                 pickedEntities.Add(pickedents[pickno]);
                             }
-                            pickedents.Clear();
-                            pickedents.AddRange(pickedEntities.Clone() as ArrayList);
                         }
                         break;
                     // These cases only fill pickedEntities and leave pickedents as it was.
@@ -207,6 +204,17 @@ namespace DRARINIX.TalviNix
                     default:
                         break;
                 }
+            }
+            switch (m_ControlFocusInfo)
+            {
+                case ControlFocusInfo.BetweenTwoCoordCompNameComboBox:
+                case ControlFocusInfo.AboutCoordCompNameComboBox:
+                case ControlFocusInfo.InSpecifiedDirectionComboBox:
+                    pickedents.Clear();
+                    pickedents.AddRange(pickedEntities.Clone() as ArrayList);
+                    break;
+                default:
+                    break;
             }
             // Deletes the feature's cached GL display list, so the next draw rebuilds it.
             if (m_featureDisplayNode != null
