@@ -291,6 +291,8 @@ namespace DRARINIX.TalviNix
 
         private void ccecompmovecsyscompnameComboBox_ValueChanged(object sender, EventArgs e)
         {
+            if (ccecompmovecsyscompnameComboBox.SelectedIndex == -1)
+                return;
             // m_FireValueChanged is a one-shot guard. A false value swallows exactly one change
             // event, such as one raised by programmatic selection, and re-arms the guard.
             if (!m_FireValueChanged)
@@ -477,7 +479,7 @@ namespace DRARINIX.TalviNix
                     // the plane point cannot change m_cog.
                     m_CompMovePlaneInfo.m_PointOnPlane = (double[])m_cog.Clone();
                 }
-                else
+                else if (ccecomptransfcompnameComboBox.SelectedIndex != -1)
                 {
                     FileItemNode fileItemNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
                     SetMoveCompArrowPosition(fileItemNode);
@@ -517,7 +519,7 @@ namespace DRARINIX.TalviNix
                         m_CompMovePlaneInfo.m_PointOnPlane = pointOnPlane;
                         TransformMoveCompPlane(m_CompMovePlaneInfo, 0d, 90d, 90d);
                     }
-                    else
+                    else if (ccecomptransfcompnameComboBox.SelectedIndex != -1)
                     {
                         FileItemNode fileItemNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
                         SetMoveCompArrowPosition(fileItemNode);
