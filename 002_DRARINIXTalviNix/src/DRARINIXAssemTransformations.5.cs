@@ -138,9 +138,10 @@ namespace DRARINIX.TalviNix
                 ccecompmovecsysOKButton.Enabled = true;
                 // Runs only when both source and destination pick controls hold text and the
                 // component list is not empty, so the preview needs both coordinate systems
-                // picked. It also relies on the component combo box having a selected index; an
-                // index of -1 would fail on the list lookup.
-                TransformBetweenTwoCSys((DRARINIXTreeNode)m_FileItemNodeList[ccecompmovecsyscompnameComboBox.SelectedIndex], m_SourceCSysNode, m_DestinationCSysNode);
+                // picked. It also needs a selected component, so it is skipped while the component
+                // combo box index is -1.
+                if (ccecompmovecsyscompnameComboBox.SelectedIndex != -1)
+                  TransformBetweenTwoCSys((DRARINIXTreeNode)m_FileItemNodeList[ccecompmovecsyscompnameComboBox.SelectedIndex], m_SourceCSysNode, m_DestinationCSysNode);
               }
             }
           }
@@ -165,7 +166,8 @@ namespace DRARINIX.TalviNix
               if (!string.IsNullOrEmpty(drarinixMoveCompSourceCSysPickCtrl.Pick_Text) && !string.IsNullOrEmpty(drarinixMoveCompDestinationCSysPickCtrl.Pick_Text) &&
                 ccecompmovecsyscompnameComboBox.Items.Count > 0)
               {
-                TransformBetweenTwoCSys((DRARINIXTreeNode)m_FileItemNodeList[ccecompmovecsyscompnameComboBox.SelectedIndex], m_SourceCSysNode, m_DestinationCSysNode);
+                if (ccecompmovecsyscompnameComboBox.SelectedIndex != -1)
+                  TransformBetweenTwoCSys((DRARINIXTreeNode)m_FileItemNodeList[ccecompmovecsyscompnameComboBox.SelectedIndex], m_SourceCSysNode, m_DestinationCSysNode);
                 ccecompmovecsysOKButton.Enabled = true;
                 ccecompmovecsysOKButton.Focus();
               }
@@ -206,10 +208,13 @@ namespace DRARINIX.TalviNix
               // ordered i, j, k, for positioning the arrows.
               m_CSysNorDir = new double[] { normalDir.i, normalDir.j, normalDir.k };
               m_CSysRefDir = new double[] { refDir.i, refDir.j, refDir.k };
-              // Uses the component combo box's current index, so a component must already be
-              // selected; an index of -1 would fail here.
-              FileItemNode fileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
-              SetMoveCompArrowPosition(fileNode);
+              // Uses the component combo box's current index; the arrows are placed only when a
+              // component is selected.
+              if (ccecomptransfcompnameComboBox.SelectedIndex != -1)
+              {
+                FileItemNode fileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
+                SetMoveCompArrowPosition(fileNode);
+              }
             }
           }
           for (int i = 0; i < m_FileItemNodeList.Count; i++)
@@ -411,9 +416,12 @@ namespace DRARINIX.TalviNix
               ClosemoveCompData();
             }
             // Repositions the arrows for the selected component after the reference is cleared.
-            // This requires a component to be selected in the combo box.
-            FileItemNode fileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
-            SetMoveCompArrowPosition(fileNode);
+            // This is done only when a component is selected in the combo box.
+            if (ccecomptransfcompnameComboBox.SelectedIndex != -1)
+            {
+              FileItemNode fileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
+              SetMoveCompArrowPosition(fileNode);
+            }
 
             break;
         }
@@ -519,8 +527,11 @@ namespace DRARINIX.TalviNix
         // Builds a reference vector perpendicular to the new direction, which the arrow layout
         // needs together with the direction itself.
         MathUtility.GetPerpendicularVector(m_SpecifiedDir, ref m_Ref_SpecifiedDir);
-        FileItemNode fileNode = m_FileItemNodeList[ccecompInSpecDircompnameComboBox.SelectedIndex] as FileItemNode;
-        SetMoveCompArrowPosition(fileNode);
+        if (ccecompInSpecDircompnameComboBox.SelectedIndex != -1)
+        {
+          FileItemNode fileNode = m_FileItemNodeList[ccecompInSpecDircompnameComboBox.SelectedIndex] as FileItemNode;
+          SetMoveCompArrowPosition(fileNode);
+        }
       }
       CADDocument.RefreshDisplay();
 
