@@ -281,7 +281,7 @@ namespace DRARINIX.TalviNix
             // the specified-direction sub-option otherwise.
             TRANSFORMTYPE MoveOrRotate = (isInAboutCSys == true) ? GetSubOptionType() : GetSubOptionType_InSpecifiedDirection();
 
-            if (isInSpecDirection == true)
+            if (isInSpecDirection == true && m_SpecifiedDir != null)
                 GetDataInSpecifiedDir(ref displacement, MoveOrRotate); // Get the displacement data.
             else if (isInAboutCSys == true)
                 GetDataAboutCSys(ref displacement, MoveOrRotate); // Get the angle to be rotated about each axis about each Csys
@@ -348,13 +348,12 @@ namespace DRARINIX.TalviNix
                     // three vectors form the CSYS axes.
                     double[] m_CSysThirdDir = DRARINIX.MathUtil.VectorMath.VectorCross(m_CSysNorDir, m_CSysRefDir);
 
-                    // Each coordinate is offset by the sum of that coordinate across all three
-                    // axes, scaled by that coordinate's displacement. For example, with global
-                    // unit axes the sum is 1 on every coordinate, so an x displacement of 5 moves
-                    // x by 5.
-                    m_CompMovePlaneInfo.m_PointOnPlane[0] = (m_cog[0]) + (m_CSysNorDir[0] + m_CSysRefDir[0] + m_CSysThirdDir[0])*displacement.xDisplacement;
-                    m_CompMovePlaneInfo.m_PointOnPlane[1] = (m_cog[1]) + (m_CSysNorDir[1] + m_CSysRefDir[1] + m_CSysThirdDir[1])*displacement.yDisplacement;
-                    m_CompMovePlaneInfo.m_PointOnPlane[2] = (m_cog[2]) + (m_CSysNorDir[2] + m_CSysRefDir[2] + m_CSysThirdDir[2])*displacement.zDisplacement;
+                    // The centroid is offset along each CSYS axis by that axis's displacement: the
+                    // reference direction for x, the third axis for y and the normal for z. For
+                    // example, with global unit axes an x displacement of 5 moves x by 5.
+                    m_CompMovePlaneInfo.m_PointOnPlane[0] = (m_cog[0]) + m_CSysRefDir[0]*displacement.xDisplacement + m_CSysThirdDir[0]*displacement.yDisplacement + m_CSysNorDir[0]*displacement.zDisplacement;
+                    m_CompMovePlaneInfo.m_PointOnPlane[1] = (m_cog[1]) + m_CSysRefDir[1]*displacement.xDisplacement + m_CSysThirdDir[1]*displacement.yDisplacement + m_CSysNorDir[1]*displacement.zDisplacement;
+                    m_CompMovePlaneInfo.m_PointOnPlane[2] = (m_cog[2]) + m_CSysRefDir[2]*displacement.xDisplacement + m_CSysThirdDir[2]*displacement.yDisplacement + m_CSysNorDir[2]*displacement.zDisplacement;
                 }
 
             }
