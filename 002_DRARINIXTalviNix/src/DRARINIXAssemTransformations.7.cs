@@ -395,12 +395,12 @@ namespace DRARINIX.TalviNix
                     srcDir2 = VectorMath.VectorCross(vectCross1, srcDir1);
                 }
                 // Normal case: srcDir1 runs from the rotation centre to the COG and has length
-                // dDistFromCompCenter. The point is therefore centre + r*(cos a*srcDir1 + sin
-                // a*srcDir2), so r multiplies an unnormalised vector. At a = 0 the point lands at
-                // centre + r*srcDir1.
-                PtOnManipulatorArc[0] = RotationCenter[0] + dDistFromCompCenter * (Math.Cos(dAngleToBeRotated) * srcDir1[0] + Math.Sin(dAngleToBeRotated) * srcDir2[0]);
-                PtOnManipulatorArc[1] = RotationCenter[1] + dDistFromCompCenter * (Math.Cos(dAngleToBeRotated) * srcDir1[1] + Math.Sin(dAngleToBeRotated) * srcDir2[1]);
-                PtOnManipulatorArc[2] = RotationCenter[2] + dDistFromCompCenter * (Math.Cos(dAngleToBeRotated) * srcDir1[2] + Math.Sin(dAngleToBeRotated) * srcDir2[2]);
+                // dDistFromCompCenter, as does srcDir2. The point is therefore centre + cos
+                // a*srcDir1 + sin a*srcDir2, with no further factor of r. At a = 0 the point
+                // lands on the COG.
+                PtOnManipulatorArc[0] = RotationCenter[0] + (Math.Cos(dAngleToBeRotated) * srcDir1[0] + Math.Sin(dAngleToBeRotated) * srcDir2[0]);
+                PtOnManipulatorArc[1] = RotationCenter[1] + (Math.Cos(dAngleToBeRotated) * srcDir1[1] + Math.Sin(dAngleToBeRotated) * srcDir2[1]);
+                PtOnManipulatorArc[2] = RotationCenter[2] + (Math.Cos(dAngleToBeRotated) * srcDir1[2] + Math.Sin(dAngleToBeRotated) * srcDir2[2]);
             }
 
             this.m_CompMovePlaneInfo.PointOnPMIArc = PtOnManipulatorArc;
