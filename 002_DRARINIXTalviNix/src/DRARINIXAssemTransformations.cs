@@ -522,7 +522,7 @@ namespace DRARINIX.TalviNix
                                                 drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.Value = 0;
                                                 SubscribeEvents();
                                                 //Update Arrow points
-                                                MoveCompSpecDirDirectionCtrl.SetPickedEntity(PsEntity);
+                                                MoveCompSpecDirDirectionCtrl.SetPickedEntity(PsEntity, e.Mouse3DPoint);
                                                 ChangePickFilterToPMI();
                                                 //save data to show trans data in roll back formats
                                                  m_SpecifiedDir = new double[3];
