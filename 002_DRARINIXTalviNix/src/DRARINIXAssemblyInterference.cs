@@ -528,7 +528,7 @@ namespace DRARINIX.TalviNix
                     }
                     GetSolidBodies(m_SelectedNode, ref hostList);
                     // Row index equals list index because AddItemToInterfListView adds rows in
-                    // list order. A component skipped for zero volume would shift this pairing.
+                    // list order and removes a component it skips for zero volume.
                     GetSolidBodies(m_BodiesInterfere[item.Index], ref toolList);
                 }
             }
@@ -1076,7 +1076,7 @@ namespace DRARINIX.TalviNix
             List<int> hostList = new List<int>();
             GetSolidBodies(m_SelectedNode, ref hostList);
 
-            foreach (FileItemNode node in m_BodiesInterfere)
+            foreach (FileItemNode node in m_BodiesInterfere.ToList())
             {
                 List<int> toolList = new List<int>();
                 GetSolidBodies(node, ref toolList);
@@ -1099,6 +1099,10 @@ namespace DRARINIX.TalviNix
                     item.Tag = innertag;
                     AssemInterflistView.Items.Add(item);
                 }
+                else
+                {
+                    m_BodiesInterfere.Remove(node);
+                }
             }
             //This is called to fit last column according to text size
             ResizelistviewColumnWidth(AssemInterflistView);
@@ -1119,7 +1123,7 @@ namespace DRARINIX.TalviNix
             List<int> hostList = new List<int>();
             GetSolidBodies(m_SelectedNode, ref hostList);
 
-            foreach (FileItemNode node in m_BodiesABut)
+            foreach (FileItemNode node in m_BodiesABut.ToList())
             {
                 List<int> toolList = new List<int>();
                 GetSolidBodies(node, ref toolList);
@@ -1139,6 +1143,10 @@ namespace DRARINIX.TalviNix
                                                                         node.GetName(), rounded }, -1);
                     item.Tag = innertag;
                     AsssemTouchingListView.Items.Add(item);
+                }
+                else
+                {
+                    m_BodiesABut.Remove(node);
                 }
             }
             //This is called to fit last column according to text size           
@@ -1436,9 +1444,11 @@ namespace DRARINIX.TalviNix
                 {
                     int regioncount;
                     REGION_t* regions;
-                    // The regions voided here belong to the tool bodies passed in, not to copies.
-                    // The copies below are taken after this change, so each copy is already void.
-                    BODY.ask_regions((BODY_t)toolBodies[iToolBodyCount], &regioncount, &regions);
+                    // The regions voided here belong to copies of the tool bodies, so the caller's
+                    // bodies keep their solid regions. The copies below are taken from these.
+                    ENTITY_t toolCopy;
+                    ENTITY.copy((ENTITY_t)toolBodies[iToolBodyCount], &toolCopy);
+                    BODY.ask_regions((BODY_t)(int)toolCopy, &regioncount, &regions);
 
                     for (int i = 0; i < regioncount; i++)
                     {
@@ -1449,9 +1459,9 @@ namespace DRARINIX.TalviNix
                             REGION.make_void(regions[i]);
                         }
                     }
-                    // The original tool tags are kept. Each target iteration copies them again,
+                    // The voided tool copies are kept. Each target iteration copies them again,
                     // because intersect_bodies consumes the copies.
-                    toolsrBody[iToolBodyCount] = (BODY_t)toolBodies[iToolBodyCount];
+                    toolsrBody[iToolBodyCount] = (BODY_t)(int)toolCopy;
                     MEMORY.free(regions);
                 }
 
@@ -1509,6 +1519,11 @@ namespace DRARINIX.TalviNix
                     }
                 }
 
+
+                for (int iToolBodyCount = 0; iToolBodyCount < toolBodies.Count; iToolBodyCount++)
+                {
+                    PsUtility.DeleteEntity((int)toolsrBody[iToolBodyCount]);
+                }
 
                 // The same property call as for interference is used here. Its value is read as an
                 // area by DisplayValue and GetContactArea, which scale it by the square of the
