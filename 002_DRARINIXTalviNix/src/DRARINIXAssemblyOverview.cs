@@ -19,6 +19,8 @@ namespace DRARINIX.TalviNix
             this.InitializeComponent();     
         }
 
+        private DRARINIXInformationWindow drariNixInformationWindow;
+
         public bool IsTreeFeatureTool() { return true; }
         
         public void ReDraw() { }
@@ -27,7 +29,7 @@ namespace DRARINIX.TalviNix
 
         /// <summary>
         /// Builds the overview from the tree's root node and places a new information window on the
-        /// display control. Each call adds another window; End does not remove it.
+        /// display control. End removes and disposes the window.
         /// </summary>
         public void Initialize()
         {            
@@ -59,7 +61,7 @@ namespace DRARINIX.TalviNix
             list.Add("No. of Unique Parts", uniqunepartcounts.ToString());
             list.Add("Total Parts Count", tottalpartcounts.ToString());
 
-            DRARINIXInformationWindow drariNixInformationWindow = new DRARINIXInformationWindow();
+            drariNixInformationWindow = new DRARINIXInformationWindow();
             drariNixInformationWindow.SetGridBorderVisibilty(false);
             drariNixInformationWindow.SetLabelVisibilty(false);
             drariNixInformationWindow.ChangeSizeandFontofLabel();
@@ -75,6 +77,12 @@ namespace DRARINIX.TalviNix
         }
         public void End()
         {
+            if (drariNixInformationWindow != null)
+            {
+                drariNixInformationWindow.Parent = null;
+                drariNixInformationWindow.Dispose();
+                drariNixInformationWindow = null;
+            }
         }
 
         public string GetFeatureName() { return "Assembly OverView"; }
