@@ -169,11 +169,10 @@ namespace DRARINIX.TalviNix
                 // The pick payload is expected to be a Pair whose Second is the tree node; the
                 // First value is not used.
                 DRARINIXTreeNode projectNode = (e.PsIDs[0] as Pair).Second as DRARINIXTreeNode;
-                // projectNode is dereferenced for its text before the null check below, so a
-                // non-tree-node pick throws here.
-                this.SetAssemblyRelationForText(projectNode.Text);
+                // A non-tree-node pick leaves projectNode null and is ignored below.
                 if (projectNode != null)
                 {
+                    this.SetAssemblyRelationForText(projectNode.Text);
                     this.ShowParentChildListView(projectNode);
                 }
             }
@@ -336,11 +335,14 @@ namespace DRARINIX.TalviNix
                 // assembly's name are collected. This catches the same part under other instances
                 // of the assembly too.
                 string nodeName = node.OriginalDataObject.NODENAME;
+                HashSet<string> seenChildNames = new HashSet<string>();
                 for (int i = 0; i < node.Nodes.Count; i++)
                 {
                     if (node.Nodes[i] is DRARINIX.MelveTor.FileItemNode)
                     {
                         string currentFileName = (node.Nodes[i] as FileItemNode).OriginalDataObject.NODENAME;
+                        if (!seenChildNames.Add(currentFileName))
+                            continue;
                         for (int j = 0; j < this.m_ComponentsList.Count; j++)
                         {
                             BOMStruct single = this.m_ComponentsList[j];
@@ -412,19 +414,19 @@ namespace DRARINIX.TalviNix
                                 BOMStruct p = m_ParentList[k];
                                 if (String.Compare(p.name, parentName) == 0)
                                 {
-                                    // Only nodes[0] is checked. The same parent key is counted
-                                    // once only while it is the first node in that entry; a repeat
-                                    // of a later-added key increments the count again.
-                                    if (p.nodes[0].Key == tempNode.Key)
+                                    // Every stored node is checked, so the same parent key is
+                                    // counted once.
+                                    if (p.nodes.Exists(n => n.Key == tempNode.Key))
                                     {
                                         found = true;
                                         // After found is set, continue still scans later entries.
-                                        // If one of them has the same name but a different first
-                                        // key, it is also incremented and the loop stops.
+                                        // If one of them has the same name but not this key, it
+                                        // is also incremented and the loop stops.
                                         continue;
                                     }
                                     else
                                     {
+                                        found = true;
                                         p.count++;
                                         p.nodes.Add(tempNode);
                                         m_ParentList.RemoveAt(k);
@@ -433,9 +435,8 @@ namespace DRARINIX.TalviNix
                                     }
                                 }
                             }
-                            // A new row is added only when no matching first key was seen, so an
-                            // entry incremented in the else branch never sets found. It gets an
-                            // extra new row with the same name as well.
+                            // A new row is added only when no entry with the same name matched or
+                            // was incremented.
                             if (!found)
                             {
                                 BOMStruct tempList = new BOMStruct();

@@ -176,6 +176,32 @@ namespace Tests.TalviNix
             }));
         }
 
+        /// <summary>A click fixing the leader's end puts it under the mouse (the end clicked at the start's own screen point is the start).</summary>
+        [Fact]
+        public void AnnotationLeaderEndsUnderTheClick()
+        {
+            ToolsOnModelTests.OnModel(Ending((window, model) =>
+            {
+                object annotations = Start(window, "Annotations");
+                EntityItemNode body = Body((DRARINIXTreeNode)model.GetTree().Nodes[0]);
+                List<int> faces = new List<int>();
+                PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
+                Call(annotations, "drarinixAnnotLocationCtrl_FocusInfoEvent", Field(annotations, "drarinixAnnotLocationCtrl"), "Location");
+                double[] start = { 15, -5, 10 };
+                Pick(model, start, new Pair(faces[0], body));
+                // The display hands a click on in window coordinates, y from the bottom.
+                var view = model.DisplayControl.CurrentViewPortData;
+                double[] screen = new double[3];
+                model.DisplayControl.MakeRenderingContextCurrent();
+                model.DisplayControl.RefreshDisplay();
+                DRARINIX.DisplayUtility.GlUtility.ConvertGlPntToScreenPnt(new[] { start[0] - view.centX, start[1] - view.centY, start[2] - view.centZ }, screen);
+                Call(annotations, "PickedEntity", new PickEventArgs(MouseButtons.Left, new ArrayList(), new double[3], new[] { Math.Round(screen[0]), Math.Round(screen[1]), 1 }));
+
+                double[] end = (double[])Field(annotations, "m_dLeaderEndPoint");
+                Assert.True(DRARINIX.MathUtil.Vector.Distance(start, end) < 1, string.Join(", ", end));
+            }));
+        }
+
         /// <summary>Each reference the Create References tool makes, at the typed location, joins the model's root.</summary>
         [Theory]
         [InlineData("Co-ordinate System", "CsysLocationCtrl", "okButton_Click", "RefCoordSysNode")]
