@@ -175,7 +175,7 @@ namespace DRARINIX.TalviNix
 								EsVector dir = new EsVector();
 								dir = dirX * dirZ;
 								dir.Normalize();
-								dirZ = dirX * dir;
+								dirZ = dir * dirX;
 								dir = null;
 							}
 						}
