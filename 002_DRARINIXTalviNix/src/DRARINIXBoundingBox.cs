@@ -706,6 +706,7 @@ namespace DRARINIX.TalviNix {
             // ultraTabPageControl3
             // 
             this.ultraTabPageControl3.Controls.Add(this.drarinixGroupBox1);
+            this.ultraTabPageControl3.Controls.Add(this.ptCloudBBoxHeaderLabel);
             this.ultraTabPageControl3.Location = new System.Drawing.Point(-10000, -10000);
             this.ultraTabPageControl3.Name = "ultraTabPageControl3";
             this.ultraTabPageControl3.Size = new System.Drawing.Size(202, 268);
