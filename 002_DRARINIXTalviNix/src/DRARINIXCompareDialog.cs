@@ -71,16 +71,16 @@ namespace DRARINIX.TalviNix
 
         public DRARINIXCompareDialog(DRARINIX.EnSuiteUIUtility.IDocument sourceDoc, string l_sSecondFile, int l_iSecModelNumber)
         {
-            // On a missing source or an empty file name, this returns before InitializeComponent
-            // runs. The form then has no controls, and later use of it fails.
-            if (sourceDoc == null || string.IsNullOrEmpty(l_sSecondFile))
-            {
-                return;
-            }
             InitializeComponent();
             InitializeUI();
             
             m_SourceDocument = sourceDoc as CADDocumentBase;
+            // On a missing source or an empty file name, this returns after the controls are
+            // created, so Initialize falls back to the file selection dialog.
+            if (sourceDoc == null || string.IsNullOrEmpty(l_sSecondFile))
+            {
+                return;
+            }
 
             // An already open view of this file and model is reused. Otherwise a new view is
             // opened.
@@ -702,10 +702,10 @@ namespace DRARINIX.TalviNix
                     int m_sourceModelNumber = -1;
                     if(!bisCmdLineCompInvoked)
 		            {
-                        // Convert.ToInt32 throws if the tag is missing or its second entry is not
-                        // numeric. The null check on the tag comes only after this line, so a null
-                        // tag fails here first.
-                        m_sourceModelNumber = Convert.ToInt32(((System.String[])drarinixCompareSourceFileEditBox.Tag)[1]);
+                        // Convert.ToInt32 throws if the tag's second entry is not numeric. A
+                        // missing tag leaves the model number at -1.
+                        if (drarinixCompareSourceFileEditBox.Tag != null)
+                            m_sourceModelNumber = Convert.ToInt32(((System.String[])drarinixCompareSourceFileEditBox.Tag)[1]);
 		            }
                     
                     // The source document is rebuilt only when the edit box no longer shows the

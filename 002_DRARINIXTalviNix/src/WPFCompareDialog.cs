@@ -82,10 +82,6 @@ namespace DRARINIX.TalviNix
         /// </summary>
         public WPFCompareDialog(IDocument sourceDoc, string l_sSecondFile, int l_iSecModelNumber)
         {
-            if (sourceDoc == null || string.IsNullOrEmpty(l_sSecondFile))
-            {
-                return;
-            }
             // Required designer variable.
             //
            
@@ -93,6 +89,12 @@ namespace DRARINIX.TalviNix
 
             //list populates list with opened docs, if source is opened.
             m_SourceDocument = sourceDoc as CADDocumentBase;
+            // On a missing source or an empty file name, this returns after the controls are
+            // created, so Initialize falls back to the file selection dialog.
+            if (sourceDoc == null || string.IsNullOrEmpty(l_sSecondFile))
+            {
+                return;
+            }
             m_SecondDocument = CollectCompareTgtDoc(l_sSecondFile, l_iSecModelNumber) as CADDocumentBase;
             bisCmdLineCompInvoked = false;
             List<IDocument> docList = GetSupportedDocList();
@@ -715,8 +717,9 @@ namespace DRARINIX.TalviNix
                         if (!bisCmdLineCompInvoked)
                         {
                             // Tag holds { file name, model number as text }. Index 1 is parsed
-                            // here, so the Tag must be set before Next is pressed in dialog mode.
-                            l_iSrcModelNumber = Convert.ToInt32(((string[])srcFileTxtBox.Tag)[1]);
+                            // here; a missing Tag leaves the model number at -1.
+                            if (srcFileTxtBox.Tag != null)
+                                l_iSrcModelNumber = Convert.ToInt32(((string[])srcFileTxtBox.Tag)[1]);
                         }
 
                         // The source is reopened only when the text box no longer names the
