@@ -408,9 +408,9 @@ namespace DRARINIX.TalviNix
                         else
                         {
                             SetPickFilter((int)PickStateType.PICK_STATE_NONE);
-                            // This assumes the spin control's Value holds a boxed double here,
-                            // since this line casts it directly instead of converting it.
-                            if ((double)drarinixFilletNumericSpinControl.Value > 0)
+                            // The spin control's Value may hold a boxed double or text, so it is
+                            // converted rather than cast.
+                            if (Convert.ToDouble(drarinixFilletNumericSpinControl.Value) > 0)
                                 drarinixFilletHighlightButton.Enabled = true;
                         }
                     }

@@ -323,6 +323,24 @@ namespace Tests.TalviNix
             });
         }
 
+        /// <summary>Delete Fillets: after "equal to selected" (which resets the radius), a value option and the fillet type switched away and back to "with radius" give a radius search that waits for a radius.</summary>
+        [Fact]
+        public void DeleteFilletsSwitchesBackToARadiusSearch()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                ICADFeature feature = Start(window, document, "Delete Fillets");
+                DRARINIX.LorlaLio.DRARINIXComboBox type = Combo(feature, "FillettypeComboBox"), option = Combo(feature, "drarinixSearchFilletOptionComboBox");
+                type.SelectedIndex = 1;
+                option.SelectedIndex = 3;
+                option.SelectedIndex = 0;
+                type.SelectedIndex = 0;
+                type.SelectedIndex = 1;
+                Assert.False(((Control)Field(feature, "drarinixFilletHighlightButton")).Enabled);
+                End(document);
+            });
+        }
+
         /// <summary>Delete Faces: a block's face is part of no feature; chosen as a single face it is listed for deletion.</summary>
         [Fact]
         public void DeleteFacesListsThePickedFace()
