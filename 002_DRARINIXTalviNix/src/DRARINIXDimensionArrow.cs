@@ -55,10 +55,12 @@ namespace DRARINIX.TalviNix
                     m_dDispConvFactor = cadDocument.GetDisplayConverFactor();
                     m_ExchangeObject = cadDocument.GetMelveTorObject();
                     m_RootNode = cadDocument.GetTree().Nodes[0] as FileItemNode;
-                    m_DisplayFont = cadDocument.DisplayControl.Font;
                     m_iDocPrecession = cadDocument.GetDocumentPrecession();
                     if (cadDocument.DisplayControl != null)
+                    {
+                        m_DisplayFont = cadDocument.DisplayControl.Font;
                         m_dispCtrl = cadDocument.DisplayControl;
+                    }
                     // The kernel flag is set only for 3D CAD documents and changes how the
                     // extension line direction is found.
                     if ((cadDocument as IDocument).GetDocumentType() == DOCUMENTTYPE.CAD3D)
@@ -451,6 +453,7 @@ namespace DRARINIX.TalviNix
             m_dLeftArrowEndPoint = null;
             m_dRightArrowEndPoint = null;
             m_bIsComputationDone = false;
+            m_bRadiusDimTextRev = false;
             // A fresh list id is taken after deleting the old list, so the next draw compiles a
             // new list.
             if (GlUtility.IsGLList((uint)glListId))
@@ -1389,7 +1392,7 @@ namespace DRARINIX.TalviNix
         /// <summary>
         /// Writes one extension line as a flat list of point pairs. Each support line gives a start
         /// and end pair, and the extension line itself adds a final pair when NeedExtensionLine is
-        /// set. For example, two support lines with an extension line give 2*2+2 = 6 points:
+        /// set on a line dimension. For example, two support lines with an extension line give 2*2+2 = 6 points:
         /// support pairs at indices 0-1 and 2-3, then the extension line at 4-5. With no support
         /// lines and no extension line the count is 0 and nothing is allocated.
         /// </summary>
@@ -1400,7 +1403,7 @@ namespace DRARINIX.TalviNix
                                                     ArrayList supportLine)
         {
             int iLength = supportLine.Count * 2;
-            iLength = !NeedExtensionLine ? iLength : iLength + 2;
+            iLength = (!NeedExtensionLine || DimensionType != DimensionLineType.LINE) ? iLength : iLength + 2;
             extnLine.NoExtLinePoint = iLength;
             if (iLength == 0)
                 return;
@@ -1430,7 +1433,7 @@ namespace DRARINIX.TalviNix
             }
             // Uses iPt as it was left by the loop above, so the extension line pair always comes
             // after every support line pair.
-            if (NeedExtensionLine)
+            if (NeedExtensionLine && DimensionType == DimensionLineType.LINE)
             {
                 dCnvPnt = MathUtil.Matrix4X4.TransformPoint(InverTransformation, dExtLine_StartPnt);
                 for (int i = 0; i < 3; i++)
