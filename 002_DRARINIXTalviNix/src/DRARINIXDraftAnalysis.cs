@@ -571,7 +571,7 @@ namespace DRARINIX.TalviNix
                 {
                     negativeDraftFound = true;
                 }
-                else if ((angle < 90) && (angle > (90 - draftAngle)))
+                else if ((angle <= 90) && (angle > (90 - draftAngle)))
                 {
                     requiresDraftFound = true;
                 }
@@ -757,7 +757,7 @@ namespace DRARINIX.TalviNix
         {
             // OK needs a body and a pull direction with all three components filled in and not all
             // "0".
-            if (bodyPickCtrl.Pick_Text == string.Empty || pullDirectionCtrl.X_Direction == string.Empty ||
+            if (m_SelectedEntity == null || bodyPickCtrl.Pick_Text == string.Empty || pullDirectionCtrl.X_Direction == string.Empty ||
                 pullDirectionCtrl.Y_Direction == string.Empty || pullDirectionCtrl.Z_Direction == string.Empty ||
                 (pullDirectionCtrl.X_Direction == "0" && pullDirectionCtrl.Y_Direction == "0" &&
                  pullDirectionCtrl.Z_Direction == "0"))
@@ -1049,11 +1049,19 @@ namespace DRARINIX.TalviNix
                 string returnString = string.Format("{0} ({1})", GetEnumString(DRAFT_TYPE.POSITIVE_DRAFT), positiveDraftFaces.Count.ToString());
                 this.colorSchemeInfoGrid.Rows[0].Cells[1].Value = returnString;
             }
+            else
+            {
+                this.colorSchemeInfoGrid.Rows[0].Cells[1].Value = GetEnumString(DRAFT_TYPE.POSITIVE_DRAFT);
+            }
 
             if (negativeDraftFaces.Count > 0)
             {
                 string returnString = string.Format("{0} ({1})", GetEnumString(DRAFT_TYPE.NEGATIVE_DRAFT), negativeDraftFaces.Count.ToString());
                 this.colorSchemeInfoGrid.Rows[1].Cells[1].Value = returnString;
+            }
+            else
+            {
+                this.colorSchemeInfoGrid.Rows[1].Cells[1].Value = GetEnumString(DRAFT_TYPE.NEGATIVE_DRAFT);
             }
 
             if (requiresDraftFaces.Count > 0)
@@ -1061,11 +1069,19 @@ namespace DRARINIX.TalviNix
                 string returnString = string.Format("{0} ({1})", GetEnumString(DRAFT_TYPE.REQUIRES_DRAFT), requiresDraftFaces.Count.ToString());
                 this.colorSchemeInfoGrid.Rows[2].Cells[1].Value = returnString;
             }
+            else
+            {
+                this.colorSchemeInfoGrid.Rows[2].Cells[1].Value = GetEnumString(DRAFT_TYPE.REQUIRES_DRAFT);
+            }
 
             if (crossOverFaces.Count > 0)
             {
                 string returnString = string.Format("{0} ({1})", GetEnumString(DRAFT_TYPE.CROSSOVER), crossOverFaces.Count.ToString());
                 this.colorSchemeInfoGrid.Rows[3].Cells[1].Value = returnString;
+            }
+            else
+            {
+                this.colorSchemeInfoGrid.Rows[3].Cells[1].Value = GetEnumString(DRAFT_TYPE.CROSSOVER);
             }
         }
 

@@ -630,9 +630,9 @@ namespace DRARINIX.TalviNix
                 angle = MathUtil.Vector.FindAngleBtwn2Vect((double[])normals[i], pullDirection) * 57.29577951308;
                 angle = System.Math.Round(angle, 11);
                 // Classification per sample, with threshold T in degrees: below 90 - T is positive
-                // draft, above 90 is negative, strictly between 90 - T and 90 needs draft. With T
-                // = 3, 85° is positive, 88° requires draft, 95° is negative. A sample at exactly
-                // 90 or exactly 90 - T sets no flag.
+                // draft, above 90 is negative, above 90 - T up to 90 needs draft. With T = 3, 85°
+                // is positive, 88° and 90° require draft, 95° is negative. A sample at exactly
+                // 90 - T sets no flag.
                 if (angle < (double)(90 - thresholdAngle))
                 {
                     posDraft = true;
@@ -641,7 +641,7 @@ namespace DRARINIX.TalviNix
                 {
                     negDraft = true;
                 }
-                else if (angle < 90 && angle > (double)(90 - thresholdAngle))
+                else if (angle <= 90 && angle > (double)(90 - thresholdAngle))
                 {
                     draftRequired = true;
                 }
@@ -815,7 +815,7 @@ namespace DRARINIX.TalviNix
         {
             // OK is enabled only with a picked body and three non-empty direction components that
             // are not all the text "0"; a zero vector would give no angle to measure against.
-            if (bodyPickCtrl.Pick_Text == string.Empty || pullDirectionCtrl.X_Direction == string.Empty
+            if (m_SelectedEntity == null || bodyPickCtrl.Pick_Text == string.Empty || pullDirectionCtrl.X_Direction == string.Empty
                 || pullDirectionCtrl.Y_Direction == string.Empty || pullDirectionCtrl.Z_Direction == string.Empty
                 || (pullDirectionCtrl.X_Direction == "0" && pullDirectionCtrl.Y_Direction == "0" && pullDirectionCtrl.Z_Direction == "0"))
             {

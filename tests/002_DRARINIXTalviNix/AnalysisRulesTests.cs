@@ -24,7 +24,7 @@ namespace Tests.TalviNix
             return type.GetMethod(method, Any).Invoke(target, args);
         }
 
-        /// <summary>A 40 x 20 x 10 block pulled 2 degrees off +Z towards +X with a 3 degree draft: top positive, +X side requires draft, -X side and bottom negative, the Y sides (at 90) in no class.</summary>
+        /// <summary>A 40 x 20 x 10 block pulled 2 degrees off +Z towards +X with a 3 degree draft: top positive, +X side and the Y sides (at 90, no draft) require draft, -X side and bottom negative.</summary>
         [Fact]
         public void DraftAnalysisClassifiesEachFaceByItsAngleToThePull()
         {
@@ -40,7 +40,7 @@ namespace Tests.TalviNix
             Call(tool, typeof(DRARINIXDraftAnalysis), "AnalyzeBody", body.Value, new[] { Math.Sin(a), 0, Math.Cos(a) });
 
             Func<string, int> count = name => ((IDictionary)typeof(DRARINIXDraftAnalysis).GetField(name, Any).GetValue(tool)).Count;
-            Assert.Equal(new[] { 1, 1, 2, 0 }, new[] { count("positiveDraftFaces"), count("requiresDraftFaces"), count("negativeDraftFaces"), count("crossOverFaces") });
+            Assert.Equal(new[] { 1, 3, 2, 0 }, new[] { count("positiveDraftFaces"), count("requiresDraftFaces"), count("negativeDraftFaces"), count("crossOverFaces") });
         }
 
         /// <summary>The parts compare's bands: up to the small bound very good, below the large bound within limits, from the large bound on (either sign) not acceptable.</summary>
