@@ -421,6 +421,7 @@ namespace DRARINIX.TalviNix
             // outerplane is saved for reruns with existing outlines; it is saved even when
             // trimming fails.
             outerplane = outerLoop;
+            localTransBodyList.DeleteAllBodies();
             if (!isPlane)
             {
                 return false;
@@ -542,6 +543,8 @@ namespace DRARINIX.TalviNix
             bool ret = false;
             List<INTERVAL_t> intervals_out = new List<INTERVAL_t>();
             List<SPCURVE_t> planeSpCurvesList = new List<SPCURVE_t>();
+            List<int> trimsets_out = new List<int>();
+            List<int> trimloops_out = new List<int>();
             for (int i = 0; i < Curveslist_in.Count; i++)
             {
                 // make_spcurves_2 can split one curve into several spcurves; each one's interval
@@ -558,6 +561,8 @@ namespace DRARINIX.TalviNix
                         INTERVAL_t curInterval;
                         CURVE.ask_interval((CURVE_t)spcurves_out[j], &curInterval);
                         intervals_out.Add(curInterval);
+                        trimsets_out.Add(trimsets_in[i]);
+                        trimloops_out.Add(trimloops_in[i]);
                     }
                 }
             }
@@ -568,14 +573,13 @@ namespace DRARINIX.TalviNix
             int* trimloops_in1 = (int*)System.Runtime.InteropServices.Marshal.AllocHGlobal(planeSpCurvesList.Count * sizeof(int)).ToPointer();
             INTERVAL_t* intervals_in = stackalloc INTERVAL_t[intervals_out.Count];
 
-            // trimsets_in and trimloops_in are indexed per input curve, but the arrays here are
-            // indexed per output spcurve. The two only line up when every curve yields exactly one
-            // spcurve and none fail.
+            // trimsets_out and trimloops_out hold one entry per output spcurve, taken from the
+            // input curve each spcurve came from.
             for (int i = 0; i < planeSpCurvesList.Count; i++)
             {
                 spcurves_in[i] = (CURVE_t)planeSpCurvesList[i];
-                trimsets_in1[i] = trimsets_in[i];
-                trimloops_in1[i] = trimloops_in[i];
+                trimsets_in1[i] = trimsets_out[i];
+                trimloops_in1[i] = trimloops_out[i];
                 intervals_in[i] = intervals_out[i];
             }
             SURF.trim_data_t trim_data2 = default(SURF.trim_data_t);
