@@ -1495,7 +1495,7 @@ namespace DRARINIX.TalviNix
                         {
                             startPt = VectorMath.Point3DTran(TransMatrix, startPt);
                             endPt = VectorMath.Point3DTran(TransMatrix, endPt);
-                            axis = VectorMath.Point3DTran(TransMatrix, axis);
+                            axis = VectorMath.Vector3DTran(TransMatrix, axis);
                         }
 
                         metaData.Add("End point 1", DoubleArrayToString(startPt, iPrecision, dConvFactor));
