@@ -189,7 +189,7 @@ namespace DRARINIX.TalviNix
                     PsUtility.GetCircleParameters(iEdge, ref dRadius, centPt, normalPlane, refAxis, null, null);
                     normalPlane = m_FirstEntTransf.TransformPoint(normalPlane);
                     centPt = m_FirstEntTransf.TransformPoint(centPt);
-                    refAxis = m_FirstEntTransf.TransformPoint(refAxis);
+                    refAxis = m_FirstEntTransf.TransformVector(refAxis);
                     bool isClosedCircle = PsUtility.isClosedCurve(iEdge);
                     m_dDistance = dRadius;
                     // A zero radius returns early, as a zero-length edge does.
