@@ -654,7 +654,7 @@ namespace DRARINIX.TalviNix
                 materialName = bodies[0].ToString();
 
             // The body must be measured before the deletion below. A null fileItemNode reaches
-            // fNode, which is dereferenced for solid bodies.
+            // fNode, which then gives a solid body no material.
             ShowMaterialProperties(1, bodies, entityNode.Text, fileItemNode);
 
             // Deleting transformed body as it is copy of original once
@@ -705,7 +705,7 @@ namespace DRARINIX.TalviNix
                     matData.Add("Center of Gravity", zAxis);
                     double density = 0.0;
                     double weight = 0.0;
-                    String material = fNode.GetMaterialProperty();
+                    String material = fNode != null ? fNode.GetMaterialProperty() : null;
                     // A null, empty or "Not Set" material gives no Density or Material rows, only
                     // a Weight message.
                     if (material != null && material.Length > 0 && String.Compare(material, "Not Set") != 0)
