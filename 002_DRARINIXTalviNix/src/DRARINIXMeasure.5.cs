@@ -682,7 +682,7 @@ namespace DRARINIX.TalviNix
 			{
 				UserActionLabel.Text = "Select first entity";
 			}
-			else if (FeatureSubOption.ContainsKey("Distance"))
+			else if (FeatureSubOption.ContainsKey("Distance") && (bool)FeatureSubOption["Distance"])
 			{
 				if ((bool)FeatureSubOption["Distance"])
 				{
