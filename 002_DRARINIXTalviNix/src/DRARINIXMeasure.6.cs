@@ -238,6 +238,10 @@ namespace DRARINIX.TalviNix
             ClearDimArrow(m_dimPt2PtArrow);
             ClearDimArrow(m_dimShrtDistArrow);
             ClearDimArrow(m_dimCntrArrow);
+            m_dimArrow = null;
+            m_dimPt2PtArrow = null;
+            m_dimShrtDistArrow = null;
+            m_dimCntrArrow = null;
 
             m_dPtToPtDist = 0.0;
             m_dShortDist = 0.0;
