@@ -365,9 +365,9 @@ namespace DRARINIX.TalviNix
         private void copyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             CellsCollection actRowCells = null;
-            if (m_nSubOption == MeasureSubOption.TwoEntities)
+            if (m_nSubOption == MeasureSubOption.TwoEntities && measureInfoGrid.DisplayLayout.Bands[0].Layout.ActiveRow != null)
                 actRowCells = measureInfoGrid.DisplayLayout.Bands[0].Layout.ActiveRow.Cells;
-            else if (m_nSubOption == MeasureSubOption.Mass)
+            else if (m_nSubOption == MeasureSubOption.Mass && massGrid.DisplayLayout.Bands[0].Layout.ActiveRow != null)
                 actRowCells = massGrid.DisplayLayout.Bands[0].Layout.ActiveRow.Cells;
 
             if (actRowCells != null)
