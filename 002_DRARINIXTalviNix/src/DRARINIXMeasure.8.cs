@@ -165,7 +165,7 @@ namespace DRARINIX.TalviNix
             if (e.KeyData == Keys.Return)
             {
                 // Only leaf nodes are materials; Enter on a group node does nothing.
-                if (materialsTree.SelectedNodes[0].HasExpansionIndicator == false)
+                if (materialsTree.SelectedNodes.Count > 0 && materialsTree.SelectedNodes[0].HasExpansionIndicator == false)
                 {
                     DropDownEditorButton dropDownEditorButton = DropDownEditorButton.FromControl(materialsTree);
                     SetValidMaterialToComboBox(materialsTree, dropDownEditorButton);
@@ -525,7 +525,8 @@ namespace DRARINIX.TalviNix
             // saving a second click.
             if (e.Cell.EditorComponentResolved != null)
             {
-                var editor = (e.Cell.EditorComponent as UltraControlContainerEditor).EditingControl as UltraTextEditor;
+                var container = e.Cell.EditorComponent as UltraControlContainerEditor;
+                var editor = container != null ? container.EditingControl as UltraTextEditor : null;
 
                 if (editor != null)
                 {
