@@ -298,6 +298,16 @@ namespace DRARINIX.TalviNix
                 // set in m_nMeasureSelection.
                 bool isvisible = (((m_nMeasureSelection & MeasureType.ShortestDistance) == MeasureType.ShortestDistance));
                 SetValueToRow(isvisible, "Shortest Distance", m_ShtDistDimMsg, mColorShrtDist);
+                if (IsFirstEntTransformed)
+                {
+                    PsUtility.DeleteEntity(nfirstVertex);
+                }
+                if (isSecondEntTransformed)
+                {
+                    PsUtility.DeleteEntity(nSecondVertex);
+                }
+                PsUtility.DeleteEntity(firstEntity);
+                PsUtility.DeleteEntity(secondEntity);
                 return true;
             }
             
@@ -432,8 +442,8 @@ namespace DRARINIX.TalviNix
         
         /// <summary>
         /// Both picks must be reference axes whose directions are parallel or anti-parallel. The
-        /// first axis's location is projected onto the second axis, and the row spans the first
-        /// picked point and that projection.
+        /// first axis's location is projected onto the second axis, and the row spans that
+        /// location and its projection, the distance between the two axis lines.
         /// </summary>
         public bool ComputeNormalDistBetweenDatumAxises(double[] MousePicked3D2ndPoint)
         {
@@ -470,8 +480,8 @@ namespace DRARINIX.TalviNix
             if(MathUtility.EsAxisProjectPoint(m_TarAxis, m_MoveAxis.location, ref U, ref m_MoveProPnt) !=EsGeomError.ok)
                 return false;
 
-            EsPoint m_MousePickedPnt = new EsPoint(m_MousePicked3DPoint);
-            SetNormalDistanceRow(m_MousePickedPnt, m_MoveProPnt);
+            EsPoint m_MoveAxisPnt = new EsPoint(m_MoveAxisPoint.coord);
+            SetNormalDistanceRow(m_MoveAxisPnt, m_MoveProPnt);
             return true;
         }
 
