@@ -80,7 +80,7 @@ namespace DRARINIX.TalviNix
                                             null,
                                             null);
                 center = matrix.TransformPoint(center);
-                axis = matrix.TransformPoint(axis);
+                axis = matrix.Transform(new EsVector(axis)).coord;
                 double[] nCenterToPntDir = new double[3];
                 // The unit direction from the transformed centre toward the picked point orients
                 // the dimension line.
