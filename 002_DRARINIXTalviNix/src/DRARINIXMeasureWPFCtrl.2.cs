@@ -72,7 +72,7 @@ namespace DRARINIX.TalviNix
                 MeasureLabel.Content = "Select first entity";
                 return;
             }
-            if (FeatureSubOption.ContainsKey("Distance"))
+            if (FeatureSubOption.ContainsKey("Distance") && (bool)FeatureSubOption["Distance"])
             {
                 if ((bool)FeatureSubOption["Distance"])
                 {
@@ -304,9 +304,13 @@ namespace DRARINIX.TalviNix
         private void InitialiseForPick()
         {
             ClearDimArrow(m_dimArrow);
+            m_dimArrow = null;
             ClearDimArrow(m_dimPt2PtArrow);
+            m_dimPt2PtArrow = null;
             ClearDimArrow(m_dimShrtDistArrow);
+            m_dimShrtDistArrow = null;
             ClearDimArrow(m_dimCntrArrow);
+            m_dimCntrArrow = null;
 
             m_dPtToPtDist = 0;
             m_dShortDist = 0;
