@@ -134,10 +134,9 @@ namespace DRARINIX.TalviNix
                             bool HeadrerMatched = false;
                             foreach (TreeViewItem n in itms)
                             {
-                                // Header and entry.Value are both object, so == compares
-                                // references and not text. A match depends on the same category
-                                // object being returned again.
-                                if (n.Header == entry.Value)
+                                // Header and entry.Value are both object, so Equals is used to
+                                // compare the category text and not the references.
+                                if (object.Equals(n.Header, entry.Value))
                                 {
                                     parentNode = n;
                                     HeadrerMatched = true;

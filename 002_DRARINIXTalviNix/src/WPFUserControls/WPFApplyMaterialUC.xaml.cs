@@ -495,7 +495,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
             {
                 int i = matName.IndexOf("//");
                 string str = matName.Substring(0, i);
-                string catName = matName.Substring(i + 2, matName.LastIndexOf("//") - i - 2);
+                string catName = matName.Substring(i + 2, Math.Max(0, matName.LastIndexOf("//") - i - 2));
                 // Path.GetFileName treats '/' as a separator, so "A//B//C" yields "C", the same as
                 // the last segment.
                 string selMaterialName = Path.GetFileName(matName);
