@@ -577,8 +577,8 @@ namespace DRARINIX.TalviNix
 
                 pointAnEndOfCircularAxis = m_FirstEntTransf.TransformPoint(pointAnEndOfCircularAxis);
                 pointBnEndOfCircularAxis = m_FirstEntTransf.TransformPoint(pointBnEndOfCircularAxis);
-                // The axis is transformed as a point, so the transform's translation is included.
-                axis = m_FirstEntTransf.TransformPoint(axis);
+                // The axis is transformed as a vector, so only the rotation applies.
+                axis = m_FirstEntTransf.TransformVector(axis);
 
 
                 bool bIsClosedCurve = PsUtility.isClosedCurve((PLMComponents.Parasolid.PK_.Unsafe.ENTITY_t)id);
@@ -732,7 +732,7 @@ namespace DRARINIX.TalviNix
                     double density = 0;
                     double weight = 0;
                     //get the material
-                    string density_material = fNode.GetMaterialProperty();
+                    string density_material = fNode != null ? fNode.GetMaterialProperty() : null;
                     // "Not Set" is the text that marks a file with no material. Weight and density
                     // are added only when a material name is present.
                     if(density_material != null && density_material.Length > 0 && string.Compare(density_material , "Not Set") != 0)
