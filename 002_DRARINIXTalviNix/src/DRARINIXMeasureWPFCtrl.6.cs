@@ -164,11 +164,13 @@ namespace DRARINIX.TalviNix
             // Invalid option for Measurment can return 
             if (FirstEnty == 0 || SecondEnty == 0 || (FirstEnty == SecondEnty) && (m_FirstEntTransf.IsEqual(m_SecondEntTransf)))
             {
+                DeleteTemporaryBodies(FisrtSelectedEntity, SecondSelectedEntity);
                 return false;
             }
 
             if (FisrtSelectedEntity == 0 || SecondSelectedEntity == 0)
             {
+                DeleteTemporaryBodies(FisrtSelectedEntity, SecondSelectedEntity);
                 return false;
             }
             // Parasolid returns the minimum distance, a start point and an end point. InitialPoint
@@ -189,8 +191,9 @@ namespace DRARINIX.TalviNix
                 else
                     m_ShtDistDimMsg = "0 " + CADDocument.GetDocumentDisplayUnitAsString();
 
-                // No arrow is drawn for a zero distance. This early return also skips the deletion
-                // of the temporary bodies below.
+                // No arrow is drawn for a zero distance. The temporary bodies are deleted before
+                // this early return.
+                DeleteTemporaryBodies(FisrtSelectedEntity, SecondSelectedEntity);
                 m_dimShrtDistArrow = null;
                 m_isGlEntityCreated = true;
                 bool bCB1Checked = (m_nMeasureSelection & MeasureType.ShortestDistance) == MeasureType.ShortestDistance;
@@ -242,6 +245,17 @@ namespace DRARINIX.TalviNix
             InitialPoint = null;
             Vector = null;
             return true;
+        }
+
+        /// <summary>
+        /// Deletes the temporary bodies built for a measurement; a zero handle is skipped.
+        /// </summary>
+        private void DeleteTemporaryBodies(int nFirstBody, int nSecondBody)
+        {
+            if (nFirstBody != 0)
+                DRARINIX.Drivers.PsUtility.DeleteEntity(nFirstBody);
+            if (nSecondBody != 0)
+                DRARINIX.Drivers.PsUtility.DeleteEntity(nSecondBody);
         }
 
         /// <summary>
@@ -425,9 +439,8 @@ namespace DRARINIX.TalviNix
         }
 
         /// <summary>
-        /// For parallel datum axes, the distance is from the first mouse point to the foot of the
-        /// first axis origin on the second axis. It is not measured between the two axis lines
-        /// themselves.
+        /// For parallel datum axes, the distance is from the first axis origin to its foot on the
+        /// second axis, which is the distance between the two axis lines.
         /// </summary>
         public bool ComputeNormalDistBetweenDatumAxises(double[] MousePicked3D2ndPoint)
         {
@@ -457,7 +470,7 @@ namespace DRARINIX.TalviNix
             if (DRARINIX.MathUtil.MathUtility.EsAxisProjectPoint(axis2, axis1.location, ref dU, ref InterSectionPoint) != DRARINIX.MathUtil.EsGeomError.EsGeomErrorNoError)
                 return false;
 
-            DRARINIX.MathUtil.EsPoint p1 = new DRARINIX.MathUtil.EsPoint(m_MousePicked3DPoint);
+            DRARINIX.MathUtil.EsPoint p1 = new DRARINIX.MathUtil.EsPoint(RefOrigin1.coord);
             SetNormalDistanceRow(p1, InterSectionPoint);
 
             return true;
