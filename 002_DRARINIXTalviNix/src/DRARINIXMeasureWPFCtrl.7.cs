@@ -970,6 +970,10 @@ namespace DRARINIX.TalviNix
 						ctrAxis1 = null;
 						ctrAxis2 = null;
 					}
+					else
+					{
+						return false;
+					}
 					firstCenter = null;
 					secondCenter = null;
 					firstNormalAxis = null;
