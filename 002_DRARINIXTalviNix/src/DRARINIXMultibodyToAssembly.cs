@@ -181,7 +181,12 @@ namespace DRARINIX.TalviNix
 
                     if (bodyListView.SelectedItems != null && bodyListView.SelectedItems.Count > 0)
                     {
+                        List<UltraListViewItem> selectedItems = new List<UltraListViewItem>();
                         foreach (var selected in bodyListView.SelectedItems)
+                        {
+                            selectedItems.Add(selected);
+                        }
+                        foreach (var selected in selectedItems)
                         {
                             // Each item's Tag holds the PickedEntRestoreData made in
                             // SetToFilterList. It is disposed here together with the item.
@@ -857,8 +862,11 @@ namespace DRARINIX.TalviNix
             {
                 EntityItemNode entityItemNode = node as EntityItemNode;
                 listViewItem = SetToFilterList(intId, entityItemNode);
-                isadded = true;
-                m_SelectedBodies.Add(entityItemNode);
+                isadded = listViewItem.Tag != null;
+                if (isadded)
+                {
+                    m_SelectedBodies.Add(entityItemNode);
+                }
             }
             if (isadded)
             {
