@@ -62,6 +62,8 @@ namespace DRARINIX.TalviNix
         double m_dLowerTolerence = 0.0;
         double m_dHigherTolerence = 0.0;
         ArrayList m_aPointDataCollection = new ArrayList();
+        // Per-part mesh list ids, keyed by the face or edge list that calls them.
+        Dictionary<uint, List<uint>> m_meshPartLists = new Dictionary<uint, List<uint>>();
         bool l_bisPartGeomCompare = true;
         double aspectRatio = 0.0;
         string firstGroupBoxActualText = null;
@@ -309,6 +311,7 @@ namespace DRARINIX.TalviNix
 
                 }
                 color.Initialize();
+                isTransparentColor = false;
             }
 
             if (tempvertexData.Count > 0)
@@ -840,6 +843,10 @@ namespace DRARINIX.TalviNix
             DisplayUtility.GlUtility.DelGLListAndId(m_firstDocFaceGLID, 1);
             DisplayUtility.GlUtility.DelGLListAndId(m_secondDocEdgeGLID, 1);
             DisplayUtility.GlUtility.DelGLListAndId(m_secondDocFaceGLID, 1);
+            foreach (List<uint> parts in m_meshPartLists.Values)
+                foreach (uint partGlid in parts)
+                    DisplayUtility.GlUtility.DelGLListAndId(partGlid, 1);
+            m_meshPartLists.Clear();
             // The rendering context is made current before the trees are deleted, since deleting
             // them can release GL data.
             if (m_displayControl != null)
@@ -1011,8 +1018,9 @@ namespace DRARINIX.TalviNix
 			    SetCompareBoundingBox(displayNode);
                 displayNode.SetFeature(this);
             }
-            catch
+            catch (Exception ex)
             {
+                GeneralUI.ActivateWarningMsgWnd((Document as DocumentBase).MdiParent, "Parts Compare", "Compare failed", ex.Message);
             }
             if (progress!=null)
             {
@@ -1066,6 +1074,7 @@ namespace DRARINIX.TalviNix
                     PointcloudItemNode l_SeconddocPointNode = m_SeconDocNode.Nodes[0] as PointcloudItemNode;
                     if (l_SeconddocPointNode == null)
                     {
+                        DRARINIX.OpenGL.gl.EndList();
                         return;
                     }
                     ArrayList pointDataCollection = new ArrayList();
@@ -1096,6 +1105,7 @@ namespace DRARINIX.TalviNix
                             pointData = null;
                         }
                         color.Initialize();
+                        isTransparentColor = false;
                     }
                     if (color != null)
                         color = null;
@@ -1232,6 +1242,7 @@ namespace DRARINIX.TalviNix
 					DisplayUtility.GlUtility.DisplayVertex(pointData, color);
 				}
 				color.Initialize();
+				isTransparentColor = false;
 			}
 			if (color != null)
 				color = null;
@@ -1370,13 +1381,17 @@ namespace DRARINIX.TalviNix
 						}
 						if (pTessNode != null)
 						{
-							// Compiled under the ids that were passed in.
-							gl.NewList(DocFaceglid, gl.COMPILE);
+							// Compiled under ids of its own, which the ids passed in call.
+							uint partFaceGlid = (uint)UniqueIDGenerator.GetUniqueTag();
+							gl.NewList(partFaceGlid, gl.COMPILE);
 							pTessNode.RenderAllTesselationFace(0, null);
 							gl.EndList();
-							gl.NewList(DocEdgeglid, gl.COMPILE);
+							AppendToGlList(DocFaceglid, partFaceGlid);
+							uint partEdgeGlid = (uint)UniqueIDGenerator.GetUniqueTag();
+							gl.NewList(partEdgeGlid, gl.COMPILE);
 							pTessNode.RenderAllTesselationEdge(0);
 							gl.EndList();
+							AppendToGlList(DocEdgeglid, partEdgeGlid);
 						}
 						break;
                     default:
@@ -1384,6 +1399,24 @@ namespace DRARINIX.TalviNix
 				}
 			}
 		}
+
+        /// <summary>
+        /// Recompiles glid so that it calls every part list added to it so far.
+        /// </summary>
+        private void AppendToGlList(uint glid, uint partGlid)
+        {
+            List<uint> parts;
+            if (!m_meshPartLists.TryGetValue(glid, out parts))
+            {
+                parts = new List<uint>();
+                m_meshPartLists[glid] = parts;
+            }
+            parts.Add(partGlid);
+            gl.NewList(glid, gl.COMPILE);
+            foreach (uint part in parts)
+                gl.CallList(part);
+            gl.EndList();
+        }
 
         /// <summary>
         /// To Check weather the node is Tessilation node
@@ -1878,6 +1911,7 @@ namespace DRARINIX.TalviNix
 		{
             if (string.IsNullOrEmpty(l_textBox.Text) == false)
             {
+                double previousTolerence = m_dHigherTolerence;
                 try
                 {
                     // Typed values are in the file unit and are divided by the conversion factor
@@ -1907,6 +1941,7 @@ namespace DRARINIX.TalviNix
                 {
                     ShowInvalidLimitMsgBox(LimitStatus);
                     // Revert to original value.
+                    m_dHigherTolerence = previousTolerence;
                     l_textBox.Text = ((UnitConvert.GetUnitConversionFactor(m_firstDocNode.GetFileUnit())) * m_dHigherTolerence).ToString();
                     return;
                 }
@@ -1932,6 +1967,7 @@ namespace DRARINIX.TalviNix
 		{
             if (string.IsNullOrEmpty(g_textBox.Text) == false)
             {
+                double previousTolerence = m_dLowerTolerence;
                 try
                 {
                     // Same conversion as the other limit box, but for the large bound.
@@ -1957,6 +1993,7 @@ namespace DRARINIX.TalviNix
                 if (string.Compare(LimitStatus, "none") != 0)
                 {
                     ShowInvalidLimitMsgBox(LimitStatus);
+                    m_dLowerTolerence = previousTolerence;
                     g_textBox.Text = ((UnitConvert.GetUnitConversionFactor(m_firstDocNode.GetFileUnit())) * m_dLowerTolerence).ToString();
                     return;
                 }

@@ -235,6 +235,36 @@ namespace Tests.TalviNix
         }
 
         /// <summary>
+        /// Parts compare's limits: a tight limit typed above the loose one is refused as its box is
+        /// left, and the box shows again the limit it had.
+        /// </summary>
+        [Fact]
+        public unsafe void PartsCompareKeepsTheLimitItRefuses()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                string other = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(document.SourceFileName), "other");
+                var basis = new AXIS2_sf_t { location = new VECTOR_t(0, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
+                BODY_t block;
+                BODY.create_solid_block(40, 20, 12, &basis, &block);
+                PsUtility.SavePSFile(new ArrayList { block.Value }, other);
+                window.ViewFile(new[] { other + ".x_b" }, false, new ArrayList());
+                IDocument compare = window.CreateDocument(DOCUMENTTYPE.MODELCOMPARE, new object[] { document, window.GetDocumentsList()[1], 0, 0 });
+                window.AddDocument(compare);
+                Application.DoEvents();
+                var report = (Control)typeof(ModelCompareDocument).GetField("ActiveFeature", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(compare);
+                Control tight = Find<Control>(report, "l_textBox");
+                Enter(report, "l_textBox");
+                Enter(report, "g_textBox");
+                string shown = tight.Text;
+                Enter(report, "l_textBox");
+                tight.Text = "5";
+                Enter(report, "g_textBox");
+                Assert.Equal(shown, tight.Text);
+            });
+        }
+
+        /// <summary>
         /// Interference: in an assembly of three blocks side by side (components as the tree holds
         /// inserted ones), the first overlapping the second and touching the third, the picked first
         /// block lists the second as interfering, with the volume they share, and the third as
