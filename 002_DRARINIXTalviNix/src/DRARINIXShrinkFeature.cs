@@ -561,7 +561,7 @@ namespace DRARINIX.TalviNix
                 }
                 catch
                 { }
-                if (!m_ViewDir.IsZeroVector())
+                if (m_ViewDir != null && !m_ViewDir.IsZeroVector())
                 {
                     drarinixShrinkOkbtn.Enabled = true;
                     ClearArrowDisplay();
