@@ -319,24 +319,34 @@ namespace DRARINIX.TalviNix
 			if (Count > 0 && ansBody != null)
 			{
 				// A single clash result of equal, contains or positive drops one body and returns
-				// without a union. In each of these cases TargetBodies, BodyList and position are
-				// left unchanged, so the caller tries the same tool again. The block also returns
+				// without a union. The tool leaves BodyList and the surviving body stays the target,
+				// while position is kept so the caller tries the next tool. The block also returns
 				// before the MEMORY.free below, so ansBody is not released on these paths.
 				if (Count == 1)
 				{
 					if (ansBody->clash_type == TOPOL.clash_type_t.@equal)
 					{
 						DRARINIX.Drivers.PsUtility.DeleteEntity((int)targetBody[0]);
+						BodyList.Remove(ToolBodies);
+						TargetBodies = ToolBodies;
+						if (!(ShrinkWrappedBody.Contains(TargetBodies)))
+							ShrinkWrappedBody.Add(TargetBodies);
 						return;
 					}
 					else if (ansBody->clash_type == TOPOL.clash_type_t.contains)
 					{
 						DRARINIX.Drivers.PsUtility.DeleteEntity((int)toolBody[0]);
+						BodyList.Remove(ToolBodies);
+						if (!(ShrinkWrappedBody.Contains(TargetBodies)))
+							ShrinkWrappedBody.Add(TargetBodies);
 						return;
 					}
 					else if (ansBody->clash_type == TOPOL.clash_type_t.positive)
 					{
 						DRARINIX.Drivers.PsUtility.DeleteEntity((int)toolBody[0]);
+						BodyList.Remove(ToolBodies);
+						if (!(ShrinkWrappedBody.Contains(TargetBodies)))
+							ShrinkWrappedBody.Add(TargetBodies);
 						return;
 					}
 				}
