@@ -30,6 +30,8 @@ namespace DRARINIX.TalviNix
         {
             // Newly created entities come first, then changed ones. Both loops mark the owning
             // body and its file as modified so the change is picked up later.
+            m_FlaggedBodyNodes.Clear();
+            m_FlaggedFileNodes.Clear();
             for (int i = 0; i < m_NewEnty.Count; i++)
             {
                 int iBody = PsUtility.GetParentBody((int)m_NewEnty[i]);
@@ -42,12 +44,16 @@ namespace DRARINIX.TalviNix
                     if (!entityNode.OriginalDataObject.ISMODIFIED)
                     {
                         entityNode.OriginalDataObject.ISMODIFIED = true;
+                        m_FlaggedBodyNodes.Add(entityNode);
                         // The parent is cast to FileItemNode without a type check. A parent of
                         // another type gives null from the cast, and reading OriginalDataObject on
                         // it throws.
                         if ((entityNode.Parent != null) && (entityNode.Parent as FileItemNode).OriginalDataObject != null &&
                             (entityNode.Parent as FileItemNode).OriginalDataObject.ISMODIFIED == false)
+                        {
                             (entityNode.Parent as FileItemNode).OriginalDataObject.ISMODIFIED = true;
+                            m_FlaggedFileNodes.Add(entityNode.Parent as FileItemNode);
+                        }
                     }
                 }
             }

@@ -31,6 +31,8 @@ namespace DRARINIX.TalviNix
         private System.Collections.ArrayList m_DeletedEnty = new ArrayList();
         private System.Collections.ArrayList m_ChangedEnty = new ArrayList();
         private System.Collections.Generic.Dictionary<int, EntityItemNode> m_BodyEntityNodeMap;
+        private List<EntityItemNode> m_FlaggedBodyNodes = new List<EntityItemNode>(); //Body nodes flagged modified by the last delete.
+        private List<FileItemNode> m_FlaggedFileNodes = new List<FileItemNode>(); //File nodes flagged modified by the last delete.
         PLMComponents.Parasolid.PK_.Unsafe.PMARK_t  m_UndoDelMark = 0;
         private double m_dTessSphereRadius;
         private bool m_nDefaultDocMultiSelState;
@@ -791,12 +793,15 @@ namespace DRARINIX.TalviNix
                 if ((m_BodyEntityNodeMap != null) && (m_BodyEntityNodeMap.ContainsKey(BodyTag)))
                 {
                     EntityItemNode entyItem = m_BodyEntityNodeMap[BodyTag];
-                    // The modified flag on the body and on its file is flipped, not set. A body
-                    // that appears more than once in m_NewEnty is flipped more than once.
-                    entyItem.OriginalDataObject.ISMODIFIED = !entyItem.OriginalDataObject.ISMODIFIED;
-                    if ((entyItem.Parent != null) && ((entyItem.Parent as FileItemNode).OriginalDataObject != null))
+                    // Only flags that DeleteGlEntyList set are cleared, once per node. The parent
+                    // file node is handled the same way.
+                    if (m_FlaggedBodyNodes.Remove(entyItem))
                     {
-                        (entyItem.Parent as FileItemNode).OriginalDataObject.ISMODIFIED = !(entyItem.Parent as FileItemNode).OriginalDataObject.ISMODIFIED;
+                        entyItem.OriginalDataObject.ISMODIFIED = false;
+                    }
+                    if ((entyItem.Parent != null) && m_FlaggedFileNodes.Remove(entyItem.Parent as FileItemNode))
+                    {
+                        (entyItem.Parent as FileItemNode).OriginalDataObject.ISMODIFIED = false;
                     }
                 }
             }

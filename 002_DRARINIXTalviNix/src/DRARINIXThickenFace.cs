@@ -37,6 +37,8 @@ namespace DRARINIX.TalviNix
         ArrayList m_bbNewEnty = new ArrayList();  //List of new entities created using this feature.
         ArrayList m_bbDeletedEnty = new ArrayList(); //List of boundary entities consumed by this feature.
         ArrayList m_bbChangedEnty = new ArrayList(); //List of entities changed by this feature operation.
+        private List<EntityItemNode> m_FlaggedBodyNodes = new List<EntityItemNode>(); //Body nodes flagged modified by the last OK.
+        private List<FileItemNode> m_FlaggedFileNodes = new List<FileItemNode>(); //File nodes flagged modified by the last OK.
         private PLMComponents.Parasolid.PK_.Unsafe.PMARK_t m_UndoMark = 0;
 
 
@@ -466,13 +468,15 @@ namespace DRARINIX.TalviNix
                 if ((m_BodyEntityNodeMap != null) && (m_BodyEntityNodeMap.ContainsKey(bodyTag)))
                 {
                     EntityItemNode entityItemNode = m_BodyEntityNodeMap[bodyTag];
-                    // This toggles rather than setting the flag, reverting the flip made by
-                    // DeleteGlEntyList. The parent file node is toggled the same way.
-                    entityItemNode.OriginalDataObject.ISMODIFIED = !(entityItemNode.OriginalDataObject.ISMODIFIED);
-                    if ((entityItemNode.Parent != null) && ((entityItemNode.Parent as FileItemNode).OriginalDataObject != null))
+                    // Only flags that DeleteGlEntyList set are cleared, once per node. The parent
+                    // file node is handled the same way.
+                    if (m_FlaggedBodyNodes.Remove(entityItemNode))
                     {
-                        (entityItemNode.Parent as FileItemNode).OriginalDataObject.ISMODIFIED
-                                = !((entityItemNode.Parent as FileItemNode).OriginalDataObject.ISMODIFIED);
+                        entityItemNode.OriginalDataObject.ISMODIFIED = false;
+                    }
+                    if ((entityItemNode.Parent != null) && m_FlaggedFileNodes.Remove(entityItemNode.Parent as FileItemNode))
+                    {
+                        (entityItemNode.Parent as FileItemNode).OriginalDataObject.ISMODIFIED = false;
                     }
                 }
             }
@@ -480,6 +484,8 @@ namespace DRARINIX.TalviNix
 
         private void DeleteGlEntyList()
         {
+            m_FlaggedBodyNodes.Clear();
+            m_FlaggedFileNodes.Clear();
             for (int i = 0; i < m_bbNewEnty.Count; i++)
             {
                 int bodyTag = PsUtility.GetParentBody((int)m_bbNewEnty[i]);
@@ -491,10 +497,12 @@ namespace DRARINIX.TalviNix
                     if (entityItemNode.OriginalDataObject.ISMODIFIED == false)
                     {
                         entityItemNode.OriginalDataObject.ISMODIFIED = true;
+                        m_FlaggedBodyNodes.Add(entityItemNode);
                         if ((entityItemNode.Parent != null) && ((entityItemNode.Parent as FileItemNode).OriginalDataObject != null)
                             && ((entityItemNode.Parent as FileItemNode).OriginalDataObject.ISMODIFIED == false))
                         {
                             (entityItemNode.Parent as FileItemNode).OriginalDataObject.ISMODIFIED = true;
+                            m_FlaggedFileNodes.Add(entityItemNode.Parent as FileItemNode);
                         }
                     }
                 }
@@ -1273,9 +1281,10 @@ namespace DRARINIX.TalviNix
                 {
                     int markTagInsideBB = 0;
                     PsUtility.CreatePMark(ref markTagInsideBB);
-                    result = ThickenFaces((List<int>)AllList[i]);
-                    if (!result)
+                    bool groupResult = ThickenFaces((List<int>)AllList[i]);
+                    if (!groupResult)
                     {
+                        result = false;
                         PsUtility.GotoPmark(markTagInsideBB);
                     }
                     PsUtility.DeletePMark(markTagInsideBB);
