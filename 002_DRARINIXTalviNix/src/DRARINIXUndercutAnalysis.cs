@@ -1069,7 +1069,7 @@ namespace DRARINIX.TalviNix
         }
 
         /// <summary>
-        /// A category with no faces keeps its previous label text, so a count is shown only when it
+        /// A category with no faces shows its plain label text, so a count is shown only when it
         /// is greater than zero.
         /// </summary>
         private void SetAnalysisResultCount()
@@ -1079,11 +1079,19 @@ namespace DRARINIX.TalviNix
                 string str = string.Format("{0} ({1})", GetEnumString(UNDERCUT_FACE_TYPE.PULL_DIR), visibleInPullDir.Count.ToString());
                 colorSchemeInfoGrid.Rows[0].Cells[1].Value = str;
             }
+            else
+            {
+                colorSchemeInfoGrid.Rows[0].Cells[1].Value = GetEnumString(UNDERCUT_FACE_TYPE.PULL_DIR);
+            }
 
             if (visibleInRevDir.Count > 0)
             {
                 string str = string.Format("{0} ({1})", GetEnumString(UNDERCUT_FACE_TYPE.REVERSE_DIR), visibleInRevDir.Count.ToString());
                 colorSchemeInfoGrid.Rows[1].Cells[1].Value = str;
+            }
+            else
+            {
+                colorSchemeInfoGrid.Rows[1].Cells[1].Value = GetEnumString(UNDERCUT_FACE_TYPE.REVERSE_DIR);
             }
 
             if (verticalFaces.Count > 0)
@@ -1091,11 +1099,19 @@ namespace DRARINIX.TalviNix
                 string str = string.Format("{0} ({1})", GetEnumString(UNDERCUT_FACE_TYPE.VERTICAL_FACES), verticalFaces.Count.ToString());
                 colorSchemeInfoGrid.Rows[2].Cells[1].Value = str;
             }
+            else
+            {
+                colorSchemeInfoGrid.Rows[2].Cells[1].Value = GetEnumString(UNDERCUT_FACE_TYPE.VERTICAL_FACES);
+            }
 
             if (undercutFaces.Count > 0)
             {
                 string str = string.Format("{0} ({1})", GetEnumString(UNDERCUT_FACE_TYPE.UNDERCUT_FACES), undercutFaces.Count.ToString());
                 colorSchemeInfoGrid.Rows[3].Cells[1].Value = str;
+            }
+            else
+            {
+                colorSchemeInfoGrid.Rows[3].Cells[1].Value = GetEnumString(UNDERCUT_FACE_TYPE.UNDERCUT_FACES);
             }
 
         }
