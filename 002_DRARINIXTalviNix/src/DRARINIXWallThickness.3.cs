@@ -353,7 +353,7 @@ namespace DRARINIX.TalviNix
             {
                 // Created once and reused until ClearThicknessDisplayNotes disposes it. Later size
                 // or unit changes take effect only after that.
-                m_FontHandler = new DRARINIXFontHandler("Arial", dFontSize, FontStyle.Strikeout, false, false);
+                m_FontHandler = new DRARINIXFontHandler("Arial", dFontSize, FontStyle.Regular, false, false);
                 m_FontHandler.SetUnitConversionFactor(dunitConv);
                 m_FontHandler.SetCurrentDC(CADDocument.DisplayControl.DOCUMENTCURRENTDC, false);
                 m_FontHandler.SetDisplayColor(new float[] { 1.0f, 1.0f, 1.0f, 1.0f });//White color

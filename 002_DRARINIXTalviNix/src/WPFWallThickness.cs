@@ -1881,7 +1881,7 @@ namespace DRARINIX.TalviNix
             if (m_FontHandler == null)
             {
                
-                m_FontHandler = new DRARINIX.MelveTor.DRARINIXFontHandler("Arial", dFontSize, System.Drawing.FontStyle.Strikeout, false, false);
+                m_FontHandler = new DRARINIX.MelveTor.DRARINIXFontHandler("Arial", dFontSize, System.Drawing.FontStyle.Regular, false, false);
                 m_FontHandler.SetUnitConversionFactor(dunitConv);
                 m_FontHandler.SetCurrentDC(this.CADDocument.DisplayControl.DOCUMENTCURRENTDC, false);
                 m_FontHandler.SetDisplayColor(new float[] { 1.0f, 1.0f, 1.0f, 1.0f });
