@@ -670,6 +670,10 @@ namespace DRARINIX.TalviNix
                 {
 					var isTransed = false;
 					int tag = ((DRARINIX.CybeLor.EntityItemNode)itemNode.Nodes[i]).GetTransformedBodyTag(ref isTransed);
+					if (isTransed == true)
+					{
+						m_TransBodyList.AddBody(tag);
+					}
                     if (PsUtility.IsSolidBody(tag))
                     {
                         collectedBodies[index].Add(tag);
