@@ -296,6 +296,8 @@ namespace DRARINIX.TalviNix
                     // Reference points keep a single colour. ENTITYTYPE.PMI routes the restore to
                     // SetPointColor.
                     GetPointProperties();
+                    if ((m_SelNode.RootNode as FileItemNode).IsAssembly && m_SelNode.Parent.Parent != null)
+                        StoreOverrideColorTransProperties(m_SelNode);
                     break;
             }
         }
@@ -403,8 +405,8 @@ namespace DRARINIX.TalviNix
                         return;
                     }
 
-                    // If some face was transparent, only those faces get their old value back.
-                    // Faces made transparent since then keep their new value.
+                    // If some face was transparent, those faces get their old value back.
+                    // Faces that had no transparency are reset to 0.0.
                     if (m_bPrevTranspExist)
                     {
                         if (m_PrevBodyFacesProperties != null && m_PrevBodyFacesProperties.Count > 0)
@@ -417,6 +419,10 @@ namespace DRARINIX.TalviNix
                                     {
                                         entityItemNode.SetTransparency(enDicEnum.Current.Key, enDicEnum.Current.Value.dTransparency);
 
+                                    }
+                                    else
+                                    {
+                                        entityItemNode.SetTransparency(enDicEnum.Current.Key, 0.0D);
                                     }
                                 }
                             }
