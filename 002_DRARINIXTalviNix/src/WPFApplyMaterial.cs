@@ -218,9 +218,9 @@ namespace DRARINIX.TalviNix
                     string materialGrp = existingMat.Substring(0, m_indexPos);
                     // Takes the text between the first and the last "//" as the material type.
                     // Example: "Metals//Steel//AISI 1020" gives group "Metals" and type "Steel".
-                    // With exactly one "//" the first and last index are equal, so the computed
-                    // length is negative and Substring throws.
-                    string materialText = existingMat.Substring(m_indexPos + 2, existingMat.LastIndexOf("//") - m_indexPos - 2);
+                    // With exactly one "//" the first and last index are equal, so the type is
+                    // taken as empty.
+                    string materialText = existingMat.Substring(m_indexPos + 2, Math.Max(0, existingMat.LastIndexOf("//") - m_indexPos - 2));
                     string m_materialName = MaterialsUtility.GetMaterialNodeName(existingMat);
 
                     if (materialGrp != "MY MATERIALS")

@@ -146,7 +146,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
                 // The category is the text between the first and the last "//". Example: for
                 // "A//B//C", ind is 1 and LastIndexOf is 4, so the length is 4 - 1 - 2 = 1, giving
                 // "B".
-                CatName = currSelMaterial.Substring(ind + 2, currSelMaterial.LastIndexOf("//") - ind - 2);
+                CatName = currSelMaterial.Substring(ind + 2, Math.Max(0, currSelMaterial.LastIndexOf("//") - ind - 2));
                 selMaterialName = MaterialsUtility.GetMaterialNodeName(currSelMaterial);
             }
 
@@ -416,7 +416,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
                             bool found = false;
                             foreach (TreeViewItem treenode in items)
                             {
-                                if (treenode.Header == materialTypes.Value)
+                                if (object.Equals(treenode.Header, materialTypes.Value))
                                 {
                                     cnd = treenode;
                                     found = true;
