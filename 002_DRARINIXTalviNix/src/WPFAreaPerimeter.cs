@@ -199,6 +199,7 @@ namespace DRARINIX.TalviNix
         {
             if (m_fontHandler != null)
             {
+                m_fontHandler.EndFontDisplay();
                 m_fontHandler = null;
             }
 
