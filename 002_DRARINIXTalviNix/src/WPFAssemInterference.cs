@@ -428,9 +428,8 @@ namespace DRARINIX.TalviNix
 				{
 					List<string> DataTagList = AsssemTouchingGridList[AsssemTouchingGrid.SelectedIndex].DataTagList;
 					// Rows from the global check hold value, first key and second key, so both
-					// parts are looked up by key. Rows from the per-part check hold only the
-					// value, so the selected node is paired with the row's own position in
-					// m_BodiesABut. That lines up only while no rows were skipped for a zero area.
+					// parts are looked up by key. Rows from the per-part check hold the value
+					// and the other part's key, so the selected node is paired with that part.
 					if(DataTagList.Count==3){
 						FileItemNode node1 = GetFileItemNode(DataTagList[1]);
 						GetSolidBodies(node1, ref targetBodies);
@@ -460,7 +459,7 @@ namespace DRARINIX.TalviNix
 								break;
 						}
 						GetSolidBodies(m_SelectedNode, ref targetBodies);
-						GetSolidBodies(m_BodiesABut[AsssemTouchingGrid.SelectedIndex], ref toolBodies);
+						GetSolidBodies(GetFileItemNode(DataTagList[1]), ref toolBodies);
 					}
 				}
 			}
@@ -492,9 +491,7 @@ namespace DRARINIX.TalviNix
 				if ( AssemInterfGridList[AssemInterfGrid.SelectedIndex].DataTagList != null)
 				{
 					List<string> DataTagList = AssemInterfGridList[AssemInterfGrid.SelectedIndex].DataTagList;
-					// Same row format as the touching grid; here the fallback index into
-					// m_BodiesInterfere lines up only while no rows were skipped for a zero
-					// volume.
+					// Same row format as the touching grid.
 					if(DataTagList.Count==3){
 						FileItemNode node1 = GetFileItemNode(DataTagList[1]);
 						GetSolidBodies(node1, ref targetBodies);
@@ -524,7 +521,7 @@ namespace DRARINIX.TalviNix
 								break;
 						}
 						GetSolidBodies(m_SelectedNode, ref targetBodies);
-						GetSolidBodies(m_BodiesInterfere[AssemInterfGrid.SelectedIndex], ref toolBodies);
+						GetSolidBodies(GetFileItemNode(DataTagList[1]), ref toolBodies);
 					}
 				}
 			}
@@ -992,6 +989,7 @@ namespace DRARINIX.TalviNix
                         {
                             List<string> InterferDatatagList = new List<string>();
                             InterferDatatagList.Add(m_dDisplayValue.ToString());
+                            InterferDatatagList.Add(nodeInter.Key);
                             string volumeVal = GetContactVolume();
 
                             int Sno = iSNO++;
@@ -1034,6 +1032,7 @@ namespace DRARINIX.TalviNix
                         {
                             List<string> ButDataTagList = new List<string>();
                             ButDataTagList.Add(m_dDisplayValue.ToString());
+                            ButDataTagList.Add(nodeInter.Key);
                             string areaVal = GetContactArea();
 
                             int Sno = iSNO++;
@@ -1315,19 +1314,21 @@ namespace DRARINIX.TalviNix
         /// Measures the contact area between touching parts. Solid regions of the bodies are made
         /// void before intersecting. Two bodies that only share faces would otherwise give an empty
         /// or zero-volume result; voiding them leaves the shared faces as sheet geometry, whose
-        /// area is read through the same mass-property call. The tool bodies are voided in place,
-        /// not copied, and the target side is copied first.
+        /// area is read through the same mass-property call. The tool bodies are copied before
+        /// voiding, and the target side is copied first.
         /// </summary>
         private unsafe void ImprintBodies(List<int> targetBodies, List<int> toolBodies,bool bHighLightEntities)
         {
-			// This loop changes the model's own tool bodies and not copies; the per-target copies
-			// below are taken from these already-voided bodies.
+			// This loop voids copies of the model's tool bodies; the per-target copies
+			// below are taken from these already-voided copies.
 			BODY_t[] tools = new BODY_t[toolBodies.Count];
 			for (int w = 0; w < toolBodies.Count; w++)
 			{
 				int nn;
 				REGION_t* rr;
-				BODY.ask_regions((BODY_t)toolBodies[w], &nn, &rr);
+				ENTITY_t c;
+				ENTITY.copy((ENTITY_t)toolBodies[w], &c);
+				BODY.ask_regions((BODY_t)(int)c, &nn, &rr);
 				for (int x = 0; x < nn; x++)
 				{
 					LOGICAL_t is_solid = LOGICAL_t.@false;
@@ -1337,7 +1338,7 @@ namespace DRARINIX.TalviNix
 						REGION.make_void(rr[x]);
 					}
 				}
-				tools[w] = (BODY_t)toolBodies[w];
+				tools[w] = (BODY_t)(int)c;
 				MEMORY.free(rr);
 			}
 			List<int> EntitiesToAdd = new List<int>();
@@ -1380,6 +1381,10 @@ namespace DRARINIX.TalviNix
                 }
                 MEMORY.free(bodies);
             }
+			for (int w = 0; w < tools.Length; w++)
+			{
+				PsUtility.DeleteEntity((int)tools[w]);
+			}
 			CalulateIntresectBodiesVolume(EntitiesToAdd);
             if (bHighLightEntities)
             {
