@@ -79,9 +79,9 @@ namespace DRARINIX.TalviNix
                     if (EntitiesListView.SelectedItems != null && EntitiesListView.SelectedItems.Count > 0)
                     {
                         bool isRegenerationDone = false;
-                        // This is a live view of the selection, so removing items from the source
-                        // collection inside the loop also changes its Count.
-                        System.Collections.IList indexItemToDelete = EntitiesListView.SelectedItems;
+                        // A copy of the selection is taken, so removing items from the source
+                        // collection inside the loop does not change its Count.
+                        System.Collections.IList indexItemToDelete = new System.Collections.ArrayList(EntitiesListView.SelectedItems);
                         int selectedIndex = EntitiesListView.SelectedIndex;
                         for (int intFirstInx = 0; intFirstInx < indexItemToDelete.Count; intFirstInx++)
                         {
@@ -99,11 +99,10 @@ namespace DRARINIX.TalviNix
                             isRegenerationDone = true;
 
                             EntitiesListView.SelectionChanged -= EntityListView_SelectionChanged;
-                            // The item is removed at the current SelectedIndex, not at the loop
-                            // item. The handler is detached first so that each removal does not
-                            // run the selection sync and clear the document selection partway
-                            // through the loop.
-                            this.selectedEntityDataCollection.RemoveAt(this.EntitiesListView.SelectedIndex);
+                            // The loop item itself is removed. The handler is detached first so
+                            // that each removal does not run the selection sync and clear the
+                            // document selection partway through the loop.
+                            this.selectedEntityDataCollection.Remove(eDataCollection);
                             this.EntitiesListView.ItemsSource = this.selectedEntityDataCollection;
                         }
                         if (isRegenerationDone)
@@ -1043,9 +1042,10 @@ namespace DRARINIX.TalviNix
                                 lvData = existingEntity.LVItem.Tag as PickedEntRestoreData;
 
                             // A match on the name string alone is not enough, because one entity
-                            // id can appear as a substring of another item's name. The node must
-                            // also be the same, and only then is the pick rejected as a duplicate.
-                            if (lvData != null && lvData.Node == (pair.Second as DRARINIXTreeNode))
+                            // id can appear as a substring of another item's name. The node and
+                            // the entity id must also be the same, and only then is the pick
+                            // rejected as a duplicate.
+                            if (lvData != null && lvData.Node == (pair.Second as DRARINIXTreeNode) && lvData.EntityId == SelctedEntyid)
                             {
                                 return false;
                             }
