@@ -93,6 +93,10 @@ namespace DRARINIX.TalviNix
 			CreateFeatureDisplayNode();
 			InitializeControlMembers();
 
+			m_dArowTopPoint = new double[3];
+			m_dArowBotmPoint = new double[3];
+			m_dArowShrpPoint = new double[3];
+
 			Box3D boundingBox = new Box3D();
 			DRARINIX.MelveTor.ITreeNodeInterface tMainNode = CADDocument.GetTree().Nodes[0] as DRARINIX.MelveTor.ITreeNodeInterface;
 			double dSizeOfText = 1.0;
@@ -1030,9 +1034,13 @@ namespace DRARINIX.TalviNix
 				m_dLeaderEndPoint[2] = e.Mouse3DPoint[2];
 			}
 
+			// The ray is built from the event's 2D mouse point, whose y counts from the viewport's
+			// bottom; GetPickingRay takes it from the top.
+			int[] viewport = new int[4];
+			OpenGL.gl.GetIntegerv(OpenGL.gl.GL_VIEWPORT, viewport);
 			DRARINIX.DisplayUtility.PickingRay pickRayImmFirstPick = new DRARINIX.DisplayUtility.PickingRay();
-			DisplayUtility.GlUtility.GetPickingRay(new System.Drawing.Point((int)m_dLeaderEndPoint[0],
-				(int)m_dLeaderEndPoint[1]), out pickRayImmFirstPick,
+			DisplayUtility.GlUtility.GetPickingRay(new System.Drawing.Point((int)e.Mouse2DPoint[0],
+				viewport[3] - (int)e.Mouse2DPoint[1]), out pickRayImmFirstPick,
 				new double[] {
 				CADDocument.DisplayControl.CurrentViewPortData.centX,
 				CADDocument.DisplayControl.CurrentViewPortData.centY,
@@ -1085,9 +1093,11 @@ namespace DRARINIX.TalviNix
 			m_dLeaderEndPoint[1] = e.Mouse3DPoint[1];
 			m_dLeaderEndPoint[2] = e.Mouse3DPoint[2];
 
+			int[] viewport = new int[4];
+			OpenGL.gl.GetIntegerv(OpenGL.gl.GL_VIEWPORT, viewport);
 			DRARINIX.DisplayUtility.PickingRay pickRayImmFirstPick = new DRARINIX.DisplayUtility.PickingRay();
-			DisplayUtility.GlUtility.GetPickingRay(new System.Drawing.Point((int)m_dLeaderEndPoint[0],
-				((int)794 - (int)m_dLeaderEndPoint[1])), out pickRayImmFirstPick,
+			DisplayUtility.GlUtility.GetPickingRay(new System.Drawing.Point((int)e.Mouse2DPoint[0],
+				viewport[3] - (int)e.Mouse2DPoint[1]), out pickRayImmFirstPick,
 				new double[] {
 				CADDocument.DisplayControl.CurrentViewPortData.centX,
 				CADDocument.DisplayControl.CurrentViewPortData.centY,
@@ -1142,7 +1152,7 @@ namespace DRARINIX.TalviNix
 			m_dLeaderEndPoint[1] = e.Mouse3DPoint[1];
 			m_dLeaderEndPoint[2] = e.Mouse3DPoint[2];
 
-			System.Drawing.Point p = new System.Drawing.Point((int)m_dLeaderEndPoint[0], (int)m_dLeaderEndPoint[1]);
+			System.Drawing.Point p = new System.Drawing.Point((int)e.Mouse2DPoint[0], (int)e.Mouse2DPoint[1]);
 			DRARINIX.DisplayUtility.PickingRay pickRayImmFirstPick;
 
 			DRARINIX.DisplayComponent.CoreProfileGLControl coreprofileDisplayControl = this.CADDocument.DisplayControl as DRARINIX.DisplayComponent.CoreProfileGLControl;
