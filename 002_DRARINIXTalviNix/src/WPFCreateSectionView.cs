@@ -566,10 +566,10 @@ namespace DRARINIX.TalviNix
             ConvFactor = m_dispCtrl.CADDOCUMENT.GetDisplayConverFactor();
             IsFlipChecked = !IsFlipChecked;
             m_ClipInfo.m_bIsFlipChecked = IsFlipChecked;
-            // The factor is -1 only while the flip state is on after the toggle.
-            m_ClipInfo.m_PlaneNormal[0] *= IsFlipChecked ? -1 : 1;
-            m_ClipInfo.m_PlaneNormal[1] *= IsFlipChecked ? -1 : 1;
-            m_ClipInfo.m_PlaneNormal[2] *= IsFlipChecked ? -1 : 1;
+            // Every click reverses the normal, so a second click restores it.
+            m_ClipInfo.m_PlaneNormal[0] *= -1;
+            m_ClipInfo.m_PlaneNormal[1] *= -1;
+            m_ClipInfo.m_PlaneNormal[2] *= -1;
             SectionInfoBtn.IsChecked = false;
 
             double dOffset = numericSpinCtrl.Value;
