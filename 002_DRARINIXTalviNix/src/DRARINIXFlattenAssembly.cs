@@ -143,9 +143,12 @@ namespace DRARINIX.TalviNix
                         FindAllPartNode(child, ref PartNodeList, newDocExchange);
 
                         //Delete the current assembly node also as it is grouped away
-                        newDocExchange.RemoveDataObject(childObj.OBJECTNAME);
-                        newDocExchange.xmlmanager.RemoveESDataObject(child.GetEsDataObject().GetObjectFolderName());
+                        EsDataObject esDataObject = child.GetEsDataObject();
+                        if (child.GetEsDataObjectUseCount(esDataObject) == 1)
+                            newDocExchange.xmlmanager.RemoveESDataObject(esDataObject.GetObjectFolderName());
                         child.DeleteNodeData();
+                        if (childObj.TreeNodes == null)
+                            newDocExchange.RemoveDataObject(childObj.OBJECTNAME);
 
                     }
                     else

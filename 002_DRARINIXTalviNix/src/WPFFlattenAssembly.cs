@@ -96,9 +96,16 @@ namespace DRARINIX.TalviNix
                         FindAllPartNode(chNode, ref PartNodeList, newDocExchange);
 
                         // Remove this file item and its data from useless cache
-                        newDocExchange.RemoveDataObject(fiObj.OBJECTNAME);
-                        newDocExchange.xmlmanager.RemoveESDataObject(chNode.GetEsDataObject().GetObjectFolderName());
+                        EsDataObject esDataObj = chNode.GetEsDataObject();
+                        if (chNode.GetEsDataObjectUseCount(esDataObj) == 1)
+                        {
+                            newDocExchange.xmlmanager.RemoveESDataObject(esDataObj.GetObjectFolderName());
+                        }
                         chNode.DeleteNodeData();
+                        if (fiObj.TreeNodes == null)
+                        {
+                            newDocExchange.RemoveDataObject(fiObj.OBJECTNAME);
+                        }
                     }
                     else
                     {
@@ -984,8 +991,8 @@ namespace DRARINIX.TalviNix
                 {
                     FlattenAssembly(CADDocument.GetMelveTorObject());
                 }
-                if (CADDocument.DocumentState != DOCUMENTSTATE.SAVED)
-                    CADDocument.DocumentState = DOCUMENTSTATE.SAVED;
+                if (CADDocument.DocumentState != DOCUMENTSTATE.MODIFIED)
+                    CADDocument.DocumentState = DOCUMENTSTATE.MODIFIED;
 
                 m_SelectedAssemblyFileItem.OriginalDataObject.ISMODIFIED = true;
             }
