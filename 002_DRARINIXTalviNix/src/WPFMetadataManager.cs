@@ -200,6 +200,7 @@ namespace DRARINIX.TalviNix
             // caller show the "not available" message.
             if (nodeList == null || nodeList.Count == 0)
             {
+                MetadataList.Clear();
                 metadataCollection.Clear();
                 return false;
             }
@@ -376,7 +377,7 @@ namespace DRARINIX.TalviNix
                         // blank row.
                         if (!String.IsNullOrEmpty(metadataCollection[iIndex].PropertyName))
                         {
-                            sLine = string.Format("{0},{1},{2}", metadataCollection[iIndex].PropertyName, metadataCollection[iIndex].ValueType, metadataCollection[iIndex].PropertyValue);
+                            sLine = string.Format("{0},{1},{2}", CsvField(metadataCollection[iIndex].PropertyName), CsvField(metadataCollection[iIndex].ValueType), CsvField(metadataCollection[iIndex].PropertyValue));
                             strBuilder.AppendLine(sLine);
                         }
                     }
@@ -397,6 +398,19 @@ namespace DRARINIX.TalviNix
             // skipped.
             saveFileDialog.Dispose();
             saveFileDialog = null;
+        }
+
+        private static string CsvField(string value)
+        {
+            if (value == null)
+            {
+                return String.Empty;
+            }
+            if (value.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+            {
+                return value;
+            }
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         private void PrintButton_Click(object sender, RoutedEventArgs e)
