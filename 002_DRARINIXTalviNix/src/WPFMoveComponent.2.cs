@@ -146,10 +146,6 @@ namespace DRARINIX.TalviNix
                             else if (nodeType == NODETYPE.CSYS_NODE || nodeType == NODETYPE.MODEL_NODE)
                                 pickEntities.Add(pickedents[i]);
 
-                            // The caller's list is replaced with the filtered copy. This takes
-                            // effect through the ref parameter.
-                            pickedents.Clear();
-                            pickedents.AddRange(pickEntities.Clone() as ICollection);
                             break;
                         }
                     case ControlFocusInfo.SourceCoordinateCtrl:
@@ -180,6 +176,19 @@ namespace DRARINIX.TalviNix
                             break;
                         }
                 }
+            }
+
+            // The caller's list is replaced with the filtered copy. This takes
+            // effect through the ref parameter.
+            if (m_ControlFocusInfo == ControlFocusInfo.BetweenTwoCoordCompNameComboBox ||
+                m_ControlFocusInfo == ControlFocusInfo.AboutCoordCompNameComboBox ||
+                m_ControlFocusInfo == ControlFocusInfo.InSpecifiedDirectionComboBox ||
+                m_ControlFocusInfo == ControlFocusInfo.SourceCoordinateCtrl ||
+                m_ControlFocusInfo == ControlFocusInfo.DestinationCoordCtrl ||
+                m_ControlFocusInfo == ControlFocusInfo.AboutCSysCoordinateCtrl)
+            {
+                pickedents.Clear();
+                pickedents.AddRange(pickEntities.Clone() as ICollection);
             }
 
             // Deletes the cached display list so that the feature graphics are rebuilt on the next
@@ -731,10 +740,16 @@ namespace DRARINIX.TalviNix
             // half-converted values.
             UnSubscribeEvents();
 
-            // Each box must hold text that parses as a number, or Convert throws.
-            Double Xvalue = Convert.ToDouble(ccecomptransfdispXEditBox.Text);
-            Double Yvalue = Convert.ToDouble(ccecomptransfdispYEditBox.Text);
-            Double Zvalue = Convert.ToDouble(ccecomptransfdispZEditBox.Text);
+            // If any box does not hold a number, the values are left as typed and the handlers
+            // are attached again.
+            Double Xvalue, Yvalue, Zvalue;
+            if (!Double.TryParse(ccecomptransfdispXEditBox.Text, out Xvalue) ||
+                !Double.TryParse(ccecomptransfdispYEditBox.Text, out Yvalue) ||
+                !Double.TryParse(ccecomptransfdispZEditBox.Text, out Zvalue))
+            {
+                SubscribeEvents();
+                return;
+            }
 
             ccecomptransfdispXEditBox.Text = Math.Round(Xvalue * pluginCurrentUnit, 3).ToString();
             ccecomptransfdispYEditBox.Text = Math.Round(Yvalue * pluginCurrentUnit, 3).ToString();
