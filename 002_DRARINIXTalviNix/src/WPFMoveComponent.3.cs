@@ -402,7 +402,7 @@ namespace DRARINIX.TalviNix
             Vector.Normalize(ref v);
             w = Vector.Cross( u, v);
             Vector.Normalize(ref w);
-            u = Vector.Cross(w, v);
+            u = Vector.Cross(v, w);
             Vector.Normalize(ref u);
             if (TRANSFORMTYPE.RotationX == nRotationType)
             {
