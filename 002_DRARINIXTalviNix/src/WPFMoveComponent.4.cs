@@ -161,6 +161,11 @@ namespace DRARINIX.TalviNix
             // m_FireValueChanged suppresses exactly one change event. While it is false, the event
             // is swallowed and the flag re-arms, which lets code set the combo box without
             // triggering a move.
+            if (ccecompmovecsyscompnameComboBox.SelectedIndex == -1)
+            {
+                m_FireValueChanged = true;
+                return;
+            }
             if (m_FireValueChanged)
             {
                 // The previous component is restored before a new one is chosen, so two components
@@ -171,7 +176,7 @@ namespace DRARINIX.TalviNix
                 RollBackTransformationMatrix = null;
 
                 CADDocument.ClearSelectedEntities();
-                // SelectedIndex is used unchecked. An index of -1 or one past the list would throw
+                // SelectedIndex is checked only for -1. An index one past the list would throw
                 // here.
                 FileItemNode fileItemNode = m_FileItemNodeList[ccecompmovecsyscompnameComboBox.SelectedIndex] as FileItemNode;
                 if (fileItemNode != null)
@@ -397,7 +402,7 @@ namespace DRARINIX.TalviNix
                     double[] Loc = (double[])m_cog.Clone();
                     m_CompMovePlaneInfo.m_PointOnPlane = Loc;
                 }
-                else
+                else if (ccecomptransfcompnameComboBox.SelectedIndex != -1)
                 {
                     FileItemNode currFileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
                     SetMoveCompArrowPosition(currFileNode);
@@ -435,7 +440,7 @@ namespace DRARINIX.TalviNix
                                 m_CompMovePlaneInfo.m_PointOnPlane = Loc;
                                 TransformMoveCompPlane(m_CompMovePlaneInfo, 0, 90, 90);
                             }
-                            else
+                            else if (ccecomptransfcompnameComboBox.SelectedIndex != -1)
                             {
                                 FileItemNode currFileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
                                 SetMoveCompArrowPosition(currFileNode);
@@ -466,7 +471,7 @@ namespace DRARINIX.TalviNix
                                 m_CompMovePlaneInfo.m_PointOnPlane = Loc;
                                 TransformMoveCompPlane(m_CompMovePlaneInfo, 0, 90, 90);
                             }
-                            else
+                            else if (ccecomptransfcompnameComboBox.SelectedIndex != -1)
                             {
                                 FileItemNode currFileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
                                 SetMoveCompArrowPosition(currFileNode);
@@ -496,7 +501,7 @@ namespace DRARINIX.TalviNix
                                 m_CompMovePlaneInfo.m_PointOnPlane = Loc;
                                 TransformMoveCompPlane(m_CompMovePlaneInfo, 0, 90, 90);
                             }
-                            else
+                            else if (ccecomptransfcompnameComboBox.SelectedIndex != -1)
                             {
                                 FileItemNode currFileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
                                 SetMoveCompArrowPosition(currFileNode);
@@ -520,7 +525,7 @@ namespace DRARINIX.TalviNix
         {
             // The arrow is positioned lazily so that m_cog exists before any preview. This uses
             // the translate combo's index even when the direction tab is active.
-            if (m_cog == null)
+            if (m_cog == null && ccecomptransfcompnameComboBox.SelectedIndex != -1)
             {
                 FileItemNode currFileNode = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
                 
