@@ -167,11 +167,13 @@ namespace DRARINIX.TalviNix
                                 m_CSysNorDir = new double[] { normal.i, normal.j, normal.k };
                                 m_CSysRefDir = new double[] { refDir.i, refDir.j, refDir.k };
                                 // The component comes from the About C-Sys combo's current index,
-                                // so a component must already be selected before an About C-Sys is
-                                // picked.
-                                var data = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
+                                // so the preview is shown only when a component is already selected.
+                                if (ccecomptransfcompnameComboBox.SelectedIndex != -1)
+                                {
+                                    var data = m_FileItemNodeList[ccecomptransfcompnameComboBox.SelectedIndex] as FileItemNode;
 
-                                SetMoveCompArrowPosition(data); // To Give the preview of Move comp data
+                                    SetMoveCompArrowPosition(data); // To Give the preview of Move comp data
+                                }
                             }
                         }
 
@@ -527,8 +529,11 @@ namespace DRARINIX.TalviNix
                 ChangePickFilterToPMI();
                 m_Ref_SpecifiedDir = new double[3];
                 MathUtility.GetPerpendicularVector(m_SpecifiedDir, ref m_Ref_SpecifiedDir);
-                var data = m_FileItemNodeList[ccecompInSpecDircompnameComboBox.SelectedIndex] as FileItemNode;
-                SetMoveCompArrowPosition(data); // To Give the preview of Move comp data
+                if (ccecompInSpecDircompnameComboBox.SelectedIndex != -1)
+                {
+                    var data = m_FileItemNodeList[ccecompInSpecDircompnameComboBox.SelectedIndex] as FileItemNode;
+                    SetMoveCompArrowPosition(data); // To Give the preview of Move comp data
+                }
             }
             ((DocumentBase)CADDocument).RefreshDisplay();
         }
