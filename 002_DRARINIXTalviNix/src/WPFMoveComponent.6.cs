@@ -437,12 +437,12 @@ namespace DRARINIX.TalviNix
                     // The third axis is normal × ref.
                     double[] m_CSysXNorcDir = VectorMath.VectorCross(m_CSysNorDir, m_CSysRefDir);
 
-                    // Each coordinate adds the sum of all three axis components scaled by that
-                    // axis's displacement alone. For example, with axes (0,0,1), (1,0,0) and
-                    // (0,1,0), each sum is 1, so the point becomes the centroid plus (dx, dy, dz).
-                    m_CompMovePlaneInfo.m_PointOnPlane[0] = m_cog[0] + (m_CSysNorDir[0] + m_CSysRefDir[0] + m_CSysXNorcDir[0]) * displacement.xDisplacement;
-                    m_CompMovePlaneInfo.m_PointOnPlane[1] = m_cog[1] + (m_CSysNorDir[1] + m_CSysRefDir[1] + m_CSysXNorcDir[1]) * displacement.yDisplacement;
-                    m_CompMovePlaneInfo.m_PointOnPlane[2] = m_cog[2] + (m_CSysNorDir[2] + m_CSysRefDir[2] + m_CSysXNorcDir[2]) * displacement.zDisplacement;
+                    // Each coordinate adds the ref axis scaled by dx, the normal × ref axis scaled
+                    // by dy and the normal scaled by dz. For example, with axes (0,0,1), (1,0,0) and
+                    // (0,1,0), the point becomes the centroid plus (dx, dy, dz).
+                    m_CompMovePlaneInfo.m_PointOnPlane[0] = m_cog[0] + m_CSysRefDir[0] * displacement.xDisplacement + m_CSysXNorcDir[0] * displacement.yDisplacement + m_CSysNorDir[0] * displacement.zDisplacement;
+                    m_CompMovePlaneInfo.m_PointOnPlane[1] = m_cog[1] + m_CSysRefDir[1] * displacement.xDisplacement + m_CSysXNorcDir[1] * displacement.yDisplacement + m_CSysNorDir[1] * displacement.zDisplacement;
+                    m_CompMovePlaneInfo.m_PointOnPlane[2] = m_cog[2] + m_CSysRefDir[2] * displacement.xDisplacement + m_CSysXNorcDir[2] * displacement.yDisplacement + m_CSysNorDir[2] * displacement.zDisplacement;
 
                 }
             }
