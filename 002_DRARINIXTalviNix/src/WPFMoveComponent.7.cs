@@ -422,10 +422,9 @@ namespace DRARINIX.TalviNix
             else
             {
 
-                // Here refdir1 is the offset from the centre to the cog, not a unit vector, and it
-                // is scaled again by dist below, so the arc point lands at dist squared from the
-                // centre unless that offset has unit length.
-                refdir1 = new double[3] { m_cog[0] - temp1[0], m_cog[1] - temp1[1], m_cog[2] - temp1[2] };
+                // Here refdir1 is the unit direction from the centre to the cog, since dist is the
+                // length of that offset, and it is scaled by dist below.
+                refdir1 = new double[3] { (m_cog[0] - temp1[0]) / dist, (m_cog[1] - temp1[1]) / dist, (m_cog[2] - temp1[2]) / dist };
 
                 if (moveOrRotate == TRANSFORMTYPE.SpecifiedDir_Rotation || moveOrRotate == TRANSFORMTYPE.RotationZ)
                 {
