@@ -207,7 +207,7 @@ namespace DRARINIX.TalviNix
                     case "Remove":
                         if (this.bodyListView.SelectedItems == null || this.bodyListView.SelectedItems.Count <=0)
                             break;
-                        ViewModel removeSlctitem = null;
+                        List<ViewModel> removeSlctitems = new List<ViewModel>();
                         foreach (var slctitem in this.bodyListView.SelectedItems)
                         {
                             // Disposing the restore data puts back the entity's attributes before
@@ -221,9 +221,12 @@ namespace DRARINIX.TalviNix
                            
                             //Perform Restore attributes 
                             data.Dispose();
-                            removeSlctitem = (slctitem as ViewModel);
+                            removeSlctitems.Add(slctitem as ViewModel);
                         }
-                        itemCollection.Remove(removeSlctitem);
+                        foreach (ViewModel removeSlctitem in removeSlctitems)
+                        {
+                            itemCollection.Remove(removeSlctitem);
+                        }
                         break;
                     case "Remove All":
                         RestoreListViewItems();
