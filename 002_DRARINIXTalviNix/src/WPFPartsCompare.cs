@@ -75,6 +75,10 @@ namespace DRARINIX.TalviNix
         /// list, so points need not be measured again.
         /// </summary>
         ArrayList m_aPointDataCollection = new ArrayList();
+        /// <summary>
+        /// Per-part mesh list ids, keyed by the face or edge list that calls them.
+        /// </summary>
+        Dictionary<uint, List<uint>> m_meshPartLists = new Dictionary<uint, List<uint>>();
         int m_checkedindexvalue;
         /// <summary>
         /// Band tallies filled by SetPointColor. DisplayPercentagePtCategoryList reads them and
@@ -304,6 +308,10 @@ namespace DRARINIX.TalviNix
             DRARINIX.DisplayUtility.GlUtility.DelGLListAndId(m_firstDocFaceGLID, 1);
             DRARINIX.DisplayUtility.GlUtility.DelGLListAndId(m_secondDocEdgeGLID, 1);
             DRARINIX.DisplayUtility.GlUtility.DelGLListAndId(m_secondDocFaceGLID, 1);
+            foreach (List<uint> parts in m_meshPartLists.Values)
+                foreach (uint partGlid in parts)
+                    DRARINIX.DisplayUtility.GlUtility.DelGLListAndId(partGlid, 1);
+            m_meshPartLists.Clear();
             // Makes the core-profile context current before node data is deleted, so any GL work
             // done during deletion goes to this control's context.
             if (m_displayControl != null)
@@ -411,8 +419,9 @@ namespace DRARINIX.TalviNix
                 SetCompareBoundingBox(displayNode);
                 displayNode.SetFeature(this);
             }
-            catch
+            catch (Exception ex)
             {
+                GeneralUI.ActivateWarningMsgWnd((Document as DocumentBase).MdiParent, "Parts Compare", "Compare failed", ex.Message);
             }
 
             if (progress != null)
@@ -475,7 +484,10 @@ namespace DRARINIX.TalviNix
             }
             PointcloudItemNode cloudNode = (m_SeconDocNode as DRARINIXTreeNode).Nodes[0] as PointcloudItemNode;
             if (cloudNode == null)
+            {
+                gl.EndList();
                 return;
+            }
 
             ArrayList l_alBodyCollection = new ArrayList();
             uint l_DataRow = 0;
@@ -505,6 +517,7 @@ namespace DRARINIX.TalviNix
                     Dpoints = null;
                 }
                 color.Initialize();
+                isTransparentColor = false;
             }
             if (color != null)
             {
@@ -751,7 +764,7 @@ namespace DRARINIX.TalviNix
         }
         /// <summary>
         /// Recurses through containers. Each tessellation node found compiles its faces and edges
-        /// into the given list ids.
+        /// into lists of its own, which the given list ids call.
         /// </summary>
         void CreateTesselationDocGlList(uint DocFaceglid, uint DocEdgeglid, MelveTor.DRARINIXTreeNode FileRootNode, DRARINIXProgress progress)
         {
@@ -803,14 +816,18 @@ namespace DRARINIX.TalviNix
                             }
                             if (tesselationItemNode != null)
                             {
-                                gl.NewList(DocFaceglid, GL_COMPILE);
+                                uint partFaceGlid = (uint)(UniqueIDGenerator.GetUniqueTag());
+                                gl.NewList(partFaceGlid, GL_COMPILE);
 
                                 tesselationItemNode.RenderAllTesselationFace(0, null);
                                 gl.EndList();
+                                AppendToGlList(DocFaceglid, partFaceGlid);
 
-                                gl.NewList(DocEdgeglid, GL_COMPILE);
+                                uint partEdgeGlid = (uint)(UniqueIDGenerator.GetUniqueTag());
+                                gl.NewList(partEdgeGlid, GL_COMPILE);
                                 tesselationItemNode.RenderAllTesselationEdge(0);
                                 gl.EndList();
+                                AppendToGlList(DocEdgeglid, partEdgeGlid);
                             }
                         }
                         break;
@@ -818,6 +835,24 @@ namespace DRARINIX.TalviNix
             }
         }
 
+
+        /// <summary>
+        /// Recompiles glid so that it calls every part list added to it so far.
+        /// </summary>
+        private void AppendToGlList(uint glid, uint partGlid)
+        {
+            List<uint> parts;
+            if (!m_meshPartLists.TryGetValue(glid, out parts))
+            {
+                parts = new List<uint>();
+                m_meshPartLists[glid] = parts;
+            }
+            parts.Add(partGlid);
+            gl.NewList(glid, GL_COMPILE);
+            foreach (uint part in parts)
+                gl.CallList(part);
+            gl.EndList();
+        }
 
         /// <summary>
         /// Returns true as soon as any tessellation node is found at any depth below treeNode_in.
@@ -1291,6 +1326,7 @@ namespace DRARINIX.TalviNix
                 {
                     string status;
                     string factorValue;
+                    double previousTolerence = m_dHigherTolerence;
                     try
                     {
                         double tempcal = Convert.ToDouble(lowerTxtBox.Text) / UnitConvert.GetUnitConversionFactor(m_firstDocNode.GetFileUnit());
@@ -1317,6 +1353,7 @@ namespace DRARINIX.TalviNix
                         if (string.Compare(status, "none") != 0)
                         {
                             ShowInvalidLimitMsgBox(status);
+                            m_dHigherTolerence = previousTolerence;
                             var tempcal = UnitConvert.GetUnitConversionFactor(m_firstDocNode.GetFileUnit()) * m_dHigherTolerence;
                             lowerTxtBox.Text = tempcal.ToString();
                             return;
@@ -1357,6 +1394,7 @@ namespace DRARINIX.TalviNix
                 {
                     string status;
                     string factorValue;
+                    double previousTolerence = m_dLowerTolerence;
                     try
                     {
                         var tempcal = Convert.ToDouble(higherTxtBox.Text) / UnitConvert.GetUnitConversionFactor(m_firstDocNode.GetFileUnit());
@@ -1380,6 +1418,7 @@ namespace DRARINIX.TalviNix
                         if (string.Compare(status, "none") != 0)
                         {
                             ShowInvalidLimitMsgBox(status);
+                            m_dLowerTolerence = previousTolerence;
                             var tempcal = UnitConvert.GetUnitConversionFactor(m_firstDocNode.GetFileUnit()) * m_dLowerTolerence;
                             higherTxtBox.Text = tempcal.ToString();
                             return;
@@ -2362,7 +2401,11 @@ namespace DRARINIX.TalviNix
                     Dpoints = null;
                 }
                 color.Initialize();
+                isTransparentColor = false;
             }
+            lower_PointsCount = 0;
+            between_PointsCount = 0;
+            greater_PointsCount = 0;
             CreatePointVBO(l_arrPoints);
             if (m_VboCollection.Count > 0)
             {
