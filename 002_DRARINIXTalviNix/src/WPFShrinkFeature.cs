@@ -575,7 +575,7 @@ namespace DRARINIX.TalviNix
 					}
 
 					// A zero vector from the picked entity leaves OK unchanged.
-					if (!(m_ViewDir.IsZeroVector()))
+					if (m_ViewDir != null && !(m_ViewDir.IsZeroVector()))
 					{
 						drarinixShrinkOkbtn.IsEnabled = true;
 						//Refresh the display and remove the selected entity
