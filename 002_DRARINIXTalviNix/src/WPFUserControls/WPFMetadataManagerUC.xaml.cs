@@ -438,6 +438,14 @@ namespace DRARINIX.TalviNix.WPFUserControls
                         D.bShowCancelBtn = currrowData.bShowCancelBtn;
                     }
 
+                    // An edited property whose old entry was taken off the node by a Confirm that
+                    // did not complete is put back from the snapshot.
+                    if (!bAddNewRow && !string.IsNullOrEmpty(currrowData.PropertyName) &&
+                        !MetadataList.ContainsKey(currrowData.PropertyName))
+                    {
+                        AddRemoveProperties(true, currrowData.PropertyName, currrowData.ValueType, currrowData.PropertyValue);
+                    }
+
                     metadataGrid.CommitEdit(DataGridEditingUnit.Row, true);
                     metadataGrid.IsReadOnly = true;
                     // Cleared only after its use above in choosing the Add icon.
