@@ -371,6 +371,8 @@ namespace DRARINIX.LorlaLio
             }
             catch (Exception ex)
             {
+                try
+                {
                 WriteCheckConnectionLog("Connectivity to server: No");
                 WriteCheckConnectionLog("\n\r-----------------------------------------------------------------------------------");
                 WriteCheckConnectionLog("                                 Exception Message                                 ");
@@ -384,6 +386,8 @@ namespace DRARINIX.LorlaLio
                 WriteCheckConnectionLog("                            End of Check Connection report                     ");
                 WriteCheckConnectionLog("------------------------------------------------------------------------------------");
 
+                }
+                catch { }
                 lblNetworkStatusMsg.Text = "Failed to connect to the server.";
 
                 Infragistics.Win.Appearance ApStatusMsg = new Infragistics.Win.Appearance();
@@ -392,7 +396,8 @@ namespace DRARINIX.LorlaLio
                 lblNetworkStatusMsg.Appearance = ApStatusMsg;
 
                 btnCheckConnection1.Text = "View Log File";
-                SW_Log.Close();
+                if (SW_Log != null)
+                    SW_Log.Close();
                 SW_Log = null;
                 return false;
             }

@@ -203,6 +203,31 @@ namespace Tests.LorlaLio
             }
         }
 
+        // The program's folder takes no log (a folder stands at its name): Check Connection
+        // still reports that it could not connect.
+        [Fact]
+        public void CommonPreferences_CheckConnectionWithoutItsLog_ReportsTheFailure()
+        {
+            string log = Path.Combine(Application.StartupPath, "Diagnostics.log");
+            if (File.Exists(log))
+                File.Delete(log);
+            Directory.CreateDirectory(log);
+            try
+            {
+                using (var prefs = new CommonPreferences("Express3D"))
+                {
+                    prefs.Show();
+                    Find<DRARINIXTabControl>(prefs, "drarinixTabControl2").SelectedTab = Find<DRARINIXTabControl>(prefs, "drarinixTabControl2").Tabs["Internet"];
+                    Find<DRARINIXButton>(prefs, "btnCheckConnection1").PerformClick();
+                    Assert.Equal("Failed to connect to the server.", Find<DRARINIXLabel>(prefs, "lblNetworkStatusMsg").Text);
+                }
+            }
+            finally
+            {
+                Directory.Delete(log);
+            }
+        }
+
         [Fact]
         public void ProgressDialog_MovesTheBarOnlyWhenTheWholePercentageChanges_AndClosesWhenDone()
         {
