@@ -80,7 +80,8 @@ namespace DRARINIX.LorlaLio
             // We retrieve the area docked to the left and set its size
             paneToAdd.Size = new Size(portPropertyPane.OriginalControlBounds.Width, portPropertyPane.OriginalControlBounds.Height);
 
-            this.DockAreas.Add(paneToAdd);
+            if (this.DockAreas.Count == 0)
+                this.DockAreas.Add(paneToAdd);
             // Hovering an unpinned tab slides its pane out without a click.
             this.UnpinnedTabHoverAction = UnpinnedTabHoverAction.Flyout;
           
