@@ -82,6 +82,7 @@ namespace DRARINIX.LorlaLio
                 return;
             }
             ArrFolderlist.Add(filepath);
+            m_AddedFolders.Add(filepath);
 
             DRARINIXOrganizerControl cceorg = new DRARINIXOrganizerControl(filepath, MappedFolderName);
             // The value is copied only when true; otherwise the new control keeps its own default.
@@ -132,6 +133,9 @@ namespace DRARINIX.LorlaLio
 
         public void PaneRemoved()
         {
+            foreach (object path in m_AddedFolders)
+                ArrFolderlist.Remove(path);
+            m_AddedFolders.Clear();
             // Removing the pane disposes this control, so it cannot be shown again.
             this.Dispose();
         }
@@ -184,6 +188,7 @@ namespace DRARINIX.LorlaLio
         /// paths differing only in case or a trailing slash count as different.
         /// </summary>
         public static System.Collections.ArrayList ArrFolderlist = new System.Collections.ArrayList();
+        private System.Collections.ArrayList m_AddedFolders = new System.Collections.ArrayList();
 
         /// <summary>
         /// Handles the Drag Enter event for the control
@@ -192,7 +197,7 @@ namespace DRARINIX.LorlaLio
         /// <param name="e"></param>
         private void DRARINIXFileOrganizer_DragEnter(object sender, DragEventArgs e)
         {
-            e.Data.SetData(DataFormats.FileDrop, foldername);
+            foldername = (string[])e.Data.GetData(DataFormats.FileDrop);
             e.Effect = DragDropEffects.All;
         }
         private void DRARINIXMappedFolderBtn_Click(object sender, EventArgs e)
