@@ -354,7 +354,7 @@ namespace DRARINIX.LorlaLio
 
                 this.ultraNumericEditor1.MinValue = UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(this.ultraNumericEditor1.MinValue), oldUnit, newUnit);
                 this.ultraNumericEditor1.MaxValue = UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(this.ultraNumericEditor1.MaxValue), oldUnit, newUnit);
-                this.ultraNumericEditor1.Value = UnitConvert.ConvertLinearUnitValue(Convert.ToDouble(this.ultraNumericEditor1.Value), oldUnit, newUnit);
+                this.ultraNumericEditor1.Value = UnitConvert.ConvertLinearUnitValue(currentNumeric, oldUnit, newUnit);
                 // Updated before the increment switch, which reads the new unit from this field.
                 this.m_previousLinearUnit = this.drarinixUnitLabel1.LinearUnits;
 
@@ -380,7 +380,7 @@ namespace DRARINIX.LorlaLio
 
                 this.ultraNumericEditor1.MinValue = UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(this.ultraNumericEditor1.MinValue), oldUnit, newUnit);
                 this.ultraNumericEditor1.MaxValue = UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(this.ultraNumericEditor1.MaxValue), oldUnit, newUnit);
-                this.ultraNumericEditor1.Value = UnitConvert.ConvertAngularUnitValue(Convert.ToDouble(this.ultraNumericEditor1.Value), oldUnit, newUnit);
+                this.ultraNumericEditor1.Value = UnitConvert.ConvertAngularUnitValue(currentNumeric, oldUnit, newUnit);
                 m_previousAngularUnit = this.drarinixUnitLabel1.AngularUnits;
 
                 // deg steps by 1.0 and rad by 0.02. Other angular units keep the previous
