@@ -410,15 +410,6 @@ namespace DRARINIX.LorlaLio
                             // below instead.
                             string MappedFolderName = path;
                             string oldfolderPath = path;
-                            for (int i = 0; i < DRARINIXFileOrganizer.ArrFolderlist.Count; i++)
-                            {
-                                if (DRARINIXFileOrganizer.ArrFolderlist.Contains(oldfolderPath))
-                                {
-                                    DRARINIXFileOrganizer.ArrFolderlist.Remove(oldfolderPath);//Removing the previous location from the array list
-                                    DRARINIXFileOrganizer.ArrFolderlist.Add(folderPath);//Adding the newly added location to the arrayList
-                                }
-                            }
-                            ((TextBoxTool)this.ultraToolbarsManager1.Tools["File Organizer"]).SharedProps.Caption = folderPath;
                             
                             //Modifying the existing folder path in mapped folder path
                             if (!File.Exists(DRARINIXSettings.GetUICFGpath()))
@@ -429,6 +420,8 @@ namespace DRARINIX.LorlaLio
                             MainDoc.Load(DRARINIXSettings.GetUICFGpath());
                             XmlElement rootobjnode = MainDoc.DocumentElement;
                             XmlNode Mappedfolderlist = rootobjnode.SelectSingleNode("Mapped_Folders_List");
+                            if (Mappedfolderlist == null)
+                                return;
                             XmlNodeList Folder = Mappedfolderlist.ChildNodes;
 
                             for (int i = 0; i < Folder.Count; i++)
@@ -460,6 +453,16 @@ namespace DRARINIX.LorlaLio
                             // The tree is rebuilt only after the settings file holds the new
                             // location.
                             MainDoc.Save(DRARINIXSettings.GetUICFGpath());
+
+                            for (int i = 0; i < DRARINIXFileOrganizer.ArrFolderlist.Count; i++)
+                            {
+                                if (DRARINIXFileOrganizer.ArrFolderlist.Contains(oldfolderPath))
+                                {
+                                    DRARINIXFileOrganizer.ArrFolderlist.Remove(oldfolderPath);//Removing the previous location from the array list
+                                    DRARINIXFileOrganizer.ArrFolderlist.Add(folderPath);//Adding the newly added location to the arrayList
+                                }
+                            }
+                            ((TextBoxTool)this.ultraToolbarsManager1.Tools["File Organizer"]).SharedProps.Caption = folderPath;
 
 
                             this.m_fileOrganizerTree.Nodes.Clear();
@@ -552,12 +555,16 @@ namespace DRARINIX.LorlaLio
                 ((TextBoxTool)this.ultraToolbarsManager1.Tools["File Organizer"]).SharedProps.Caption = txtBox.Text;
 
                 //Modifying the existing text in the Mapped Name of UI Config.
+                if (!File.Exists(DRARINIXSettings.GetUICFGpath()))
+                    return;
 
                 XmlDocument doc = new XmlDocument();
 
                 doc.Load(DRARINIXSettings.GetUICFGpath());
                 XmlElement objnode = doc.DocumentElement;
                 XmlNode Mapped_folders_List = objnode.SelectSingleNode("Mapped_Folders_List");
+                if (Mapped_folders_List == null)
+                    return;
                 XmlNodeList folderlist = Mapped_folders_List.ChildNodes;
 
                 for (int i = 0; i < folderlist.Count; i++)
