@@ -181,7 +181,7 @@ namespace DRARINIX.LorlaLio
             // Alternates between -1 and 0, so only every second position between two long ticks
             // gets a short tick.
             int shortline = -1;
-            double range = Maximum - Minimum;
+            double range = Math.Abs(Maximum - Minimum);
             // One tick position per two units of range, spread over the width less an 8 px margin
             // at each end. Example: Width 120 and range 100 give 104 / 50 = 2.08 px per tick.
             float div = (float)((this.Width - 16) / (range / 2));
