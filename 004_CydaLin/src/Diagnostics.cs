@@ -119,7 +119,7 @@ namespace CydaLin
 
         #region Constructor
         /// <summary>
-        /// The log is written next to the executable, so that folder must be writable.
+        /// The log is written next to the executable; where that folder is not writable, none is.
         /// </summary>
         string ErrorLogFileName = Application.StartupPath + "\\SoftwareDiagnostics.log";
         string imageFilePath = Application.StartupPath + @"\Images\WizardBackGround.png";
@@ -546,7 +546,17 @@ namespace CydaLin
         {
             //Create log file if it does not exist
             if (SW_Log == null)
-                SW_Log = new System.IO.StreamWriter(ErrorLogFileName);
+            {
+                try
+                {
+                    SW_Log = new System.IO.StreamWriter(ErrorLogFileName);
+                }
+                catch
+                {
+                    // A folder the user may not write to keeps no log.
+                    return;
+                }
+            }
 
             // The writer opens lazily and overwrites an existing file. It stays open between
             // calls, so lines written during the diagnosis, such as a missing settings path from
@@ -657,6 +667,10 @@ namespace CydaLin
         private void btnBack_Click(object sender, EventArgs e)
         {
             Set_DefaultImages_ForNodes();
+            VerifySysInfo = true;
+            VerifyProdInfo = true;
+            VerifyCredential = true;
+            bVerifyCompInfo = true;
             label1.Visible = true;
             
             pnlDiagnose.Visible = true;
@@ -886,7 +900,8 @@ namespace CydaLin
 
             // Closing and clearing the writer means the next View Report starts a new file that
             // replaces this one.
-            SW_Log.Close();
+            if (SW_Log != null)
+                SW_Log.Close();
             SW_Log = null;
             OpenLogFile();
         }

@@ -18,13 +18,20 @@ using System.Windows.Forms;
 static class DiagnosticsHost
 {
     [STAThread]
-    static void Main()
+    static void Main(string[] args)
     {
         var wizard = new CydaLin.Diagnostics(""Express3D"", ""Express3D"",
             new object[] { ""Express3D"", ""1.0"", ""100"", ""1A"", ""."", ""Express3D"", ""Express3D"", ""Viewer"" }, new object[] { ""p1"", ""p2"" });
         wizard.Show();
         Button next = (Button)wizard.Controls[""btnDiagnose""];
         next.PerformClick();
+        if (args.Length > 0)
+        {
+            // The failing check is mended, and the user goes back and diagnoses again.
+            Environment.SetEnvironmentVariable(""PROCESSOR_IDENTIFIER"", args[0]);
+            ((Button)wizard.Controls[""btnReset""]).PerformClick();
+            next.PerformClick();
+        }
         Print(((TreeView)wizard.Controls.Find(""treeView1"", true)[0]).Nodes);
         next.PerformClick();
     }
@@ -47,7 +54,7 @@ static class DiagnosticsHost
 
         // Runs the wizard's diagnosis and View Report in the host program, with the licence
         // server's stand-in running; gives the check tree's icons and the report.
-        static string Diagnose(string processorIdentifier, out string report)
+        static string Diagnose(string processorIdentifier, out string report, string namedBeforeSecondRun = null)
         {
             string dir = Tests.AlriVex.LicenseEntryTests.Folder;
             string host = Path.Combine(dir, "DiagnosticsHost.exe");
@@ -65,7 +72,7 @@ static class DiagnosticsHost
             {
                 using (new LicenceServer.LicenceServer("http://localhost:" + port + "/"))
                 {
-                    var start = new ProcessStartInfo("mono", "\"" + host + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+                    var start = new ProcessStartInfo("mono", "\"" + host + "\"" + (namedBeforeSecondRun == null ? "" : " \"" + namedBeforeSecondRun + "\"")) { UseShellExecute = false, RedirectStandardOutput = true };
                     start.EnvironmentVariables.Remove("PROCESSOR_IDENTIFIER");
                     if (processorIdentifier != null)
                         start.EnvironmentVariables["PROCESSOR_IDENTIFIER"] = processorIdentifier;
@@ -116,6 +123,17 @@ static class DiagnosticsHost
             foreach (string line in new[] { "Operating system: ", "  BITS Service : Not Available\nProcessor: \nActive network cards: ", "CPUID: ", "RAM size in GB: ",
                 "Product Information", "Registry permissions: Yes", "Connectivity to server: Yes\nLicense status: \n  Local: Failed\n  Web: Failed with error: -3", "End of log file" })
                 Assert.Contains(line, report);
+        }
+
+        // A run with a failing check, then Back, the check's cause mended and Next: the check passes.
+        [Fact]
+        public void DiagnosingAgainAfterBack_PassesTheMendedCheck()
+        {
+            string report;
+            string tree = Diagnose(null, out report, "Intel64 Family 6 Model 85 Stepping 7, GenuineIntel");
+
+            Assert.Contains("nodeProcessor=1", tree);
+            Assert.Contains("nodeSysInfo=1", tree);
         }
     }
 }
