@@ -51,7 +51,7 @@ internal partial class CEsTransMgr : IDisposable
 
     private void ReleaseMembers()
     {
-        if (m_gCurrMgr != null)
+        if (m_gCurrMgr == this)
         {
             m_gCurrMgr = null;
         }
@@ -80,9 +80,9 @@ internal partial class CEsTransMgr : IDisposable
             _m_gstrMainMsg = null;
         }
 
-        // This is cleared no matter which instance the field now holds. A callback arriving after
+        // This is cleared only while the field still holds this instance. A callback arriving after
         // this dereferences null.
-        if (m_gCurrMgr != null)
+        if (m_gCurrMgr == this)
         {
             m_gCurrMgr = null;
         }

@@ -66,7 +66,7 @@ unsafe partial class CEsTransMgr : IDisposable
 
     void CleanUpInstanceM() 
     {
-         if (m_gCurrMgr != null)
+         if (m_gCurrMgr == this)
          {
              m_gCurrMgr = null;	        
          }
@@ -96,8 +96,8 @@ unsafe partial class CEsTransMgr : IDisposable
             _m_gstrMainMsg = null;
         }
 
-        // This clears the current manager even when another instance has since become current.
-        if (m_gCurrMgr != null)
+        // This clears the current manager only while it is still this instance.
+        if (m_gCurrMgr == this)
         {
             m_gCurrMgr = null;	        
         }
