@@ -317,8 +317,7 @@ namespace DRARINIX.MelveTor
             // starting one text height right of the ellipse centre, and the second runs one more
             // text height along HorizontalDirection.
             Vector.FindEndPoint(dBaseCircleCenter, dCampRadius, HorizontalDirection, dRectanglePoint1);
-            Vector.FindEndPoint(dRectanglePoint1, dCampRadius, HorizontalDirection, dRectanglePoint2);
-            Vector.FindEndPoint(dRectanglePoint2, dCampRadius * 2.0, VerticalOppositeDir, dRectanglePoint2);
+            Vector.FindEndPoint(dRectanglePoint1, dCampRadius * 2.0, VerticalOppositeDir, dRectanglePoint2);
             Vector.FindEndPoint(dRectanglePoint2, dCampRadius, HorizontalDirection, dRectanglePoint3);
 
 
