@@ -86,8 +86,9 @@ namespace DRARINIX.MelveTor
           point3d = null;
           Circularitycordinates_4.Clear();
           break;
-        // DO_NOT_SHOW falls through and is drawn as a diameter symbol.
+        // DO_NOT_SHOW draws nothing.
         case (UnifiedInterop.CCESYMBOL.DO_NOT_SHOW):
+          break;
         case (UnifiedInterop.CCESYMBOL.DRARINIX_PMI_DIAMETER):
           ArrayList Circularitycordinates_5 = new ArrayList();
 
@@ -153,9 +154,8 @@ namespace DRARINIX.MelveTor
 
           NewLocation_7 = ComputeCircularNewLocation(Location, tempglTransformation);
           // The centre is lowered by half a symbol height, so the centre of the arc sits on the
-          // symbol baseline. This step uses the unrotated glTransformation, whereas the
-          // radius-arrow case uses the rotated copy.
-          GlUtility.TransFormPointThroPlane(NewLocation_7, glTransformation, 0, -1 * (GlUtility.GL3DSymbolHeight / 2), 0, ref NewLocation_7);
+          // symbol baseline. This step uses the rotated copy, as the radius-arrow case does.
+          GlUtility.TransFormPointThroPlane(NewLocation_7, tempglTransformation, 0, -1 * (GlUtility.GL3DSymbolHeight / 2), 0, ref NewLocation_7);
           ComputCircularPointList(NewLocation_7, (GlUtility.GL3DTextHeight / 2), glTransformation, Angle, ref Circularitycordinates_9);
           ArrayList CircularitycordinateUpperHalfCircle = new ArrayList();
           // Points are added quadrant by quadrant, starting at +x and going through +y, so the
@@ -424,13 +424,13 @@ namespace DRARINIX.MelveTor
         result = Vector.Cross(panelDirectionVector, HorizontalDirection);
         Vector.Normalize(ref result);
         // The cross product compared with the plane normal tells which side the text direction
-        // lies on. The angle is mirrored to 2π − θ only when the dot product is exactly -1 and the
-        // angle to the normal is at least π.
+        // lies on. The angle is mirrored to 2π − θ only when the dot product is negative and the
+        // angle to the normal is greater than π/2.
         double angle1 = Vector.Dot(new Vector(panelNormalVector), new Vector(result));
-        if (angle1 == -1)
+        if (angle1 < 0)
         {
           double angle2 = Vector.FindAngleBtwn2Vect(panelNormalVector, result);
-          if (angle2 >= Math.PI)
+          if (angle2 > Math.PI / 2)
           {
             TextHorizAngle = 2 * Math.PI - TextHorizAngle;
           }
