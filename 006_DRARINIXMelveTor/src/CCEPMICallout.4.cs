@@ -120,7 +120,7 @@ namespace DRARINIX.MelveTor
             if (IsInverted == 1)
             {
 
-                MathUtil.Vector.FindEndPoint(CalloutPoints, distance / 2, ReverseUnitVector, SymbolPos);
+                MathUtil.Vector.FindEndPoint(CalloutPointsEnd, distance / 2, ReverseUnitVector, SymbolPos);
             }
             else
             {
