@@ -93,8 +93,8 @@ namespace DRARINIX.MelveTor
 							}
 						}
 
-						TotalWidthOfMaxMinValue = GlUtility.Draw3DAnnotationNotes((double[])TolUpperLowerText[1], tempcolor,
-							Math.Abs(TolerenceDataValue[1]).ToString(), PlaneDetails, HorizontalDirection);
+						TotalWidthOfMaxMinValue = Math.Max(TotalWidthOfMaxMinValue, GlUtility.Draw3DAnnotationNotes((double[])TolUpperLowerText[1], tempcolor,
+							Math.Abs(TolerenceDataValue[1]).ToString(), PlaneDetails, HorizontalDirection));
 						TolerenceDataValue[2] = TolerenceDataValue[2] + TotalWidthOfMaxMinValue + GlUtility.GL3DSymbolWidth;
 					}
 					break;
@@ -357,7 +357,7 @@ namespace DRARINIX.MelveTor
 					{
 						Vector.FindEndPoint(TextSartLocation, 2.0 * GlUtility.GL3DSpacing, VerticalOppositeDir, newDistLocationVal1);
 					}
-					TolUpperLowerTextVal.Add(newDistLocationVal1);
+					TolUpperLowerText.Add(newDistLocationVal1);
 					newDistLocationVal1 = null;
 
 					double[] newDistLocationVal = new double[3];
@@ -370,7 +370,7 @@ namespace DRARINIX.MelveTor
 						Vector.FindEndPoint(TextSartLocation, 2.0 * GlUtility.GL3DSpacing, VerticalDirection, newDistLocationVal);
 					}
 					
-					TolUpperLowerTextVal.Add(newDistLocationVal);
+					TolUpperLowerText.Add(newDistLocationVal);
 					
 					newDistLocationVal = null;
 					break;
@@ -384,7 +384,7 @@ namespace DRARINIX.MelveTor
 					// Only one location is produced in this case. The tolerance text goes one
 					// spacing past the main text width.
 					Vector.FindEndPoint(TextSartLocation, TextStringSize + GlUtility.GL3DSpacing, HorizontalDirection, TolValLocation);
-					TolUpperLowerTextVal.Add(TolValLocation);
+					TolUpperLowerText.Add(TolValLocation);
 					
 					break;
 			}
