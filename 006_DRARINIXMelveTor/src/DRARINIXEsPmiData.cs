@@ -74,6 +74,8 @@ namespace DRARINIX.MelveTor
             {
                 CCEPMIText_StringCollection[i].Release();
             }
+            if (CCEPMIText_StringCollection != null)
+                Marshal.FreeHGlobal((IntPtr)CCEPMIText_StringCollection);
             CCEPMIText_StringCollection = null;
             CCEPMIText_NoString = 0;
         }
@@ -303,6 +305,8 @@ namespace DRARINIX.MelveTor
             {
                 CCEPMIText_DataInLineCollection[i].Release();
             }
+            if (CCEPMIText_DataInLineCollection != null)
+                Marshal.FreeHGlobal((IntPtr)CCEPMIText_DataInLineCollection);
             CCEPMIText_DataInLineCollection = null;
             CCEPMIText_NoLInes = 0;
             // The null checks plus the reset to null make repeated calls free each vector at most
