@@ -209,8 +209,8 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public double StartFontDisplay()
         {
-            // Only string.Empty skips drawing and returns -1. A null string gets past this check.
-            if (m_sDisplayString != string.Empty)
+            // A null or empty string skips drawing and returns -1.
+            if (!string.IsNullOrEmpty(m_sDisplayString))
             {
                 if (m_fDisplayColor != null)
                     OpenGL.gl.Color4f(m_fDisplayColor[0], m_fDisplayColor[1],
@@ -238,7 +238,7 @@ namespace DRARINIX.MelveTor
                 OpenGL.gl.Enable(gl.CULL_FACE);
 
                 // reset scaling factor
-                OpenGL.gl.Scalef((float)size*2000 , (float)size*2000 , (float)size*2000);
+                OpenGL.gl.Scalef((float)(1.0/(size*2)), (float)(1.0/(size*2)), (float)(1.0/(size*2)));
 
                 // return glyph string length
                 return dLen;
