@@ -449,7 +449,7 @@ namespace DRARINIX.MelveTor
             XmlNodeList extPropNodes = null;
             GetExternalPropertyNodes(ref extPropNodes);
 
-            propertynode = GetPropertyNodeFromPropertyList(propertyName, extPropNodes);
+            propertynode = (extPropNodes != null) ? GetPropertyNodeFromPropertyList(propertyName, extPropNodes) : null;
             
         }
                        
