@@ -460,7 +460,7 @@ namespace DRARINIX.MelveTor
             double y2 = Math.Abs(smallBox.ymax - largeBox.ymax);
             double z2 = Math.Abs(smallBox.zmax - largeBox.zmax);
 
-            MessageBox.Show(x1 + " " + y1 + " " + z1 + " " + x2 + " " + y2 + " " + z2);
+            System.Diagnostics.Debug.WriteLine(x1 + " " + y1 + " " + z1 + " " + x2 + " " + y2 + " " + z2);
 
             if (x1 < tolerance ||
                  y1 < tolerance ||
