@@ -55,6 +55,7 @@ namespace DRARINIX.MelveTor
                 {
                     DRARINIXLeader_PointCollection[i].Release();
                 }
+                Marshal.FreeHGlobal((IntPtr)DRARINIXLeader_PointCollection);
             }
             DRARINIXLeader_PointCollection = null;
             DRARINIXLeader_NoPoints = 0;
@@ -196,6 +197,7 @@ namespace DRARINIX.MelveTor
                 {
                     DRARINIXTail_PointCollection[i].Release();
                 }
+                Marshal.FreeHGlobal((IntPtr)DRARINIXTail_PointCollection);
             }
             DRARINIXTail_PointCollection = null;
             DRARINIXTail_NoPoints = 0;
@@ -440,7 +442,7 @@ namespace DRARINIX.MelveTor
 
         /// <summary>
         /// Resets the type fields to EP_NON_GRAPHICS and releases each text line before the pointer
-        /// and count are cleared. Leader and tail fields are not touched here.
+        /// and count are cleared. Leaders and tails are released the same way.
         /// </summary>
         internal unsafe void Release()
         {
@@ -455,11 +457,32 @@ namespace DRARINIX.MelveTor
                 {
                     CCEPMI_TextLineCollection[i].Release();
                 }
+                Marshal.FreeHGlobal((IntPtr)CCEPMI_TextLineCollection);
             }
             CCEPMI_TextLineCollection = null;
             CCEPMI_NoTextLineCollection = 0;
             CCEPMI_ViewPlane = null;
             CCEPMI_IsViewNormal = 0;
+            if (CCEPMI_Leader != null)
+            {
+                for (int i = 0; i < CCEPMI_NoLeader; i++)
+                {
+                    CCEPMI_Leader[i].Release();
+                }
+                Marshal.FreeHGlobal((IntPtr)CCEPMI_Leader);
+            }
+            CCEPMI_Leader = null;
+            CCEPMI_NoLeader = 0;
+            if (CCEPMI_Tail != null)
+            {
+                for (int i = 0; i < CCEPMI_NoTail; i++)
+                {
+                    CCEPMI_Tail[i].Release();
+                }
+                Marshal.FreeHGlobal((IntPtr)CCEPMI_Tail);
+            }
+            CCEPMI_Tail = null;
+            CCEPMI_NoTail = 0;
         }
 
         /// <summary>
