@@ -77,7 +77,7 @@ namespace DRARINIX.MelveTor
 
         /// <summary>
         /// Releases the nested generic part and the text entries. The text table and
-        /// leader-position blocks are only set to null, not passed to FreeHGlobal.
+        /// leader-position blocks are passed to FreeHGlobal and then set to null.
         /// </summary>
         internal unsafe void Release()
         {
@@ -87,9 +87,11 @@ namespace DRARINIX.MelveTor
             {
                 CCEPMI_TextLineCollection_Lower[nCount].Release();
             }
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)CCEPMI_TextLineCollection_Lower);
             CCEPMI_TextLineCollection_Lower = null;
             CCEPMI_NoTextLineCollection_Lower = 0;
 
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)DRARINIX_LeaderPosition);
             DRARINIX_LeaderPosition = null;
         }
 
