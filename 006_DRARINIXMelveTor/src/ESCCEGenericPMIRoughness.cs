@@ -214,15 +214,23 @@ namespace DRARINIX.MelveTor
             CCEPMI_LeaderPosition = UnifiedInterop.DRARINIX_LEADERTAIL_POSIOTION.HORIZONTAL;
             // The count drives this loop, so it must still match the array here. It is cleared
             // only after the loop.
-            for (i = 0; i < this.CCEPMI_NoLeader; i++)
+            if (CCEPMI_Leader != (ESCCELeader*)0)
             {
-                CCEPMI_Leader[i].Release();
+                for (i = 0; i < this.CCEPMI_NoLeader; i++)
+                {
+                    CCEPMI_Leader[i].Release();
+                }
+                Marshal.FreeHGlobal((IntPtr)CCEPMI_Leader);
             }
             CCEPMI_Leader = (ESCCELeader*)0;
             CCEPMI_NoLeader = 0;
-            for (i = 0; i < this.CCEPMI_NoTail; i++)
+            if (CCEPMI_Tail != (ESCCETail*)0)
             {
-                CCEPMI_Tail[i].Release();
+                for (i = 0; i < this.CCEPMI_NoTail; i++)
+                {
+                    CCEPMI_Tail[i].Release();
+                }
+                Marshal.FreeHGlobal((IntPtr)CCEPMI_Tail);
             }
             CCEPMI_Tail = (ESCCETail*)0;
             CCEPMI_NoTail = 0;
