@@ -64,7 +64,7 @@ namespace DRARINIX.MelveTor
         }
         /// <summary>
         /// Frees the point buffer and asks each polyline to release its indices. The polyline table
-        /// block itself is only set to null here, not passed to FreeHGlobal.
+        /// block itself is then passed to FreeHGlobal and set to null.
         /// </summary>
         unsafe public void Release()
         {
@@ -87,6 +87,7 @@ namespace DRARINIX.MelveTor
                 {
                     IndividualPolyLinedata[nIndivIndex].Release();
                 }
+                System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)IndividualPolyLinedata);
             }
             IndividualPolyLinedata = null;
 
@@ -109,8 +110,8 @@ namespace DRARINIX.MelveTor
                 IntPtr addrTempPolyLinePoints = System.Runtime.InteropServices.Marshal.AllocHGlobal(len);
                 tempData.PolyLinePoints = (double*)addrTempPolyLinePoints.ToPointer();
 
-                // The reads and writes below use a fixed stride of 3 (nCount * 3), while the
-                // buffer is sized by PolyDimension. Point data is therefore assumed to be 3D.
+                // The reads and writes below use a stride of PolyDimension (nCount * PolyDimension),
+                // matching the way the buffer is sized.
                 for (nCount = 0; nCount < NoOfPolyLinePoints; nCount++)
                 {
                     double[] point = new double[PolyDimension];
@@ -120,7 +121,7 @@ namespace DRARINIX.MelveTor
                             // Unit conversion happens before the transform, so the matrix acts on
                             // converted coordinates. A UnitConversion of 0 yields infinities or
                             // NaN.
-                            point[nDim] = PolyLinePoints[nCount * 3 + nDim] / UnitConversion;
+                            point[nDim] = PolyLinePoints[nCount * PolyDimension + nDim] / UnitConversion;
                     }
 
                     Newpoint = DRARINIX.MathUtil.Matrix4X4.TransformPoint(MatrixValue, point);
@@ -130,14 +131,14 @@ namespace DRARINIX.MelveTor
                     {
                         for (int nDim = 0; nDim < PolyDimension; nDim++)
                         {
-                            tempData.PolyLinePoints[nCount * 3 + nDim] = point[nDim];
+                            tempData.PolyLinePoints[nCount * PolyDimension + nDim] = point[nDim];
                         }
                     }
                     else
                     {
                         for (int nDim = 0; nDim < PolyDimension; nDim++)
                         {
-                            tempData.PolyLinePoints[nCount * 3 + nDim] = Newpoint[nDim];
+                            tempData.PolyLinePoints[nCount * PolyDimension + nDim] = Newpoint[nDim];
                         }
                     }
                     point=null;
