@@ -173,6 +173,10 @@ namespace DRARINIX.MelveTor
             {
                 return IsPlanarByVertices(tesselationNode);
             }
+            if(m_VtxIndices.Count == 0 || m_NrmlIndices.Count == 0)
+            {
+                return false;
+            }
 
             double[] averageNrml = m_ParentObj.GetTessNormalAtIndex(m_NrmlIndices[0]);
             averageNrml = VectorMath.VectorNormalise(averageNrml);
@@ -421,7 +425,7 @@ namespace DRARINIX.MelveTor
             //Step 6.1: Take the dot product of refz with the vertex shift of centrOfCylinder.
             //Step 6.2: Of the above process, check for max and min being valid for extending the cylinder.
             count = m_VtxIndices.Count;
-            for (int i = 1; i < count; ++i)
+            for (int i = 0; i < count; ++i)
             {
                 double[] vertexLocation = m_ParentObj.GetTessVertexAtIndex(m_VtxIndices[i]);
                 vertexLocation = VectorMath.VectorSubtract(vertexLocation, centrOfCylinder);
