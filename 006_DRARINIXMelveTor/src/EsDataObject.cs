@@ -15,8 +15,8 @@ namespace DRARINIX.MelveTor
     /// <summary>
     /// Holds the three XML documents of one object folder: product info, DetailInfo.xml and
     /// ComponentInfo.xml. It also caches nodes inside them and maps esIds to their live data
-    /// objects. Cached nodes belong to the documents they came from, so they go stale if a document
-    /// is swapped out.
+    /// objects. Cached nodes belong to the documents they came from, so they are looked up again
+    /// whenever a document is swapped out.
     /// </summary>
     public class EsDataObject
     {
@@ -284,14 +284,17 @@ namespace DRARINIX.MelveTor
         }
 
         /// <summary>
-        /// Only the document reference changes. The cached nodes (NextId, bounding box, named
-        /// views, overrides) still point into the previous document.
+        /// The document reference changes and the cached nodes (NextId, bounding box, named
+        /// views, overrides) are looked up again in the new document.
         /// </summary>
         internal void ReplaceDetailInfoXMLDocument(XmlDocument xmlDocument)
         {
             if (xmlDocument != null)
             {
                 m_DetailInfoXmlDocument = xmlDocument;
+                CreateNamedViewNode();
+                CreateOverridesNode();
+                InitDetailInfoXMLMembers();
             }
         }
 
@@ -445,6 +448,10 @@ namespace DRARINIX.MelveTor
         internal void SetComponentInfoXMLDocument(XmlDocument compInfoDoc)
         {
             m_ComponentInfoXmlDocument = compInfoDoc;
+            if (compInfoDoc != null)
+            {
+                InitComponentInfoXMLMembers();
+            }
         }
 
         /// <summary>
