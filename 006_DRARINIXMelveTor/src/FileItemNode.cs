@@ -887,11 +887,17 @@ namespace DRARINIX.MelveTor
                 }
                 return null;
             }
+            // The first segment names the child the rest of the path lies under.
+            FileItemNode nextNode = GetGroupedNode(PathValue.Substring(0, firstpos)) as FileItemNode;
+            if (nextNode == null)
+            {
+                return null;
+            }
             //...remove the path till first '.' from the PathValue string...
 
             PathValue = PathValue.Remove(0, firstpos + 1);
 
-            return GetGroupedNode(PathValue);
+            return nextNode.GetGroupedNode(PathValue);
         }
 
 

@@ -21,7 +21,8 @@ using Infragistics.Win.UltraWinTree;
 using UnifiedInterop;
 
 // Writes an ES3D project through MelveTor, reads it into a new model tree, shows the tree in a
-// window and prints one line per node: depth, class, text, number of icons.
+// window and prints one line per node: depth, class, text, number of icons, then each group
+// member. With an argument the group holds a component of the part.
 static class TreeDriver
 {
     static ITreeNode Add(DRARINIX.MelveTor.MelveTor exchange, ITreeNode parent, NODETYPE type, string name)
@@ -40,7 +41,7 @@ static class TreeDriver
     }
 
     [STAThread]
-    static int Main()
+    static int Main(string[] args)
     {
         bool processed = false;
         DRARINIX.MelveTor.MelveTor writer = new DRARINIX.MelveTor.MelveTor(""Assembly.es3d"");
@@ -57,7 +58,14 @@ static class TreeDriver
         Add(writer, root, NODETYPE.AXIS, ""Axis1"");
         Add(writer, root, NODETYPE.PMI, ""Note1"");
         Add(writer, root, NODETYPE.POINTCLOUDDATA, ""Cloud1"");
-        Add(writer, root, NODETYPE.ESGROUPDATA, ""Group1"");
+        ITreeNode group = Add(writer, root, NODETYPE.ESGROUPDATA, ""Group1"");
+        if (args.Length > 0)
+        {
+            ITreeNode sub = writer.CreateNewFileNode(part, ""Sub.stp"", """", ref processed);
+            ((FileItemNode)sub).AddInternalProperty(PROPERTY.NAME, ""Sub.stp"", UNITS.UNIT_NONE, VALUE_TYPE.TYPE_STRING);
+            group.put_ChildItem(ref sub);
+            ((GroupItemNode)group).CreateDisplayItem(new DRARINIXColor());
+        }
         writer.SetStartupObjectData(root.GetEsDataObject().GetObjectFolderName(), ""assembly.stp"");
         writer.xmlmanager.SaveProject();
         string written = writer.xmlmanager.GetDocumentFolderPath();
@@ -88,6 +96,14 @@ static class TreeDriver
         read.ExpandAll();
         Application.DoEvents();
         Print(read, 0);
+        foreach (UltraTreeNode node in read.Nodes)
+        {
+            GroupItemObject members = node is GroupItemNode ? (GroupItemObject)((GroupItemNode)node).OriginalDataObject : null;
+            uint count = 0;
+            if (members != null) members.GetChildCount(ref count);
+            for (int i = 0; i < count; i++)
+                Console.WriteLine(""member|"" + ((UltraTreeNode)members.GetChildAt(i)).Text);
+        }
         context.Dispose();
         form.Close();
         reader.ClearData();
@@ -96,7 +112,7 @@ static class TreeDriver
 }
 ";
 
-        static string[] RunDriver()
+        static string[] RunDriver(string args = "")
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
             string exe = Path.Combine(folder, "MelveTorTreeDriver.exe");
@@ -106,7 +122,7 @@ static class TreeDriver
             parameters.ReferencedAssemblies.AddRange(new[] { "System.dll", "System.Xml.dll", "System.Windows.Forms.dll" });
             CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(parameters, Driver);
             Assert.False(results.Errors.HasErrors, string.Join("\n", results.Output.Cast<string>()));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = folder };
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = folder };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process process = Process.Start(start))
             {
@@ -134,6 +150,14 @@ static class TreeDriver
                 "1|GroupItemNode||0",
                 "1|FolderItemNode|Datums|0",
             }, RunDriver());
+        }
+
+        // A group member two levels down (the part's own component) is found again when the
+        // project is read back: its path is followed from the assembly's child down.
+        [Fact]
+        public void GroupKeepsAMemberTwoLevelsDown()
+        {
+            Assert.Equal("member|Sub.stp", RunDriver("group").Last());
         }
     }
 }
