@@ -842,6 +842,7 @@ namespace DRARINIX.MelveTor
                 GetLeaderTailCalloutPosition (drarinixGenericPMIRoughness.CCEPMI_LeaderPosition,drarinixGenericPMIRoughness.CCEPMI_NoLeader,out l_pcalloutPosition);
 
                 DrawPolyLineLeader(drarinixGenericPMIRoughness.CCEPMI_NoLeader, drarinixGenericPMIRoughness.CCEPMI_Leader, drarinixGenericPMIRoughness.CCEPMI_ViewPlane, ColorData, calloutBoxSize, l_pcalloutPosition, IsTopTail);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)l_pcalloutPosition);
                 for (int TailIndex = 0; TailIndex < drarinixGenericPMIRoughness.CCEPMI_NoTail; ++TailIndex)
                 {
                    DrawPolyLineTail(drarinixGenericPMIRoughness.CCEPMI_Tail[TailIndex], drarinixGenericPMIRoughness.CCEPMI_ViewPlane, ColorData);
@@ -871,6 +872,10 @@ namespace DRARINIX.MelveTor
                 if (callOutPoints == null)
                 {
                     callOutPoints = new CCEPMICallout[m_drarinixGenericPMIDatum.CCEPMI_NoTextLineCollection_Lower];
+                }
+                else if (callOutPoints.Length < m_drarinixGenericPMIDatum.CCEPMI_NoTextLineCollection_Lower)
+                {
+                    Array.Resize(ref callOutPoints, m_drarinixGenericPMIDatum.CCEPMI_NoTextLineCollection_Lower);
                 }
                 Draw_CCEPMIDatumTextData(false, m_drarinixGenericPMIDatum.CCEPMI_NoTextLineCollection_Lower, m_drarinixGenericPMIDatum.CCEPMI_TextLineCollection_Lower, m_drarinixGenericPMIDatum.DatumGeneric.CCEPMI_ViewPlane, ref callOutPoints);
             }
@@ -1501,9 +1506,12 @@ namespace DRARINIX.MelveTor
                                 {
                                     LongestString = strlength;
                                 }
-                                PMI_Data_Location[0] = *PMIAnnotation.CCEPMI_TextLineCollection[TextDisplay].DRARINIX_PMIText_Location;
-                                PMI_Data_Location[1] = *(PMIAnnotation.CCEPMI_TextLineCollection[TextDisplay].DRARINIX_PMIText_Location + 1);
-                                PMI_Data_Location[2] = *(PMIAnnotation.CCEPMI_TextLineCollection[TextDisplay].DRARINIX_PMIText_Location + 2);
+                                if (PMIAnnotation.CCEPMI_TextLineCollection[TextDisplay].DRARINIX_PMIText_Location != null)
+                                {
+                                    PMI_Data_Location[0] = *PMIAnnotation.CCEPMI_TextLineCollection[TextDisplay].DRARINIX_PMIText_Location;
+                                    PMI_Data_Location[1] = *(PMIAnnotation.CCEPMI_TextLineCollection[TextDisplay].DRARINIX_PMIText_Location + 1);
+                                    PMI_Data_Location[2] = *(PMIAnnotation.CCEPMI_TextLineCollection[TextDisplay].DRARINIX_PMIText_Location + 2);
+                                }
 
                                 PMIDataTextLocation = PMIAnnotation.CCEPMI_TextLineCollection[TextDisplay].DRARINIX_PMIText_CalloutPosition;
                                 Start_Direction = null;
@@ -1658,6 +1666,7 @@ namespace DRARINIX.MelveTor
            DRARINIX_CALLOUT_POSITION* l_pcalloutPosition = null;
            GetLeaderTailCalloutPosition(PMIAnnotation.CCEPMI_LeaderPosition, PMIAnnotation.CCEPMI_NoLeader, out l_pcalloutPosition);
            DrawPolyLineData(PMIAnnotation, glTransformation, ColorData, callOutPoints[0], l_pcalloutPosition);
+           System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)l_pcalloutPosition);
 
        }
         private unsafe void DrawPolyLineData(UnifiedInterop.DRARINIXPolylineData drariNixPolylineData, float[] ColorData)
