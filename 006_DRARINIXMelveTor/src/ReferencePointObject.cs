@@ -88,11 +88,13 @@ namespace DRARINIX.MelveTor
         public unsafe void GetLocation(ref double *Location_out)
         {
             double[] LocVal = GetLocation();
+            CCEUNITS eSUnit = ((this.TreeNodes[0] as ReferencePointNode).Parent as FileItemNode).GetFileUnit();
+            double convFactor = UnitConvert.GetUnitConversionFactor(eSUnit);
             // The caller's buffer must hold as many doubles as the stored text has numbers,
             // normally three; a missing Location element makes this throw.
             for (int i = 0; i < LocVal.Length; i++)
             {
-                Location_out[i] = LocVal[i];
+                Location_out[i] = LocVal[i] * convFactor;
             }
         }
 
