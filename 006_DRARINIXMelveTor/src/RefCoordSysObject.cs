@@ -110,9 +110,12 @@ namespace DRARINIX.MelveTor
 		public unsafe void GetLocation(ref double* Location_out)
 		{
 			double[] Location = this.GetLocation();
+			FileItemNode fileNode = (FileItemNode)((RefCoordSysNode)TreeNodes[0] as RefCoordSysNode).Parent;
+			EnSuiteUIUtility.CCEUNITS eUnit = fileNode.GetFileUnit();
+			double fUnitConvFactor = EnSuiteUIUtility.UnitConvert.GetUnitConversionFactor(eUnit);
 			for (int indexCount = 0; indexCount < Location.Length; indexCount++)
 			{
-				Location_out[indexCount] = Location[indexCount];
+				Location_out[indexCount] = Location[indexCount] * fUnitConvFactor;
 			}
 		}
 
