@@ -104,11 +104,15 @@ namespace DRARINIX.MelveTor
         {
             double[] iLocation = GetLocation();
 
+            // Convert from XML units to system units
+            CCEUNITS unit = ((this.TreeNodes[0] as RefPlaneNode).Parent as FileItemNode).GetFileUnit();
+            double conv = UnitConvert.GetUnitConversionFactor( unit );
+
             // Copies as many values as are stored, so the caller's buffer must hold at least that
             // many, normally three.
             for ( int i = 0; i < iLocation.Length; i++ )
             {
-                Location_out[i] = iLocation[i];
+                Location_out[i] = iLocation[i] * conv;
             }
         }
 
