@@ -44,8 +44,8 @@ namespace DRARINIX.MelveTor
         }
 
         /// <summary>
-        /// Pick ids for edges. After CreateDisplayItem this may be the item object's own
-        /// NODE_EDGELIST instance, so writes here also change that list.
+        /// Pick ids for edges. After CreateDisplayItem this is a copy of the item object's
+        /// NODE_EDGELIST, so writes here do not change that list.
         /// </summary>
         public List<UInt32> TESSELATED_EDGELIST
         {
@@ -196,8 +196,8 @@ namespace DRARINIX.MelveTor
             List<ESTesselationFace> esTesselList = m_OrginalTesselationObj.GetFaceArray();
             if (m_OrginalTesselationObj.IsEdgeDataAvailable)
             {
-                // Takes the item object's list instance itself, not a copy, so the id replacement
-                // below rewrites NODE_EDGELIST too.
+                // NODE_EDGELIST hands out a copy of the item object's list, so the id replacement
+                // below leaves the item object's edges as they are.
                 m_TesselationedgegList = m_OrginalTesselationObj.NODE_EDGELIST;
             }
             m_NodeID = UniqueIDGenerator.GetUniqueTag();
