@@ -380,12 +380,11 @@ namespace DRARINIX.MelveTor
                 string tempSName = sName;
                 if (tempSName.Contains("&"))
                 {
-                    // '&' is replaced so the name can go into InnerXml without being parsed as an
-                    // entity start.
+                    // '&' is replaced in the stored name.
                     tempSName = tempSName.Replace('&', '_');
                 }
                 // Matches the JT file name written by Save, but with '&' replaced.
-                esTesselationFileNameNode.InnerXml = tempSName + GetEsId() + ".jt";
+                esTesselationFileNameNode.InnerText = tempSName + GetEsId() + ".jt";
             }
         }
     }
@@ -531,7 +530,7 @@ namespace DRARINIX.MelveTor
 
         /// <summary>
         /// Deep copies vertices, normals and strips, and re-parents the strips to the clone. Faces
-        /// are shared by reference. Line strip clones are entered into the clone's edge map by
+        /// are rebuilt for the clone. Line strip clones are entered into the clone's edge map by
         /// their own GL id.
         /// </summary>
         internal INodeDataObject CloneCommonCode(TesselationItemObject tesselationItemObject)
@@ -595,7 +594,8 @@ namespace DRARINIX.MelveTor
                 for (i = 0; i < m_FaceArray.Count; i++)
                 {
                     ESTesselationFace currFace = m_FaceArray[i];
-                    tesselationItemObject.m_FaceArray.Add(currFace);
+                    int startIndex = (i == 0) ? 0 : m_FaceArray[i - 1].StripEndIndex;
+                    tesselationItemObject.m_FaceArray.Add(new ESTesselationFace(0, m_ShapeArray[startIndex].GetColor(), startIndex, currFace.StripEndIndex, tesselationItemObject));
                 }
             }
 
