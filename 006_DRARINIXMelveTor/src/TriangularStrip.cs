@@ -167,6 +167,8 @@ namespace DRARINIX.MelveTor
                     v2 = new double[3] { Vdata[vin + 3], Vdata[vin + 4], Vdata[vin + 5] };
                     v3 = new double[3] { Vdata[vin + 6], Vdata[vin + 7], Vdata[vin + 8] };
                     double volumeT = MathUtil.MathUtility.VolumeOfTetrahedronWithSign(v1, v2, v3);
+                    if (tri % 2 == 1)
+                        volumeT = -volumeT;
 
                     volume = volume + volumeT;
                 }
@@ -213,6 +215,8 @@ namespace DRARINIX.MelveTor
                 v2 = new double[3] { vertdata[n + 6], vertdata[n + 7], vertdata[n + 8] };
 
                 vol_tetra = DRARINIX.MathUtil.MathUtility.VolumeOfTetrahedronWithSign(v4, v3, v2);
+                if (i % 2 == 1)
+                    vol_tetra = -vol_tetra;
                 // The centroid of a tetrahedron is the mean of its four corners. The fourth corner
                 // is the origin, so only three coordinates are summed and divided by 4.
                 tetraCenter[0] = 0.25 * (v4[0] + v3[0] + v2[0]);
