@@ -621,6 +621,11 @@ namespace DRARINIX.MelveTor
 			// zero afterwards, so calling Release again skips the loop.
 			for (int i = 0; i < this.NoTextData; i++)
 				this.Prime2dText[i].Release();
+			if ((IntPtr)this.Prime2dText != IntPtr.Zero)
+			{
+				Marshal.FreeHGlobal((IntPtr)this.Prime2dText);
+				this.Prime2dText = null;
+			}
 			this.NoTextData = 0;
 			this.PolylineData.Release();
 		}
