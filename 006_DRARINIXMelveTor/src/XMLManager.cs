@@ -742,7 +742,11 @@ namespace DRARINIX.MelveTor
                 XmlAttributeCollection attributeColl = filenode.Attributes;
                 if (attributeColl["Path"].Value == fileName)
                 {
-                    data_OBJECT_name = attributeColl["ObjectName"].Value;
+                    XmlAttribute objectNameAttr = attributeColl["ObjectName"];
+                    if (objectNameAttr != null)
+                    {
+                        data_OBJECT_name = objectNameAttr.Value;
+                    }
                     break;
                 }
             }
