@@ -238,9 +238,8 @@ namespace WelvoZo
                     return false;
                 }
                 if (m_ErrorLogWriter != null) m_ErrorLogWriter.Close();
-                // The result depends only on whether UIHandler saw an error message, not on the
-                // status logged above.
-                return !m_bIsErrorOccured;
+                // The result requires a success status and no error message seen by UIHandler.
+                return !m_bIsErrorOccured && (uiStatus == 0 || uiStatus == 3010);
             }
 
             if (string.Compare(szExtn, ".msi", true) == 0)
@@ -292,7 +291,7 @@ namespace WelvoZo
                     return false;
                 }
                 if (m_ErrorLogWriter != null) m_ErrorLogWriter.Close();
-                return !m_bIsErrorOccured;
+                return !m_bIsErrorOccured && (uiStatus == 0 || uiStatus == 3010);
             }
 
             if (string.Compare(szExtn, ".zip", true) == 0)
@@ -300,8 +299,8 @@ namespace WelvoZo
                 bool bRetVal = false;
                 try
                 {
-                    // Blocks the install until the user dismisses the box.
-                    MessageBox.Show("Inside Uninstaller folder");
+                    // Notes in the log that the zip package is being unpacked.
+                    m_ErrorLogWriter.Write("\n\rInside Uninstaller folder\n\r");
                     UnZipApi UnZipObj = new UnZipApi();
 
                     // Passing any flag unpacks beside the executable instead of into the temp
@@ -327,7 +326,7 @@ namespace WelvoZo
                 }
                 m_ErrorLogWriter.Write("\n\r\n\r---------------------------------------------------------------------------\n\r\n\r");
                 if (m_ErrorLogWriter != null) m_ErrorLogWriter.Close();
-                return !m_bIsErrorOccured;
+                return bRetVal && !m_bIsErrorOccured;
 
             }
 
@@ -341,6 +340,7 @@ namespace WelvoZo
             {
                 m_ErrorLogWriter.Write("\n\rInstallation of " + Path.GetFileNameWithoutExtension(m_InstallDetails.m_InstallationFilePath) + " is success \n\r\n\r");
             }
+            if (m_ErrorLogWriter != null) m_ErrorLogWriter.Close();
             return false;
         }
 

@@ -90,9 +90,9 @@ namespace Tests.WelvoZo
         // .msi components: each is first removed by its product code (msiexec /x), then, the last
         // being a fix component, installed through the Windows Installer (msi.dll); the one whose
         // package is missing fails there (the installer tells the helper's handler), the helper
-        // says so, and the program is started.
+        // says so, and the program is not started.
         [Fact]
-        public void InstallsAnExistingMsi_ReportsAMissingOneFailed_AndStartsTheProgram()
+        public void InstallsAnExistingMsi_ReportsAMissingOneFailed_AndDoesNotStartTheProgram()
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "WelvoZo" + Guid.NewGuid().ToString("N"))).FullName;
             Directory.CreateDirectory(Path.Combine(dir, "Update"));
