@@ -100,6 +100,7 @@ namespace WelvoZo
                         }
                         catch
                         {
+                            return false;
                         }
                     }
                 }
