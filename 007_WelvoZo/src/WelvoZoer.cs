@@ -384,10 +384,16 @@ namespace WelvoZo
                         { 
                             Thread.Sleep(1000);
                         }
-                        ProcessInstallProdcut(FilePathArrayList[i], i, nTotalInstallationFiles);
+                        if (ProcessInstallProdcut(FilePathArrayList[i], i, nTotalInstallationFiles) == 2)
+                        {
+                            return 2;
+                        }
                         if (i == (FilePathArrayList.Count - 1) && ((SInstallDetails)FilePathArrayList[i]).m_FixComponent && (!IsMsiMovedToDRARINIXPath))
                         {
-                            MoveLatestMsiToDRARINIXPathToInstall(FilePathArrayList);
+                            if (MoveLatestMsiToDRARINIXPathToInstall(FilePathArrayList) == 2)
+                            {
+                                return 2;
+                            }
                         }
                         // Available Restart operation in localization case only
                         // Restart the installer if any other LP is part of localization
@@ -425,7 +431,7 @@ namespace WelvoZo
                         }
                     }
 
-                    drarinixProgressBar.Value = drarinixProgressBar.Maximum;
+                    this.Invoke((MethodInvoker)delegate { drarinixProgressBar.Value = drarinixProgressBar.Maximum; });
                 }
 
                 if (m_bInstallCase)
@@ -437,7 +443,7 @@ namespace WelvoZo
                 {
                     if (File.Exists(m_strInstallerFilePath))
                         File.Delete(m_strInstallerFilePath);
-                    this.Close();
+                    this.Invoke((MethodInvoker)delegate { this.Close(); });
                 }
             }
             return 0;
@@ -580,7 +586,7 @@ namespace WelvoZo
             return 0;
         }
 
-        private void MoveLatestMsiToDRARINIXPathToInstall(ArrayList MsiFilepathArrayList)
+        private int MoveLatestMsiToDRARINIXPathToInstall(ArrayList MsiFilepathArrayList)
         {
             ArrayList ReversedArray = new ArrayList();
             for (int i = 0; i < MsiFilepathArrayList.Count; i++)
@@ -617,8 +623,12 @@ namespace WelvoZo
                 {
                     Thread.Sleep(1000);
                 }
-                this.ProcessInstallProdcut(ReversedArray[i], i, nTotalInstallationFiles);
+                if (this.ProcessInstallProdcut(ReversedArray[i], i, nTotalInstallationFiles) == 2)
+                {
+                    return 2;
+                }
             }
+            return 0;
         }
         #endregion
 
@@ -636,7 +646,7 @@ namespace WelvoZo
         
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            int nRestart = (int)e.Result;
+            int nRestart = (e.Error == null) ? (int)e.Result : 2;
 
             if (nRestart == 1)
             {

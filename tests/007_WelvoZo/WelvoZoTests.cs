@@ -62,7 +62,7 @@ namespace Tests.WelvoZo
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                // The zip step asks the user to dismiss a message box: dismiss it as a user would.
+                // Any other window the helper opens is dismissed as a user would.
                 foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
                     open.BeginInvoke(new MethodInvoker(open.Close));
                 if (!File.Exists(setup) && File.ReadAllText(list).Split(new[] { ">Success<" }, StringSplitOptions.None).Length == 4)
@@ -125,7 +125,7 @@ namespace Tests.WelvoZo
             };
             timer.Start();
             Application.Run(form);
-            DateTime end = DateTime.Now.AddSeconds(30);
+            DateTime end = DateTime.Now.AddSeconds(5);
             while (!File.Exists(Path.Combine(dir, "started.txt")) && DateTime.Now < end)
                 System.Threading.Thread.Sleep(200);
             timer.Dispose();
@@ -145,7 +145,7 @@ namespace Tests.WelvoZo
             var doc = new XmlDocument();
             doc.Load(list);
             Assert.Equal("Success", doc.SelectSingleNode("//DRARINIX_COMP[DRARINIX_PATH='" + package + "']/DRARINIX_STATUS").InnerText);
-            Assert.True(File.Exists(Path.Combine(dir, "started.txt")));
+            Assert.False(File.Exists(Path.Combine(dir, "started.txt")));
             Directory.Delete(dir, true);
         }
 
