@@ -687,7 +687,7 @@ namespace DRARINIX.DisplayUtility
             y1 = getBoxDimension(m_BBoxPoints[m_iBottomPtIndex], m_BBoxPoints[indexB]) * CONVT_FACT;
             z1 = getBoxDimension(m_BBoxPoints[m_iBottomPtIndex], m_BBoxPoints[indexC]) * CONVT_FACT;
 
-            string displayUnit = cadDoc.GetDocumentDisplayUnitAsString();
+            string displayUnit = cadDoc != null ? cadDoc.GetDocumentDisplayUnitAsString() : "";
               
             // Labels are cleared first, so a length at or below the tolerance shows no text
             // instead of an old value.
@@ -725,7 +725,7 @@ namespace DRARINIX.DisplayUtility
             {
                 // Volume converts by the cube of the length factor. For example, 2 cubic units
                 // with a factor of 25.4 gives 2 × 16387.064 = 32774.128.
-                m_sPartVolume = UnitConvert.GetRoundedValueAsString(m_dPartVolume * Math.Pow(CONVT_FACT, 3), BoxDimPrecession) + " cubic " + cadDoc.GetDocumentDisplayUnitAsString();
+                m_sPartVolume = UnitConvert.GetRoundedValueAsString(m_dPartVolume * Math.Pow(CONVT_FACT, 3), BoxDimPrecession) + " cubic " + displayUnit;
             }
             double boxVolume = 0.0;
             // If any length was forced to zero, the other two give an area. When two or more are
