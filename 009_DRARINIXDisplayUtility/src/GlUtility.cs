@@ -1798,10 +1798,11 @@ namespace DRARINIX.DisplayUtility
             // Draws bitmap text at a model point using the lists from m_2DListBase. If the point
             // is clipped, GL marks the raster position invalid and no characters appear. Text must
             // not be null.
+            gl.PushAttrib(gl.LIST_BIT);
             gl.ListBase(m_2DListBase);
             gl.RasterPos3d(StringLoc[0], StringLoc[1], StringLoc[2]);
-            gl.PushAttrib(gl.LIST_BIT);
             gl.CallLists(Text.Length, gl.UNSIGNED_BYTE, Text);
+            gl.PopAttrib();
         }
 
         /// <summary>
@@ -2682,10 +2683,10 @@ namespace DRARINIX.DisplayUtility
                     // clockwise of the reference x axis. The angle is then replaced by its
                     // complement to 2π, keeping the rotation about +z counterclockwise; text
                     // pointing −90° from x gives π/2, which becomes 3π/2.
-                    if (dotProd == -1)
+                    if (dotProd < 0)
                     {
                         double Temp = Vector.FindAngleBtwn2Vect(refZdir, axisT);
-                        if (Temp >= Math.PI)
+                        if (Temp > Math.PI / 2)
                         {
                             Angle = 2.0 * Math.PI - Angle;
                         }
@@ -2774,10 +2775,10 @@ namespace DRARINIX.DisplayUtility
                     axisT = Vector.Cross(refXdir, TextDirection);
                     Vector.Normalize(ref axisT);
                     double dotProd = Vector.Dot(new Vector(refZdir), new Vector(axisT));
-                    if (dotProd == -1)
+                    if (dotProd < 0)
                     {
                         double Temp = Vector.FindAngleBtwn2Vect(refZdir, axisT);
-                        if (Temp >= Math.PI)
+                        if (Temp > Math.PI / 2)
                         {
                             Angle = 2.0 * Math.PI - Angle;
                         }
@@ -2820,7 +2821,7 @@ namespace DRARINIX.DisplayUtility
                 float ScaleX = (float)(GL3DTextHeight * 2.0);
                 SetTextScale(ScaleX, ScaleX, ScaleX);
                 actualIncX = Display3DString(Location, Text);
-                SetTextScale((float)GL3DTextHeight * 2000, (float)GL3DTextHeight * 2000, (float)GL3DTextHeight * 2000);
+                SetTextScale(1.0f / ScaleX, 1.0f / ScaleX, 1.0f / ScaleX);
                 if (rotated && TextDirection != null) SetGLCurrentMatrix();
                 if (glTransformation != null) SetGLCurrentMatrix();
                 gl.Translatef((float)(-1 * Location[0]), (float)(-1 * Location[1]), (float)(-1 * Location[2]));

@@ -67,6 +67,42 @@ namespace Tests.DisplayUtility
             window.Context.SwapBuffers();
         }
 
+        /// <summary>
+        /// A note in a plane tilted about x, written down its plane (clockwise of the plane's x
+        /// axis), runs down the view from its point, not up.
+        /// </summary>
+        [Fact]
+        public void NoteRunsAlongADirectionClockwiseOfItsPlanesXAxis()
+        {
+            window.Begin();
+            gl.Disable(gl.LIGHTING);
+            GlUtility.SetGlTextSize(0.1);
+            double s = Math.Sin(Math.PI / 4), c = Math.Cos(Math.PI / 4);
+            double[] plane = { 1, 0, 0, 0, 0, c, -s, 0, 0, s, c, 0, 0, 0, 0, 1 };
+            GlUtility.Draw3DAnnotationNotes(new double[] { 0, 0.6, 0 }, new float[] { 0, 0, 0, 1 }, "Wall 12", plane, new[] { 0, -c, -s });
+            gl.Flush();
+
+            byte[] pixels = new byte[4 * GlWindow.Size * GlWindow.Size];
+            GCHandle handle = GCHandle.Alloc(pixels, GCHandleType.Pinned);
+            try
+            {
+                using (Bitmap shot = GlUtility.GLCaptureScreen(new Point(0, 0), GlWindow.Size, GlWindow.Size, ref pixels, ref handle))
+                {
+                    // The point is row 40: the text's ink lies below it, none above.
+                    int left, right;
+                    Ink(shot, 0, 30, out left, out right);
+                    Assert.Equal(-1, left);
+                    Ink(shot, 50, 150, out left, out right);
+                    Assert.NotEqual(-1, left);
+                }
+            }
+            finally
+            {
+                handle.Free();
+            }
+            window.Context.SwapBuffers();
+        }
+
         /// <summary>The first and last column with a dark pixel between the rows (-1 if none).</summary>
         static void Ink(Bitmap shot, int top, int bottom, out int left, out int right)
         {
