@@ -100,6 +100,13 @@ namespace DRARINIX.Documents
                 Pen pen = new System.Drawing.Pen(Color.Black, w);
                 SolidBrush brush1 = new SolidBrush(Color.FromArgb(255, Color.White));
 
+                // Everything outside the crop rectangle is painted opaque white first, so only the
+                // kept area shows. The frame and edit boxes are drawn over it afterwards.
+                GraphicsState state = graphics.Save();
+                graphics.SetClip(this.GraphicsPath, CombineMode.Exclude);
+                graphics.FillRectangle(brush1, 0, 0, this.m_PictureBox.Width, this.m_PictureBox.Height);
+                graphics.Restore(state);
+
                 //Draw Markup region
                 graphics.DrawPath(pen, this.GraphicsPath);
                 //Draw edit boxes
@@ -107,11 +114,6 @@ namespace DRARINIX.Documents
                 graphics.FillRectangles(solidBrush, this.EditRectangles);
                 graphics.DrawRectangles(pen, this.EditRectangles);
                 solidBrush.Dispose();
-
-                // The frame is drawn first. After that, everything outside the crop rectangle is
-                // painted opaque white, so only the kept area shows.
-                graphics.SetClip(this.GraphicsPath, CombineMode.Exclude);
-                graphics.FillRectangle(brush1, 0, 0, this.m_PictureBox.Width, this.m_PictureBox.Height);
                 pen.Dispose();
                 brush1.Dispose();
             }
