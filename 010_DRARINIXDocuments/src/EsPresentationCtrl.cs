@@ -418,8 +418,8 @@ namespace DRARINIX.Documents
             ImageDrawing currencyImage = new ImageDrawing();
             currencyImage.Rect = new System.Windows.Rect(left, top, width, height);
 
-            if (File.Exists(tempImagePath))
-                currencyImage.ImageSource = new BitmapImage(new Uri(tempImagePath, UriKind.Relative));
+            if (pictureBox.Image != null && File.Exists(tempImagePath))
+                currencyImage.ImageSource = new BitmapImage(new Uri(tempImagePath, UriKind.Absolute));
 
             drawingGroup.Children.Add(currencyImage);
             DrawingImage drawingImage = new DrawingImage(drawingGroup);
@@ -1043,12 +1043,12 @@ namespace DRARINIX.Documents
         {
             if (focusedRTBox != null)
             {
-                clipboardCtrl = focusedRTBox;
+                clipboardCtrl = CloneDesignerCtrl(focusedRTBox);
                 DeleteDesignerCtrl(focusedRTBox);
             }
             else if (focusedPictureBox != null)
             {
-                clipboardCtrl = focusedPictureBox;
+                clipboardCtrl = CloneDesignerCtrl(focusedPictureBox);
                 DeleteDesignerCtrl(focusedPictureBox);
             }
         }
@@ -1069,18 +1069,55 @@ namespace DRARINIX.Documents
                 selectCtrls.Add(clipboardCtrl);
 
                 ArrayList clonesCtrls = (ArrayList)selectCtrls.Clone();
-                Control pastedControl = (Control)clonesCtrls[0];
+                Control pastedControl = CloneDesignerCtrl((Control)clonesCtrls[0]);
 
                 Point pt = ( tabPageCtrl ).PointToClient( new Point( Control.MousePosition.X, Control.MousePosition.Y ) );
                 DragWindowInfo dwi = DocumentUtilities.GetDragWindowSize( new Point( pt.X, pt.Y ), pt );
                 pastedControl.Location = new Point(dwi.TopLeft.X + 3, dwi.TopLeft.Y + 3);
                 pastedControl.Name = pastedControl.Name + "1";
+                while (( tabPageCtrl ).Controls.ContainsKey(pastedControl.Name))
+                    pastedControl.Name = pastedControl.Name + "1";
                 ( tabPageCtrl ).Controls.Add(pastedControl);
+                new EsResizeCtrl(pastedControl, true, true);
                 pastedControl.BringToFront();
                 pastedControl.Focus();
 
                 this.Refresh();
             }
+        }
+
+        private Control CloneDesignerCtrl(Control source)
+        {
+            if (source is DRARINIXRichTextBox)
+            {
+                DRARINIXRichTextBox src = (DRARINIXRichTextBox)source;
+                DRARINIXRichTextBox textBox = GetTextBoxCtrl(src.Name);
+                textBox.Size = src.Size;
+                textBox.Font = src.Font;
+                textBox.ForeColor = src.ForeColor;
+                textBox.Text = src.Text;
+                textBox.NullText = src.NullText;
+                textBox.ShowNullText = src.ShowNullText;
+                textBox.SelectionAlignment = src.SelectionAlignment;
+                textBox.ZoomFactor = src.ZoomFactor;
+                textBox.SizeChanged += new System.EventHandler(control_SizeChanged);
+                textBox.TextChanged += new System.EventHandler(textBox_TextChanged);
+                textBox.LocationChanged += new System.EventHandler(control_LocationChanged);
+                return textBox;
+            }
+            else if (source is EsPictureBox)
+            {
+                EsPictureBox src = (EsPictureBox)source;
+                EsPictureBox pictureBox = GetPictureBoxCtrl(src.Name);
+                pictureBox.Size = src.Size;
+                pictureBox.SizeMode = src.SizeMode;
+                if (src.Image != null)
+                    pictureBox.Image = new Bitmap(src.Image);
+                pictureBox.SizeChanged += new System.EventHandler(control_SizeChanged);
+                pictureBox.LocationChanged += new System.EventHandler(control_LocationChanged);
+                return pictureBox;
+            }
+            return source;
         }
 
         private void DeleteClicked()
@@ -1423,10 +1460,10 @@ namespace DRARINIX.Documents
                     bool blnItalic = italicTool.Checked;
                     if (blnItalic == false)
                     {
-                        // Choosing Monotype Corsiva while italic is off sets the style to Regular,
-                        // dropping bold as well.
+                        // Choosing Monotype Corsiva while italic is off keeps the style without
+                        // italic.
                         if (fontToolItem.Text.ToLower().Equals("monotype corsiva"))
-                            focusedRTBox.Font = new Font(fontToolItem.Text, focusedRTBox.Font.Size, FontStyle.Regular);
+                            focusedRTBox.Font = new Font(fontToolItem.Text, focusedRTBox.Font.Size, focusedRTBox.Font.Style & ~FontStyle.Italic);
                         else
                             focusedRTBox.Font = new Font(fontToolItem.Text, focusedRTBox.Font.Size, focusedRTBox.Font.Style); 
                     }
