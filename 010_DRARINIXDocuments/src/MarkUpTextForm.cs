@@ -868,12 +868,12 @@ namespace DRARINIX.Documents
                         }
                         else if (italicState.Checked == false)
                         {
-                            FontStyle italicstyle = FontStyle.Regular;
-                            // With Italic unchecked the style starts from Regular, except for
-                            // Monotype Corsiva, which stays italic.
+                            FontStyle italicstyle = TextEditor.Font.Style & ~FontStyle.Italic;
+                            // With Italic unchecked the current style is kept without Italic,
+                            // except for Monotype Corsiva, which stays italic.
                             if (fontSelected.Text.ToLower().Equals("monotype corsiva"))
                             {
-                                italicstyle = FontStyle.Italic;
+                                italicstyle |= FontStyle.Italic;
                             }
                             TextEditor.Font = new Font(fontSelected.Text, TextEditor.Font.Size, italicstyle);
                         }
