@@ -340,10 +340,10 @@ namespace DRARINIX.Documents
 
                     // Add to selectedExtList
                     ArrayList list = (item.Tag as ArrayList);
-                    // A selected item whose Tag is not an ArrayList ends the whole method, so
-                    // selected items after it are not read.
+                    // A selected item whose Tag is not an ArrayList adds no extensions of its
+                    // own, and the selected items after it are still read.
                     if (list == null)
-                        return;
+                        continue;
                     foreach (string ext in list)
                     {
                         string tmpstr = ext.ToString().ToLower();
@@ -461,25 +461,36 @@ namespace DRARINIX.Documents
 				return false;
 			if(String.IsNullOrEmpty(searchWord))
 				return false;
-			// Only a single word is searched. Any input containing a space returns false, so no
+			// A word or a phrase is searched. Input made only of spaces returns false, so no
 			// file matches and nothing is listed.
-			if(searchWord.Contains(" "))
+			if(searchWord.Trim().Length == 0)
 				return false;
-			// Opening or reading the file can throw. Search catches and discards any exception
-			// that reaches it.
-			using (StreamReader streamReader = File.OpenText(FileName))
+			// A file that cannot be opened or read is treated as not containing the word, and
+			// the scan goes on with the next file.
+			try
 			{
-				string textline;
-				while ((textline = streamReader.ReadLine()) != null)
+				using (StreamReader streamReader = File.OpenText(FileName))
 				{
-					string lineString = textline.ToLower();
-					if (lineString.Contains(searchWord))
+					string textline;
+					while ((textline = streamReader.ReadLine()) != null)
 					{
-						streamReader.Close();
-						return true;
+						string lineString = textline.ToLower();
+						if (lineString.Contains(searchWord))
+						{
+							streamReader.Close();
+							return true;
+						}
 					}
+					streamReader.Close();
 				}
-				streamReader.Close();
+			}
+			catch (IOException)
+			{
+				return false;
+			}
+			catch (UnauthorizedAccessException)
+			{
+				return false;
 			}
 			return false;
 		}
@@ -880,11 +891,13 @@ namespace DRARINIX.Documents
 			// add icon to the item based on the extension
 			if ((m_lstView.View == UltraListViewStyle.Thumbnails) && (isImageFile != false))
 			{
-				Bitmap tmpBmp = new Bitmap(fileName);
-				Image.GetThumbnailImageAbort myCallback =	new Image.GetThumbnailImageAbort(ThumbnailCallback);
-				System.Drawing.Image charitems2 = tmpBmp.GetThumbnailImage(200,200, myCallback, IntPtr.Zero);
-				System.Drawing.Size ItemSize = new System.Drawing.Size(charitems2.Width, charitems2.Height);
-				listViewItem.Appearance.Image = charitems2;
+				using (Bitmap tmpBmp = new Bitmap(fileName))
+				{
+					Image.GetThumbnailImageAbort myCallback =	new Image.GetThumbnailImageAbort(ThumbnailCallback);
+					System.Drawing.Image charitems2 = tmpBmp.GetThumbnailImage(200,200, myCallback, IntPtr.Zero);
+					System.Drawing.Size ItemSize = new System.Drawing.Size(charitems2.Width, charitems2.Height);
+					listViewItem.Appearance.Image = charitems2;
+				}
 
 			}
 			else
@@ -1294,7 +1307,7 @@ namespace DRARINIX.Documents
             FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
             folderBrowserDialog.ShowNewFolderButton = false;
             folderBrowserDialog.Description = "Choose folder to search";
-			folderBrowserDialog.RootFolder = Environment.SpecialFolder.DesktopDirectory;
+			folderBrowserDialog.RootFolder = Environment.SpecialFolder.Desktop;
 			
 			DialogResult showFolderResult = folderBrowserDialog.ShowDialog();
 			if (showFolderResult == DialogResult.OK)

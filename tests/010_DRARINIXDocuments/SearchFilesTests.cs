@@ -65,8 +65,11 @@ namespace Tests.Documents
             Assert.Equal(new[] { "pump.txt", "pump2.txt" }, search.Found);
             search.Run(m_dir, "", "valve");
             Assert.Equal(new[] { "gear.txt", "pump.txt" }, search.Found);
-            // A phrase of two words matches nothing, and the list says so.
+            // A phrase of two words finds the file holding it; one no file holds matches nothing,
+            // and the list says so.
             search.Run(m_dir, "", "a valve");
+            Assert.Equal(new[] { "pump.txt" }, search.Found);
+            search.Run(m_dir, "", "valve outside");
             Assert.Empty(search.Found);
             Assert.Equal("Search is complete. There are no results to display", search.List.Items.Single().Text);
 
