@@ -269,8 +269,8 @@ namespace DRARINIX.Documents
             GraphicsList markUpList = this.m_ImageControl.IMarkUpList;
 
             int count = markUpList.Count;
-            // The loop does not stop at the first hit; every hit entry is marked selected, but the
-            // clone and index kept are those of the last hit.
+            // The loop does not stop at the first hit; only the last hit entry stays selected, and
+            // the clone and index kept are those of that hit.
             for (int index = 0; index < count; index++)
             {
                 MarkUpBase markup = markUpList[index];
@@ -280,6 +280,10 @@ namespace DRARINIX.Documents
                     // The clone is cut loose from the list entry so dragging does not change the
                     // stored markup until the change is committed.
                     this.selectedMarkUp = markup.Clone() as MarkUpBase;
+                    if (this.selectedIndex >= 0 && this.selectedIndex < index)
+                    {
+                        markUpList[this.selectedIndex].IsSelected = false;
+                    }
                     isMarkUpSelected = this.selectedMarkUp.IsSelected = markup.IsSelected = true;
                     // The clone is drawn unhighlighted even if hover had highlighted the list
                     // entry.
@@ -335,10 +339,9 @@ namespace DRARINIX.Documents
                     {
                         // find if mouse pointer is over vertex of selected markup 
                         bool isOnVertex = false;
-                        for (int count = markup.EditRectangles.Length, vertexCount = 0; vertexCount < count; vertexCount++)
+                        for (int count = this.selectedMarkUp.EditRectangles.Length, vertexCount = 0; vertexCount < count; vertexCount++)
                         {
-                            // The loop bound comes from the list entry but the handles tested
-                            // belong to the clone; both must have the same handle count.
+                            // The loop bound and the handles tested both come from the clone.
                             if (this.selectedMarkUp.EditRectangles[vertexCount].Contains(absolutePoint))
                             {
                                 isOnVertex = true;

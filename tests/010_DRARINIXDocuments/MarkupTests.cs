@@ -115,6 +115,28 @@ namespace Tests.Documents
             Assert.Equal(61, m_ctrl.IMarkUpList[0].StartPoint.Y);
         }
 
+        // A press where a line crosses a rectangle takes one of them: the pointer can move on
+        // over the picture, and a drag moves that one alone.
+        [Fact]
+        public void APressWhereTwoMarkupsCrossSelectsOne()
+        {
+            m_shell.Click("Line");
+            Drag(20, 60, 220, 60);
+            m_shell.Click("Rectangle");
+            Drag(100, 20, 180, 100);
+            m_shell.Click("Select");
+            Mouse("Down", 101, 61);
+            Mouse("Up", 101, 61);
+            Mouse("Move", 300, 200, MouseButtons.None);
+            Point corner = m_ctrl.IMarkUpList[0].StartPoint, lineStart = m_ctrl.IMarkUpList[1].StartPoint;
+            Mouse("Move", 101, 61, MouseButtons.None);
+            Mouse("Down", 101, 61);
+            Mouse("Move", 101, 81);
+            Mouse("Up", 101, 81);
+            Assert.Equal(corner, m_ctrl.IMarkUpList[0].StartPoint);
+            Assert.Equal(lineStart.Y + 20, m_ctrl.IMarkUpList[1].StartPoint.Y);
+        }
+
         [Fact]
         public void TextIsTypedInItsPanel_AndAddedOnOk()
         {
