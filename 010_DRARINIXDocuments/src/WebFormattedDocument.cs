@@ -539,7 +539,7 @@ namespace DRARINIX.Documents
             if (SelectedFile == null)
                 return false;
             // Copy the file to SelectedFile
-            CopyFile(SelectedFile);
+            try { CopyFile(SelectedFile); } catch { return false; }
             // Change the document state to normal
             if (DocumentState != DOCUMENTSTATE.NORMAL)
                 DocumentState = DOCUMENTSTATE.NORMAL;
@@ -554,7 +554,7 @@ namespace DRARINIX.Documents
                 return false;
 
             // Copy the file to saveFileName
-            CopyFile(saveFileName);
+            try { CopyFile(saveFileName); } catch { return false; }
 
             // Change the source file name
             SourceFileName = saveFileName;
@@ -579,7 +579,7 @@ namespace DRARINIX.Documents
                         File.Delete(SourceFileName);
                 }
             }
-            catch { }
+            catch { throw; }
         }
 
         /// <summary>
