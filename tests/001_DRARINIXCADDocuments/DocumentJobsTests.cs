@@ -166,6 +166,28 @@ namespace Tests.CADDocuments
             });
         }
 
+        // A view wider than the margins but relatively taller prints scaled to the margins' height,
+        // centred across them, all on the page.
+        [Fact]
+        public void Print_ScalesARelativelyTallViewToTheMarginsHeight()
+        {
+            OnModel((window, part) =>
+            {
+                Size view = part.DisplayControl.GetDocumentBitMap().Size;
+                var margins = new Rectangle(20, 20, view.Width / 2, view.Height / 4);
+                var page = new Bitmap(margins.Right + 50, margins.Bottom + 50);
+                using (Graphics graphics = Graphics.FromImage(page))
+                {
+                    graphics.Clear(Color.White);
+                    CCECADDocumentUtilities.DrawPrintDocument(null, new PrintPageEventArgs(graphics, margins, new Rectangle(Point.Empty, page.Size), new PageSettings()), part.DisplayControl);
+                }
+                // (The view's lowest rows may be as white as the page: its top and width place it.)
+                int width = Convert.ToInt32((double)view.Width / view.Height * margins.Height);
+                Rectangle drawn = Inked(page);
+                Assert.Equal(new[] { 20 + (margins.Width - width) / 2, 20, width }, new[] { drawn.X, drawn.Y, drawn.Width });
+            });
+        }
+
         /// <summary>The bounds of what is drawn on a white page.</summary>
         static Rectangle Inked(Bitmap page)
         {
@@ -221,6 +243,24 @@ namespace Tests.CADDocuments
                 Assert.Equal(new[] { body }, found.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(i => i.Text));
                 search.Text = "no such entity";
                 Assert.Equal(new[] { "No entities found" }, found.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(i => i.Text));
+            });
+        }
+
+        // A click on a listed body (a type whose tree key the search keeps no highlight for)
+        // leaves the results and the tree's selection as they were.
+        [Fact]
+        public void EntitySearch_ClickOnAListedBodyKeepsTheResults()
+        {
+            OnModel((window, part) =>
+            {
+                var search = (Control)typeof(CADDocumentBase).GetField("drarinixSearchEditBox", Hidden).GetValue(part);
+                var found = (DRARINIXListView)typeof(CADDocumentBase).GetField("drarinixEntityListView", Hidden).GetValue(part);
+                string body = part.GetTree().Nodes[0].Nodes[0].Text;
+                search.Text = body;
+                Rectangle item = found.GetItemRectangle(0);
+                typeof(Control).GetMethod("OnMouseDown", Hidden).Invoke(found, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + 2, item.Y + 2, 0) });
+                Assert.Equal(new[] { body }, found.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(i => i.Text));
+                Assert.Empty(part.GetTree().SelectedNodes);
             });
         }
 
