@@ -684,10 +684,7 @@ namespace DRARINIX.TalviNix
 			}
 			else if (FeatureSubOption.ContainsKey("Distance") && (bool)FeatureSubOption["Distance"])
 			{
-				if ((bool)FeatureSubOption["Distance"])
-				{
-					UserActionLabel.Text = "Select first entity";
-				}
+				UserActionLabel.Text = "Select first entity";
 			}
 			else if ((bool)FeatureSubOption["Length/Radius"])
 			{

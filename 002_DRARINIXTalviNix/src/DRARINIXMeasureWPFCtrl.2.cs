@@ -74,11 +74,8 @@ namespace DRARINIX.TalviNix
             }
             if (FeatureSubOption.ContainsKey("Distance") && (bool)FeatureSubOption["Distance"])
             {
-                if ((bool)FeatureSubOption["Distance"])
-                {
-                    MeasureLabel.Content = "Select first entity";
-                    return;
-                }
+                MeasureLabel.Content = "Select first entity";
+                return;
             }
             else
             {

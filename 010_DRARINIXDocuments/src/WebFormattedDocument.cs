@@ -539,7 +539,8 @@ namespace DRARINIX.Documents
             if (SelectedFile == null)
                 return false;
             // Copy the file to SelectedFile
-            try { CopyFile(SelectedFile); } catch { return false; }
+            if (!CopyFile(SelectedFile))
+                return false;
             // Change the document state to normal
             if (DocumentState != DOCUMENTSTATE.NORMAL)
                 DocumentState = DOCUMENTSTATE.NORMAL;
@@ -554,7 +555,8 @@ namespace DRARINIX.Documents
                 return false;
 
             // Copy the file to saveFileName
-            try { CopyFile(saveFileName); } catch { return false; }
+            if (!CopyFile(saveFileName))
+                return false;
 
             // Change the source file name
             SourceFileName = saveFileName;
@@ -565,7 +567,7 @@ namespace DRARINIX.Documents
             return true;
         }
 
-        private void CopyFile(string saveFileName)
+        private bool CopyFile(string saveFileName)
         {
             try
             {
@@ -579,7 +581,8 @@ namespace DRARINIX.Documents
                         File.Delete(SourceFileName);
                 }
             }
-            catch { throw; }
+            catch { return false; }
+            return true;
         }
 
         /// <summary>
