@@ -229,7 +229,8 @@ namespace Tests.CADDocuments
         }
 
         // Entity search: text typed in the search box lists the tree's entities whose names hold it
-        // (in any case); no match says so.
+        // (in any case); a click on a listed body (a type whose tree key the search keeps no
+        // highlight for) leaves the results and the tree's selection as they were; no match says so.
         [Fact]
         public void EntitySearch_ListsTheMatchingEntities()
         {
@@ -241,26 +242,12 @@ namespace Tests.CADDocuments
                 search.Text = body.Substring(0, 3).ToUpper();
                 Assert.True(found.Visible);
                 Assert.Equal(new[] { body }, found.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(i => i.Text));
-                search.Text = "no such entity";
-                Assert.Equal(new[] { "No entities found" }, found.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(i => i.Text));
-            });
-        }
-
-        // A click on a listed body (a type whose tree key the search keeps no highlight for)
-        // leaves the results and the tree's selection as they were.
-        [Fact]
-        public void EntitySearch_ClickOnAListedBodyKeepsTheResults()
-        {
-            OnModel((window, part) =>
-            {
-                var search = (Control)typeof(CADDocumentBase).GetField("drarinixSearchEditBox", Hidden).GetValue(part);
-                var found = (DRARINIXListView)typeof(CADDocumentBase).GetField("drarinixEntityListView", Hidden).GetValue(part);
-                string body = part.GetTree().Nodes[0].Nodes[0].Text;
-                search.Text = body;
                 Rectangle item = found.GetItemRectangle(0);
                 typeof(Control).GetMethod("OnMouseDown", Hidden).Invoke(found, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.X + 2, item.Y + 2, 0) });
                 Assert.Equal(new[] { body }, found.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(i => i.Text));
                 Assert.Empty(part.GetTree().SelectedNodes);
+                search.Text = "no such entity";
+                Assert.Equal(new[] { "No entities found" }, found.Items.Cast<Infragistics.Win.UltraWinListView.UltraListViewItem>().Select(i => i.Text));
             });
         }
 

@@ -239,17 +239,12 @@ namespace Tests.TalviNix
         /// left, and the box shows again the limit it had.
         /// </summary>
         [Fact]
-        public unsafe void PartsCompareKeepsTheLimitItRefuses()
+        public void PartsCompareKeepsTheLimitItRefuses()
         {
             ToolsOnModelTests.OnModel((window, document) =>
             {
-                string other = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(document.SourceFileName), "other");
-                var basis = new AXIS2_sf_t { location = new VECTOR_t(0, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };
-                BODY_t block;
-                BODY.create_solid_block(40, 20, 12, &basis, &block);
-                PsUtility.SavePSFile(new ArrayList { block.Value }, other);
-                window.ViewFile(new[] { other + ".x_b" }, false, new ArrayList());
-                IDocument compare = window.CreateDocument(DOCUMENTTYPE.MODELCOMPARE, new object[] { document, window.GetDocumentsList()[1], 0, 0 });
+                Document other = ToolDrawingTests.OpenSecondPart(window, document);
+                IDocument compare = window.CreateDocument(DOCUMENTTYPE.MODELCOMPARE, new object[] { document, other, 0, 0 });
                 window.AddDocument(compare);
                 Application.DoEvents();
                 var report = (Control)typeof(ModelCompareDocument).GetField("ActiveFeature", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(compare);

@@ -159,12 +159,7 @@ namespace Tests.TalviNix
         {
             ToolsOnModelTests.OnModel(Ending((window, model) =>
             {
-                object annotations = Start(window, "Annotations");
-                EntityItemNode body = Body((DRARINIXTreeNode)model.GetTree().Nodes[0]);
-                List<int> faces = new List<int>();
-                PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
-                Call(annotations, "drarinixAnnotLocationCtrl_FocusInfoEvent", Field(annotations, "drarinixAnnotLocationCtrl"), "Location");
-                Pick(model, new[] { 0.01, 0.02, 0.0 }, new Pair(faces[0], body));
+                object annotations = StartAnnotationAt(window, model, new[] { 0.01, 0.02, 0.0 });
                 // The leader's end: a pick on empty space.
                 Pick(model, new[] { 0.05, 0.05, 0.0 });
                 ((Control)Field(annotations, "drarinixAnnotTextBox")).Text = "Note 1";
@@ -182,13 +177,8 @@ namespace Tests.TalviNix
         {
             ToolsOnModelTests.OnModel(Ending((window, model) =>
             {
-                object annotations = Start(window, "Annotations");
-                EntityItemNode body = Body((DRARINIXTreeNode)model.GetTree().Nodes[0]);
-                List<int> faces = new List<int>();
-                PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
-                Call(annotations, "drarinixAnnotLocationCtrl_FocusInfoEvent", Field(annotations, "drarinixAnnotLocationCtrl"), "Location");
                 double[] start = { 15, -5, 10 };
-                Pick(model, start, new Pair(faces[0], body));
+                object annotations = StartAnnotationAt(window, model, start);
                 // The display hands a click on in window coordinates, y from the bottom.
                 var view = model.DisplayControl.CurrentViewPortData;
                 double[] screen = new double[3];
@@ -200,6 +190,18 @@ namespace Tests.TalviNix
                 double[] end = (double[])Field(annotations, "m_dLeaderEndPoint");
                 Assert.True(DRARINIX.MathUtil.Vector.Distance(start, end) < 1, string.Join(", ", end));
             }));
+        }
+
+        /// <summary>Starts Annotations and picks its location at the point on a face of the model's body.</summary>
+        static object StartAnnotationAt(Express3DClass window, Document model, double[] point)
+        {
+            object annotations = Start(window, "Annotations");
+            EntityItemNode body = Body((DRARINIXTreeNode)model.GetTree().Nodes[0]);
+            List<int> faces = new List<int>();
+            PsUtility.GetFaceList(body.GetOriginalBody(), ref faces);
+            Call(annotations, "drarinixAnnotLocationCtrl_FocusInfoEvent", Field(annotations, "drarinixAnnotLocationCtrl"), "Location");
+            Pick(model, point, new Pair(faces[0], body));
+            return annotations;
         }
 
         /// <summary>Each reference the Create References tool makes, at the typed location, joins the model's root.</summary>

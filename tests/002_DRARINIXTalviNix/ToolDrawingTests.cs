@@ -216,7 +216,7 @@ namespace Tests.TalviNix
         }
 
         /// <summary>Opens a second part, a 60 x 30 x 8 block, beside the block's document: it becomes the active document.</summary>
-        static unsafe Document OpenSecondPart(Express3DClass window, Document document)
+        internal static unsafe Document OpenSecondPart(Express3DClass window, Document document)
         {
             string other = Path.Combine(Path.GetDirectoryName(document.SourceFileName), "other");
             var basis = new AXIS2_sf_t { location = new VECTOR_t(0, 0, 0), axis = new VECTOR1_t(0, 0, 1), ref_direction = new VECTOR1_t(1, 0, 0) };

@@ -41,28 +41,19 @@ namespace Tests.DisplayUtility
             GlUtility.DisplayString(new double[] { -0.8, -0.5, 0 }, "20.00 mm");
             gl.Flush();
 
-            byte[] pixels = new byte[4 * GlWindow.Size * GlWindow.Size];
-            GCHandle handle = GCHandle.Alloc(pixels, GCHandleType.Pinned);
-            try
+            using (Bitmap shot = Shot())
             {
-                using (Bitmap shot = GlUtility.GLCaptureScreen(new Point(0, 0), GlWindow.Size, GlWindow.Size, ref pixels, ref handle))
-                {
-                    // The note's baseline is row 80 (y = 0.2), its glyphs 0.2 high (two text sizes):
-                    // ink from its start (column 20) to the measured width's end, and none past it.
-                    int left, right;
-                    Ink(shot, 55, 80, out left, out right);
-                    int end = 20 + (int)Math.Round(width * GlWindow.Size / 2);
-                    Assert.InRange(left, 20, 26);
-                    Assert.InRange(right, end - 12, end);
-                    // The bitmap text starts at its point (column 20, row 150) and is a few rows high.
-                    Ink(shot, 135, 152, out left, out right);
-                    Assert.InRange(left, 20, 24);
-                    Assert.InRange(right, 60, 120);
-                }
-            }
-            finally
-            {
-                handle.Free();
+                // The note's baseline is row 80 (y = 0.2), its glyphs 0.2 high (two text sizes):
+                // ink from its start (column 20) to the measured width's end, and none past it.
+                int left, right;
+                Ink(shot, 55, 80, out left, out right);
+                int end = 20 + (int)Math.Round(width * GlWindow.Size / 2);
+                Assert.InRange(left, 20, 26);
+                Assert.InRange(right, end - 12, end);
+                // The bitmap text starts at its point (column 20, row 150) and is a few rows high.
+                Ink(shot, 135, 152, out left, out right);
+                Assert.InRange(left, 20, 24);
+                Assert.InRange(right, 60, 120);
             }
             window.Context.SwapBuffers();
         }
@@ -82,25 +73,32 @@ namespace Tests.DisplayUtility
             GlUtility.Draw3DAnnotationNotes(new double[] { 0, 0.6, 0 }, new float[] { 0, 0, 0, 1 }, "Wall 12", plane, new[] { 0, -c, -s });
             gl.Flush();
 
+            using (Bitmap shot = Shot())
+            {
+                // The point is row 40: the text's ink lies below it, none above.
+                int left, right;
+                Ink(shot, 0, 30, out left, out right);
+                Assert.Equal(-1, left);
+                Ink(shot, 50, 150, out left, out right);
+                Assert.NotEqual(-1, left);
+            }
+            window.Context.SwapBuffers();
+        }
+
+        /// <summary>What the window shows, read as the display reads it (GLCaptureScreen).</summary>
+        static Bitmap Shot()
+        {
             byte[] pixels = new byte[4 * GlWindow.Size * GlWindow.Size];
             GCHandle handle = GCHandle.Alloc(pixels, GCHandleType.Pinned);
             try
             {
                 using (Bitmap shot = GlUtility.GLCaptureScreen(new Point(0, 0), GlWindow.Size, GlWindow.Size, ref pixels, ref handle))
-                {
-                    // The point is row 40: the text's ink lies below it, none above.
-                    int left, right;
-                    Ink(shot, 0, 30, out left, out right);
-                    Assert.Equal(-1, left);
-                    Ink(shot, 50, 150, out left, out right);
-                    Assert.NotEqual(-1, left);
-                }
+                    return new Bitmap(shot);
             }
             finally
             {
                 handle.Free();
             }
-            window.Context.SwapBuffers();
         }
 
         /// <summary>The first and last column with a dark pixel between the rows (-1 if none).</summary>
