@@ -157,6 +157,10 @@ namespace DRARINIX.Documents
             {
                 components.Dispose();
             }
+            if (disposing && this.MainApplication != null)
+            {
+                this.MainApplication.ApplicationMenu.ToolClick -= new ToolClickEventHandler(ultraToolbarsManager1_ToolClick);
+            }
             base.Dispose(disposing);
         }
 
@@ -323,8 +327,9 @@ namespace DRARINIX.Documents
 
             this.Refresh();
 
-            // The handler is added on every Load and is never removed in the shown code, so each
-            // tab that has loaded gets every ribbon tool click, not just the active one.
+            // The handler is attached once per document and removed in Dispose, so each open
+            // tab gets every ribbon tool click; only the active one navigates.
+            this.MainApplication.ApplicationMenu.ToolClick -= new ToolClickEventHandler(ultraToolbarsManager1_ToolClick);
             this.MainApplication.ApplicationMenu.ToolClick += new ToolClickEventHandler(ultraToolbarsManager1_ToolClick);
         }
 
@@ -517,6 +522,9 @@ namespace DRARINIX.Documents
 
         private void ultraToolbarsManager1_ToolClick(object sender, ToolClickEventArgs e)
         {
+            // Back, Forward, Stop and Refresh act on the page the user works in only.
+            if (e.Tool.Key != "Browser Toolbar" && MdiParent != null && MdiParent.ActiveMdiChild != this)
+                return;
             switch (e.Tool.Key)
             {
                     #region Show\Hide Browser Toobar

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DRARINIX.Documents;
 using DRARINIX.EnSuiteUIUtility;
+using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 
 namespace Tests.Documents
@@ -41,6 +42,13 @@ namespace Tests.Documents
             shell.Click("Refresh");
             shell.Click("Stop");
             web.Close();
+            // A closed page no longer answers the ribbon: clicked off, "Browser Toolbar" would hide
+            // the navigation toolbar through the page's handler.
+            var toolbar = new UltraToolbar("Browser Toolbar");
+            shell.Menu.Toolbars.Add(toolbar);
+            shell.Menu.Tools.Add(new StateButtonTool("Browser Toolbar"));
+            shell.Click("Browser Toolbar");
+            Assert.True(toolbar.Visible);
 
             string help = Page("help.html");
             var helpDoc = shell.Open(new HelpDocument(help, "Help", false));
