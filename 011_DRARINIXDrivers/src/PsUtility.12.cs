@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using PLMComponents.Parasolid.PK_.Unsafe;
 
 namespace DRARINIX.Drivers
@@ -108,20 +109,28 @@ namespace DRARINIX.Drivers
             if (FaceSet.length > 0)
                 SurfaceType = FaceGetSurfType(FaceSet.array[0]).ToString();
             detail_def_hole_t hole = new detail_def_hole_t();
-            if (!HoleFaceGetGeom(FaceSet, ref hole) || hole.n_components < 3)
+            if (!HoleFaceGetGeom(FaceSet, ref hole))
+                return info;
+            // HoleFaceGetGeom hands over its component array in unmanaged memory: the kinds are
+            // copied out and the array is freed.
+            hole_comp_t[] kinds = new hole_comp_t[hole.n_components];
+            for (int i = 0; i < kinds.Length; i++)
+                kinds[i] = hole.components[i].hole_comp;
+            Marshal.FreeHGlobal((IntPtr)hole.components);
+            if (kinds.Length < 3)
                 return info;
             info.Location = new double[] { hole.origin.coord[0], hole.origin.coord[1], hole.origin.coord[2] };
             info.Direction = new double[3];
             FaceGetAxisLocationAndRefDir(FaceSet.array[0].Value, info.Direction, false, null, false, null);
             info.Depth = Math.Abs(hole.total_depth);
             info.Diameter = hole.smallest_radius * 2;
-            info.IsBlind = hole.components[hole.n_components - 1].hole_comp == hole_comp_t.closed_end_c;
+            info.IsBlind = kinds[kinds.Length - 1] == hole_comp_t.closed_end_c;
             info.Type = HoleType.Unknown;
-            if (hole.n_components == 3 && hole.components[1].hole_comp == hole_comp_t.cyl_c)
+            if (kinds.Length == 3 && kinds[1] == hole_comp_t.cyl_c)
             {
                 info.Type = HoleType.Simple;
             }
-            else if (hole.n_components == 3 && (hole.components[1].hole_comp == hole_comp_t.cone_in_c || hole.components[1].hole_comp == hole_comp_t.cone_out_c))
+            else if (kinds.Length == 3 && (kinds[1] == hole_comp_t.cone_in_c || kinds[1] == hole_comp_t.cone_out_c))
             {
                 double minRadius = 0, maxRadius = 0;
                 GetMinMaxRadiusofCone(FaceSet.array[0], ref minRadius, ref maxRadius);

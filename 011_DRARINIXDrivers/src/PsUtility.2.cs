@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
 using PLMComponents.Parasolid.PK_.Unsafe;
 
 namespace DRARINIX.Drivers
@@ -500,10 +501,10 @@ namespace DRARINIX.Drivers
                             HoleDetails.total_depth = (*(*results.detail_defs).detail.hole).total_depth;
                             HoleDetails.origin = (*(*results.detail_defs).detail.hole).origin;
                             HoleDetails.n_components = (*(*results.detail_defs).detail.hole).n_components;
-                            // The component array is allocated on this method's stack and its
-                            // pointer is stored in HoleDetails.components, so that pointer is only
-                            // valid while this call is running.
-                            hole_component_t* listHtcomp = stackalloc hole_component_t[HoleDetails.n_components];
+                            // The component array is allocated in unmanaged memory and its
+                            // pointer is stored in HoleDetails.components, so that pointer stays
+                            // valid after this call returns; the caller frees it with FreeHGlobal.
+                            hole_component_t* listHtcomp = (hole_component_t*)Marshal.AllocHGlobal(sizeof(hole_component_t) * HoleDetails.n_components);
                             HoleDetails.components = listHtcomp;
                             for (int i = 0; i < HoleDetails.n_components; i++)
                             {
