@@ -514,7 +514,7 @@ namespace DRARINIX.Drivers
             catch
             {
                 ST.SESSION.tidy();
-                return true;
+                return false;
             }
         }
 
@@ -565,9 +565,12 @@ namespace DRARINIX.Drivers
                         }
                     }
 
-                    // Unlike the circle version, the midpoint is requested even when ArcCent is
-                    // null.
-                    EdgeGetMidPoint(Entity, ref ArcCent);                   
+                    // As in the circle version, the midpoint is requested only when ArcCent is
+                    // given.
+                    if (ArcCent != null)
+                    {
+                        EdgeGetMidPoint(Entity, ref ArcCent);
+                    }
                     return true;
                 }
 
@@ -576,7 +579,7 @@ namespace DRARINIX.Drivers
             catch
             {
                 ST.SESSION.tidy();
-                return true;
+                return false;
             }
         }
 
