@@ -366,13 +366,23 @@ namespace DRARINIX.Drivers
              range_result_t range_result_type;
              range_2_r_t range_2;
 
-              // The geometry range function is used only when both inputs are geometry. Any mix of
-              // topology and geometry, or topology on both sides, goes through TOPOL.range.
+              // The geometry range function is used only when both inputs are geometry. A mix of
+              // topology and geometry goes through TOPOL.range_geom, and topology on both sides
+              // goes through TOPOL.range.
               if (IsFirstEnttyGeom && IsSecondEnttyGeom)
               {
                     GEOM.range_o_t range_options = new GEOM.range_o_t(true);
                    
                     code = GEOM.range((GEOM_t)FirstEntity, (GEOM_t)SecondEntity, range_options, out range_result_type, out range_2);
+              }
+              else if (IsFirstEnttyGeom || IsSecondEnttyGeom)
+              {
+                  TOPOL.range_geom_o_t range_options = new TOPOL.range_geom_o_t(true);
+
+                  if (IsSecondEnttyGeom == LOGICAL_t.@true)
+                      code = TOPOL.range_geom((TOPOL_t)FirstEntity, (GEOM_t)SecondEntity, range_options, out range_result_type, out range_2);
+                  else
+                      code = TOPOL.range_geom((TOPOL_t)SecondEntity, (GEOM_t)FirstEntity, range_options, out range_result_type, out range_2);
               }
               else
               {
@@ -455,15 +465,12 @@ namespace DRARINIX.Drivers
             VECTOR_t psDirx = new VECTOR_t(dirx);
             VECTOR_t psDiry = new VECTOR_t(diry);
 
-            // The components are cut down to float before the dot product. Together with the 1e-8
-            // tolerance, this means only near-exact perpendicularity on roughly unit vectors
-            // passes the test.
-            DRARINIX.MathUtil.Vector vecDirx = new DRARINIX.MathUtil.Vector((float)psDirx.coord[0], (float)psDirx.coord[1], (float)psDirx.coord[2]);
-            DRARINIX.MathUtil.Vector vecDiry = new DRARINIX.MathUtil.Vector((float)psDiry.coord[0], (float)psDiry.coord[1], (float)psDiry.coord[2]);
-
-            float Dotproduct = DRARINIX.MathUtil.Vector.Dot(vecDirx, vecDiry);
+            // The dot product is taken in double precision and compared with the 1e-8 tolerance
+            // scaled by the product of the vector lengths.
+            double Dotproduct = psDirx.coord[0] * psDiry.coord[0] + psDirx.coord[1] * psDiry.coord[1] + psDirx.coord[2] * psDiry.coord[2];
+            double LengthScale = System.Math.Sqrt((psDirx.coord[0] * psDirx.coord[0] + psDirx.coord[1] * psDirx.coord[1] + psDirx.coord[2] * psDirx.coord[2]) * (psDiry.coord[0] * psDiry.coord[0] + psDiry.coord[1] * psDiry.coord[1] + psDiry.coord[2] * psDiry.coord[2]));
             
-            if (System.Math.Abs(Dotproduct) < 1e-8)
+            if (System.Math.Abs(Dotproduct) <= 1e-8 * LengthScale)
                 return true;
             else
                 return false;
@@ -707,10 +714,9 @@ namespace DRARINIX.Drivers
                     out rangeResType, out rangeInfo);
                 if (code == ERROR.code_t.NONE && rangeResType == range_result_t.DISTANCE_RESULT)
                 {
-                    // ProjectedPoint is filled only when the nearest end lies on the entity itself
-                    // and not on a sub-entity. Otherwise it is left unchanged, but the method
-                    // still returns true.
-                    if ((int)rangeInfo.endsI0.entity == Entity)
+                    // ProjectedPoint is filled from the nearest end on the entity, whether it lies
+                    // on the entity itself or on one of its edges or vertices.
+                    if ((int)rangeInfo.endsI0.entity != 0)
                     {
                         for (int i = 0; i < 3; i++)
                         {
