@@ -421,7 +421,7 @@ namespace DRARINIX.Drivers
                 {
                     denial += wallThick[iLoop];
                 }
-                dValue = denial / wallThick.Count;
+                dValue = wallThick.Count > 0 ? denial / wallThick.Count : -1.0;
             }
 
             wallThick.Clear();
@@ -798,8 +798,8 @@ namespace DRARINIX.Drivers
                         dDist = Vector.Distance(pointOnFace, endEdgePoint);
                         if (dDist - 0.0 <= 0.001)
                         {
-                            dSelectedPoint = startEdgePoint;
-                            dAxialNextPoint = endEdgePoint;
+                            dSelectedPoint = endEdgePoint;
+                            dAxialNextPoint = startEdgePoint;
                             dDistance1 = Vector.Distance(startEdgePoint, endEdgePoint);
                             iFlag = true;
                         }
