@@ -764,7 +764,11 @@ namespace DRARINIX.Drivers
             }
             int notioned = 0;
             PART_t* topolList;
-            PART.receive(outputFileName, &options, &notioned, &topolList);
+            ERROR.code_t receiveStatus = PART.receive(outputFileName, &options, &notioned, &topolList);
+            if (receiveStatus != ERROR.code_t.no_errors)
+            {
+                return;
+            }
             PART.transmit_o_t tOptions = new PART.transmit_o_t(true);
             // Only the extension decides the output format: x_b gives binary, and anything else
             // gives text.
