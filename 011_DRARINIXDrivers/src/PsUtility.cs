@@ -532,7 +532,9 @@ namespace DRARINIX.Drivers
                 // The point counts as lying between the ends when the two distances from it to the
                 // ends add up to the distance between the ends, within 1e-06. Start (0,0,0), end
                 // (2,0,0) and point (1,0,0) give 2 - (1+1) = 0. This test holds only for straight
-                // edges. A point on a curved edge fails it.
+                // edges, so other edges rely on the kernel containment result alone.
+                if (EdgeGetCurveType((EDGE_t)Entity) != CLASS_t.LINE)
+                    return true;
                 if (System.Math.Abs(Vector.Distance(dpoint1, dpoint2) - (Vector.Distance(dpoint1, Point) + Vector.Distance(dpoint2, Point))) < 1e-06)
                 {
                     dpoint1 = null;
