@@ -31,8 +31,6 @@ namespace DRARINIX.Drivers
             if (s_session != null)
             {
                 s_session.Stop();
-                // Stopped now: its finalizer would stop the kernel session running then.
-                GC.SuppressFinalize(s_session);
                 s_session = null;
             }
         }

@@ -15,6 +15,11 @@ namespace DRARINIX.Drivers
 		unsafe PARTITION_t m_pInitPartition;
 		Frustrum frust = new Frustrum();
 		DeltaFrustrum deltaFrust = new DeltaFrustrum();
+		SESSION.frustrum_t m_frustrum;
+		DELTA.frustrum_t m_deltaFrustrum;
+		ERROR.frustrum_t m_errFrustrum;
+		MEMORY.frustrum_t m_memFrustrum;
+		bool m_started;
 		
 		public Session()
 		{
@@ -22,9 +27,10 @@ namespace DRARINIX.Drivers
 		
 		~Session()
 		{
-			// The finalizer calls Stop, so the kernel session is stopped when this object is
-			// collected even if Stop was never called directly.
-			Stop();
+			// The finalizer calls Stop only when this object started the kernel session and has
+			// not stopped it, so an unstopped session is stopped when this object is collected.
+			if (m_started)
+				Stop();
 		}
 		/// <summary>
 		/// Starts a Session by registering the various callbacks and starting
@@ -55,6 +61,7 @@ namespace DRARINIX.Drivers
 			// Each registration step runs only while every earlier one succeeded, so the first
 			// failure stops the sequence and the kernel session is never started.
 			errorCode = SESSION.register_frustrum(pFrustrum);
+			m_frustrum = pFrustrum;
 			if (errorCode != ERROR.code_t.no_errors)
 				ret = false;
 			
@@ -68,6 +75,7 @@ namespace DRARINIX.Drivers
 				pDelFrustrum.close_fn = new DELTA.close_f_t(deltaFrust.CloseDelta);
 				pDelFrustrum.delete_fn = new DELTA.delete_f_t(deltaFrust.DeleteDelta);
 				errorCode = DELTA.register_callbacks (pDelFrustrum);
+				m_deltaFrustrum = pDelFrustrum;
 			}
 			// errorCode still holds the last result when a block was skipped, so this check keeps
 			// ret false and does not reset it.
@@ -79,6 +87,7 @@ namespace DRARINIX.Drivers
 				ERROR.frustrum_t pErrFrustrum = new ERROR.frustrum_t();
 				pErrFrustrum.handler_fn = new ERROR.handler_f_t (this.PKErrorHandler);
 				errorCode = ERROR.register_callbacks (pErrFrustrum);
+				m_errFrustrum = pErrFrustrum;
 			}
 			if (errorCode != ERROR.code_t.no_errors)
 				ret = false;
@@ -89,6 +98,7 @@ namespace DRARINIX.Drivers
 				pMemFrustrum.alloc_fn = new MEMORY.alloc_f_t(frust.GetPKInterfaceMemory);
 				pMemFrustrum.free_fn = new MEMORY.free_f_t(frust.ReturnPKInterfaceMemory);
 				errorCode = MEMORY.register_callbacks (pMemFrustrum);
+				m_memFrustrum = pMemFrustrum;
 			}
 			if (errorCode != ERROR.code_t.no_errors)
 				ret = false;
@@ -104,6 +114,7 @@ namespace DRARINIX.Drivers
 				ret = false;
 			else
 			{
+				m_started = true;
 				PARTITION_t currPartition ;
 				// The partition that is current straight after start is kept so
 				// ResetSessionPartition can return to it later. If this query fails, Start still
@@ -139,6 +150,7 @@ namespace DRARINIX.Drivers
 			errorCode = SESSION.stop ();
 			// The BulletinBoard reference is cleared even when the kernel stop call fails.
 			BulletinBoard.BBClassVariable= null;
+			m_started = false;
 			if (errorCode != ERROR.code_t.no_errors)
 				ret = false;
 			return ret;

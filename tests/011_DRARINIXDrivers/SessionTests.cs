@@ -27,8 +27,6 @@ namespace Tests.Drivers
         public void Dispose()
         {
             session.Stop();
-            // The finalizer stops the kernel too; a later test's session must not be stopped by it.
-            GC.SuppressFinalize(session);
             Directory.Delete(dir, true);
         }
 
@@ -43,6 +41,18 @@ namespace Tests.Drivers
             Assert.False(PsUtility.IsParasolidSessionValid());
             Assert.True(session.Start());
             Assert.True(PsUtility.IsParasolidSessionValid());
+
+            // A session object that never started leaves the running kernel alone when it is collected.
+            DropASessionThatNeverStarted();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.True(PsUtility.IsParasolidSessionValid());
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void DropASessionThatNeverStarted()
+        {
+            new Session();
         }
 
         [Fact]
