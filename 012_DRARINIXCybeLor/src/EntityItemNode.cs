@@ -72,7 +72,7 @@ namespace DRARINIX.CybeLor
                 m_OrginalEntityItemObject.TreeNodes.Add(this);
 
                 // Add image to Left Items, whose tag has been copied from existing object.
-                if (entityItemNode.LeftImages !=null)
+                if (entityItemNode.LeftImages !=null && entityItemNode.LeftImages.Count > 0)
                     LeftImages.Add(entityItemNode.LeftImages[0]);
             }
         } // end - constructor
