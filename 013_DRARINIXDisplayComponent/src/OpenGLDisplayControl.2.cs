@@ -153,6 +153,7 @@ namespace DRARINIX.DisplayComponent
 			list[2] = small * 6 * clipCsBound * 100;
 			GlUtility.GenZList(list);
 			gl.Color3f(0, 0, 0);
+			glu.DeleteQuadric(quadratic);
 		}
 
 		/// <summary>
@@ -599,6 +600,8 @@ namespace DRARINIX.DisplayComponent
 				gl.Disable(gl.BLEND);
 			}
 		}
+		private uint m_sharedTransparentList;
+
 		/// <summary>
 		/// Sets the shared wire frame list.
 		/// </summary>
@@ -616,9 +619,13 @@ namespace DRARINIX.DisplayComponent
 				if (needFaceToShare)
 				{
 					OpenGlList.Add(COMBINED_FACELIST_Opaque);
-					// A new list under a new tag is recorded on each call. It captures the same
+					// The list is re-recorded under one tag on each call. It captures the same
 					// state handling that DisplayTransparentFaces uses.
-					uint transparentList = (uint)UniqueIDGenerator.GetUniqueTag();
+					if (m_sharedTransparentList == 0)
+					{
+						m_sharedTransparentList = (uint)UniqueIDGenerator.GetUniqueTag();
+					}
+					uint transparentList = m_sharedTransparentList;
 					GlUtility.CreateNewList(transparentList);
 					DisplayTransparentFaces();
 					GlUtility.EndList();

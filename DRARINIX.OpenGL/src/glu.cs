@@ -25,6 +25,9 @@ namespace DRARINIX.OpenGL
         [DllImport(Library, EntryPoint = "gluNewQuadric")]
         private static extern IntPtr gluNewQuadric();
 
+        [DllImport(Library, EntryPoint = "gluDeleteQuadric")]
+        private static extern void gluDeleteQuadric(IntPtr quad);
+
         [DllImport(Library, EntryPoint = "gluCylinder")]
         private static extern void gluCylinder(IntPtr quad, double baseRadius, double topRadius, double height, int slices, int stacks);
 
@@ -160,6 +163,11 @@ namespace DRARINIX.OpenGL
         public static IntPtr NewQuadric()
         {
             return gluNewQuadric();
+        }
+
+        public static void DeleteQuadric(IntPtr quad)
+        {
+            gluDeleteQuadric(quad);
         }
 
         public static void Cylinder(IntPtr quad, double baseRadius, double topRadius, double height, int slices, int stacks)
