@@ -712,7 +712,7 @@ namespace DRARINIX.DisplayComponent
 
             bool bDRARINIXModelType = false;
             // When the filter includes component, axis or reference plane, each hit's first name
-            // is looked up in the document tree, which must then exist. Once a hit maps to a PMI
+            // is looked up in the document tree, if one exists. Once a hit maps to a PMI
             // item or reference entity, the earlier choice is reset and later hits that do not map
             // are skipped, so such entities win over any other hit.
             if (((Pickfilter & (int)(GlbVariables.ePickable.CCEMODEL_COMPONENT)) == (int)(GlbVariables.ePickable.CCEMODEL_COMPONENT)) ||
@@ -725,7 +725,7 @@ namespace DRARINIX.DisplayComponent
             for (i = 0; i < n_hits; i++)
             {
                 Boolean foundProp = false;
-                if (bDRARINIXModelType)
+                if (bDRARINIXModelType && mytree != null)
                 {
                     j = m_SelBuff[MINEntyIndex + 3];
                     var compNode = mytree.GetNodeByKey(j.ToString()) as IPMIItem;
