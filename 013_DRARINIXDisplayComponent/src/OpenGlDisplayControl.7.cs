@@ -304,6 +304,8 @@ namespace DRARINIX.DisplayComponent
                         }
                         break;
                     case UnifiedInterop.NODETYPE.ESDATANODETYPE_POINT:
+                        if (entity == -1)
+                            break;
                         GlUtility.ApplyVertexBeginProperty();
                         GlUtility.ApplyVertexHighlightColor();
 
