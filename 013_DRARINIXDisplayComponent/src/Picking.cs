@@ -621,16 +621,16 @@ namespace DRARINIX.DisplayComponent
                 if (eventPickedValidate != null)
                     eventPickedValidate(ref idstemp);
 
-                if (eventpicked != null)
+                if (eventpicked != null && idstemp.Count > 0)
                 {
                     // The hit point comes from the stored candidates, keyed by the Pair kept in
                     // the item's Tag.
                     EsPoint ptOnEntity = (EsPoint)m_PickdIdInterSectSelOther[idstemp[0]];
-                    EsPoint toPoint = new EsPoint(ptOnEntity.coord);
+                    EsPoint toPoint = (ptOnEntity != null) ? new EsPoint(ptOnEntity.coord) : new EsPoint(0, 0, 0);
                     Pair pr=(Pair)idstemp[0];
                     int entityId =(int)pr.First;
                     IEntityItem entityIct = (pr.Second as IEntityItem);
-                    if (entityIct != null)
+                    if (entityIct != null && ptOnEntity != null)
                     {
                         // The entity may adjust the hit point to a position on itself. Otherwise
                         // the raw hit point is sent.
