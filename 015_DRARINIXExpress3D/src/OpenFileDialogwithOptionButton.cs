@@ -64,6 +64,7 @@ namespace DRARINIX.Express3D
                         return true;
                     }
                     // Answering No keeps the dialog open for another choice.
+                    m_IsQuickView = false;
                     return false;
                 }
             }

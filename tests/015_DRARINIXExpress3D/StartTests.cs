@@ -83,6 +83,46 @@ namespace Tests.Express3D
             Assert.Equal(new[] { false, true }, enabled);
         }
 
+        // Quick View on a type without it, answered No, leaves the dialog open; View then opens
+        // the file chosen next normally, not in quick view.
+        [Fact]
+        public void OpenDialog_QuickViewAnsweredNo_ThenView_OpensNormally()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "open" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(folder, "frame.ES3D"), "");
+            File.WriteAllText(Path.Combine(folder, "part.x_t"), "");
+            var prompts = new List<string>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form page in Application.OpenForms.Cast<Form>().Where(f => f.GetType().DeclaringType == typeof(MessageBox)).ToList())
+                {
+                    prompts.Add(page.Text);
+                    page.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == "No").PerformClick();
+                }
+            };
+            using (var dialog = new OpenFileDialogwithOptionButton(new Express3DClass(new string[0])))
+            {
+                dialog.InitialDirectory = folder;
+                dialog.Shown += (s, e) =>
+                {
+                    Control[] controls = dialog.Controls.Cast<Control>().ToArray();
+                    TextBox name = controls.OfType<TextBox>().Single();
+                    controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(i => i.Text == "frame.ES3D").Selected = true;
+                    name.Text = "part.x_t";
+                    ((Button)controls.Single(c => c.Name == "quickViewButton")).PerformClick();
+                    name.Text = "frame.ES3D";
+                    ((Button)dialog.AcceptButton).PerformClick();
+                };
+                timer.Start();
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                timer.Dispose();
+                Assert.False(dialog.IsQuickView);
+                Assert.Equal(Path.Combine(folder, "frame.ES3D"), dialog.FileName);
+            }
+            Assert.Equal(new[] { "Open" }, prompts);
+        }
+
         // Each menu item reaches its screen: the documents open in the window, the settings
         // dialog and the diagnostics wizard show.
         [Theory]
