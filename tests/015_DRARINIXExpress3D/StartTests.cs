@@ -56,9 +56,7 @@ namespace Tests.Express3D
         [Fact]
         public void OpenDialog_OffersQuickViewOnlyForTypesThatHaveIt()
         {
-            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "open" + Guid.NewGuid().ToString("N"))).FullName;
-            File.WriteAllText(Path.Combine(folder, "frame.ES3D"), "");
-            File.WriteAllText(Path.Combine(folder, "part.x_t"), "");
+            string folder = FolderWithAProjectAndAPart();
             var enabled = new List<bool>();
             using (var dialog = new OpenFileDialogwithOptionButton(new Express3DClass(new string[0])))
             {
@@ -83,14 +81,21 @@ namespace Tests.Express3D
             Assert.Equal(new[] { false, true }, enabled);
         }
 
+        // An ES3D project, a type with a quick view, beside a Parasolid part, a type without one.
+        static string FolderWithAProjectAndAPart()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "open" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(folder, "frame.ES3D"), "");
+            File.WriteAllText(Path.Combine(folder, "part.x_t"), "");
+            return folder;
+        }
+
         // Quick View on a type without it, answered No, leaves the dialog open; View then opens
         // the file chosen next normally, not in quick view.
         [Fact]
         public void OpenDialog_QuickViewAnsweredNo_ThenView_OpensNormally()
         {
-            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "open" + Guid.NewGuid().ToString("N"))).FullName;
-            File.WriteAllText(Path.Combine(folder, "frame.ES3D"), "");
-            File.WriteAllText(Path.Combine(folder, "part.x_t"), "");
+            string folder = FolderWithAProjectAndAPart();
             var prompts = new List<string>();
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
