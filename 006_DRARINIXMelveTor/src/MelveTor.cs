@@ -533,11 +533,11 @@ namespace DRARINIX.MelveTor
             xmlmanager.GetStartUpObject(ref startupEsDataObj, ref variantName);
             if(!ContainsDataObject(variantName))
             {//Create a new DataObject and add it into the exchange for the required nodename/variant pair; 
-                FileItemObject ngsfd = new FileItemObject(startupEsDataObj.GetProductInfoXMLDocument(),
+                FileItemObject variantFileItemObj = new FileItemObject(startupEsDataObj.GetProductInfoXMLDocument(),
                                                     startupEsDataObj.GetFileItemObjectFolderPath(),
                                                     startupEsDataObj.GetFileItemObjectFolderName(),
                                                     variantName);
-                AddDataObject(variantName, ngsfd);
+                AddDataObject(variantName, variantFileItemObj);
             }
             rootFileItemNode = CreateNewFileNodeFromEsDataObject(variantName, startupEsDataObj, ref IsProcessed) as FileItemNode;
 
@@ -1307,11 +1307,11 @@ namespace DRARINIX.MelveTor
             bool IsProcessed = false;
             if(!ContainsDataObject(startVar))
             {//Create a new DataObject and add it into the exchange for the required nodename/variant pair; 
-                FileItemObject ngsfd = new FileItemObject(selectedEsObj.GetProductInfoXMLDocument(),
+                FileItemObject variantFileItemObj = new FileItemObject(selectedEsObj.GetProductInfoXMLDocument(),
                                                     selectedEsObj.GetFileItemObjectFolderPath(),
                                                     selectedEsObj.GetFileItemObjectFolderName(),
                                                     startVar);
-                AddDataObject(startVar, ngsfd);
+                AddDataObject(startVar, variantFileItemObj);
             }
             rootFileItemNode = CreateNewFileNodeFromEsDataObject(startVar, selectedEsObj, ref IsProcessed) as FileItemNode;
 
