@@ -176,11 +176,11 @@ namespace DRARINIX.LorlaLio
                 drarinixProxySettingRadioButton.CheckedIndex = 1;
             }
 
-            drarinixProxyAddressEditBox.Text = (string)(DRARINIXSettings.ProxySettings.ProxyAddress);
-            drarinixProxyPortEditBox.Text = (string)(DRARINIXSettings.ProxySettings.Proxyport);
-            drarinixUserNameEditBox.Text = (string)(DRARINIXSettings.ProxySettings.ProxyUserName);
-            drarinixPasswordEditBox.Text = (string)(DRARINIXSettings.ProxySettings.ProxyPassword);
-            drarinixDomainEditBox.Text = (string)(DRARINIXSettings.ProxySettings.ProxyDomain);
+            drarinixProxyAddressEditBox.Text = DRARINIXSettings.ProxySettings.ProxyAddress;
+            drarinixProxyPortEditBox.Text = DRARINIXSettings.ProxySettings.Proxyport;
+            drarinixUserNameEditBox.Text = DRARINIXSettings.ProxySettings.ProxyUserName;
+            drarinixPasswordEditBox.Text = DRARINIXSettings.ProxySettings.ProxyPassword;
+            drarinixDomainEditBox.Text = DRARINIXSettings.ProxySettings.ProxyDomain;
 
             if (DRARINIXSettings.ProxySettings.UseWindowsAuth == true)
             {

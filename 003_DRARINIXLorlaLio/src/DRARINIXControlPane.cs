@@ -35,7 +35,7 @@ namespace DRARINIX.LorlaLio
             DockableControlPane portPropertyPane = new DockableControlPane();
 
             //Add custom controls
-            portPropertyPane.Control = (Control)pane.GetControl();
+            portPropertyPane.Control = pane.GetControl();
             // A height of -1 leaves the flyout height to the dock manager and sizes the width to
             // the hosted control.
             portPropertyPane.FlyoutSize = new Size(portPropertyPane.OriginalControlBounds.Width, -1);

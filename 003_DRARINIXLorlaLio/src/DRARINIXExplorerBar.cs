@@ -252,7 +252,7 @@ namespace DRARINIX.LorlaLio
             {
                 for (int i = 0; i < dirs.Length; i++)
                 {
-                    DirectoryInfo dir = (DirectoryInfo)dirs[i];
+                    DirectoryInfo dir = dirs[i];
                     // Each child is read ahead of time only to decide whether to show an expander.
                     // It gets one if it has any subfolder or any file, and none if it is empty.
                     string[] subdirs = Directory.GetDirectories(dir.FullName);

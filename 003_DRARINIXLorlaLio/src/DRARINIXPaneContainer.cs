@@ -124,12 +124,12 @@ namespace DRARINIX.LorlaLio
                 FeatureBase.SetInteractionControl(null);
             }
             // A pane whose name has no tab is ignored, so removing twice does nothing.
-            if (this.Tabs.Exists(((System.Windows.Forms.Control)(UltraTabPageControl)pane.GetPanel()).Name))
+            if (this.Tabs.Exists(((UltraTabPageControl)pane.GetPanel()).Name))
             {
-                UltraTab removetab = this.Tabs[((System.Windows.Forms.Control)(UltraTabPageControl)pane.GetPanel()).Name];
+                UltraTab removetab = this.Tabs[((UltraTabPageControl)pane.GetPanel()).Name];
                 this.Tabs.Remove(removetab);
 
-                this.Controls.Remove(((System.Windows.Forms.Control)(UltraTabPageControl)pane.GetPanel()));
+                this.Controls.Remove((UltraTabPageControl)pane.GetPanel());
             }
         }
 

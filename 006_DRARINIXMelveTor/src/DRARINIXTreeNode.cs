@@ -731,9 +731,9 @@ namespace DRARINIX.MelveTor
         public static bool IsTesselationDocument(DRARINIXTreeNode l_FileItemNode)
         {
             bool actualTesselation = false;
-            for (int i = 0; i < (l_FileItemNode as DRARINIXTreeNode).Nodes.Count; i++)
+            for (int i = 0; i < l_FileItemNode.Nodes.Count; i++)
             {
-                DRARINIXTreeNode ccetreenode = (l_FileItemNode as DRARINIXTreeNode).Nodes[i] as DRARINIXTreeNode;
+                DRARINIXTreeNode ccetreenode = l_FileItemNode.Nodes[i] as DRARINIXTreeNode;
 
                 UnifiedInterop.NODETYPE nodeType = ccetreenode.GetNodeType();
 
@@ -787,16 +787,16 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public static void GetTessNodeFaceGlList(DRARINIXTreeNode l_FileItemNode)
         {
-            for (int i = 0; i < (l_FileItemNode as DRARINIXTreeNode).Nodes.Count; i++)
+            for (int i = 0; i < l_FileItemNode.Nodes.Count; i++)
             {
-                DRARINIXTreeNode ccetreenode = (l_FileItemNode as DRARINIXTreeNode).Nodes[i] as DRARINIXTreeNode;
+                DRARINIXTreeNode ccetreenode = l_FileItemNode.Nodes[i] as DRARINIXTreeNode;
                 double[] glTransformation = null;
                 //If Root Node that is always FileItem Node, is visible trasformation has to be measured...
                 //For others Root-SHEET, DRWING TransForm=Identity Not need of this.
-                if ((ccetreenode as DRARINIXTreeNode).Parent != null && (ccetreenode as DRARINIXTreeNode).Parent is FileItemNode)
+                if (ccetreenode.Parent != null && ccetreenode.Parent is FileItemNode)
                 {
                     glTransformation = new double[16];
-                    (ccetreenode as DRARINIXTreeNode).GetTransformationCum(ref glTransformation);
+                    ccetreenode.GetTransformationCum(ref glTransformation);
                 }
 
                 UnifiedInterop.NODETYPE nodeType = ccetreenode.GetNodeType();
@@ -817,7 +817,7 @@ namespace DRARINIX.MelveTor
                     case UnifiedInterop.NODETYPE.TYPE_POINT:
                     case UnifiedInterop.NODETYPE.TYPE_LINE:
                     case UnifiedInterop.NODETYPE.TYPE_CURVE:
-                        TesselationItemNode tessNode = (l_FileItemNode as DRARINIXTreeNode).Nodes[i] as TesselationItemNode;
+                        TesselationItemNode tessNode = l_FileItemNode.Nodes[i] as TesselationItemNode;
                         // Each entity is wrapped in a matrix set/restore pair so that its
                         // transform does not leak into the next sibling.
                         GlUtility.SetGLTransformationMatrix(glTransformation);
@@ -831,7 +831,7 @@ namespace DRARINIX.MelveTor
                         continue;
                 }
 
-                GetTessNodeFaceGlList((DRARINIXTreeNode)(l_FileItemNode as DRARINIXTreeNode).Nodes[i]);
+                GetTessNodeFaceGlList((DRARINIXTreeNode)l_FileItemNode.Nodes[i]);
             }
         }
 

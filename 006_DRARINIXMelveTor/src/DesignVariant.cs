@@ -211,7 +211,7 @@ namespace DRARINIX.MelveTor
 
                  // A missing VALUE_TYPE attribute leaves the type as VALUE_INVALID.
                  if (attributeCollection["VALUE_TYPE"] != null)
-                     PropertyValueType_out = (VALUE_TYPE)DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(attributeCollection["VALUE_TYPE"].Value);
+                     PropertyValueType_out = DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(attributeCollection["VALUE_TYPE"].Value);
    
 
               }
@@ -294,7 +294,7 @@ namespace DRARINIX.MelveTor
                     PropertyValue_out = attributeCollection["Value"].Value;
 
                  if (attributeCollection["VALUE_TYPE"] != null)
-                    PropertyValueType_out = (VALUE_TYPE)DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(attributeCollection["VALUE_TYPE"].Value);
+                    PropertyValueType_out = DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(attributeCollection["VALUE_TYPE"].Value);
 
               }
           }
@@ -335,7 +335,7 @@ namespace DRARINIX.MelveTor
                      PropertyValue_out = attributeCollection["Value"].Value;
 
                  if (attributeCollection["VALUE_TYPE"] != null)
-                     PropertyValueType_out = (VALUE_TYPE)DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(attributeCollection["VALUE_TYPE"].Value);
+                     PropertyValueType_out = DRARINIXTreeNode.PROPERTY_STR.GetPropertyValueType(attributeCollection["VALUE_TYPE"].Value);
               }
           }
       }

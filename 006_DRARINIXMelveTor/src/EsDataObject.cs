@@ -122,7 +122,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         private void InitComponentInfoXMLMembers()
         {
-            XmlElement componentInfoRoot = (XmlElement)m_ComponentInfoXmlDocument.DocumentElement;
+            XmlElement componentInfoRoot = m_ComponentInfoXmlDocument.DocumentElement;
             m_ComponentNextIDNode = componentInfoRoot.SelectSingleNode("ComponentNextID");
             m_esComponentListNode = componentInfoRoot.SelectSingleNode("esComponentList");
         }

@@ -261,7 +261,7 @@ namespace DRARINIX.MelveTor
                         // create the file item node
                         {
                             ExchangeNodeTypeXML pNodeTypeXMLObj = ExchangeNodeTypeXML.GetNodeXMLObj();
-                            ccenode = (DRARINIXTreeNode)pNodeTypeXMLObj.GetExchangeNodeItem(Type, pnvargs);
+                            ccenode = pNodeTypeXMLObj.GetExchangeNodeItem(Type, pnvargs);
                             FileItemNode parentNode = existingChildNode as FileItemNode;
                             FileItemNode ChildNode = ccenode as FileItemNode;
                             ChildNode.CreateInstance(parentNode, exchangeObj);
@@ -286,7 +286,7 @@ namespace DRARINIX.MelveTor
                     case NODETYPE.REF_COORD_SYS_ITEM:
                         {
                             ExchangeNodeTypeXML pNodeTypeXMLObj = ExchangeNodeTypeXML.GetNodeXMLObj();
-                            ccenode = (DRARINIXTreeNode)pNodeTypeXMLObj.GetExchangeNodeItem(Type, pnvargs);
+                            ccenode = pNodeTypeXMLObj.GetExchangeNodeItem(Type, pnvargs);
                         }
                         break;
                     default:
@@ -1673,7 +1673,7 @@ namespace DRARINIX.MelveTor
 
                 for (int matrixIndex = 0; matrixIndex < MatrixSize; matrixIndex++)
                 {
-                    TransMatrix[matrixIndex] = (double)transmatrix[matrixIndex];
+                    TransMatrix[matrixIndex] = transmatrix[matrixIndex];
                 }
 
                 // update the matrix in Local 'Transformation Matrix' in the component node  
@@ -2260,10 +2260,10 @@ namespace DRARINIX.MelveTor
                                 // Won't be affected due to transformation since its parent node bounding box will be computed from its child nodes.
                                 ParentFileItemNode.SetNodeBoundingBox(NodeBoundingBox);
                                 // Set blank status to the child File Node
-                                (ParentFileItemNode as DRARINIXTreeNode).SetVisible((PSTreeChildNode as DRARINIXTreeNode).IsVisible());
+                                (ParentFileItemNode as DRARINIXTreeNode).SetVisible(PSTreeChildNode.IsVisible());
                                 // Set transfomration matrix
                                 (PSTreeChildNode as FileItemNode).GetTransformationMatrix(ref OriginalPSChildTransMat_FileItem);
-                                SetUpdatedTransformtionMatrix((ParentFileItemNode as FileItemNode), OriginalPSChildTransMat_FileItem);
+                                SetUpdatedTransformtionMatrix(ParentFileItemNode, OriginalPSChildTransMat_FileItem);
                                 #endregion
 
                                 #region Call each child of the file node
@@ -2302,7 +2302,7 @@ namespace DRARINIX.MelveTor
                                                                         "Body",
                                                                        ref IsBodyCreated) as TesselationItemNode;
 
-                                TessTreeNode.Nodes.Add(TessellationTreeBodyNode as Infragistics.Win.UltraWinTree.UltraTreeNode);
+                                TessTreeNode.Nodes.Add(TessellationTreeBodyNode);
 
 
                                 TessellationTreeBodyNode.SetNodeBoundingBox(NodeBoundingBox);
@@ -2320,7 +2320,7 @@ namespace DRARINIX.MelveTor
                                                                         "Body",
                                                                        ref IsBodyCreated) as TesselationItemNode;
 
-                                TessTreeNode.Nodes.Add(TessellationTreeBodyNode as Infragistics.Win.UltraWinTree.UltraTreeNode);
+                                TessTreeNode.Nodes.Add(TessellationTreeBodyNode);
                                 TessellationTreeBodyNode.SetVisible((PSTreeChildNode as TesselationItemNode).IsVisible());
                                 TessellationTreeBodyNode.SetNodeBoundingBox(NodeBoundingBox);
                                 TesselationItemNode ChildTessellationTreeBodyNode = (PSTreeChildNode as TesselationItemNode);
@@ -2344,7 +2344,7 @@ namespace DRARINIX.MelveTor
                                                                                     PSTreeChildNode.Text,
                                                                                     ref bIsForderNodeCreated) as FolderItemNode;
 
-                                TessTreeNode.Nodes.Add(TessellationFolderNode as Infragistics.Win.UltraWinTree.UltraTreeNode);
+                                TessTreeNode.Nodes.Add(TessellationFolderNode);
                                 #endregion
 
                                 #region Call its childern
@@ -2352,11 +2352,11 @@ namespace DRARINIX.MelveTor
                                 // Get the child folder data from PS tree
                                 XmlNode PSChildFolderDataNode = ((PSTreeChildNode as FolderItemNode).OriginalDataObject as FolderItemObject).GetFolderDataNode();
                                 // Set folder node in Tesselation tree
-                                (TessellationFolderNode.OriginalDataObject as FolderItemObject).SetFolderDataNode(PSChildFolderDataNode.Clone() as XmlNode);
+                                (TessellationFolderNode.OriginalDataObject as FolderItemObject).SetFolderDataNode(PSChildFolderDataNode.Clone());
 
                                 // The folder's return value is ignored, so only file nodes and
                                 // geometry items update IsVisible.
-                                FormTesselationTree(PSTreeChildNode, (TessellationFolderNode as DRARINIXTreeNode), ExchangeObj, IsEdgeTessReqd_in);
+                                FormTesselationTree(PSTreeChildNode, TessellationFolderNode, ExchangeObj, IsEdgeTessReqd_in);
 
                                 #endregion
                                 break;

@@ -95,7 +95,7 @@ namespace DRARINIX.MelveTor
                 return;
             }
 
-            XmlDocument parentDetailInfo = (esDataObj as EsDataObject).GetDetailInfoXMLDocument();
+            XmlDocument parentDetailInfo = esDataObj.GetDetailInfoXMLDocument();
 
             XmlNode FolderXmlNode = parentDetailInfo.DocumentElement.SelectSingleNode("FoldersCollection");
             if (FolderXmlNode != null)

@@ -826,9 +826,9 @@ namespace DRARINIX.MelveTor
                 return;
             }
             // The parent folder ID must be a key in the table, or the dictionary indexer throws.
-            FolderItemNode node = folderItemNodeTable[currParentFolderID] as FolderItemNode;
+            FolderItemNode node = folderItemNodeTable[currParentFolderID];
 
-            ITreeNode itn = currNode as ITreeNode;
+            ITreeNode itn = currNode;
             node.put_ChildItem(ref itn);
 
             //Search the searchedFolderItemNode is also having a category, and recursively build the hierarchy.
@@ -846,7 +846,7 @@ namespace DRARINIX.MelveTor
             Dictionary<string, FolderItemNode>.Enumerator enumert = folderItemNodeTable.GetEnumerator();
             while(enumert.MoveNext())
             {
-                FolderItemNode folderNode = enumert.Current.Value as FolderItemNode;
+                FolderItemNode folderNode = enumert.Current.Value;
                 if(folderNode.Parent == null)
                 {
                     AssignParentToFolderNodes(ref parentNode, ref folderNode, ref folderItemNodeTable); //recursively update parent, until no parent is found and push the folder to tree.
@@ -863,7 +863,7 @@ namespace DRARINIX.MelveTor
         {
             if(fldrNode.Parent == null)
             {
-                ITreeNode itn = fldrNode as ITreeNode;
+                ITreeNode itn = fldrNode;
                 parentNode.put_ChildItem(ref itn);
             }
         }  
@@ -989,7 +989,7 @@ namespace DRARINIX.MelveTor
                                 //1) Get the folderID, if it has been processed, then get the node
                                 if(folderItemNodeTable.ContainsKey(folderName) == true)
                                 {
-                                    folderItemNode = folderItemNodeTable[folderName] as FolderItemNode;
+                                    folderItemNode = folderItemNodeTable[folderName];
                                 }
                                 else //2)otherwise create a folderItemNode with this name
                                 {
@@ -1018,7 +1018,7 @@ namespace DRARINIX.MelveTor
                     parentNum = folderItemNode;
                 }
                 else
-                    parentNum = parentNode as ITreeNode;
+                    parentNum = parentNode;
 
                 // Tells the object the current esId before any node is created for this entry.
                 esdataobj.SetNextID(esObjectId);
@@ -1028,7 +1028,7 @@ namespace DRARINIX.MelveTor
                 {      
                     case NODETYPE.ESDATA:
                         {
-                            newNode = CreateNewNode(esNodeType, EsData_name, ref IsProcessed) as ITreeNode;                            
+                            newNode = CreateNewNode(esNodeType, EsData_name, ref IsProcessed);                            
                             // The entry's XML is the data object's before its body is set: setting the body records its box there.
                             ((newNode as DRARINIXTreeNode).OriginalDataObject as DRARINIXDataObjects).SetEsDataXMLNode(node);
                             int n_entities = esdataobj.GetPSTag(node);
@@ -1038,7 +1038,7 @@ namespace DRARINIX.MelveTor
 
                     case NODETYPE.PMI:
                         {
-                            newNode = CreateNewNode(esNodeType, EsData_name, ref IsProcessed) as ITreeNode;
+                            newNode = CreateNewNode(esNodeType, EsData_name, ref IsProcessed);
                             (newNode as PMIItemNode).SetEsStandardtype(pmiStandard);
                         }
                         break;
@@ -1058,16 +1058,16 @@ namespace DRARINIX.MelveTor
                                 node.Attributes["esDataType"].Value = ESDATATYPE.ESDatum.ToString();
                             }
                             //-----
-                            newNode = CreateNewNode(esNodeType, EsData_name, ref IsProcessed) as ITreeNode;
+                            newNode = CreateNewNode(esNodeType, EsData_name, ref IsProcessed);
                         }                       
                         break;
                     case NODETYPE.POINTCLOUDDATA:
-                        newNode = CreateNewNode(esNodeType, EsData_name, ref IsProcessed) as ITreeNode;
+                        newNode = CreateNewNode(esNodeType, EsData_name, ref IsProcessed);
                         string sFileName = esdataobj.GetPointCloudFilePath(node);
                         (newNode as PointcloudItemNode).ReadPointCloudFile(sFileName, 1.0, null);
                         break;
                     case NODETYPE.ESGROUPDATA:
-                        newNode = CreateNewNode(NODETYPE.ESGROUPDATA, EsData_name, ref IsProcessed) as ITreeNode;
+                        newNode = CreateNewNode(NODETYPE.ESGROUPDATA, EsData_name, ref IsProcessed);
                         break;
                     case NODETYPE.TESSELLATEDDATA:
                     case NODETYPE.CABCURVEDATA:

@@ -1290,7 +1290,7 @@ namespace DRARINIX.MelveTor
                     }
                     if (callOutPoints.GetCallOutCornerPoints() != null && callOutPoints.GetCallOutCornerPoints().Count > 0 && Lines != null && Lines.Count >= 1)
                     {
-                        DRARINIX_CALLOUT_POSITION l_LeaderPosition = (DRARINIX_CALLOUT_POSITION)calloutPos[noLeaders];
+                        DRARINIX_CALLOUT_POSITION l_LeaderPosition = calloutPos[noLeaders];
 
                         if (l_LeaderPosition != DRARINIX_CALLOUT_POSITION.TextAlignUndefined)
                         {
@@ -1421,7 +1421,7 @@ namespace DRARINIX.MelveTor
                             else
                             {
                                 double[] points = new double[3];
-                                points = callOutPoints.GetCallOutPoint((DRARINIX_CALLOUT_POSITION)calloutPos[noLeaders]);
+                                points = callOutPoints.GetCallOutPoint(calloutPos[noLeaders]);
                                 points = callOutPoints.GetCallOutIntersectingPoint((double[])Lines[Lines.Count - 1], points);
                                 Lines.Add(points);
                                 points = null;

@@ -1135,7 +1135,7 @@ namespace DRARINIX.MelveTor
             noDimLineEndPoint.Value = drariNixDimensionLineInfo.NoDimensionPoint.ToString();
             drarinixDimLineEndPoint.Attributes.Append(noDimLineEndPoint);
 
-            if (drariNixDimensionLineInfo.NoDimensionPoint > 0 && (ESCCE_Point*)drariNixDimensionLineInfo.DimEndPoints != null)
+            if (drariNixDimensionLineInfo.NoDimensionPoint > 0 && drariNixDimensionLineInfo.DimEndPoints != null)
             {
                 XmlNode[] EndPoints = new XmlNode[drariNixDimensionLineInfo.NoDimensionPoint];
                 for (int i = 0; i < drariNixDimensionLineInfo.NoDimensionPoint; i++)

@@ -81,7 +81,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public void DeleteNodeData()
         {
-            OriginalDataObject.TreeNodes.Remove((object)this); 
+            OriginalDataObject.TreeNodes.Remove(this); 
             if (OriginalDataObject.TreeNodes.Count == 0)
             {
                 (OriginalDataObject as PointcloudItemObject).DeleteNodeObjectData();
@@ -179,7 +179,7 @@ namespace DRARINIX.MelveTor
                 {
                     // Percentage of tokens processed; for example, token 50 of 200 gives 25. The
                     // status update is sent only when this value changes.
-                    int CurrentTime =(int) ((i + 1) * 100) / PointCloud_parts.Length;
+                    int CurrentTime = ((i + 1) * 100) / PointCloud_parts.Length;
                    
                     if (OldTime != CurrentTime)
                     {

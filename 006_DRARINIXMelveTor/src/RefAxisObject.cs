@@ -69,7 +69,7 @@ namespace DRARINIX.MelveTor
 			double[] Location = new double[3];
 			// The owning file is reached through the first tree node, so at least one tree node
 			// must be attached before calling this overload.
-			FileItemNode fileNode = (FileItemNode)((RefAxisNode)TreeNodes[0] as RefAxisNode).Parent;
+			FileItemNode fileNode = (FileItemNode)((RefAxisNode)TreeNodes[0]).Parent;
 			EnSuiteUIUtility.CCEUNITS eUnit = fileNode.GetFileUnit();
 			double fUnitConvFactor = EnSuiteUIUtility.UnitConvert.GetUnitConversionFactor(eUnit);
 			for (int indexCount = 0; indexCount < 3; indexCount++)
@@ -99,7 +99,7 @@ namespace DRARINIX.MelveTor
 		public unsafe void GetLocation(ref double* Location_out)
 		{
 			double[] Location = this.GetLocation();
-			FileItemNode fileNode = (FileItemNode)((RefAxisNode)TreeNodes[0] as RefAxisNode).Parent;
+			FileItemNode fileNode = (FileItemNode)((RefAxisNode)TreeNodes[0]).Parent;
 			EnSuiteUIUtility.CCEUNITS eUnit = fileNode.GetFileUnit();
 			double fUnitConvFactor = EnSuiteUIUtility.UnitConvert.GetUnitConversionFactor(eUnit);
 			for (int indexCount = 0; indexCount < Location.Length; indexCount++)
@@ -282,7 +282,7 @@ namespace DRARINIX.MelveTor
 		public bool MoveRefAxisNode(double [,]TransMatrix)
 		{
 			
-			FileItemNode ParentFileNode = (FileItemNode)((RefAxisNode)TreeNodes[0] as RefAxisNode).Parent;
+			FileItemNode ParentFileNode = (FileItemNode)((RefAxisNode)TreeNodes[0]).Parent;
 			EsDataObject esDataObject = ParentFileNode.GetEsDataObject();
 			XmlDocument detailinfoDoc = esDataObject.GetDetailInfoXMLDocument();
 			

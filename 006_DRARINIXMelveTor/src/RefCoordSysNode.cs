@@ -47,7 +47,7 @@ namespace DRARINIX.MelveTor
 				// The copy shares the source's data object rather than duplicating it, and
 				// registers itself in that object's TreeNodes.
 				m_OrginalCSysItemObject = refCSysItemNode.m_OrginalCSysItemObject;
-				m_OrginalCSysItemObject.TreeNodes.Add((RefCoordSysNode)this);
+				m_OrginalCSysItemObject.TreeNodes.Add(this);
 				m_NodeID = (uint)DRARINIX.EnSuiteUIUtility.UniqueIDGenerator.GetUniqueTag();
 				m_RedrawGLId = (uint)DRARINIX.EnSuiteUIUtility.UniqueIDGenerator.GetUniqueTag(); 
 			}

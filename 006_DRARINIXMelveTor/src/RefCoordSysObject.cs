@@ -62,7 +62,7 @@ namespace DRARINIX.MelveTor
 		public bool MoveCoordSysNode(double [,]TransMatrix)
 		{
 			// Needs at least one tree node whose parent is a file node.
-			FileItemNode ParentFileNode = (FileItemNode)((RefCoordSysNode)TreeNodes[0] as RefCoordSysNode).Parent;
+			FileItemNode ParentFileNode = (FileItemNode)((RefCoordSysNode)TreeNodes[0]).Parent;
 			EsDataObject esDataObject = ParentFileNode.GetEsDataObject();
 			XmlDocument detailinfoDoc = esDataObject.GetDetailInfoXMLDocument();			
 			XmlNode CurrentCoOrdinateSysNode =  m_esDataNode.SelectSingleNode("ReferenceCo-OrdinateSystem");
@@ -83,7 +83,7 @@ namespace DRARINIX.MelveTor
 			double[] Location = new double[3];
 
 			// The owning file comes from the first tree node, so a node must already be attached.
-			FileItemNode fileNode = (FileItemNode)((RefCoordSysNode)TreeNodes[0] as RefCoordSysNode).Parent;
+			FileItemNode fileNode = (FileItemNode)((RefCoordSysNode)TreeNodes[0]).Parent;
 			EnSuiteUIUtility.CCEUNITS eUnit = fileNode.GetFileUnit();
 			double fUnitConvFactor = EnSuiteUIUtility.UnitConvert.GetUnitConversionFactor(eUnit);
 
@@ -110,7 +110,7 @@ namespace DRARINIX.MelveTor
 		public unsafe void GetLocation(ref double* Location_out)
 		{
 			double[] Location = this.GetLocation();
-			FileItemNode fileNode = (FileItemNode)((RefCoordSysNode)TreeNodes[0] as RefCoordSysNode).Parent;
+			FileItemNode fileNode = (FileItemNode)((RefCoordSysNode)TreeNodes[0]).Parent;
 			EnSuiteUIUtility.CCEUNITS eUnit = fileNode.GetFileUnit();
 			double fUnitConvFactor = EnSuiteUIUtility.UnitConvert.GetUnitConversionFactor(eUnit);
 			for (int indexCount = 0; indexCount < Location.Length; indexCount++)

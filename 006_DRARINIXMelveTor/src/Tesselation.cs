@@ -363,7 +363,7 @@ namespace DRARINIX.MelveTor
                 {
                     // The offset of 3 skips the apex; start+3 is the following point, so both
                     // reads stay within nPts points.
-                    int start = (int)index * 3 + 3;
+                    int start = index * 3 + 3;
                     b = new double[3] { vertexData[start], vertexData[start + 1], vertexData[start + 2] };
                     c = new double[3] { vertexData[start + 3], vertexData[start + 4], vertexData[start + 5] };
 
@@ -383,7 +383,7 @@ namespace DRARINIX.MelveTor
             {
                 for (int index = 0; index < nVol; ++index)
                 {
-                    int start = (int)index * 3 + 3;
+                    int start = index * 3 + 3;
                     double[] _b = new double[3] { vertexData[start], vertexData[start + 1], vertexData[start + 2] };
                     double[] _c = new double[3] { vertexData[start + 3], vertexData[start + 4], vertexData[start + 5] };
                     // With no normals, orientation comes from the winding of a, b and c, so the
@@ -417,7 +417,7 @@ namespace DRARINIX.MelveTor
 
             for (int index = 0; index < nVol; ++index)
             {
-                int start = (int)index * 3 + 3;
+                int start = index * 3 + 3;
                 double[] _b = new double[3] { vertexData[start], vertexData[start + 1], vertexData[start + 2] };
                 double[] _c = new double[3] { vertexData[start + 3], vertexData[start + 4], vertexData[start + 5] };
                 double vol = MathUtility.VolumeOfTetrahedronWithSign(_a, _b, _c);

@@ -164,9 +164,9 @@ namespace DRARINIX.MelveTor
             for (int i = 0; i < size; i++)
             {
                 double[] points = new double[3];
-                points[0] = (float)VerticesArray[(i * 3)];
-                points[1] = (float)VerticesArray[(i * 3) + 1];
-                points[2] = (float)VerticesArray[(i * 3) + 2];
+                points[0] = VerticesArray[(i * 3)];
+                points[1] = VerticesArray[(i * 3) + 1];
+                points[2] = VerticesArray[(i * 3) + 2];
                 tesselatedVertices.Add(points);
                 points = null;
             }

@@ -519,11 +519,11 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public DRARINIXDataObjects CloneDataObject(FileItemNode ParentFileNode)
         {
-            EsDataObject iParentFileEsDataObject = ParentFileNode.GetEsDataObject() as EsDataObject;
+            EsDataObject iParentFileEsDataObject = ParentFileNode.GetEsDataObject();
             XmlDocument docXml = iParentFileEsDataObject.GetDetailInfoXMLDocument();
             TesselationItemObject iTessObject = new TesselationItemObject();
             int nextId = Convert.ToInt32(iParentFileEsDataObject.GetNextID());
-            XmlNode iTessElement = iTessObject.CreateESDataNode(docXml, nextId) as XmlNode;
+            XmlNode iTessElement = iTessObject.CreateESDataNode(docXml, nextId);
             iParentFileEsDataObject.AddesData(iTessElement);
             return CloneCommonCode(iTessObject) as TesselationItemObject;
         }

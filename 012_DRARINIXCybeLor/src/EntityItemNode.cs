@@ -124,9 +124,9 @@ namespace DRARINIX.CybeLor
             float[] colorArray = new float[4];
             // The cast to Single makes this a float division; without it, integer division would
             // give only 0 or 1.
-            colorArray[0] = (float)(rgbNew.R / (System.Single)255);
-            colorArray[1] = (float)(rgbNew.G / (System.Single)255);
-            colorArray[2] = (float)(rgbNew.B / (System.Single)255);
+            colorArray[0] = rgbNew.R / (System.Single)255;
+            colorArray[1] = rgbNew.G / (System.Single)255;
+            colorArray[2] = rgbNew.B / (System.Single)255;
             colorArray[3] = 1;
 
             gl.Materialfv(enumFaceArray, enumFaceArray1, colorArray);
@@ -403,9 +403,9 @@ namespace DRARINIX.CybeLor
             Color rgb = new Color();
             PsUtility.GetEntityColor(fcPSTags, ref rgb);
 
-            FaceColor[0] = (float)(rgb.R / (System.Single)255);
-            FaceColor[1] = (float)(rgb.G / (System.Single)255);
-            FaceColor[2] = (float)(rgb.B / (System.Single)255);
+            FaceColor[0] = rgb.R / (System.Single)255;
+            FaceColor[1] = rgb.G / (System.Single)255;
+            FaceColor[2] = rgb.B / (System.Single)255;
         }
 
         /// <summary>
