@@ -1210,8 +1210,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public int GetNextID()
         {
-            int id = System.Convert.ToInt32(m_NextIDNode.InnerText);
-            return id;
+            return System.Convert.ToInt32(m_NextIDNode.InnerText);
         }
 
         public void SetNextID(int nextId)
@@ -1228,8 +1227,7 @@ namespace DRARINIX.MelveTor
 
         public int GetComponentNextID()
         {
-            int id = System.Convert.ToInt32(m_ComponentNextIDNode.InnerText);
-            return id;
+            return System.Convert.ToInt32(m_ComponentNextIDNode.InnerText);
         }
 
         /// <summary>

@@ -454,8 +454,7 @@ namespace DRARINIX.MelveTor
 
         public UnifiedInterop.DRARINIXColor GetColor()
         {
-            UnifiedInterop.DRARINIXColor color = GetColorPropertyValue();
-            return color;
+            return GetColorPropertyValue();
         }
 
 
@@ -841,8 +840,7 @@ namespace DRARINIX.MelveTor
         {
             // The name is inserted unescaped, so a name containing an apostrophe breaks the XPath.
             string strXpath = "esVariant[@Name='" + variantName + "']";
-            XmlNode res = m_esVariantListNode.SelectSingleNode(strXpath);
-            return res;
+            return m_esVariantListNode.SelectSingleNode(strXpath);
         }
 
         /// <summary>

@@ -114,8 +114,7 @@ namespace DRARINIX.MelveTor
         }
         public UnifiedInterop.DRARINIXColor GetColor()
         {
-            UnifiedInterop.DRARINIXColor color = new UnifiedInterop.DRARINIXColor();
-            return color;
+            return new UnifiedInterop.DRARINIXColor();
         }
 
         // ITreeNode.GetBoundingBox()

@@ -101,8 +101,7 @@ namespace DRARINIX.MelveTor
 			// Applies the parent file's cumulative transformation, so the result is in model space
 			// rather than file space.
 			DRARINIX.MathUtil.EsTransfMatrix matrix = new DRARINIX.MathUtil.EsTransfMatrix(((FileItemNode)Parent).GetTransformation_Cum());
-			DRARINIX.MathUtil.EsPoint retPoint = matrix.Transform(point);
-			return retPoint;
+			return matrix.Transform(point);
 		}
 
 		/// <summary>
@@ -115,8 +114,7 @@ namespace DRARINIX.MelveTor
 			if ((FileItemNode)Parent == null)
 				return vector;
 			DRARINIX.MathUtil.EsTransfMatrix matrix = new DRARINIX.MathUtil.EsTransfMatrix(((FileItemNode)Parent).GetTransformation_Cum());
-			DRARINIX.MathUtil.EsVector retvector = matrix.Transform(vector);
-			return retvector;
+			return matrix.Transform(vector);
 		}
 
 		/// <summary>
@@ -129,8 +127,7 @@ namespace DRARINIX.MelveTor
 			if ((FileItemNode)Parent == null)
 				return vector;
 			DRARINIX.MathUtil.EsTransfMatrix matrix = new DRARINIX.MathUtil.EsTransfMatrix(((FileItemNode)Parent).GetTransformation_Cum());
-			DRARINIX.MathUtil.EsVector retvector = matrix.Transform(vector);
-			return retvector;
+			return matrix.Transform(vector);
 		}
 
 		/// <summary>

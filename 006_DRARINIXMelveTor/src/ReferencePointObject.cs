@@ -189,8 +189,7 @@ namespace DRARINIX.MelveTor
 
         public DRARINIXColor GetColor()
         {
-            DRARINIXColor RGB = GetColorPropertyValue();
-            return RGB;
+            return GetColorPropertyValue();
         }
     }
 }

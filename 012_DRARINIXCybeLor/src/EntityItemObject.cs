@@ -422,8 +422,7 @@ namespace DRARINIX.CybeLor
         /// <returns>Color</returns>
         public DRARINIXColor GetColor()
         {
-            DRARINIXColor col = base.GetColorPropertyValue();
-            return col;
+            return base.GetColorPropertyValue();
         }
 
        
