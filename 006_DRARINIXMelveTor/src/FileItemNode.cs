@@ -2787,10 +2787,10 @@ namespace DRARINIX.MelveTor
                 EntityNodes = new List<IEntityItemNode>(mygraphdata.Count);
 
             //...collect all the 3D entities...
-            Dictionary<DRARINIXTreeNode, NODETYPE>.Enumerator e33 = mygraphdata.GetEnumerator();
-            while (e33.MoveNext())
+            Dictionary<DRARINIXTreeNode, NODETYPE>.Enumerator enumerator = mygraphdata.GetEnumerator();
+            while (enumerator.MoveNext())
             {
-                IEntityItemNode pEntityItem = e33.Current.Key as IEntityItemNode;
+                IEntityItemNode pEntityItem = enumerator.Current.Key as IEntityItemNode;
 
                 ESDATASUBTYPE entityType = pEntityItem.GetEsDataSubtype();
                 if (entityType == ESDATASUBTYPE.Solids

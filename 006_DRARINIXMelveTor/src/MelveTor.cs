@@ -586,14 +586,14 @@ namespace DRARINIX.MelveTor
                     //Get the EsDataObject for the component found
                     xmlmanager.GetEsObject(referencefolderName, ref esdataobj_comp);
 
-                    FileItemObject ngsfo;
+                    FileItemObject compFileItemObj;
                     if(!ContainsDataObject(newNodeName))
                     {//Create a new DataObject and add it into the exchange for the required nodename/variant pair;
-                        ngsfo = new FileItemObject(esdataobj_comp.GetProductInfoXMLDocument(),
+                        compFileItemObj = new FileItemObject(esdataobj_comp.GetProductInfoXMLDocument(),
                                                     esdataobj_comp.GetFileItemObjectFolderPath(),
                                                     esdataobj_comp.GetFileItemObjectFolderName(),
                                                     newNodeName);
-                        AddDataObject(newNodeName, ngsfo);
+                        AddDataObject(newNodeName, compFileItemObj);
                     }
 
                     //Create the new ITreeNode for the component file
