@@ -122,7 +122,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         private void InitComponentInfoXMLMembers()
         {
-            XmlElement componentInfoRoot = (XmlElement)m_ComponentInfoXmlDocument.DocumentElement;
+            XmlElement componentInfoRoot = m_ComponentInfoXmlDocument.DocumentElement;
             m_ComponentNextIDNode = componentInfoRoot.SelectSingleNode("ComponentNextID");
             m_esComponentListNode = componentInfoRoot.SelectSingleNode("esComponentList");
         }
@@ -1210,8 +1210,7 @@ namespace DRARINIX.MelveTor
         /// </summary>
         public int GetNextID()
         {
-            int id = System.Convert.ToInt32(m_NextIDNode.InnerText);
-            return id;
+            return System.Convert.ToInt32(m_NextIDNode.InnerText);
         }
 
         public void SetNextID(int nextId)
@@ -1228,8 +1227,7 @@ namespace DRARINIX.MelveTor
 
         public int GetComponentNextID()
         {
-            int id = System.Convert.ToInt32(m_ComponentNextIDNode.InnerText);
-            return id;
+            return System.Convert.ToInt32(m_ComponentNextIDNode.InnerText);
         }
 
         /// <summary>

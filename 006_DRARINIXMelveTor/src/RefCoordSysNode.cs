@@ -47,7 +47,7 @@ namespace DRARINIX.MelveTor
 				// The copy shares the source's data object rather than duplicating it, and
 				// registers itself in that object's TreeNodes.
 				m_OrginalCSysItemObject = refCSysItemNode.m_OrginalCSysItemObject;
-				m_OrginalCSysItemObject.TreeNodes.Add((RefCoordSysNode)this);
+				m_OrginalCSysItemObject.TreeNodes.Add(this);
 				m_NodeID = (uint)DRARINIX.EnSuiteUIUtility.UniqueIDGenerator.GetUniqueTag();
 				m_RedrawGLId = (uint)DRARINIX.EnSuiteUIUtility.UniqueIDGenerator.GetUniqueTag(); 
 			}
@@ -101,8 +101,7 @@ namespace DRARINIX.MelveTor
 			// Applies the parent file's cumulative transformation, so the result is in model space
 			// rather than file space.
 			DRARINIX.MathUtil.EsTransfMatrix matrix = new DRARINIX.MathUtil.EsTransfMatrix(((FileItemNode)Parent).GetTransformation_Cum());
-			DRARINIX.MathUtil.EsPoint retPoint = matrix.Transform(point);
-			return retPoint;
+			return matrix.Transform(point);
 		}
 
 		/// <summary>
@@ -115,8 +114,7 @@ namespace DRARINIX.MelveTor
 			if ((FileItemNode)Parent == null)
 				return vector;
 			DRARINIX.MathUtil.EsTransfMatrix matrix = new DRARINIX.MathUtil.EsTransfMatrix(((FileItemNode)Parent).GetTransformation_Cum());
-			DRARINIX.MathUtil.EsVector retvector = matrix.Transform(vector);
-			return retvector;
+			return matrix.Transform(vector);
 		}
 
 		/// <summary>
@@ -129,8 +127,7 @@ namespace DRARINIX.MelveTor
 			if ((FileItemNode)Parent == null)
 				return vector;
 			DRARINIX.MathUtil.EsTransfMatrix matrix = new DRARINIX.MathUtil.EsTransfMatrix(((FileItemNode)Parent).GetTransformation_Cum());
-			DRARINIX.MathUtil.EsVector retvector = matrix.Transform(vector);
-			return retvector;
+			return matrix.Transform(vector);
 		}
 
 		/// <summary>
