@@ -644,7 +644,7 @@ namespace DRARINIX.TalviNix
                                 dSPt[1] = m_MousePicked3DPoint[1];
                                 dSPt[2] = m_MousePicked3DPoint[2];
 
-                                //CR 4768: Reversing direction of dimLine to make sure animation happens correctly.
+                                //Reversing direction of dimLine to make sure animation happens correctly.
                                 m_DimLineDirection[0] = m_DimLineDirection[0] * (-1);
                                 m_DimLineDirection[1] = m_DimLineDirection[1] * (-1);
                                 m_DimLineDirection[2] = m_DimLineDirection[2] * (-1);
