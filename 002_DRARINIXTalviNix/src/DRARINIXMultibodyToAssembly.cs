@@ -429,13 +429,13 @@ namespace DRARINIX.TalviNix
                                 StringCollection Names = null;
                                 string partpropertyVale = string.Empty;
                                 string Persistanitid = string.Empty;
-                                VALUE_TYPE bb = VALUE_TYPE.StringPropType;
+                                VALUE_TYPE valueType = VALUE_TYPE.StringPropType;
                                 // The NX_NAME property is preferred. NAME is used if NX_NAME is
                                 // not found. If neither gives a non-empty first value, the
                                 // component name is empty.
-                                if (!(curNode as EntityItemNode).OriginalDataObject.GetPropertyData(PROPERTY.NX_NAME, ref Names, ref bb))
+                                if (!(curNode as EntityItemNode).OriginalDataObject.GetPropertyData(PROPERTY.NX_NAME, ref Names, ref valueType))
                                 {
-                                    (curNode as EntityItemNode).OriginalDataObject.GetPropertyData(PROPERTY.NAME, ref Names, ref bb);
+                                    (curNode as EntityItemNode).OriginalDataObject.GetPropertyData(PROPERTY.NAME, ref Names, ref valueType);
                                 }
                                 if (Names != null && !string.IsNullOrEmpty(Names[0]))
                                 {
@@ -453,7 +453,7 @@ namespace DRARINIX.TalviNix
                                 // each body keeps its position in the assembly.
                                 double[,] globalTrans = new EsTransfMatrix(m_SelectedFileItemNode.GetTransformation_Cum()).MATRIX;
                                 StringCollection PersitantIds = null;
-                                (curNode as EntityItemNode).OriginalDataObject.GetPropertyData(PROPERTY.PERSISTANTID, ref PersitantIds, ref bb);
+                                (curNode as EntityItemNode).OriginalDataObject.GetPropertyData(PROPERTY.PERSISTANTID, ref PersitantIds, ref valueType);
                                 if (PersitantIds != null && !string.IsNullOrEmpty(PersitantIds[0]))
                                 {
                                     Persistanitid = PersitantIds[0];

@@ -623,11 +623,11 @@ namespace DRARINIX.TalviNix
             double angle_ToX_D_Dir = MathUtil.Vector.FindAngleBtwn2Vect(unitAxisInScr, new double[3] { -1, 0, 0 });
             double angle_ToYDir = MathUtil.Vector.FindAngleBtwn2Vect(unitAxisInScr, new double[3] { 0, 1, 0 });
 
-            List<double> ss = new List<double>(3) { angle_ToXDir, angle_ToX_D_Dir, angle_ToYDir };
+            List<double> sortedAngles = new List<double>(3) { angle_ToXDir, angle_ToX_D_Dir, angle_ToYDir };
             // The smallest of the three angles decides the label placement: nearest +X puts it to
             // the right and below, nearest -X puts it to the left and below, and nearest +Y
             // centres it above. When two angles are equal the checks below prefer +X, then -X.
-            ss.Sort();
+            sortedAngles.Sort();
             // "prjPtInScr" is used to store the projection of toolbtmPt on screen along Z.
 
             // We need to project the text along the toolbtmPt's screen space so that the text is facing the viewer.
@@ -646,7 +646,7 @@ namespace DRARINIX.TalviNix
             // Simplification: we are moving the text position along screen Axis, not the screen Axis transformed in
             // 3D space. Since we are doing it for the text, so it doesnot matter.
             double[] txtPoint = new double[3];
-            if (ss[0] == angle_ToXDir)
+            if (sortedAngles[0] == angle_ToXDir)
             {
                 // "-1" is for making the text appear below the edited entity.
                 MathUtil.Vector.FindEndPoint(textStarPoint, (DisplayUtility.GlUtility.GL3DTextHeight / -2), vectRef2, txtPoint);
@@ -654,7 +654,7 @@ namespace DRARINIX.TalviNix
                 // This is to move the end point to the right, beyond the edited point by 1 space text length.
                 MathUtil.Vector.FindEndPoint(txtPoint, DisplayUtility.GlUtility.GlStringLength(" "), vectRef1, textStarPoint);
             }
-            else if (ss[0] == angle_ToX_D_Dir)
+            else if (sortedAngles[0] == angle_ToX_D_Dir)
             {
                 // Moves the text below the edited entity.
                 MathUtil.Vector.FindEndPoint(textStarPoint, (DisplayUtility.GlUtility.GL3DTextHeight / -2), vectRef2, txtPoint);
@@ -678,8 +678,8 @@ namespace DRARINIX.TalviNix
 
             DrawTransformationText(textStarPoint, vectRef1, dirTxt, graphics_trans, bIsCoreProfile);
 
-            ss.Clear();
-            ss = null;
+            sortedAngles.Clear();
+            sortedAngles = null;
             prjPtInScr = null;
             axisInScr = null;
             axisEndingPt = null;

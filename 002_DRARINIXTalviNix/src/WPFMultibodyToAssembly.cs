@@ -619,7 +619,7 @@ namespace DRARINIX.TalviNix
                         {
                             XmlNodeList xmlnodeList = xmlDetailsListFolder.SelectNodes("Folder");
                             List<XmlNode> nodeTobedeleted = new List<XmlNode>();
-                            string sss = drarinixTreeNode.Text;
+                            string nodeText = drarinixTreeNode.Text;
                             for (int nodeindx = 0; nodeindx < xmlnodeList.Count; nodeindx++)
                             {
                                 XmlNode node = (XmlNode)xmlnodeList[nodeindx];
@@ -627,7 +627,7 @@ namespace DRARINIX.TalviNix
                                 // text are dropped. The match is a substring test, so an ID that
                                 // merely contains that text is kept too. An entry without an ID
                                 // attribute throws a NullReferenceException.
-                                if (!node.Attributes["ID"].Value.Contains(sss))
+                                if (!node.Attributes["ID"].Value.Contains(nodeText))
                                 {
                                     nodeTobedeleted.Add(node);
                                 }

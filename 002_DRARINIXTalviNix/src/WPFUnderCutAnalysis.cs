@@ -1028,24 +1028,24 @@ namespace DRARINIX.TalviNix
 
             // Template for the colour swatch button. Its background is bound to the row's brush,
             // and a click opens the colour dialog.
-            System.Windows.FrameworkElementFactory EF2 = new System.Windows.FrameworkElementFactory(typeof(Button));
-            EF2.SetBinding(Button.BackgroundProperty, new System.Windows.Data.Binding("solidclrBrush"));
-            EF2.AddHandler(Button.ClickEvent, new System.Windows.RoutedEventHandler(this.GridButton_click));
+            System.Windows.FrameworkElementFactory buttonFactory = new System.Windows.FrameworkElementFactory(typeof(Button));
+            buttonFactory.SetBinding(Button.BackgroundProperty, new System.Windows.Data.Binding("solidclrBrush"));
+            buttonFactory.AddHandler(Button.ClickEvent, new System.Windows.RoutedEventHandler(this.GridButton_click));
 
-            System.Windows.FrameworkElementFactory EF21 = new System.Windows.FrameworkElementFactory(typeof(CheckBox));
+            System.Windows.FrameworkElementFactory checkBoxFactory = new System.Windows.FrameworkElementFactory(typeof(CheckBox));
 
-            EF21.SetBinding(CheckBox.IsCheckedProperty, new System.Windows.Data.Binding("check"));
+            checkBoxFactory.SetBinding(CheckBox.IsCheckedProperty, new System.Windows.Data.Binding("check"));
             // Checked and Unchecked share one handler, which reads IsChecked to find the new
             // state.
-            EF21.AddHandler(CheckBox.CheckedEvent, new System.Windows.RoutedEventHandler(this.CheckBox_Checked));
-            EF21.AddHandler(CheckBox.UncheckedEvent, new System.Windows.RoutedEventHandler(this.CheckBox_Checked));
+            checkBoxFactory.AddHandler(CheckBox.CheckedEvent, new System.Windows.RoutedEventHandler(this.CheckBox_Checked));
+            checkBoxFactory.AddHandler(CheckBox.UncheckedEvent, new System.Windows.RoutedEventHandler(this.CheckBox_Checked));
 
-            DataGridTemplateColumn cal = new DataGridTemplateColumn();
-            cal.CellTemplate = new System.Windows.DataTemplate { VisualTree = EF2 };
-            this.UCdatagrid.Columns.Add(cal);
+            DataGridTemplateColumn colorColumn = new DataGridTemplateColumn();
+            colorColumn.CellTemplate = new System.Windows.DataTemplate { VisualTree = buttonFactory };
+            this.UCdatagrid.Columns.Add(colorColumn);
 
             DataGridTemplateColumn chk = new DataGridTemplateColumn();
-            chk.CellTemplate = new System.Windows.DataTemplate { VisualTree = EF21 };
+            chk.CellTemplate = new System.Windows.DataTemplate { VisualTree = checkBoxFactory };
             this.UCdatagrid.Columns.Insert(0, chk);
 
             this.UCdatagrid.ColumnHeaderHeight = 24;
@@ -1066,14 +1066,14 @@ namespace DRARINIX.TalviNix
             {
                 // The current swatch colour seeds the dialog, so cancelling keeps the group colour
                 // unchanged.
-                System.Windows.Media.Color clrclr = ((System.Windows.Media.SolidColorBrush)colorbtn.Background).Color;
+                System.Windows.Media.Color btnColor = ((System.Windows.Media.SolidColorBrush)colorbtn.Background).Color;
                 // The row data is taken from the clicked element, and its label decides which
                 // group colour to update.
                 AnalysisData Dc = (AnalysisData)((System.Windows.FrameworkElement)e.Source).DataContext;
 
                 float[] clr;
                 colorDlg.FullOpen = true;
-                System.Drawing.Color tempClr = System.Drawing.Color.FromArgb(clrclr.A, clrclr.R, clrclr.G, clrclr.B);
+                System.Drawing.Color tempClr = System.Drawing.Color.FromArgb(btnColor.A, btnColor.R, btnColor.G, btnColor.B);
                 colorDlg.Color = tempClr;
                 clr = GetRGBA(tempClr);
 
