@@ -644,9 +644,9 @@ namespace DRARINIX.TalviNix
             { 
                 case MeasureFeatureInfoType.Fillet:
                     {
-                        if ((e.PsIDs.Count == 1) && PsUtility.isFilletFace((int)entity_t))
+                        if ((e.PsIDs.Count == 1) && PsUtility.isFilletFace(entity_t))
                         {
-                            m_Distance1 = PsUtility.FilletFaceGetRadius((int)entity_t);
+                            m_Distance1 = PsUtility.FilletFaceGetRadius(entity_t);
                             // A zero radius counts as no result, and nothing is selected.
                             if (m_Distance1 != 0)
                             {
@@ -668,7 +668,7 @@ namespace DRARINIX.TalviNix
                                 this.m_dAxialNextPoint[i] = 0.0;
                                 this.m_dSelectedPoint[i] = 0.0;
                             }
-                            if (GetWallThickness((int)entity_t, palentityUI))
+                            if (GetWallThickness(entity_t, palentityUI))
                             {
                                 this.CADDocument.AddSelectedEntity((Pair)e.PsIDs[0]);
                                 m_isGlEntityCreated = true;
@@ -913,7 +913,7 @@ namespace DRARINIX.TalviNix
                                 case MeasureFeatureInfoType.Chamfer:
                                 case MeasureFeatureInfoType.Fillet:
                                 case MeasureFeatureInfoType.Fillet_Chamfer:
-                                    if (PsUtility.isFilletFace((int)entity_t))
+                                    if (PsUtility.isFilletFace(entity_t))
                                     {
                                         tempList.Add(pickedents[i]);
                                     }

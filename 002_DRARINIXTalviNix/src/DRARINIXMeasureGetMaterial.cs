@@ -36,12 +36,12 @@ namespace DRARINIX.TalviNix
                     return false;
                 }
                 POINT_sf_t pPntStrut;
-                l_errCode = POINT.ask((POINT_t)pPntBody, &pPntStrut);
+                l_errCode = POINT.ask(pPntBody, &pPntStrut);
                 if (l_errCode != ERROR.code_t.NO_ERROR)
                 {
                     return false;
                 }
-                PntStruc = (POINT_sf_t)pPntStrut;
+                PntStruc = pPntStrut;
                 return true;
             }
         }

@@ -434,7 +434,7 @@ namespace DRARINIX.TalviNix
 
                 // The button's Background is assumed to be a SolidColorBrush. It is set that way
                 // through the solidclrBrush binding.
-                System.Windows.Media.Color clr = ((System.Windows.Media.SolidColorBrush)((System.Windows.Controls.Control)(sender as System.Windows.Controls.Control)).Background).Color;
+                System.Windows.Media.Color clr = ((System.Windows.Media.SolidColorBrush)(sender as System.Windows.Controls.Control).Background).Color;
 
                 MeasureDistanceInfo datasource = (MeasureDistanceInfo)((FrameworkElement)e.Source).DataContext;
 

@@ -604,7 +604,7 @@ namespace DRARINIX.TalviNix
                             centerPt = this.m_FirstEntTransf.Transform(centerPt);
                             axis = this.m_FirstEntTransf.Transform(axis);
 
-                            double dRadius = (double)data.dRadOrDia;
+                            double dRadius = data.dRadOrDia;
 
                             m_MousePicked3DPoint[0] = MousePicked3DPoint[0];
                             m_MousePicked3DPoint[1] = MousePicked3DPoint[1];
@@ -648,7 +648,7 @@ namespace DRARINIX.TalviNix
                                 m_DimLineDirection[0] = m_DimLineDirection[0] * (-1);
                                 m_DimLineDirection[1] = m_DimLineDirection[1] * (-1);
                                 m_DimLineDirection[2] = m_DimLineDirection[2] * (-1);
-                                Vector.FindEndPoint(dSPt, (double)data.dRadOrDia, m_DimLineDirection, dEPt);
+                                Vector.FindEndPoint(dSPt, data.dRadOrDia, m_DimLineDirection, dEPt);
                                 Vector.FindUnitVector(dSPt, dEPt, m_DimLineDirection);
                                 strData = (ESUtil.UnitConvert.GetRoundedValueAsString(dRadius * dConversionFactor, (this.CADDocument.GetDocumentPrecession())) + " " + strDocDisplayUnit);
                             }

@@ -1227,7 +1227,7 @@ namespace DRARINIX.TalviNix
 			float[] color = new float[3] { 0.0f, 1.0f, 0.0f }; // green
 			bool isTransparentColor = false; 
 
-			for (int count = ((ArrayList)aCollectionPoints).Count, i = 0; i < count; i++)
+			for (int count = aCollectionPoints.Count, i = 0; i < count; i++)
 			{
 				double[] pointData = (double[])aCollectionPoints[i];
 				if (progress!=null)

@@ -110,12 +110,12 @@ namespace DRARINIX.TalviNix
             ShrinkLenTolSpnCtrl.ultraNumericEditor1.MinValue = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((Convert.ToDouble(ShrinkLenTolSpnCtrl.ultraNumericEditor1.MinValue)), DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), docLengthUnit);
             ShrinkLenTolSpnCtrl.ultraNumericEditor1.MaxValue = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((Convert.ToDouble(ShrinkLenTolSpnCtrl.ultraNumericEditor1.MaxValue)), DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), docLengthUnit);
             ShrinkLenTolSpnCtrl.Value = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((Convert.ToDouble(ShrinkLenTolSpnCtrl.Value)), DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), docLengthUnit);
-            ShrinkLenTolSpnCtrl.Increment = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue((double)ShrinkLenTolSpnCtrl.Increment, DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), docLengthUnit);
+            ShrinkLenTolSpnCtrl.Increment = EnSuiteUIUtility.UnitConvert.ConvertLinearUnitValue(ShrinkLenTolSpnCtrl.Increment, DRARINIXNumericSpinControl.LinearUnitToCCEUNITS(ShrinkLenTolSpnCtrl.LinearUnits), docLengthUnit);
 
             ShrinkAngTolSpnCtrl.ultraNumericEditor1.MinValue = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((Convert.ToDouble(ShrinkAngTolSpnCtrl.ultraNumericEditor1.MinValue)), DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), docAngularUnit);
             ShrinkAngTolSpnCtrl.ultraNumericEditor1.MaxValue = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((Convert.ToDouble(ShrinkAngTolSpnCtrl.ultraNumericEditor1.MaxValue)), DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), docAngularUnit);
             ShrinkAngTolSpnCtrl.Value = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((Convert.ToDouble(ShrinkAngTolSpnCtrl.Value)), DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), docAngularUnit);
-            ShrinkAngTolSpnCtrl.Increment = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue((double)ShrinkAngTolSpnCtrl.Increment, DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), docAngularUnit);
+            ShrinkAngTolSpnCtrl.Increment = EnSuiteUIUtility.UnitConvert.ConvertAngularUnitValue(ShrinkAngTolSpnCtrl.Increment, DRARINIXNumericSpinControl.AngUnitToCCEUNITS(ShrinkAngTolSpnCtrl.AngularUnits), docAngularUnit);
 
             // This runs after the conversions above so that the displayed unit matches the numbers
             // now held.

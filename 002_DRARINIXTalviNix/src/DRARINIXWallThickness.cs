@@ -528,7 +528,7 @@ namespace DRARINIX.TalviNix
                             if (item.Value.Contains((int)(e.PsIDs[0] as Pair).First))
                             {
                                 double[] pickpointspec = new double[3];
-                                           if (!PsUtility.FaceGetNormalAt((int)tag, m_MousePicked3DPoint, pickpointspec))
+                                           if (!PsUtility.FaceGetNormalAt(tag, m_MousePicked3DPoint, pickpointspec))
                                                return false;
                                 bool bflip = false;
                                 bool ret = GetWallThickness(tag, bodynode, pickpointspec,m_MousePicked3DPoint, ref m_Distance1, false, false, ref bflip);
@@ -567,7 +567,7 @@ namespace DRARINIX.TalviNix
                         if (MarkLastComputedValues.ContainsKey((e.PsIDs[0] as Pair).Second as EntityItemNode))
                         {
                             double[] pickpointspec = new double[3];
-                            if (!PsUtility.FaceGetNormalAt((int)tag, m_MousePicked3DPoint, pickpointspec))
+                            if (!PsUtility.FaceGetNormalAt(tag, m_MousePicked3DPoint, pickpointspec))
                                 return false;
                             bool bflip = false;
                             bool ret = GetWallThickness(tag, bodynode, pickpointspec, m_MousePicked3DPoint, ref m_Distance1, false, false, ref bflip);

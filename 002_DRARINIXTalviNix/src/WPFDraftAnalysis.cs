@@ -1157,7 +1157,7 @@ namespace DRARINIX.TalviNix
             }
             // Rows are positive, negative, requires, crossover, all checked at start to match the
             // show flags.
-            DAData.Add(new AnalysisData { check = true, Measurement = (string)Postive, solidclrBrush = PostiveClrBrush });
+            DAData.Add(new AnalysisData { check = true, Measurement = Postive, solidclrBrush = PostiveClrBrush });
 
 
             System.Windows.Media.SolidColorBrush NegativeClrBrush = new SolidColorBrush(
@@ -1174,7 +1174,7 @@ namespace DRARINIX.TalviNix
                 Negative = GetEnumString(DRAFT_TYPE.NEGATIVE_DRAFT);
             }
 
-            DAData.Add(new AnalysisData { check = true, Measurement = (string)Negative, solidclrBrush = NegativeClrBrush });
+            DAData.Add(new AnalysisData { check = true, Measurement = Negative, solidclrBrush = NegativeClrBrush });
 
             System.Windows.Media.SolidColorBrush RequiresClrBrush = new SolidColorBrush(
                         System.Windows.Media.Color.FromArgb(255, (byte)(requiresFacesColor[0] * 255), (byte)(requiresFacesColor[1] * 255), (byte)(requiresFacesColor[2] * 255)));
@@ -1190,7 +1190,7 @@ namespace DRARINIX.TalviNix
                 Requires = GetEnumString(DRAFT_TYPE.REQUIRES_DRAFT);
             }
 
-            DAData.Add(new AnalysisData { check = true, Measurement = (string)Requires, solidclrBrush = RequiresClrBrush });
+            DAData.Add(new AnalysisData { check = true, Measurement = Requires, solidclrBrush = RequiresClrBrush });
 
             System.Windows.Media.SolidColorBrush CrossClrBrush = new SolidColorBrush(
                         System.Windows.Media.Color.FromArgb(255, (byte)(crossOverFacesColor[0] * 255), (byte)(crossOverFacesColor[1] * 255), (byte)(crossOverFacesColor[2] * 255)));
@@ -1206,7 +1206,7 @@ namespace DRARINIX.TalviNix
                 Cross = GetEnumString(DRAFT_TYPE.CROSSOVER);
             }
 
-            DAData.Add(new AnalysisData { Measurement = (string)Cross, check = true, solidclrBrush = CrossClrBrush });
+            DAData.Add(new AnalysisData { Measurement = Cross, check = true, solidclrBrush = CrossClrBrush });
         }
 
         /// <summary>

@@ -895,7 +895,7 @@ namespace DRARINIX.TalviNix
         {
             // A null or childless node counts as single-level. This also ends the recursive
             // checks.
-            if (treeNode == null || ((DRARINIXTreeNode)treeNode).Nodes.Count == 0) // To avoid loop code
+            if (treeNode == null || treeNode.Nodes.Count == 0) // To avoid loop code
                 return true;
 
             FileItemNode fNode = treeNode as FileItemNode;

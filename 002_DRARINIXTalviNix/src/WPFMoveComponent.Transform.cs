@@ -380,9 +380,9 @@ namespace DRARINIX.TalviNix
                 }
             }
             double displayConversionFactor = CADDocument.GetDisplayConverFactor();            
-            Translation[0, 3] = (((double)displacement.xDisplacement) / displayConversionFactor);
-            Translation[1, 3] = (((double)displacement.yDisplacement) / displayConversionFactor);
-            Translation[2, 3] = (((double)displacement.zDisplacement) / displayConversionFactor);
+            Translation[0, 3] = (displacement.xDisplacement / displayConversionFactor);
+            Translation[1, 3] = (displacement.yDisplacement / displayConversionFactor);
+            Translation[2, 3] = (displacement.zDisplacement / displayConversionFactor);
             double[,] tempTranslationMatrix = new double[4, 4];            
             Matrix4X4.Product(Translation, InvCSysMatrix, ref tempTranslationMatrix);
             Matrix4X4.Product(CSysMatrix, tempTranslationMatrix, ref translationMatrix);

@@ -1769,12 +1769,12 @@ namespace DRARINIX.TalviNix
                     // then the document or variant colour. Channels at -1 mean unset.
                     if (PsUtility.GetEntityColor(EntityID, ref color1))
                         entityColor = CCECADFeatureUtility.ConverColorToDRARINIXColor(color1);
-                    else if ((double)nodeColor.Red > -1.0 && (double)nodeColor.Green > -1.0 && (double)nodeColor.Blue > -1.0)
+                    else if (nodeColor.Red > -1.0 && nodeColor.Green > -1.0 && nodeColor.Blue > -1.0)
                         entityColor = nodeColor;
                     else {
                         bool isOverriden = false;
                         UnifiedInterop.DRARINIXColor documentColor = (entNode.Parent as FileItemNode).GetDocumentOrVariantColor(ref isOverriden);
-                        if ((double)documentColor.Red > -1.0 && (double)documentColor.Green > -1.0 && (double)documentColor.Blue > -1.0)
+                        if (documentColor.Red > -1.0 && documentColor.Green > -1.0 && documentColor.Blue > -1.0)
                             entityColor = documentColor;
                         else
                             entityColor = CCECADFeatureUtility.ConverColorToDRARINIXColor(color1);

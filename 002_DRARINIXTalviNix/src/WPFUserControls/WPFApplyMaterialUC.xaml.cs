@@ -1159,7 +1159,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
                 }
                 // Clicking the units button ends cell editing, so the name and density cells are
                 // put back into edit mode.
-                var parentDataRow = FindVisualParent<DataGridRow>((TextBox)textBox);
+                var parentDataRow = FindVisualParent<DataGridRow>(textBox);
                 var dockPanel = FindVisualChild<DataGridCellsPanel>(parentDataRow);
                 if (dockPanel != null)
                 {
