@@ -1795,10 +1795,9 @@ namespace DRARINIX.TalviNix
                 string sourceFileName = null;
                 string oldname = oldTabName;
                 short type = document.GetDocumentType();
-                sourceFileName = (string)((document as Document).SourceFileName);
+                sourceFileName = (document as Document).SourceFileName;
 
-                string newTabName = GeneralUtility.GetModifiedTabName(oldname, type, sourceFileName);
-                return newTabName;
+                return GeneralUtility.GetModifiedTabName(oldname, type, sourceFileName);
             }
             return oldTabName;
         }

@@ -509,8 +509,7 @@ namespace DRARINIX.TalviNix
         private WPFComboBoxItem GetComboItem(DRARINIXTreeNode node)
         {
             string name = node.OriginalDataObject.NODENAME;
-            WPFComboBoxItem item = new WPFComboBoxItem() { Content = name, Tag = node };
-            return item;
+            return new WPFComboBoxItem() { Content = name, Tag = node };
         }
 
 

@@ -1817,8 +1817,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
             String Heading = "Material Remove Confirmation";
             // The <br> tags in the text are passed on to the warning window as they are.
             String Message = "The selected Material" + PropertyNameMsg + "will be removed permanently.<br><br>Do you want to proceed?</br></br>";
-            System.Windows.Forms.DialogResult result = GeneralUI.ActivateWarningMsgWndWithYesNo(null, Title, Heading, Message);
-            return result;
+            return GeneralUI.ActivateWarningMsgWndWithYesNo(null, Title, Heading, Message);
         }
 
         /// <summary>
