@@ -1276,13 +1276,13 @@ namespace DRARINIX.TalviNix
 					case UnifiedInterop.NODETYPE.TESSELLATION_FILE:
 					case UnifiedInterop.NODETYPE.GEOMETRY_FILE:
                     case UnifiedInterop.NODETYPE.POINTCLOUD_FILE:
-                        TesselationItemNode tscollisionNode = drarinixTreeNode as TesselationItemNode;
+                        TesselationItemNode tesselationItemNode = drarinixTreeNode as TesselationItemNode;
                         // Nodes whose object is not a tessellation node are skipped.
-                        if (tscollisionNode == null)
+                        if (tesselationItemNode == null)
                         {
                             continue;
                         }
-						tscollisionNode.GetTesselatedVertices(ref l_aCollectionPoints);
+						tesselationItemNode.GetTesselatedVertices(ref l_aCollectionPoints);
 						continue;
 					case UnifiedInterop.NODETYPE.FOLDER:
 					case UnifiedInterop.NODETYPE.ASSEMBLY:

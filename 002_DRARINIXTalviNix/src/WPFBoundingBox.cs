@@ -2860,27 +2860,27 @@ namespace DRARINIX.TalviNix
             // The label side is chosen from the axis direction on screen. The smallest of the
             // angles to screen +X, -X and +Y decides the placement: to the right of the arrow tip,
             // to the left shifted by the text length, or above and centered.
-            double angleW5 = Vector.FindAngleBtwn2Vect(arrDir, new double[] { 1, 0, 0 });
-            double angleW7 = Vector.FindAngleBtwn2Vect(arrDir, new double[] { -1, 0, 0 });
-            double angleW6 = Vector.FindAngleBtwn2Vect(arrDir, new double[] { 0, 1, 0 });
+            double angle_ToXDir = Vector.FindAngleBtwn2Vect(arrDir, new double[] { 1, 0, 0 });
+            double angle_ToX_D_Dir = Vector.FindAngleBtwn2Vect(arrDir, new double[] { -1, 0, 0 });
+            double angle_ToYDir = Vector.FindAngleBtwn2Vect(arrDir, new double[] { 0, 1, 0 });
             screenBTMPoint = null;
             directionBtmPoint = null;
             arrowEndPoint = null;
 
             List<double> arrAngles = new List<double>(3);
-            arrAngles.Add(angleW5);
-            arrAngles.Add(angleW7);
-            arrAngles.Add(angleW6);
+            arrAngles.Add(angle_ToXDir);
+            arrAngles.Add(angle_ToX_D_Dir);
+            arrAngles.Add(angle_ToYDir);
             arrAngles.Sort();
 
             GlUtility.ComputeLineEnd(btmPoint, dir, m_iArrowPixels, delArrow);
             double[] heightVector = new double[3];
-            if (arrAngles[0] == angleW5)
+            if (arrAngles[0] == angle_ToXDir)
             {
                 Vector.FindEndPoint(delArrow, GlUtility.GL3DTextHeight / -2, viewX, heightVector);
                 Vector.FindEndPoint(heightVector, GlUtility.GlStringLength(" "), viewZ, delArrow);
             }
-            else if (arrAngles[0] == angleW7)
+            else if (arrAngles[0] == angle_ToX_D_Dir)
             {
                 Vector.FindEndPoint(delArrow, GlUtility.GL3DTextHeight / -2, viewX, heightVector);
                 Vector.FindEndPoint(heightVector, -1 * GlUtility.GlStringLength(dirTxt + " "), viewZ, delArrow);
