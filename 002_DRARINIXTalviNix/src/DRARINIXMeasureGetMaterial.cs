@@ -620,7 +620,6 @@ namespace DRARINIX.TalviNix
                                                     m_axisLocation,
                                                     true, 
                                                     m_refDirection);
-            //Bug1011
             if (IsFirstSelItemIsDatum)
             {
                 m_axisLocation = m_SecondEntTransf.TransformPoint(m_axisLocation);
@@ -716,7 +715,6 @@ namespace DRARINIX.TalviNix
             {
                 return false;
             }
-            //Bug1011
             if (IsFirstSelItemIsDatum)
             {
                 m_axisLocation = m_SecondEntTransf.TransformPoint(m_axisLocation);

@@ -666,7 +666,7 @@ namespace DRARINIX.TalviNix
                 this.CarryNamesCheckBox.IsEnabled = true;
                 // The two radio buttons are cleared against each other by hand here.
                 this.FlattenOptionRadioBtn.IsChecked = false;
-                //#ECAD-2755. Colors are changed since with new UI checkbox will be displayend on gray background.
+                //Colors are changed since with new UI checkbox will be displayend on gray background.
                 this.SingleBodyCheckBox.Foreground = System.Windows.Media.Brushes.RoyalBlue;
                 this.CarryNamesCheckBox.Foreground = System.Windows.Media.Brushes.RoyalBlue;
                 DRARINIX.MelveTor.DRARINIXTreeNode root = CADDocument.GetTree().Nodes[0] as DRARINIX.MelveTor.DRARINIXTreeNode;
@@ -689,7 +689,7 @@ namespace DRARINIX.TalviNix
             {
                 this.SingleBodyCheckBox.IsEnabled = false;
                 this.CarryNamesCheckBox.IsEnabled = false;
-                //#ECAD-2755. Colors are changed since with new UI checkbox will be displayend on gray background.
+                //Colors are changed since with new UI checkbox will be displayend on gray background.
                 this.SingleBodyCheckBox.Foreground = System.Windows.Media.Brushes.Gray;
                 this.CarryNamesCheckBox.Foreground = System.Windows.Media.Brushes.Gray;
                 this.SubAssCombobox.Items.Clear();
@@ -1174,7 +1174,6 @@ namespace DRARINIX.TalviNix
                 }
                 this.CarryNamesCheckBox_dup.IsEnabled = true;
                 
-                // Defect fix for ECAD-3038 | dated - 07-Dec-2020
                 //Changes done to adjust dialog size according to new layout of flatten panel as it was not showing propper data with generic screen.
                 this.singleLevelAssemblyPanel.Visibility = System.Windows.Visibility.Visible;
                 this.multiLevelAssemblyPanel.Visibility = System.Windows.Visibility.Hidden;
@@ -1233,7 +1232,7 @@ namespace DRARINIX.TalviNix
 
         public int GetFeatureUIHeight()
         {
-            //#ECAD-2410. Extra space from panel is removed. It was appearing in UG since UG call is back based.
+            //Extra space from panel is removed. It was appearing in UG since UG call is back based.
             return 145;
         }
 
