@@ -1275,14 +1275,14 @@ namespace DRARINIX.TalviNix
                         foreach (int faceId in faceListIds)
                         {
                             (tNode as EntityItemNode).SetTransparency(faceId, 1.0d - m_fTranspValueGL);
-                            ModifyGL4Data(faceId, (EntityItemNode)(tNode as EntityItemNode));
+                            ModifyGL4Data(faceId, tNode as EntityItemNode);
                         }
                     }
                 }
                 else
                 {
                     (tNode as EntityItemNode).SetTransparency(SelctedEntyid, 1.0d - m_fTranspValueGL);
-                    ModifyGL4Data(SelctedEntyid, (EntityItemNode)(tNode as EntityItemNode));
+                    ModifyGL4Data(SelctedEntyid, tNode as EntityItemNode);
                 }
 
             }
