@@ -170,9 +170,9 @@ namespace DRARINIX.TalviNix
             // Handlers are detached before they are attached, because each tab switch calls this
             // method again. Without it each click would run the handlers more than once.
             UnSubscribeEvents();
-            okBtn.Click += OkBtn_Click1;
+            okBtn.Click += OkBtn_Click;
             resetBtn.Click += ResetBtn_Click;
-            cancelBtn.Click += CancelBtn_Click1;
+            cancelBtn.Click += CancelBtn_Click;
             statisticsBtn.Click += StatisticsBtn_Click;
             minNumericSpinCtrl = pFWallThicknessTemplate.minNumericSpinCtrl;
             maxNumericSpinCtrl = pFWallThicknessTemplate.maxNumericSpinCtrl;
@@ -205,9 +205,9 @@ namespace DRARINIX.TalviNix
         /// </summary>
         private void UnSubscribeEvents()
         {
-            okBtn.Click -= OkBtn_Click1;
+            okBtn.Click -= OkBtn_Click;
             resetBtn.Click -= ResetBtn_Click;
-            cancelBtn.Click -= CancelBtn_Click1;
+            cancelBtn.Click -= CancelBtn_Click;
             statisticsBtn.Click -= StatisticsBtn_Click;
         }
         /// <summary>
@@ -218,7 +218,7 @@ namespace DRARINIX.TalviNix
 
             ResetThicknessAnalysis();
         }
-        private void CancelBtn_Click1(object sender, RoutedEventArgs e)
+        private void CancelBtn_Click(object sender, RoutedEventArgs e)
         {
             CADDocument.ResetFeature();
 
@@ -2226,7 +2226,7 @@ namespace DRARINIX.TalviNix
         /// <summary>
         /// Ok button handler.
         /// </summary>
-        private void OkBtn_Click1(object sender, System.Windows.RoutedEventArgs ee)
+        private void OkBtn_Click(object sender, System.Windows.RoutedEventArgs ee)
         {
             if (thicknessTooltip != null)
             {
