@@ -36,12 +36,12 @@ namespace DRARINIX.TalviNix
                     return false;
                 }
                 POINT_sf_t pPntStrut;
-                l_errCode = POINT.ask((POINT_t)pPntBody, &pPntStrut);
+                l_errCode = POINT.ask(pPntBody, &pPntStrut);
                 if (l_errCode != ERROR.code_t.NO_ERROR)
                 {
                     return false;
                 }
-                PntStruc = (POINT_sf_t)pPntStrut;
+                PntStruc = pPntStrut;
                 return true;
             }
         }
@@ -620,7 +620,6 @@ namespace DRARINIX.TalviNix
                                                     m_axisLocation,
                                                     true, 
                                                     m_refDirection);
-            //Bug1011
             if (IsFirstSelItemIsDatum)
             {
                 m_axisLocation = m_SecondEntTransf.TransformPoint(m_axisLocation);
@@ -716,7 +715,6 @@ namespace DRARINIX.TalviNix
             {
                 return false;
             }
-            //Bug1011
             if (IsFirstSelItemIsDatum)
             {
                 m_axisLocation = m_SecondEntTransf.TransformPoint(m_axisLocation);

@@ -1227,7 +1227,7 @@ namespace DRARINIX.TalviNix
 			float[] color = new float[3] { 0.0f, 1.0f, 0.0f }; // green
 			bool isTransparentColor = false; 
 
-			for (int count = ((ArrayList)aCollectionPoints).Count, i = 0; i < count; i++)
+			for (int count = aCollectionPoints.Count, i = 0; i < count; i++)
 			{
 				double[] pointData = (double[])aCollectionPoints[i];
 				if (progress!=null)
@@ -1276,13 +1276,13 @@ namespace DRARINIX.TalviNix
 					case UnifiedInterop.NODETYPE.TESSELLATION_FILE:
 					case UnifiedInterop.NODETYPE.GEOMETRY_FILE:
                     case UnifiedInterop.NODETYPE.POINTCLOUD_FILE:
-                        TesselationItemNode tscollisionNode = drarinixTreeNode as TesselationItemNode;
+                        TesselationItemNode tesselationItemNode = drarinixTreeNode as TesselationItemNode;
                         // Nodes whose object is not a tessellation node are skipped.
-                        if (tscollisionNode == null)
+                        if (tesselationItemNode == null)
                         {
                             continue;
                         }
-						tscollisionNode.GetTesselatedVertices(ref l_aCollectionPoints);
+						tesselationItemNode.GetTesselatedVertices(ref l_aCollectionPoints);
 						continue;
 					case UnifiedInterop.NODETYPE.FOLDER:
 					case UnifiedInterop.NODETYPE.ASSEMBLY:
@@ -1795,10 +1795,9 @@ namespace DRARINIX.TalviNix
                 string sourceFileName = null;
                 string oldname = oldTabName;
                 short type = document.GetDocumentType();
-                sourceFileName = (string)((document as Document).SourceFileName);
+                sourceFileName = (document as Document).SourceFileName;
 
-                string newTabName = GeneralUtility.GetModifiedTabName(oldname, type, sourceFileName);
-                return newTabName;
+                return GeneralUtility.GetModifiedTabName(oldname, type, sourceFileName);
             }
             return oldTabName;
         }

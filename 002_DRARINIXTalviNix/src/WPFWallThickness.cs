@@ -170,9 +170,9 @@ namespace DRARINIX.TalviNix
             // Handlers are detached before they are attached, because each tab switch calls this
             // method again. Without it each click would run the handlers more than once.
             UnSubscribeEvents();
-            okBtn.Click += OkBtn_Click1;
+            okBtn.Click += OkBtn_Click;
             resetBtn.Click += ResetBtn_Click;
-            cancelBtn.Click += CancelBtn_Click1;
+            cancelBtn.Click += CancelBtn_Click;
             statisticsBtn.Click += StatisticsBtn_Click;
             minNumericSpinCtrl = pFWallThicknessTemplate.minNumericSpinCtrl;
             maxNumericSpinCtrl = pFWallThicknessTemplate.maxNumericSpinCtrl;
@@ -205,9 +205,9 @@ namespace DRARINIX.TalviNix
         /// </summary>
         private void UnSubscribeEvents()
         {
-            okBtn.Click -= OkBtn_Click1;
+            okBtn.Click -= OkBtn_Click;
             resetBtn.Click -= ResetBtn_Click;
-            cancelBtn.Click -= CancelBtn_Click1;
+            cancelBtn.Click -= CancelBtn_Click;
             statisticsBtn.Click -= StatisticsBtn_Click;
         }
         /// <summary>
@@ -218,7 +218,7 @@ namespace DRARINIX.TalviNix
 
             ResetThicknessAnalysis();
         }
-        private void CancelBtn_Click1(object sender, RoutedEventArgs e)
+        private void CancelBtn_Click(object sender, RoutedEventArgs e)
         {
             CADDocument.ResetFeature();
 
@@ -1769,12 +1769,12 @@ namespace DRARINIX.TalviNix
                     // then the document or variant colour. Channels at -1 mean unset.
                     if (PsUtility.GetEntityColor(EntityID, ref color1))
                         entityColor = CCECADFeatureUtility.ConverColorToDRARINIXColor(color1);
-                    else if ((double)nodeColor.Red > -1.0 && (double)nodeColor.Green > -1.0 && (double)nodeColor.Blue > -1.0)
+                    else if (nodeColor.Red > -1.0 && nodeColor.Green > -1.0 && nodeColor.Blue > -1.0)
                         entityColor = nodeColor;
                     else {
                         bool isOverriden = false;
                         UnifiedInterop.DRARINIXColor documentColor = (entNode.Parent as FileItemNode).GetDocumentOrVariantColor(ref isOverriden);
-                        if ((double)documentColor.Red > -1.0 && (double)documentColor.Green > -1.0 && (double)documentColor.Blue > -1.0)
+                        if (documentColor.Red > -1.0 && documentColor.Green > -1.0 && documentColor.Blue > -1.0)
                             entityColor = documentColor;
                         else
                             entityColor = CCECADFeatureUtility.ConverColorToDRARINIXColor(color1);
@@ -2226,7 +2226,7 @@ namespace DRARINIX.TalviNix
         /// <summary>
         /// Ok button handler.
         /// </summary>
-        private void OkBtn_Click1(object sender, System.Windows.RoutedEventArgs ee)
+        private void OkBtn_Click(object sender, System.Windows.RoutedEventArgs ee)
         {
             if (thicknessTooltip != null)
             {

@@ -1159,7 +1159,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
                 }
                 // Clicking the units button ends cell editing, so the name and density cells are
                 // put back into edit mode.
-                var parentDataRow = FindVisualParent<DataGridRow>((TextBox)textBox);
+                var parentDataRow = FindVisualParent<DataGridRow>(textBox);
                 var dockPanel = FindVisualChild<DataGridCellsPanel>(parentDataRow);
                 if (dockPanel != null)
                 {
@@ -1817,8 +1817,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
             String Heading = "Material Remove Confirmation";
             // The <br> tags in the text are passed on to the warning window as they are.
             String Message = "The selected Material" + PropertyNameMsg + "will be removed permanently.<br><br>Do you want to proceed?</br></br>";
-            System.Windows.Forms.DialogResult result = GeneralUI.ActivateWarningMsgWndWithYesNo(null, Title, Heading, Message);
-            return result;
+            return GeneralUI.ActivateWarningMsgWndWithYesNo(null, Title, Heading, Message);
         }
 
         /// <summary>
