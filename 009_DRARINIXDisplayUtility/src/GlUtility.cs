@@ -4153,7 +4153,7 @@ namespace DRARINIX.DisplayUtility
             gl.Color3f(WireFrameColor[0], WireFrameColor[1], WireFrameColor[2]);
             gl.PolygonMode(gl.FRONT_AND_BACK, gl.LINE);
             gl.LineWidth(1.4f);
-            gl.CallList((uint)GlFaceList);
+            gl.CallList(GlFaceList);
             gl.PolygonMode(gl.FRONT_AND_BACK, gl.FILL);
             gl.CullFace(gl.BACK);
             gl.Enable(gl.CULL_FACE);

@@ -209,7 +209,7 @@ namespace DRARINIX.Drivers
 
                 fixed (UCHAR_t* tempUCHARString = tempUCHARName)
                 {
-                    *ifail = OpenUnicodeReadFrustrumFile((int)*guise, (int)*format, tempUCHARString, skipHeader, strid); 
+                    *ifail = OpenUnicodeReadFrustrumFile(*guise, *format, tempUCHARString, skipHeader, strid); 
                 }
 			}catch{
 				    *ifail = (int)PK_ERROR_ifail_t.PK_ERROR_fopen_failed;
@@ -1062,7 +1062,7 @@ namespace DRARINIX.Drivers
                         BODY.type_t bodyType = default(BODY.type_t);
                         // The first tag of a body segment is the body itself; its type is kept so
                         // the face segments that follow know whether to change culling.
-                        BODY.ask_type((BODY_t)(*(int*)(tags)), &bodyType);
+                        BODY.ask_type((BODY_t)(*tags), &bodyType);
                         m_currentBodyType = (int)bodyType;
                         break;
                     }
@@ -1145,7 +1145,7 @@ namespace DRARINIX.Drivers
 				case SegmentFacet:
 					{
                         //only 3D facets of the first version are handled
-                        if (*((int*)(lntp + 2)) == (int)PK_VERSION_number_t.PK_VERSION_number_1 && *((int*)(lntp + 3)) == (int)PK_facet_geom_t.PK_facet_geom_3d_c)
+                        if (*(lntp + 2) == (int)PK_VERSION_number_t.PK_VERSION_number_1 && *(lntp + 3) == (int)PK_facet_geom_t.PK_facet_geom_3d_c)
                         {
                             switch (*(lntp + 1))
                             {
@@ -1269,13 +1269,13 @@ namespace DRARINIX.Drivers
                     return 0;
             }
             // Edge segments whose line type matches GLPS are not drawn again.
-            if (*((int*)(lntp + 4)) == (int)GeometryLineType.GLPS && segtyp == SegmentEdge)
+            if (*(lntp + 4) == (int)GeometryLineType.GLPS && segtyp == SegmentEdge)
                 return 0;
 
             bool hidden = false;
             float linewidth = 0 ;
             // Hidden and invisible line flags are styled as hidden lines in edges mode.
-            switch (*((int*)(lntp + 3)))
+            switch (*(lntp + 3))
             {
                 case (int)GeometryLineFlags.HIDDEN:
                 case (int)GeometryLineFlags.INVISIBLE1:
@@ -1337,7 +1337,7 @@ namespace DRARINIX.Drivers
 
             // The second line-type value gives the node layout, which decides how many doubles
             // geom holds and what they mean.
-            switch (*((int*)(lntp + 1)))//nNodes
+            switch (*(lntp + 1))//nNodes
             {
                 //straight line
                 case (int)PK_LAYER_nodes_t.PK_LAYER_nodes_line_c:

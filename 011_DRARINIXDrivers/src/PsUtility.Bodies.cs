@@ -28,7 +28,7 @@ namespace DRARINIX.Drivers
             LOGICAL_t logical;
             unsafe
             {
-                ENTITY.@is((int)entityid, &logical);
+                ENTITY.@is(entityid, &logical);
             }
             if (logical == LOGICAL_t.@false)
             {
@@ -65,7 +65,7 @@ namespace DRARINIX.Drivers
             LOGICAL_t logical;
             unsafe
             {
-                ENTITY.@is((int)bodyid, &logical);
+                ENTITY.@is(bodyid, &logical);
             }
             if (logical == LOGICAL_t.@false)
             {
@@ -74,7 +74,7 @@ namespace DRARINIX.Drivers
             BODY.type_t type;
             unsafe
             {
-                BODY.ask_type(new BODY_t((int)bodyid), &type);
+                BODY.ask_type(new BODY_t(bodyid), &type);
             }
             if (type == BODY.type_t.point)
             {
@@ -94,7 +94,7 @@ namespace DRARINIX.Drivers
             LOGICAL_t logical;
             unsafe
             {
-                ENTITY.@is((int)bodyid, &logical);
+                ENTITY.@is(bodyid, &logical);
             }
             if (logical == LOGICAL_t.@false)
             {
@@ -103,7 +103,7 @@ namespace DRARINIX.Drivers
             BODY.type_t type;
             unsafe
             {
-                BODY.ask_type(new BODY_t((int)bodyid), &type);
+                BODY.ask_type(new BODY_t(bodyid), &type);
             }
             if (type == BODY.type_t.wire)
             {
@@ -224,19 +224,19 @@ namespace DRARINIX.Drivers
                 case PK_.Unsafe.CLASS_t.FACE:
                     unsafe
                     {
-                        PK_.Unsafe.FACE.ask_body(new PK_.Unsafe.FACE_t((int)entityID), &body);
+                        PK_.Unsafe.FACE.ask_body(new PK_.Unsafe.FACE_t(entityID), &body);
                     }
                 break;
                 case PK_.Unsafe.CLASS_t.EDGE:
                     unsafe
                     {
-                        PK_.Unsafe.EDGE.ask_body(new PK_.Unsafe.EDGE_t((int)entityID), &body);
+                        PK_.Unsafe.EDGE.ask_body(new PK_.Unsafe.EDGE_t(entityID), &body);
                     }
                 break;
                 case PK_.Unsafe.CLASS_t.VERTEX:
                     unsafe
                     {
-                        PK_.Unsafe.VERTEX.ask_body(new PK_.Unsafe.VERTEX_t((int)entityID), &body);
+                        PK_.Unsafe.VERTEX.ask_body(new PK_.Unsafe.VERTEX_t(entityID), &body);
                     }
                 break;
                 case PK_.Unsafe.CLASS_t.BODY:
@@ -266,7 +266,7 @@ namespace DRARINIX.Drivers
             LOGICAL_t logical;
             unsafe
             {
-                ENTITY.@is((int)PointBody, &logical);
+                ENTITY.@is(PointBody, &logical);
             }
             if (logical == LOGICAL_t.@false)
             {
@@ -397,8 +397,8 @@ namespace DRARINIX.Drivers
             {
                 unsafe
                 {
-                    BODY_t trgBody = new BODY_t((int) TrgBdy);
-                    SURF_t tolBodySurf = new SURF_t((int) TolBdy);
+                    BODY_t trgBody = new BODY_t(TrgBdy);
+                    SURF_t tolBodySurf = new SURF_t(TolBdy);
 
                     // Faces created and imprinted by the cut are merged. The face check is
                     // switched off, so the target body is not validated by the kernel here.
@@ -547,7 +547,7 @@ namespace DRARINIX.Drivers
 
             unsafe
             {
-                iReturn = TOPOL.eval_mass_props((int)(topols.Length), topols, 0.0, &property_options,
+                iReturn = TOPOL.eval_mass_props(topols.Length, topols, 0.0, &property_options,
                                 amount, accuracy, CofG, MofI, periphery);
             }
 

@@ -48,7 +48,7 @@ namespace DRARINIX.Drivers
                         // for the current edge.
                         VERTEX_t* vertices_list = stackalloc VERTEX_t[2];
 
-                        EDGE.ask_vertices(edges_list[j], (VERTEX_t*)vertices_list);
+                        EDGE.ask_vertices(edges_list[j], vertices_list);
                         VerticesArr = new VERTEX_t[] { vertices_list[0], vertices_list[1] };
 
                         // If the vertex is not already added add it
@@ -531,9 +531,9 @@ namespace DRARINIX.Drivers
                                     (TRANSF_t)TransMatrixTag, &TransformedVector);
                 if (outfun == ERROR.code_t.PK_ERROR_no_errors)
                 {
-                    Vector[0] = (double)TransformedVector.coord[0];
-                    Vector[1] = (double)TransformedVector.coord[1];
-                    Vector[2] = (double)TransformedVector.coord[2];
+                    Vector[0] = TransformedVector.coord[0];
+                    Vector[1] = TransformedVector.coord[1];
+                    Vector[2] = TransformedVector.coord[2];
 
                     return true;
                 }
@@ -552,26 +552,26 @@ namespace DRARINIX.Drivers
 
             // Entry [i,j] of the 2-D array maps directly onto matrixIiJj, with no transposition at
             // this step.
-            MatrixToMult.matrixI0J0 = (double)MatrixValue[0, 0];
-            MatrixToMult.matrixI0J1 = (double)MatrixValue[0, 1];
-            MatrixToMult.matrixI0J2 = (double)MatrixValue[0, 2];
-            MatrixToMult.matrixI0J3 = (double)MatrixValue[0, 3];
+            MatrixToMult.matrixI0J0 = MatrixValue[0, 0];
+            MatrixToMult.matrixI0J1 = MatrixValue[0, 1];
+            MatrixToMult.matrixI0J2 = MatrixValue[0, 2];
+            MatrixToMult.matrixI0J3 = MatrixValue[0, 3];
 
-            MatrixToMult.matrixI1J0 = (double)MatrixValue[1, 0];
-            MatrixToMult.matrixI1J1 = (double)MatrixValue[1, 1];
-            MatrixToMult.matrixI1J2 = (double)MatrixValue[1, 2];
-            MatrixToMult.matrixI1J3 = (double)MatrixValue[1, 3];
+            MatrixToMult.matrixI1J0 = MatrixValue[1, 0];
+            MatrixToMult.matrixI1J1 = MatrixValue[1, 1];
+            MatrixToMult.matrixI1J2 = MatrixValue[1, 2];
+            MatrixToMult.matrixI1J3 = MatrixValue[1, 3];
 
-            MatrixToMult.matrixI2J0 = (double)MatrixValue[2, 0];
-            MatrixToMult.matrixI2J1 = (double)MatrixValue[2, 1];
-            MatrixToMult.matrixI2J2 = (double)MatrixValue[2, 2];
-            MatrixToMult.matrixI2J3 = (double)MatrixValue[2, 3];
+            MatrixToMult.matrixI2J0 = MatrixValue[2, 0];
+            MatrixToMult.matrixI2J1 = MatrixValue[2, 1];
+            MatrixToMult.matrixI2J2 = MatrixValue[2, 2];
+            MatrixToMult.matrixI2J3 = MatrixValue[2, 3];
 
 
-            MatrixToMult.matrixI3J0 = (double)MatrixValue[3, 0];
-            MatrixToMult.matrixI3J1 = (double)MatrixValue[3, 1];
-            MatrixToMult.matrixI3J2 = (double)MatrixValue[3, 2];
-            MatrixToMult.matrixI3J3 = (double)MatrixValue[3, 3];
+            MatrixToMult.matrixI3J0 = MatrixValue[3, 0];
+            MatrixToMult.matrixI3J1 = MatrixValue[3, 1];
+            MatrixToMult.matrixI3J2 = MatrixValue[3, 2];
+            MatrixToMult.matrixI3J3 = MatrixValue[3, 3];
 
             TRANSF_t CreateTrans;
             ReturnValue = TRANSF.create(&MatrixToMult, &CreateTrans);

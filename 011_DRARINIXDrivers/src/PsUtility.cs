@@ -660,7 +660,7 @@ namespace DRARINIX.Drivers
             {
                 sPlane_def.basis_set.axis.coord[dummyoffset] = normal[dummyoffset];
                 sPlane_def.basis_set.ref_direction.coord[dummyoffset] = dirVector1[dummyoffset];
-                sPlane_def.basis_set.location.coord[dummyoffset] = (double)l_StartPt[dummyoffset];
+                sPlane_def.basis_set.location.coord[dummyoffset] = l_StartPt[dummyoffset];
             }
             PLANE_t pPlaneGeom = new PLANE_t();
             retCode = PLANE.create(&sPlane_def, &pPlaneGeom);

@@ -2011,7 +2011,7 @@ namespace DRARINIX.DisplayComponent
 					PopupColorPickerTool t1 = this.SectionViewToolBarManager.Tools[e.Tool.Key] as PopupColorPickerTool; 
 					if (t1!= null)
 					{
-						System.Drawing.Color cr = ((PopupColorPickerTool)t1).SelectedColor;
+						System.Drawing.Color cr = t1.SelectedColor;
 						// Colour bytes are mapped to the 0..1 range OpenGL uses. Example: 128
 						// becomes about 0.502.
 						m_ClipInfo.m_PlaneColorRGB[0] = (double)cr.R/(double)255;			

@@ -751,7 +751,7 @@ namespace DRARINIX.DisplayComponent
             if (m_pmiSectionArrow == null)
             {
                 m_pmiSectionArrow = new DRARINIX.MelveTor.PMIItemNode();
-                DRARINIX.MelveTor.PMIItemObject PMIObject = new DRARINIX.MelveTor.PMIItemObject() as DRARINIX.MelveTor.PMIItemObject;
+                DRARINIX.MelveTor.PMIItemObject PMIObject = new DRARINIX.MelveTor.PMIItemObject();
                 m_pmiSectionArrow.OriginalDataObject = PMIObject;
                 PMIObject.TreeNodes.Add(m_pmiSectionArrow);
 

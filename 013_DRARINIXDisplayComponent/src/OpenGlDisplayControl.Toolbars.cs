@@ -83,7 +83,7 @@ namespace DRARINIX.DisplayComponent
                             PopupMenuTool PopUp = cameraToolbarsManager.Tools[strToolsToAdd[i]] as PopupMenuTool;
                             for (int j = 0; j < PopUp.Tools.Count; j++)
                             {
-                                ToolbarUtility.SetToolVisibleState(cameraToolbarsManager, ((PopupMenuTool)PopUp).Tools[j].Key, true);
+                                ToolbarUtility.SetToolVisibleState(cameraToolbarsManager, PopUp.Tools[j].Key, true);
                             }
                         }
                         ToolbarUtility.SetToolVisibleState(cameraToolbarsManager, strToolsToAdd[i], true);
@@ -113,7 +113,7 @@ namespace DRARINIX.DisplayComponent
                     ToolbarUtility.SetToolVisibleState(this.cameraToolbarsManager,
                         "Normal To", false);
                     
-                    UltraToolbar cameraTool = cameraToolbarsManager.Toolbars["Camera"] as UltraToolbar;
+                    UltraToolbar cameraTool = cameraToolbarsManager.Toolbars["Camera"];
                     // Puts a group separator before Zoom To Selection. Other subtypes leave the
                     // toolbar as it is.
                     cameraTool.Tools["Zoom To Selection"].InstanceProps.IsFirstInGroup = true;
@@ -188,14 +188,14 @@ namespace DRARINIX.DisplayComponent
             {
                 return;
             }
-            UltraToolbar toolbar = cameraToolbarsManager.Toolbars["Camera"] as UltraToolbar;
+            UltraToolbar toolbar = cameraToolbarsManager.Toolbars["Camera"];
             if (toolbar == null) return;
             int toolbarWidth   = toolbar.Width;
             int toolbarHeight = toolbar.Height;
             // Centres the toolbar horizontally. For example, an 800-wide control with a 300-wide
             // toolbar gives posX 250.
             int posX = (this.Width / 2) - (toolbarWidth / 2);
-            int posY = (int)this.Location.Y+2;
+            int posY = this.Location.Y+2;
             panelContainer.Location = new Point(posX, posY);
             panelContainer.Width = toolbar.Width;
             panelContainer.Height = toolbar.Height+1;
@@ -470,7 +470,7 @@ namespace DRARINIX.DisplayComponent
                 // small image, the previous image is kept.
                 Image img = toolBase.SharedProps.AppearancesSmall.Appearance.Image as Image;
                 if (img != null)
-                    ((PopupMenuTool)popUptool).SharedProps.AppearancesSmall.Appearance.Image = img;
+                    popUptool.SharedProps.AppearancesSmall.Appearance.Image = img;
                
                 ToolbarUtility.SetToolCheckState(cameraToolbarsManager, toolBase.Key, true);
                 // Keeps only word characters, dots, spaces and the characters from '@' to '\', so

@@ -108,12 +108,12 @@ namespace DRARINIX.DisplayComponent
             if (bIsHorzRot)
             {
                 fromAxis.i = 1;
-                toAxis = (EsUnitVector)horzVect;
+                toAxis = horzVect;
             }
             else
             {
                 fromAxis.j = 1;
-                toAxis = (EsUnitVector)vertVect;
+                toAxis = vertVect;
             }
 
             MathUtility.EsAngleBetweenUnitVectors(fromAxis, toAxis, lastNrmlDir, ref dAngle, true);
@@ -699,7 +699,7 @@ namespace DRARINIX.DisplayComponent
                 matrix2[i] = new double[4];
                 for (int j = 0; j < 4; j++)
                 {
-                    matrix1[i][j] = (double)modelMatrix[count];
+                    matrix1[i][j] = modelMatrix[count];
                     count += 1;
                 }
             }
@@ -708,9 +708,9 @@ namespace DRARINIX.DisplayComponent
 
             double[] viewDir = new double[3];
 
-            viewDir[0] = (double)matrix2[2][0];
-            viewDir[1] = (double)matrix2[2][1];
-            viewDir[2] = (double)matrix2[2][2];
+            viewDir[0] = matrix2[2][0];
+            viewDir[1] = matrix2[2][1];
+            viewDir[2] = matrix2[2][2];
 
             double[] axis = new double[3];
 
@@ -718,9 +718,9 @@ namespace DRARINIX.DisplayComponent
             // case row 1 of the inverse is used as the axis instead.
             if (Vector.IsParallel(l_dFaceNormal, viewDir))
             {
-                axis[0] = (double)matrix2[1][0];
-                axis[1] = (double)matrix2[1][1];
-                axis[2] = (double)matrix2[1][2];
+                axis[0] = matrix2[1][0];
+                axis[1] = matrix2[1][1];
+                axis[2] = matrix2[1][2];
             }
             else
                 axis = Vector.Cross(l_dFaceNormal, viewDir);
