@@ -554,8 +554,7 @@ namespace DRARINIX.DisplayComponent
             // (by underlying value). A negative index or one at or beyond the list's count throws
             // ArgumentOutOfRangeException.
             int verDir = EnSuiteUIUtility.CADSettings.m_CADSettings.standardView.FrontViewverDir;
-            EnSuiteUIUtility.FRONT_VIEW_DIRECTIONS finalVer = (EnSuiteUIUtility.FRONT_VIEW_DIRECTIONS)Enum.Parse(typeof(EnSuiteUIUtility.FRONT_VIEW_DIRECTIONS), verDirs[verDir]);
-            return finalVer;
+            return (EnSuiteUIUtility.FRONT_VIEW_DIRECTIONS)Enum.Parse(typeof(EnSuiteUIUtility.FRONT_VIEW_DIRECTIONS), verDirs[verDir]);
         }
 
 

@@ -211,8 +211,7 @@ namespace DraveTia
             //Processing options are common for both translation and export process
             SetESProcessOptions();
 
-            int nRetVal = CEsTransMgr.FreeConfigurationDetails(gstrDllName);
-            return (nRetVal);
+            return CEsTransMgr.FreeConfigurationDetails(gstrDllName);
         }
 
         //Request whether the input file is a valid file and its unit system
@@ -221,8 +220,7 @@ namespace DraveTia
             //Processing options are common for both translation and export process
             SetESProcessOptions();
             
-            Es_UnitImpl eUnitSystem = CEsTransMgr.IsFileUnitRequired(gstrDllPath);
-            return (eUnitSystem);
+            return CEsTransMgr.IsFileUnitRequired(gstrDllPath);
 
         }
 
