@@ -172,7 +172,7 @@ namespace DRARINIX.DraveTia
             return iResult;
         }
 
-        #region "New API Init#: E02: Multi-Model support for loading ES Model in DRARINIX"
+        #region "Multi-Model support for loading ES Model in DRARINIX"
 
         /// <summary>
         /// This is a static call that needs no progress dialog. eConfigDetail and arrModelList are
@@ -190,9 +190,9 @@ namespace DRARINIX.DraveTia
             return CEsTransMgr.FreeConfigurationDetails(gstrDllName);
         }
 
-        #endregion "New API Init#: E02: Multi-Model support for loading ES Model in DRARINIX"
+        #endregion "Multi-Model support for loading ES Model in DRARINIX"
 
-        #region ES Unit Issue
+        #region ES Unit
 
         public Es_UnitImpl IsFileUnitRequired(string gstrDllPath)
         {
