@@ -416,12 +416,12 @@ namespace DRARINIX.Drivers
             }
             catch
             {
-                double denial = 0.0;
+                double totalThick = 0.0;
                 for (int iLoop = 0; iLoop < wallThick.Count; ++iLoop)
                 {
-                    denial += wallThick[iLoop];
+                    totalThick += wallThick[iLoop];
                 }
-                dValue = wallThick.Count > 0 ? denial / wallThick.Count : -1.0;
+                dValue = wallThick.Count > 0 ? totalThick / wallThick.Count : -1.0;
             }
 
             wallThick.Clear();

@@ -433,11 +433,11 @@ namespace DRARINIX.DisplayComponent
             double[] y = new double[3];
             GlUtility.GetCurrentTransformation(ref centroid, ref x, ref y); // Get the three axis
             // Create the rotation matrix about the model origin
-            EsTransfMatrix ab = EsTransfMatrix.CreateRotationAboutOrigin(y, dRotDir * dAngle);
+            EsTransfMatrix tRotMatrix = EsTransfMatrix.CreateRotationAboutOrigin(y, dRotDir * dAngle);
             // multiply this matrix by the view matrix
-            EsTransfMatrix tFinalMatrix = ab * tMtx;
+            EsTransfMatrix tFinalMatrix = tRotMatrix * tMtx;
             tMtx = null;
-            ab = null;
+            tRotMatrix = null;
 
 
             // the final matrix which will be applied in any case
