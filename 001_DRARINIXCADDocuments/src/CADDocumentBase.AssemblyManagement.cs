@@ -85,7 +85,7 @@ namespace DRARINIX.CADDocuments
             if (RootNode.IsAssembly)
             {
                 // Check Whether the node is Already open in Document
-                // and close that if it is in the document mode. BUG 10530
+                // and close that if it is in the document mode.
                 string modelName = "";
                 IDocument childDoc = GetOpenedDocument(SelectedNode, ref modelName);
 
@@ -130,7 +130,7 @@ namespace DRARINIX.CADDocuments
                                 ProcessExcludeOperation(treeNode.Nodes[ctrNodes] as DRARINIXTreeNode, RootNode);
                             }
                             // Delete Tree Nodes based on GUID before removing a node.
-                            //Also delete instances in different child nodes - BUG 8662
+                            //Also delete instances in different child nodes
                             DeleteTreeData(treeNode);
                             treeNode.Remove();
                         }
@@ -415,7 +415,7 @@ namespace DRARINIX.CADDocuments
                 blankNodeCollection = GetBlankNodeInstances(fileItemNode);
                 if (blankNodeCollection.Count > 0)
                 {
-                    //Processing blank nodes one by one. BUG 7887.
+                    //Processing blank nodes one by one.
                     foreach (DRARINIXTreeNode node in blankNodeCollection)
                     {
                         bReturn = ProcessBlankedNode(node);
@@ -544,13 +544,13 @@ namespace DRARINIX.CADDocuments
                         {
                             ModelNumber = GetModelNumberFromModelName(strVarName, fullPath);
                         }
-                        // BUG 7827 : There was a crash in opening a blanked Sub-component before paint process was completed.
+                        // There was a crash in opening a blanked Sub-component before paint process was completed.
                         m_MelveTorObj.xmlmanager.SaveXmlFiles();
                         m_MelveTorObj.xmlmanager.SaveFileAndObjectFolderMapXMLFile();
                         requiredCsdFilePath = m_MelveTorObj.xmlmanager.GetDocumentFolderPath();
                         bool IsTessTranslatorRequired = true;
 
-                        // Skipping Tess Translator is license type is Collaboration Tool BUG Sij399.
+                        // Skipping Tess Translator is license type is Collaboration Tool.
                         if (MainApplication != null)
                         {
                             // Collaboration licences skip tessellation during translation.
@@ -574,7 +574,7 @@ namespace DRARINIX.CADDocuments
                             // The stale ES data for this object folder is dropped before
                             // ReadAllObjects, so the freshly translated data replaces it instead
                             // of sitting beside it.
-                            m_MelveTorObj.xmlmanager.RemoveESDataObject(esObjectFileName); // BUG 7817.
+                            m_MelveTorObj.xmlmanager.RemoveESDataObject(esObjectFileName);
 
                             //Extract all the xmlobjs.
                             m_MelveTorObj.ReadAllObjects();
@@ -630,7 +630,7 @@ namespace DRARINIX.CADDocuments
                     CollectFileItemObjectForProperties(newFileNode, ref requiredObjectItemCollection, newFileItemCollection);
                     this.CreateFileObjectProperties(requiredObjectItemCollection);
 
-                    //Marking as a modified BUG 7855.//Cr9bsv47
+                    //Marking as a modified
                     if ((treeNode as FileItemNode).OriginalDataObject != null)
                     {
                         (treeNode as FileItemNode).OriginalDataObject.ISMODIFIED = true;
@@ -650,7 +650,7 @@ namespace DRARINIX.CADDocuments
                 }
                 (treeNode as FileItemNode).CreateDisplayItem();
                 MapTagWithNodes(treeNode as FileItemNode);
-                //Marking as a modified BUG 7855.
+                //Marking as a modified
                 if ((treeNode.Parent as FileItemNode).OriginalDataObject != null)
                 {
                     (treeNode.Parent as FileItemNode).OriginalDataObject.ISMODIFIED = true;

@@ -121,7 +121,7 @@ namespace DRARINIX.CADDocuments
 
                                 string windowName = "File Configuration";
                                 DRARINIXModelListWindow modelWindow = new DRARINIXModelListWindow();
-                                //QCCR#83101: Files with Design Configuration: File Open window"s "Look in:" should be the same as File Configuration window's "Look in:"
+                                //Files with Design Configuration: File Open window"s "Look in:" should be the same as File Configuration window's "Look in:"
                                 modelWindow.SetDefaultConfiguration(inputFileName);
                                 modelWindow.LISTVIEWCONFIGDETAIL = configtype;
 
@@ -389,7 +389,7 @@ namespace DRARINIX.CADDocuments
                         // file node, or GetVariant or FileNodes[0] will fail.
                         EsDataObject parentFileData = variant.FileNodes[0].GetEsDataObject();
 
-                        // CS0118020 changes of deleting variant file is done here.
+                        // The variant file is deleted here.
                         parentFileData.DeleteVariantFolderAndContents(true);
                         parentccexchObj.xmlmanager.RemoveESDataObject(parentFileData.GetObjectFolderName());
 
@@ -439,8 +439,6 @@ namespace DRARINIX.CADDocuments
         /// <summary>
         /// To update parent document
         /// </summary>
-
-        //QCCR#81542: C66 - Reviewer license crashed
         public bool UpdateParentDocument()
         {
             if (DocumentState == DOCUMENTSTATE.DIRTY && null != ParentDocument)
@@ -508,14 +506,14 @@ namespace DRARINIX.CADDocuments
                 modifiedFileObject.Clear();
                 modifiedFileObject = null;
 
-                // QCCR#78763: Wrong Bounding Box information is set for the model when parent document is updated.  This leads to tessellation issues.
+                // Wrong Bounding Box information is set for the model when parent document is updated.  This leads to tessellation issues.
                 // Updating the BoundingBox for current root node with the one which is loaded from XMLData.
                 Box3D nodeBox3D = parentDoc.GetRootNode().ComputeBoundingBox();
                 parentDoc.GetRootNode().SetNodeBoundingBox(nodeBox3D);
 
                 parentDoc.GetRootNode().ResetTransparencyStatusFlag();
 
-                //QCCR#83801 Crash after Update to SOLIDWORKS document causing PartView crash.
+                //Crash after Update to SOLIDWORKS document causing PartView crash.
                 DRARINIXNodeGLTools.TessellateDocument(newfaceList, progress);
                 newfaceList.Clear();
 

@@ -78,7 +78,7 @@ namespace DRARINIX.CADDocuments
                 foreach (DRARINIXTreeNode treeNode in m_pTree.SelectedNodes)
                 {
                     //if the selected node is a FileItemNode, call the unblank command.
-                    // PR 43158 Unblank should become enabled when a is reassigned.
+                    // Unblank should become enabled when a is reassigned.
                     if (treeNode.ISBLANK == -1)
                     {
                         //don't enable Unblank if an excluded file node is selected
@@ -96,8 +96,8 @@ namespace DRARINIX.CADDocuments
             }
             // This only shows or hides Unblank; nothing here enables it.
             ToolbarUtility.SetToolVisibleState(documentToolbarsManager, "UnBlank", blnIsBlank);
-            //PR 37402 - when 'Missing option is turned on, 'Browse is revealed in the context menus.
-            //PR 43158 - Browse should become enabled when a drawing is reassigned.
+            //when 'Missing option is turned on, 'Browse is revealed in the context menus.
+            //Browse should become enabled when a drawing is reassigned.
             if (selectedNodesCount <= 1)
             {
                 FileItemNode selectedFileNode = node as FileItemNode;
@@ -126,7 +126,7 @@ namespace DRARINIX.CADDocuments
             // collapsed state.
             if (node.HasVisibleNodes)
             {
-                //PR 34788 , either expand/collapse of active node should be enabled if there are expanded/collapsed
+                //either expand/collapse of active node should be enabled if there are expanded/collapsed
                 //children nodes in the tree hierarchy.
                 if (!IsNodeFullyExpanded(node))
                 {
@@ -315,7 +315,7 @@ namespace DRARINIX.CADDocuments
             }
             if (pair != null)
             {
-                // PR# 34755. clear the previously selected items in the scene only when single node is selected.
+                // clear the previously selected items in the scene only when single node is selected.
                 if (!performDisplay)
                 {
                     // The scene selection is cleared only when a single node is selected, so a
@@ -713,9 +713,7 @@ namespace DRARINIX.CADDocuments
 
         protected bool ProcessFile()
         {
-            //Fix for SSM CR# 37574
             CadFileFormatBase fileFormat = formatProcessor as CadFileFormatBase;
-            //Fix for issue 31242
             this.ModelNumber = formatProcessor.ModelNumber;
             this.ModelName = formatProcessor.ModelName;
 
@@ -795,14 +793,12 @@ namespace DRARINIX.CADDocuments
                         {
                             // The first tree node of the object is assumed to be a FileItemNode.
                             bool isProcessed = ProcessMissingComponentFile(looseFileLocation, (childFileObj.TreeNodes[0] as FileItemNode));
-                            //Fix for SSM CR#37378
                             if (isProcessed)
                             {
                                 // After processing, the name property and every tree node's text
                                 // are set back to the original node name. Processing may rename
                                 // them, and several tree nodes can share one object.
                                 childFileObj.AddProperty(false, "Name", fileNodeName, UnifiedInterop.VALUE_TYPE.STRING);
-                                //Fix for SSM CR# 37556
                                 for (int j = 0; j < childFileObj.TreeNodes.Count; j++)
                                 {
                                     ((childFileObj.TreeNodes[j]) as UltraTreeNode).Text = fileNodeName;

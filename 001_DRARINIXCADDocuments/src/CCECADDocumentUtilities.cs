@@ -51,7 +51,6 @@ namespace DRARINIX.CADDocuments
                 // requires FileItemNode.
                 if (activenode is FileItemNode)
                 {
-                    // Issue 88688
                     //check if node is blank node
                     if (activenode.ISBLANK == -1)
                     {
@@ -72,7 +71,6 @@ namespace DRARINIX.CADDocuments
             {
                 if (activenode.Nodes[i] is FileItemNode)
                 {
-                    // Issue 88688
                     //check if node is blank node
                     if ((activenode.Nodes[i] as FileItemNode).ISBLANK == -1)
                     {
@@ -176,7 +174,6 @@ namespace DRARINIX.CADDocuments
             {
                 if (activenode.Nodes[i] is FileItemNode)
                 {
-                    // Issue 88688
                     //check if node is blank node
 
                     if ((activenode.Nodes[i] as FileItemNode).ISBLANK == -1)
@@ -287,7 +284,6 @@ namespace DRARINIX.CADDocuments
             for (int i = 0; i < activenode.Nodes.Count; i++)
             {
                 FileItemNode iNode = activenode.Nodes[i] as FileItemNode;
-                // Issue 88688
                 //check if node is blank node
                 if (iNode == null || iNode.ISBLANK == -1)
                 {
@@ -513,7 +509,6 @@ namespace DRARINIX.CADDocuments
                 {
                     if (currDoc == CurrentDocument) continue;
 
-                    // Issue 89237 - Added DOCUMENTTYPE.LARGEASSEMBLY and DOCUMENTTYPE.HIERARCHY
                     documentType = currDoc.GetDocumentType();
                     // This list differs from the one in StopDocPSSesion. Here LARGEASSEMBLY and
                     // HIERARCHY also keep the display lists alive, while BATCH does not.
