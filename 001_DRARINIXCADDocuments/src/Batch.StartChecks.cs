@@ -103,7 +103,7 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private bool IsAnyNodeChecked()
         {
-            bool flag = false;
+            bool anyChecked = false;
             int count = this.foldersTreeView.Nodes.Count;
             if (count > 0)
             {
@@ -118,33 +118,33 @@ namespace DRARINIX.CADDocuments
                             object cellValue = node2.GetCellValue(this._colName);
                             if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
-                                flag = true;
+                                anyChecked = true;
                                 break;
                             }
                         }
-                        if (flag)
+                        if (anyChecked)
                         {
                             break;
                         }
-                        object obj3 = node.GetCellValue(this._colName);
-                        if ((obj3.ToString() == "Checked") || ((obj3.ToString().ToLower() == "true") || (obj3.ToString() == "1")))
+                        object nodeCellValue = node.GetCellValue(this._colName);
+                        if ((nodeCellValue.ToString() == "Checked") || ((nodeCellValue.ToString().ToLower() == "true") || (nodeCellValue.ToString() == "1")))
                         {
-                            flag = true;
+                            anyChecked = true;
                             break;
                         }
                     }
                     else
                     {
-                        object obj4 = node.GetCellValue(this._colName);
-                        if ((obj4.ToString() == "Checked") || ((obj4.ToString().ToLower() == "true") || (obj4.ToString() == "1")))
+                        object nodeCellValue = node.GetCellValue(this._colName);
+                        if ((nodeCellValue.ToString() == "Checked") || ((nodeCellValue.ToString().ToLower() == "true") || (nodeCellValue.ToString() == "1")))
                         {
-                            flag = true;
+                            anyChecked = true;
                             break;
                         }
                     }
                 }
             }
-            return flag;
+            return anyChecked;
         }
         
         /// <summary>
@@ -153,7 +153,7 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private bool IsAnyOutputFolderNotyetSpec()
         {
-            bool flag2 = true;
+            bool allSpecified = true;
             int count = this.foldersTreeView.Nodes.Count;
             if (count > 0)
             {
@@ -166,45 +166,45 @@ namespace DRARINIX.CADDocuments
                             object cellValue = node2.GetCellValue(this._colName);
                             if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
-                                object obj5 = node2.GetCellValue(this._colOutput);
-                                if (obj5.ToString() == this.notYetString)
+                                object outputValue = node2.GetCellValue(this._colOutput);
+                                if (outputValue.ToString() == this.notYetString)
                                 {
-                                    flag2 = false;
+                                    allSpecified = false;
                                     break;
                                 }
                             }
                         }
-                        if (!flag2)
+                        if (!allSpecified)
                         {
                             break;
                         }
-                        object obj3 = node.GetCellValue(this._colName);
-                        if ((obj3.ToString() == "Checked") || ((obj3.ToString().ToLower() == "true") || (obj3.ToString() == "1")))
+                        object nodeCellValue = node.GetCellValue(this._colName);
+                        if ((nodeCellValue.ToString() == "Checked") || ((nodeCellValue.ToString().ToLower() == "true") || (nodeCellValue.ToString() == "1")))
                         {
-                            object obj6 = node.GetCellValue(this._colOutput);
-                            if (obj6.ToString() == this.notYetString)
+                            object nodeOutputValue = node.GetCellValue(this._colOutput);
+                            if (nodeOutputValue.ToString() == this.notYetString)
                             {
-                                flag2 = false;
+                                allSpecified = false;
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        object obj4 = node.GetCellValue(this._colName);
-                        if ((obj4.ToString() == "Checked") || ((obj4.ToString().ToLower() == "true") || (obj4.ToString() == "1")))
+                        object nodeCellValue = node.GetCellValue(this._colName);
+                        if ((nodeCellValue.ToString() == "Checked") || ((nodeCellValue.ToString().ToLower() == "true") || (nodeCellValue.ToString() == "1")))
                         {
-                            object obj7 = node.GetCellValue(this._colOutput);
-                            if (obj7.ToString() == this.notYetString)
+                            object nodeOutputValue = node.GetCellValue(this._colOutput);
+                            if (nodeOutputValue.ToString() == this.notYetString)
                             {
-                                flag2 = false;
+                                allSpecified = false;
                                 break;
                             }
                         }
                     }
                 }
             }
-            return flag2;
+            return allSpecified;
         }
         
         /// <summary>
@@ -213,7 +213,7 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private bool IsAnyConflict()
         {
-            bool flag = false;
+            bool anyConflict = false;
             if (this.foldersTreeView.Nodes.Count > 0)
             {
                 UltraTreeNodeColumn column = (this.outputFolderOption.CheckedIndex == 0) ? this._colValue : this._colOutput;
@@ -229,42 +229,42 @@ namespace DRARINIX.CADDocuments
                                 Color foreColor = node2.Cells[column].Appearance.ForeColor;
                                 if (foreColor == this.conflictColor)
                                 {
-                                    flag = true;
+                                    anyConflict = true;
                                     break;
                                 }
                             }
                         }
-                        if (flag)
+                        if (anyConflict)
                         {
                             break;
                         }
-                        object obj3 = node.GetCellValue(this._colName);
-                        if ((obj3.ToString() == "Checked") || ((obj3.ToString().ToLower() == "true") || (obj3.ToString() == "1")))
+                        object nodeCellValue = node.GetCellValue(this._colName);
+                        if ((nodeCellValue.ToString() == "Checked") || ((nodeCellValue.ToString().ToLower() == "true") || (nodeCellValue.ToString() == "1")))
                         {
-                            Color color2 = node.Cells[column].Appearance.ForeColor;
-                            if (color2 == this.conflictColor)
+                            Color nodeForeColor = node.Cells[column].Appearance.ForeColor;
+                            if (nodeForeColor == this.conflictColor)
                             {
-                                flag = true;
+                                anyConflict = true;
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        object obj4 = node.GetCellValue(this._colName);
-                        if ((obj4.ToString() == "Checked") || ((obj4.ToString().ToLower() == "true") || (obj4.ToString() == "1")))
+                        object nodeCellValue = node.GetCellValue(this._colName);
+                        if ((nodeCellValue.ToString() == "Checked") || ((nodeCellValue.ToString().ToLower() == "true") || (nodeCellValue.ToString() == "1")))
                         {
-                            Color color3 = node.Cells[column].Appearance.ForeColor;
-                            if (color3 == this.conflictColor)
+                            Color nodeForeColor = node.Cells[column].Appearance.ForeColor;
+                            if (nodeForeColor == this.conflictColor)
                             {
-                                flag = true;
+                                anyConflict = true;
                                 break;
                             }
                         }
                     }
                 }
             }
-            return flag;
+            return anyConflict;
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private bool IsAnyExistingFiles()
         {
-            bool flag = false;
+            bool anyExisting = false;
             if (this.foldersTreeView.Nodes.Count > 0)
             {
                 UltraTreeNodeColumn column = (this.outputFolderOption.CheckedIndex == 0) ? this._colValue : this._colOutput;
@@ -288,42 +288,42 @@ namespace DRARINIX.CADDocuments
                                 Color foreColor = node2.Cells[column].Appearance.ForeColor;
                                 if (foreColor == this.existColor)
                                 {
-                                    flag = true;
+                                    anyExisting = true;
                                     break;
                                 }
                             }
                         }
-                        if (flag)
+                        if (anyExisting)
                         {
                             break;
                         }
-                        object obj3 = node.GetCellValue(this._colName);
-                        if ((obj3.ToString() == "Checked") || ((obj3.ToString().ToLower() == "true") || (obj3.ToString() == "1")))
+                        object nodeCellValue = node.GetCellValue(this._colName);
+                        if ((nodeCellValue.ToString() == "Checked") || ((nodeCellValue.ToString().ToLower() == "true") || (nodeCellValue.ToString() == "1")))
                         {
-                            Color color2 = node.Cells[column].Appearance.ForeColor;
-                            if (color2 == this.existColor)
+                            Color nodeForeColor = node.Cells[column].Appearance.ForeColor;
+                            if (nodeForeColor == this.existColor)
                             {
-                                flag = true;
+                                anyExisting = true;
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        object obj4 = node.GetCellValue(this._colName);
-                        if ((obj4.ToString() == "Checked") || ((obj4.ToString().ToLower() == "true") || (obj4.ToString() == "1")))
+                        object nodeCellValue = node.GetCellValue(this._colName);
+                        if ((nodeCellValue.ToString() == "Checked") || ((nodeCellValue.ToString().ToLower() == "true") || (nodeCellValue.ToString() == "1")))
                         {
-                            Color color3 = node.Cells[column].Appearance.ForeColor;
-                            if (color3 == this.existColor)
+                            Color nodeForeColor = node.Cells[column].Appearance.ForeColor;
+                            if (nodeForeColor == this.existColor)
                             {
-                                flag = true;
+                                anyExisting = true;
                                 break;
                             }
                         }
                     }
                 }
             }
-            return flag;
+            return anyExisting;
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private bool IsAnyNonPermitedFiles()
         {
-            bool flag = false;
+            bool anyNonPermitted = false;
             if (this.foldersTreeView.Nodes.Count > 0)
             {
                 UltraTreeNodeColumn column = (this.outputFolderOption.CheckedIndex == 0) ? this._colValue : this._colOutput;
@@ -347,47 +347,48 @@ namespace DRARINIX.CADDocuments
                                 Color foreColor = node2.Cells[column].Appearance.ForeColor;
                                 if (foreColor == this.permissionColor)
                                 {
-                                    flag = true;
+                                    anyNonPermitted = true;
                                     break;
                                 }
                             }
                         }
-                        if (flag)
+                        if (anyNonPermitted)
                         {
                             break;
                         }
-                        object obj3 = node.GetCellValue(this._colName);
-                        if ((obj3.ToString() == "Checked") || ((obj3.ToString().ToLower() == "true") || (obj3.ToString() == "1")))
+                        object nodeCellValue = node.GetCellValue(this._colName);
+                        if ((nodeCellValue.ToString() == "Checked") || ((nodeCellValue.ToString().ToLower() == "true") || (nodeCellValue.ToString() == "1")))
                         {
-                            Color color2 = node.Cells[column].Appearance.ForeColor;
-                            if (color2 == this.permissionColor)
+                            Color nodeForeColor = node.Cells[column].Appearance.ForeColor;
+                            if (nodeForeColor == this.permissionColor)
                             {
-                                flag = true;
+                                anyNonPermitted = true;
                                 break;
                             }
                         }
                     }
                     else
                     {
-                        object obj4 = node.GetCellValue(this._colName);
-                        if ((obj4.ToString() == "Checked") || ((obj4.ToString().ToLower() == "true") || (obj4.ToString() == "1")))
+                        object nodeCellValue = node.GetCellValue(this._colName);
+                        if ((nodeCellValue.ToString() == "Checked") || ((nodeCellValue.ToString().ToLower() == "true") || (nodeCellValue.ToString() == "1")))
                         {
-                            Color color3 = node.Cells[column].Appearance.ForeColor;
-                            if (color3 == this.permissionColor)
+                            Color nodeForeColor = node.Cells[column].Appearance.ForeColor;
+                            if (nodeForeColor == this.permissionColor)
                             {
-                                flag = true;
+                                anyNonPermitted = true;
                                 break;
                             }
                         }
                     }
                 }
             }
-            return flag;
+            return anyNonPermitted;
         }
         
         /// <summary>
-        /// Colours every output cell to mark its state and counts issues: num2 unwritable, num3
-        /// existing files, num4 non-ASCII paths, num5 missing folders, count duplicate nodes. The
+        /// Colours every output cell to mark its state and counts issues: permissionCount unwritable,
+        /// existingCount existing files, multiLingualCount non-ASCII paths, missingFolderCount missing
+        /// folders, count duplicate nodes. The
         /// output column is the value column when option 0 is checked, otherwise the output column.
         /// Later checks rely on these colours, so this must run before them.
         /// </summary>
@@ -396,13 +397,13 @@ namespace DRARINIX.CADDocuments
             if (this.foldersTreeView.Nodes.Count > 0)
             {
                 int count = 0;
-                int num2 = 0;
-                int num3 = 0;
-                int num4 = 0;
-                int num5 = 0;
+                int permissionCount = 0;
+                int existingCount = 0;
+                int multiLingualCount = 0;
+                int missingFolderCount = 0;
                 UltraTreeNodeColumn column = (this.outputFolderOption.CheckedIndex == 0) ? this._colValue : this._colOutput;
-                List<UltraTreeNode> list = new List<UltraTreeNode>();
-                List<UltraTreeNode> list2 = new List<UltraTreeNode>();
+                List<UltraTreeNode> checkedNodes = new List<UltraTreeNode>();
+                List<UltraTreeNode> duplicateNodes = new List<UltraTreeNode>();
                 foreach (UltraTreeNode node in this.foldersTreeView.Nodes)
                 {
                     if (node.HasVisibleNodes)
@@ -412,52 +413,52 @@ namespace DRARINIX.CADDocuments
                             object cellValue = node2.GetCellValue(this._colName);
                             if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
-                                list.Add(node2);
+                                checkedNodes.Add(node2);
                             }
                         }
                         continue;
                     }
-                    object obj3 = node.GetCellValue(this._colName);
-                    if ((obj3.ToString() == "Checked") || ((obj3.ToString().ToLower() == "true") || (obj3.ToString() == "1")))
+                    object nodeCellValue = node.GetCellValue(this._colName);
+                    if ((nodeCellValue.ToString() == "Checked") || ((nodeCellValue.ToString().ToLower() == "true") || (nodeCellValue.ToString() == "1")))
                     {
-                        list.Add(node);
+                        checkedNodes.Add(node);
                     }
                 }
                 // Pairwise duplicate search over checked nodes only; every node sharing an output
-                // path with another checked node ends up in list2, and the group is removed from
-                // list so it is not matched again.
-                int num6 = list.Count;
-                for (int i = 0; i < num6; i++)
+                // path with another checked node ends up in duplicateNodes, and the group is removed from
+                // checkedNodes so it is not matched again.
+                int checkedCount = checkedNodes.Count;
+                for (int i = 0; i < checkedCount; i++)
                 {
-                    bool flag = false;
-                    UltraTreeNode item = list[i];
+                    bool hasDuplicate = false;
+                    UltraTreeNode item = checkedNodes[i];
                     string path = item.GetCellValue(column).ToString();
                     // Rows still showing the "not yet" placeholder are never reported as
                     // duplicates of each other.
                     if (path != this.notYetString)
                     {
-                        foreach (UltraTreeNode node4 in list)
+                        foreach (UltraTreeNode node4 in checkedNodes)
                         {
                             if ((node4 != item) && (node4.GetCellValue(column).ToString() == path))
                             {
                                 // The current item is added only once per group, before its first
                                 // match.
-                                if (!flag)
+                                if (!hasDuplicate)
                                 {
-                                    list2.Add(item);
+                                    duplicateNodes.Add(item);
                                 }
-                                flag = true;
-                                list2.Add(node4);
+                                hasDuplicate = true;
+                                duplicateNodes.Add(node4);
                             }
                         }
-                        if (!flag)
+                        if (!hasDuplicate)
                         {
                             continue;
                         }
-                        // list2 accumulates across groups, so this loop also re-removes nodes of
-                        // earlier groups; List.Remove returns false for those, yet num6 is still
+                        // duplicateNodes accumulates across groups, so this loop also re-removes nodes of
+                        // earlier groups; List.Remove returns false for those, yet checkedCount is still
                         // decremented for each.
-                        foreach (UltraTreeNode node5 in list2)
+                        foreach (UltraTreeNode node5 in duplicateNodes)
                         {
                             if (node5 == item)
                             {
@@ -466,14 +467,14 @@ namespace DRARINIX.CADDocuments
                                 // occupies.
                                 i--;
                             }
-                            list.Remove(node5);
-                            // num6 shrinks with each removal so the outer loop bound stays equal
-                            // to list.Count.
-                            num6--;
+                            checkedNodes.Remove(node5);
+                            // checkedCount shrinks with each removal so the outer loop bound stays equal
+                            // to checkedNodes.Count.
+                            checkedCount--;
                         }
                     }
                 }
-                count = list2.Count;
+                count = duplicateNodes.Count;
                 foreach (UltraTreeNode node6 in this.foldersTreeView.Nodes)
                 {
                     if (node6.HasVisibleNodes)
@@ -482,7 +483,7 @@ namespace DRARINIX.CADDocuments
                         {
                             // A duplicate keeps the conflict colour and skips the folder,
                             // permission, existing-file and non-ASCII checks.
-                            if (list2.Contains(node7))
+                            if (duplicateNodes.Contains(node7))
                             {
                                 node7.Cells[column].Appearance.ForeColor = this.conflictColor;
                                 continue;
@@ -497,11 +498,11 @@ namespace DRARINIX.CADDocuments
                                 // folder, so this touches the disk once per row on every call.
                                 if (!this.HasWritePermission(text, true))
                                 {
-                                    object obj4 = node7.GetCellValue(this._colName);
-                                    if ((obj4.ToString() == "Checked") || ((obj4.ToString().ToLower() == "true") || (obj4.ToString() == "1")))
+                                    object cellValue = node7.GetCellValue(this._colName);
+                                    if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                                     {
                                         node7.Cells[column].Appearance.ForeColor = this.permissionColor;
-                                        num2++;
+                                        permissionCount++;
                                     }
                                     else
                                     {
@@ -510,11 +511,11 @@ namespace DRARINIX.CADDocuments
                                 }
                                 else if (!this.overwriteCheckBox.Checked && File.Exists(text))
                                 {
-                                    object obj5 = node7.GetCellValue(this._colName);
-                                    if ((obj5.ToString() == "Checked") || ((obj5.ToString().ToLower() == "true") || (obj5.ToString() == "1")))
+                                    object cellValue = node7.GetCellValue(this._colName);
+                                    if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                                     {
                                         node7.Cells[column].Appearance.ForeColor = this.existColor;
-                                        num3++;
+                                        existingCount++;
                                     }
                                     else
                                     {
@@ -531,34 +532,34 @@ namespace DRARINIX.CADDocuments
                                 // Unlike the other states, missing folders are coloured and
                                 // counted whether or not the row is checked.
                                 node7.Cells[column].Appearance.ForeColor = this.FolderExistColor;
-                                num5++;
+                                missingFolderCount++;
                             }
                             // Runs after the colour checks above, so a non-ASCII path overrides
                             // the permission or existing colour for checked rows; for unchecked
                             // rows it resets the colour to default.
-                            this.CheckForMultiLingualFiles(text, node7, ref num4, column);
+                            this.CheckForMultiLingualFiles(text, node7, ref multiLingualCount, column);
                         }
                         // Parent rows with visible children are reset to default; only their
                         // children are evaluated.
                         node6.Cells[column].Appearance.ForeColor = this.defaultColor;
                         continue;
                     }
-                    if (list2.Contains(node6))
+                    if (duplicateNodes.Contains(node6))
                     {
                         node6.Cells[column].Appearance.ForeColor = this.conflictColor;
                         continue;
                     }
                     string path = node6.Cells[column].Text;
-                    string str3 = Path.GetDirectoryName(path);
-                    if (Directory.Exists(str3))
+                    string folderPath = Path.GetDirectoryName(path);
+                    if (Directory.Exists(folderPath))
                     {
                         if (!this.HasWritePermission(path, true))
                         {
-                            object obj6 = node6.GetCellValue(this._colName);
-                            if ((obj6.ToString() == "Checked") || ((obj6.ToString().ToLower() == "true") || (obj6.ToString() == "1")))
+                            object cellValue = node6.GetCellValue(this._colName);
+                            if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
                                 node6.Cells[column].Appearance.ForeColor = this.permissionColor;
-                                num2++;
+                                permissionCount++;
                             }
                             else
                             {
@@ -567,11 +568,11 @@ namespace DRARINIX.CADDocuments
                         }
                         else if (!this.overwriteCheckBox.Checked && File.Exists(path))
                         {
-                            object obj7 = node6.GetCellValue(this._colName);
-                            if ((obj7.ToString() == "Checked") || ((obj7.ToString().ToLower() == "true") || (obj7.ToString() == "1")))
+                            object cellValue = node6.GetCellValue(this._colName);
+                            if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
                                 node6.Cells[column].Appearance.ForeColor = this.existColor;
-                                num3++;
+                                existingCount++;
                             }
                             else
                             {
@@ -586,17 +587,17 @@ namespace DRARINIX.CADDocuments
                     else
                     {
                         node6.Cells[column].Appearance.ForeColor = this.FolderExistColor;
-                        num5++;
+                        missingFolderCount++;
                     }
-                    this.CheckForMultiLingualFiles(path, node6, ref num4, column);
+                    this.CheckForMultiLingualFiles(path, node6, ref multiLingualCount, column);
                 }
                 // count holds every node of each duplicate group, so halving it approximates one
                 // conflict per pair; e.g. 2 nodes sharing one path add 1, but 3 nodes sharing a
                 // path add 1 (3/2 with integer division).
-                this.conflictFilesCount = (((count / 2) + num2) + num3) + num4 + num5;
+                this.conflictFilesCount = (((count / 2) + permissionCount) + existingCount) + multiLingualCount + missingFolderCount;
                 // Any nonzero counter blocks the run: the next button is disabled and the warning
                 // shown.
-                if (((count == 0) && ((num2 == 0) && (num3 == 0))) && ((num4 == 0) && (num5 == 0)))
+                if (((count == 0) && ((permissionCount == 0) && (existingCount == 0))) && ((multiLingualCount == 0) && (missingFolderCount == 0)))
                 {
                     // Tab index 1 is the page holding the next and conflict buttons; on other tabs
                     // only the warning state and conflict column change.
