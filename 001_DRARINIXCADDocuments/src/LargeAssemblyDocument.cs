@@ -284,11 +284,11 @@ namespace DRARINIX.CADDocuments
             }
             List<BOMStruct> list = new List<BOMStruct>();
             CCECADDocumentUtilities.GetBOMStructure(fileItemNode, list);
-            int num = 0;
-            int num2 = 0;
+            int totalParts = 0;
+            int uniqueParts = 0;
             // The first counter receives the total part count and the second receives the unique
             // part count.
-            CCECADDocumentUtilities.GetTotalUniquePartsBOM(fileItemNode, list, ref num, ref num2);
+            CCECADDocumentUtilities.GetTotalUniquePartsBOM(fileItemNode, list, ref totalParts, ref uniqueParts);
             int levelOfAssembly = this.GetLevelOfAssembly();
             string text = this.FileSizeOfAssembly();
             DRARINIXListView drariNixListView = new DRARINIXListView();
@@ -304,8 +304,8 @@ namespace DRARINIX.CADDocuments
             drariNixListView.@Items.Add("Name", "File Name : " + this.@GetTree().@Nodes[0].Text);
             drariNixListView.@Items.Add("filesize", "File Size on Disk : " + text);
             drariNixListView.@Items.Add("Level", "No. of Assembly Levels : " + levelOfAssembly.ToString());
-            drariNixListView.@Items.Add("NoOfUniqueParts", "No. of Unique Parts : " + num2.ToString());
-            drariNixListView.@Items.Add("NoOfParts", "Total Parts Count : " + num.ToString());
+            drariNixListView.@Items.Add("NoOfUniqueParts", "No. of Unique Parts : " + uniqueParts.ToString());
+            drariNixListView.@Items.Add("NoOfParts", "Total Parts Count : " + totalParts.ToString());
             drariNixListView.Location = new Point(10, 25);
             drariNixListView.Size = new Size(180, 130);
             this.tabctrl.@Tabs["Properties"].@TabPage.Controls.Add(drariNixListView);
@@ -322,7 +322,7 @@ namespace DRARINIX.CADDocuments
             list.Add(NODETYPE.CIRCLE);
             Dictionary<DRARINIXTreeNode, NODETYPE> dictionary = new Dictionary<DRARINIXTreeNode, NODETYPE>();
             (this.@GetTree().@Nodes[0] as DRARINIXTreeNode).GetAllNodesOfTypes(list, true, ref dictionary);
-            int num = 0;
+            int maxLevel = 0;
             Dictionary<DRARINIXTreeNode, NODETYPE>.Enumerator enumerator = dictionary.GetEnumerator();
             try
             {
@@ -330,12 +330,12 @@ namespace DRARINIX.CADDocuments
                 {
                     KeyValuePair<DRARINIXTreeNode, NODETYPE> current = enumerator.Current;
                     DRARINIXTreeNode key = current.Key;
-                    if (num < key.Level)
+                    if (maxLevel < key.Level)
                     {
-                        num = key.Level;
+                        maxLevel = key.Level;
                     }
                 }
-                return num;
+                return maxLevel;
             }
             finally
             {
@@ -353,31 +353,27 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         public string FileSizeOfAssembly()
         {
-            double num = 0.0;
+            double totalSize = 0.0;
             DRARINIX.MelveTor.MelveTor exchange = this.@GetMelveTorObject();
             Hashtable dataObjectMap = exchange.@GetDataObjectMap();
             foreach (object current in dataObjectMap.Values)
             {
                 DRARINIXItemObjects drariNixItemObjects = current as DRARINIXItemObjects;
-                bool flag = drariNixItemObjects != null && drariNixItemObjects.@TreeNodes != null;
-                if (flag)
+                if (drariNixItemObjects != null && drariNixItemObjects.@TreeNodes != null)
                 {
                     FileItemNode fileItemNode = drariNixItemObjects.@TreeNodes[0] as FileItemNode;
-                    bool flag2 = fileItemNode != null;
-                    if (flag2)
+                    if (fileItemNode != null)
                     {
                         string location = fileItemNode.GetLocation();
-                        bool flag3 = !string.IsNullOrEmpty(location) && !(location == "Not Set");
-                        if (flag3)
+                        if (!string.IsNullOrEmpty(location) && !(location == "Not Set"))
                         {
                             FileInfo fileInfo = new FileInfo(location);
-                            bool flag4 = fileInfo != null && fileInfo.Exists == true;
-                            if (flag4)
+                            if (fileInfo != null && fileInfo.Exists == true)
                             {
                                 // Each file is truncated to whole KB before it is added, so
                                 // anything under 1024 bytes adds nothing. For example, files of
                                 // 1536 and 800 bytes add 1 KB and 0 KB.
-                                num = (double)(fileInfo.Length / 1024L) + num;
+                                totalSize = (double)(fileInfo.Length / 1024L) + totalSize;
                             }
                         }
                     }
@@ -385,17 +381,16 @@ namespace DRARINIX.CADDocuments
             }
             // A non-zero total is reported in MB, rounded to two places with banker's rounding.
             // For example, 3584 KB becomes 3.5MB. A zero total can only print as "0KB".
-            bool flag5 = num > 0.0;
             string result;
-            if (flag5)
+            if (totalSize > 0.0)
             {
-                num /= 1024.0;
-                num = Math.Round(num, 2, MidpointRounding.ToEven);
-                result = num.ToString() + "MB";
+                totalSize /= 1024.0;
+                totalSize = Math.Round(totalSize, 2, MidpointRounding.ToEven);
+                result = totalSize.ToString() + "MB";
             }
             else
             {
-                result = num.ToString() + "KB";
+                result = totalSize.ToString() + "KB";
             }
             return result;
         }
@@ -407,8 +402,7 @@ namespace DRARINIX.CADDocuments
 
         public new void UpdateDocumentTools()
         {
-            bool flag = !this.IsAssembly();
-            if (flag)
+            if (!this.IsAssembly())
             {
                 DRARINIX.EnSuiteUIUtility.ToolbarUtility.@SetToolVisibleState(base.@MainApplication.@ApplicationMenu, "BOM", false);
                 DRARINIX.EnSuiteUIUtility.ToolbarUtility.@SetToolVisibleState(base.@MainApplication.@ApplicationMenu, "AssemblyOverView", false);
@@ -433,34 +427,31 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         public new bool ShowDocument()
         {
-            bool flag = this.ProcessInputFile();
+            bool processed = this.ProcessInputFile();
             bool result;
-            if (flag)
+            if (processed)
             {
                 this.@DisplayControl.@Fit();
                 base.@Show();
-                result = flag;
+                result = processed;
             }
             else
             {
-                result = flag;
+                result = processed;
             }
             return result;
         }
 
         private bool ProcessInputFile()
         {
-            bool flag = true;
             CAD3dFormat cAD3dFormat = this.@formatProcessor as CAD3dFormat;
             cAD3dFormat.@GetRootNode();
-            flag = this.ProcessFile();
-            return flag;
+            return this.ProcessFile();
         }
 
         protected override void PopulateContextMenu(DRARINIXTreeNode node, Control owner)
         {
-            bool flag = node == null;
-            if (!flag)
+            if (node != null)
             {
                 this.DisplayControl.@RefreshDisplay();
             }
@@ -563,8 +554,7 @@ namespace DRARINIX.CADDocuments
                 for (int i = 0; i < this.@GetTree().@SelectedNodes.Count; i++)
                 {
                     FileItemNode fileItemNode2 = this.@GetTree().@SelectedNodes[i] as FileItemNode;
-                    bool flag = fileItemNode2 != null;
-                    if (flag)
+                    if (fileItemNode2 != null)
                     {
                         this.ProcessViewComponent(fileItemNode2, ref result);
                     }
@@ -577,9 +567,8 @@ namespace DRARINIX.CADDocuments
         private List<LargeAssemblyDocument.FailureDetails> ProcessViewDataForActiveNode(ref FileItemNode viewedNode)
         {
             FileItemNode activeNode = this.@GetTree().@ActiveNode as FileItemNode;
-            bool flag = activeNode == null;
             List<LargeAssemblyDocument.FailureDetails> result;
-            if (flag)
+            if (activeNode == null)
             {
                 result = null;
             }
@@ -588,16 +577,14 @@ namespace DRARINIX.CADDocuments
                 List<LargeAssemblyDocument.FailureDetails> list = new List<LargeAssemblyDocument.FailureDetails>();
                 // An active node without a parent is treated as the root. In that case
                 // ProcessForDisplay is not run here.
-                bool flag2 = activeNode.@Parent == null;
-                if (flag2)
+                if (activeNode.@Parent == null)
                 {
                     FileItemNode fileItemNode = this.@GetTree().@Nodes[0] as FileItemNode;
                     viewedNode = this.ProcessViewComponent(fileItemNode, ref list);
                 }
                 else
                 {
-                    bool flag3 = activeNode != null;
-                    if (flag3)
+                    if (activeNode != null)
                     {
                         viewedNode = this.ProcessViewComponent(activeNode, ref list);
                         this.ProcessForDisplay();
@@ -618,25 +605,21 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private void OpenHierarchyDocument(FileItemNode selNode)
         {
-            bool isAssembly = selNode.IsAssembly;
-            if (isAssembly)
+            if (selNode.IsAssembly)
             {
                 FileItemNode fileItemNode = null;
-                bool flag = CCECADDocumentUtilities.CheckIfPsuedoComponent(selNode, ref fileItemNode);
                 // A pseudo component has no file of its own. The user is offered the nearest real
                 // assembly instead; if none exists, a warning is shown and nothing opens.
-                if (flag)
+                if (CCECADDocumentUtilities.CheckIfPsuedoComponent(selNode, ref fileItemNode))
                 {
                     StringBuilder stringBuilder = new StringBuilder();
-                    bool flag2 = fileItemNode != null;
-                    if (flag2)
+                    if (fileItemNode != null)
                     {
                         stringBuilder.Append("'" + selNode.@Text);
                         stringBuilder.Append("' is a Pseudo component.<br/><br/>");
                         stringBuilder.Append("Do you want to show Hierarchy for '" + fileItemNode.@Text + "' instead.<br/><br/>");
                         DialogResult dialogResult = GeneralUI.@ActivateWarningMsgWndWithYesNo(this, base.@MainApplication.@GetApplicationName(), "Hierarchy View", stringBuilder.ToString());
-                        bool flag3 = dialogResult == DialogResult.Yes;
-                        if (flag3)
+                        if (dialogResult == DialogResult.Yes)
                         {
                             selNode = fileItemNode;
                         }
@@ -654,8 +637,7 @@ namespace DRARINIX.CADDocuments
                     }
                 }
                 string location = selNode.GetLocation();
-                bool flag4 = string.IsNullOrEmpty(location);
-                if (!flag4)
+                if (!string.IsNullOrEmpty(location))
                 {
                     ArrayList objDocProps = new ArrayList();
                     base.@MainApplication.@ViewFile(new string[]
@@ -674,29 +656,25 @@ namespace DRARINIX.CADDocuments
         protected override void m_Tree_AfterSelect(object sender, Infragistics.Win.UltraWinTree.SelectEventArgs e)
         {
             DRARINIXTreeNode drariNixTreeNode = this.@GetTree().@ActiveNode as DRARINIXTreeNode;
-            bool flag = drariNixTreeNode == null;
-            if (!flag)
+            if (drariNixTreeNode != null)
             {
-                bool flag2 = drariNixTreeNode is FileItemNode && (drariNixTreeNode as FileItemNode).@ExcludedState;
-                if (!flag2)
+                if (!(drariNixTreeNode is FileItemNode && (drariNixTreeNode as FileItemNode).@ExcludedState))
                 {
                     this.ShowPreviewImage(drariNixTreeNode);
                     this.ShowPreviewPane();
                     ITreeEvents treeEvents = this.@ActiveFeature as ITreeEvents;
-                    bool flag3 = false;
-                    bool flag4 = treeEvents != null;
-                    if (flag4)
+                    bool selectionChanged = false;
+                    if (treeEvents != null)
                     {
-                        flag3 = treeEvents.OnTreeNodeSelected(sender, drariNixTreeNode);
+                        selectionChanged = treeEvents.OnTreeNodeSelected(sender, drariNixTreeNode);
                     }
                     else
                     {
-                        flag3 = this.HighlightSelectedNode(drariNixTreeNode);
+                        selectionChanged = this.HighlightSelectedNode(drariNixTreeNode);
                     }
                     this.@GetTree().@Override.@ActiveNodeAppearance.@BackColor = SystemColors.ActiveCaption;
                     this.@GetTree().@Override.@ActiveNodeAppearance.@ForeColor = SystemColors.ActiveCaptionText;
-                    bool flag5 = flag3;
-                    if (flag5)
+                    if (selectionChanged)
                     {
                         this.DisplayControl.@NEED_DRAW_DISPLAY_NODES = true;
                         this.DisplayControl.@RefreshDisplay();
@@ -711,12 +689,10 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private void ShowPreviewImage(DRARINIXTreeNode SelectedNode)
         {
-            bool flag = this.showThumbnail && SelectedNode != null;
-            if (flag)
+            if (this.showThumbnail && SelectedNode != null)
             {
                 string previewImagePath = this.GetPreviewImagePath(SelectedNode);
-                bool flag2 = previewImagePath != null;
-                if (flag2)
+                if (previewImagePath != null)
                 {
                     this.ShowImagePreviewforSelectedNode(previewImagePath);
                 }
@@ -750,38 +726,32 @@ namespace DRARINIX.CADDocuments
         {
             FileItemNode fileItemNode = node as FileItemNode;
             base.SetToolCaptionText("TreeOpen", "&Open");
-            bool flag = false;
-            bool flag2 = node != this.@GetTree().@TopNode;
-            if (flag2)
+            bool showOpen = false;
+            if (node != this.@GetTree().@TopNode)
             {
-                flag = true;
+                showOpen = true;
             }
-            bool flag3 = node is FolderItemNode;
-            if (flag3)
+            if (node is FolderItemNode)
             {
-                flag = false;
+                showOpen = false;
             }
-            bool excludedState = fileItemNode != null && fileItemNode.ExcludedState;
-            if (excludedState)
+            if (fileItemNode != null && fileItemNode.ExcludedState)
             {
-                flag = false;
+                showOpen = false;
             }
-            DRARINIX.EnSuiteUIUtility.ToolbarUtility.@SetToolVisibleState(this.documentToolbarsManager, "TreeOpen", flag);
-            bool flag4 = flag;
-            if (flag4)
+            DRARINIX.EnSuiteUIUtility.ToolbarUtility.@SetToolVisibleState(this.documentToolbarsManager, "TreeOpen", showOpen);
+            if (showOpen)
             {
-                DRARINIX.EnSuiteUIUtility.ToolbarUtility.@SetToolEnableState(this.documentToolbarsManager, "TreeOpen", flag);
+                DRARINIX.EnSuiteUIUtility.ToolbarUtility.@SetToolEnableState(this.documentToolbarsManager, "TreeOpen", showOpen);
             }
         }
 
         public void ShowLoadFailureMessage(ref List<LargeAssemblyDocument.FailureDetails> viewFailureInfo)
         {
-            bool flag = viewFailureInfo == null || viewFailureInfo.Count < 1;
-            if (!flag)
+            if (!(viewFailureInfo == null || viewFailureInfo.Count < 1))
             {
                 StringBuilder stringBuilder = new StringBuilder();
-                bool flag2 = !string.IsNullOrEmpty(stringBuilder.ToString());
-                if (flag2)
+                if (!string.IsNullOrEmpty(stringBuilder.ToString()))
                 {
                     GeneralUI.@ActivateWarningMsgWnd(this, base.@MainApplication.@GetApplicationName(), "View Failure", stringBuilder.ToString());
                 }
@@ -790,9 +760,8 @@ namespace DRARINIX.CADDocuments
 
         private FileItemNode ProcessViewComponent(FileItemNode treeNode, ref List<LargeAssemblyDocument.FailureDetails> viewFailureInfo)
         {
-            bool flag = treeNode == null;
             FileItemNode result;
-            if (flag)
+            if (treeNode == null)
             {
                 result = null;
             }
@@ -818,8 +787,7 @@ namespace DRARINIX.CADDocuments
             {
                 FileItemNode fileItemNode = null;
                 string nonPseudoNodeName = CCECADDocumentUtilities.GetNonPseudoNodeName(l_BoxFileNode, ref fileItemNode);
-                bool flag = !string.IsNullOrEmpty(nonPseudoNodeName);
-                if (flag)
+                if (!string.IsNullOrEmpty(nonPseudoNodeName))
                 {
                     viewFailureInfo.Add(new LargeAssemblyDocument.FailureDetails(LargeAssemblyDocument.FAILURETYPE.PSEUDO, l_BoxFileNode, nonPseudoNodeName));
                 }
@@ -844,9 +812,8 @@ namespace DRARINIX.CADDocuments
         private DRARINIXTreeNode ProcessViewPart(DRARINIXTreeNode treeNode, ref DRARINIXProgress progress, ref List<LargeAssemblyDocument.FailureDetails> viewFailureInfo)
         {
             FileItemNode fileItemNode = treeNode as FileItemNode;
-            bool flag = fileItemNode == null;
             DRARINIXTreeNode drariNixTreeNode;
-            if (flag)
+            if (fileItemNode == null)
             {
                 drariNixTreeNode = null;
             }
@@ -857,11 +824,9 @@ namespace DRARINIX.CADDocuments
                 FileDialogs.GetDoctypeFiletypeAndExtensions(location, fILEINFO);
                 // A missing file type means the file could not be resolved. The pseudo check runs
                 // first so that pseudo components are reported as PSEUDO rather than MISSING.
-                bool flag2 = fILEINFO.eFileType == null;
-                if (flag2)
+                if (fILEINFO.eFileType == null)
                 {
-                    bool flag3 = this.CheckForPseudo(fileItemNode, ref viewFailureInfo);
-                    if (flag3)
+                    if (this.CheckForPseudo(fileItemNode, ref viewFailureInfo))
                     {
                         drariNixTreeNode = null;
                         return drariNixTreeNode;
@@ -878,25 +843,21 @@ namespace DRARINIX.CADDocuments
                     try
                     {
                         int resCode = 0;
-                        bool flag4 = -100 == resCode && this.HasProcessedNodes(fileItemNode);
-                        if (flag4)
+                        if (-100 == resCode && this.HasProcessedNodes(fileItemNode))
                         {
                             resCode = 0;
                         }
                         // Result codes are mapped as follows: -100 means no tessellation data,
                         // -3001 means missing, and any other non-zero value is a generic error.
-                        bool flag5 = 0 != resCode;
-                        if (flag5)
+                        if (0 != resCode)
                         {
-                            bool flag6 = -100 == resCode;
-                            if (flag6)
+                            if (-100 == resCode)
                             {
                                 viewFailureInfo.Add(new LargeAssemblyDocument.FailureDetails(LargeAssemblyDocument.FAILURETYPE.NO_TESS_DATA, fileItemNode, null));
                             }
                             else
                             {
-                                bool flag7 = -3001 == resCode;
-                                if (flag7)
+                                if (-3001 == resCode)
                                 {
                                     viewFailureInfo.Add(new LargeAssemblyDocument.FailureDetails(LargeAssemblyDocument.FAILURETYPE.MISSING, fileItemNode, null));
                                 }
@@ -934,14 +895,12 @@ namespace DRARINIX.CADDocuments
                 while (enumerator.MoveNext())
                 {
                     DRARINIXTreeNode drariNixTreeNode = (DRARINIXTreeNode)enumerator.Current;
-                    bool flag = drariNixTreeNode is FileItemNode;
-                    if (flag)
+                    if (drariNixTreeNode is FileItemNode)
                     {
                         this.CallCreateDisplayItemsForChildren(drariNixTreeNode as FileItemNode);
                     }
                     TesselationItemNode tesselationItemNode = drariNixTreeNode as TesselationItemNode;
-                    bool flag2 = tesselationItemNode != null;
-                    if (flag2)
+                    if (tesselationItemNode != null)
                     {
                         tesselationItemNode.CreateDisplayItem(default(DRARINIXColor));
                     }
@@ -961,23 +920,22 @@ namespace DRARINIX.CADDocuments
             Dictionary<DRARINIXTreeNode, NODETYPE> dictionary = new Dictionary<DRARINIXTreeNode, NODETYPE>();
             fileItemNode.GetAllNodesOfTypes(list, true, ref dictionary);
             list.Clear();
-            Dictionary<string, FileItemObject> dictionary2 = new Dictionary<string, FileItemObject>();
+            Dictionary<string, FileItemObject> fileItemObjects = new Dictionary<string, FileItemObject>();
             FileItemObject fileItemObject = fileItemNode.@OriginalDataObject as FileItemObject;
             // The starting node is added unconditionally with Add. Its OriginalDataObject must
             // therefore be a FileItemObject, and no descendant can replace it.
-            dictionary2.Add(fileItemObject.@OBJECTNAME, fileItemObject);
+            fileItemObjects.Add(fileItemObject.@OBJECTNAME, fileItemObject);
             Dictionary<DRARINIXTreeNode, NODETYPE>.KeyCollection keys = dictionary.Keys;
             foreach (DRARINIXTreeNode current in keys)
             {
                 FileItemObject fileItemObject2 = current.@OriginalDataObject as FileItemObject;
-                bool flag = fileItemObject2 != null && !dictionary2.ContainsKey(fileItemObject2.@OBJECTNAME);
-                if (flag)
+                if (fileItemObject2 != null && !fileItemObjects.ContainsKey(fileItemObject2.@OBJECTNAME))
                 {
-                    dictionary2.Add(fileItemObject2.@OBJECTNAME, fileItemObject2);
+                    fileItemObjects.Add(fileItemObject2.@OBJECTNAME, fileItemObject2);
                 }
             }
             dictionary.Clear();
-            return dictionary2;
+            return fileItemObjects;
         }
 
         /// <summary>
@@ -1037,8 +995,7 @@ namespace DRARINIX.CADDocuments
                 {
                     DRARINIXTreeNode drariNixTreeNode = (DRARINIXTreeNode)enumerator.Current;
                     TesselationItemNode tesselationItemNode = drariNixTreeNode as TesselationItemNode;
-                    bool flag = tesselationItemNode != null;
-                    if (flag)
+                    if (tesselationItemNode != null)
                     {
                         Box3D boxFrom = SkeletonBoxUtil.GetBoxFrom(tesselationItemNode.GetBoundingBox());
                         SkeletonBoxUtil.BoxTessNodes(ref box3D, boxFrom);
@@ -1053,11 +1010,9 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            bool isDisposed = base.@IsDisposed;
-            if (!isDisposed)
+            if (!base.@IsDisposed)
             {
-                bool flag = disposing && this.components != null;
-                if (flag)
+                if (disposing && this.components != null)
                 {
                     this.components.Dispose();
                 }
@@ -1073,23 +1028,22 @@ namespace DRARINIX.CADDocuments
         protected override void EntityToolbarsManager_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
         {
             Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool = e.@Tool as Infragistics.Win.UltraWinToolbars.StateButtonTool;
-            bool flag = true;
-            bool flag2 = stateButtonTool != null;
-            if (flag2)
+            bool isChecked = true;
+            if (stateButtonTool != null)
             {
-                flag = stateButtonTool.@Checked;
+                isChecked = stateButtonTool.@Checked;
             }
-            string a;
-            if ((a = e.@Tool.@Key) != null)
+            string toolKey;
+            if ((toolKey = e.@Tool.@Key) != null)
             {
-                if (!(a == "BoundingBox"))
+                if (!(toolKey == "BoundingBox"))
                 {
-                    if (!(a == "Thumbnail"))
+                    if (!(toolKey == "Thumbnail"))
                     {
-                        if (a == "Box Size")
+                        if (toolKey == "Box Size")
                         {
-                            this.showBoxSize = flag;
-                            if (flag)
+                            this.showBoxSize = isChecked;
+                            if (isChecked)
                             {
                                 this.EntityToolbarsManager.@Tools["Box Size"].@SharedProps.@ToolTipText = "Hide Box Size";
                             }
@@ -1103,15 +1057,14 @@ namespace DRARINIX.CADDocuments
                     }
                     else
                     {
-                        this.showThumbnail = flag;
-                        if (flag)
+                        this.showThumbnail = isChecked;
+                        if (isChecked)
                         {
                             this.EntityToolbarsManager.@Tools["Thumbnail"].@SharedProps.@ToolTipText = "Hide Thumbnail";
                             FileItemNode fileItemNode = this.@GetTree().@ActiveNode as FileItemNode;
                             // Excluded nodes, and nodes that are not file nodes, get no preview
                             // even when thumbnails are switched back on.
-                            bool flag3 = fileItemNode == null || fileItemNode.@ExcludedState == true;
-                            if (!flag3)
+                            if (!(fileItemNode == null || fileItemNode.@ExcludedState == true))
                             {
                                 this.ShowPreviewImage(fileItemNode);
                                 this.ShowPreviewPane();
@@ -1126,7 +1079,7 @@ namespace DRARINIX.CADDocuments
                 }
                 else
                 {
-                    this.showBoundingBox = flag;
+                    this.showBoundingBox = isChecked;
                 }
             }
             base.EntityToolbarsManager_ToolClick(sender, e);
@@ -1144,8 +1097,7 @@ namespace DRARINIX.CADDocuments
             arrayList.Add(ENTITYTYPE.ET_POINT);
             arrayList.Add(ENTITYTYPE.ET_NORMAL);
             ArrayList arrayList2 = arrayList;
-            bool flag = this.showBoundingBox;
-            if (flag)
+            if (this.showBoundingBox)
             {
                 arrayList2.Add(ENTITYTYPE.ET_SPHERE);
             }
@@ -1164,14 +1116,12 @@ namespace DRARINIX.CADDocuments
                 while (enumerator.MoveNext())
                 {
                     DRARINIXTreeNode drariNixTreeNode = (DRARINIXTreeNode)enumerator.Current;
-                    bool flag = drariNixTreeNode is FileItemNode;
-                    if (flag)
+                    if (drariNixTreeNode is FileItemNode)
                     {
                         this.CloneInstancesFromProcessedNodes(drariNixTreeNode as FileItemNode);
                     }
                     TesselationItemNode tesselationItemNode = drariNixTreeNode as TesselationItemNode;
-                    bool flag2 = tesselationItemNode != null;
-                    if (flag2)
+                    if (tesselationItemNode != null)
                     {
                         tesselationItemNode.CreateDisplayItem(default(DRARINIXColor));
                     }
