@@ -305,9 +305,9 @@ namespace DRARINIX.CADDocuments {
 							// The value is written only when the whole percentage changes, which
 							// keeps redraws down. With total 200, moving from 50 to 51 stays at
 							// 25% and is skipped, while 52 gives 26% and is written.
-							int percent1 = Progressbar.Value * 100 / totalValue;
-							int percent2 = currentValue * 100 / totalValue;
-							if (percent1 != percent2) {
+							int shownPercent = Progressbar.Value * 100 / totalValue;
+							int newPercent = currentValue * 100 / totalValue;
+							if (shownPercent != newPercent) {
 								Progressbar.Value = currentValue;
 							}
 						}

@@ -844,8 +844,8 @@ namespace DRARINIX.CADDocuments
 				case -100:
 					{
 						string strFilterName = EnSuiteUIUtility.FileDialogs.GetInputFileFilterName(InputFile);
-						bool bIsEs3DFile = EnSuiteUIUtility.FileDialogs.GetQuickViewMode(strFilterName);
-						if (!bIsEs3DFile)
+						bool bQuickViewMode = EnSuiteUIUtility.FileDialogs.GetQuickViewMode(strFilterName);
+						if (!bQuickViewMode)
 						{
 							progress.ProcessCompleted();
 							strErrMsg = "Could not open the selected file.";
@@ -853,8 +853,8 @@ namespace DRARINIX.CADDocuments
 							return false;
 						}
 						strErrMsg = "Could not open the selected file in quick view mode. Do you want to open the file in normal mode?";
-						DialogResult res1 = GeneralUI.ActivateErrorMsgWndWithYesNo(Owner, strAppName, "Open file", strErrMsg);
-						if (res1 == DialogResult.Yes)
+						DialogResult dialogResult = GeneralUI.ActivateErrorMsgWndWithYesNo(Owner, strAppName, "Open file", strErrMsg);
+						if (dialogResult == DialogResult.Yes)
 						{
 							progress.ProcessCompleted();
 							progress = null;
@@ -864,7 +864,7 @@ namespace DRARINIX.CADDocuments
 							m_DataExchange = new MelveTor.MelveTor(InputFile);
 							return ProcessCADfile();
 						}
-						else if (res1 == DialogResult.Cancel || res1 == DialogResult.No)
+						else if (dialogResult == DialogResult.Cancel || dialogResult == DialogResult.No)
 						{
 							progress.ProcessCompleted();
 							return false;
@@ -910,8 +910,8 @@ namespace DRARINIX.CADDocuments
 					}
 
 					strErrMsg = "Could not open the selected file in quick view mode. Do you want to open the file in normal mode?";
-					DialogResult res1 = GeneralUI.ActivateErrorMsgWndWithYesNo(Owner, strAppName, "Open file", strErrMsg);
-					if (res1 == DialogResult.Yes)
+					DialogResult dialogResult = GeneralUI.ActivateErrorMsgWndWithYesNo(Owner, strAppName, "Open file", strErrMsg);
+					if (dialogResult == DialogResult.Yes)
 					{
 						progress.ProcessCompleted();
 						progress = null;
@@ -922,7 +922,7 @@ namespace DRARINIX.CADDocuments
 						m_bAlreadyTriedBothModes = true;
 						return ProcessViaUIOp(); // Rare case if failed in Thread, Try in Main thread for Model viewing mode..
 					}
-					else if (res1 == DialogResult.Cancel || res1 == DialogResult.No)
+					else if (dialogResult == DialogResult.Cancel || dialogResult == DialogResult.No)
 					{
 						progress.ProcessCompleted();
 						return false;

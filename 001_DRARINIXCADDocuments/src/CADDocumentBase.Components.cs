@@ -92,18 +92,18 @@ namespace DRARINIX.CADDocuments
                                     // The file nodes are copied into a separate list first,
                                     // because deleting node data can change the object's TreeNodes
                                     // list while it is being walked.
-                                    List<FileItemNode> ffItemNode 
+                                    List<FileItemNode> fileNodes 
                                         = new List<FileItemNode>(obj.TreeNodes.Count);
                                     for (int j = 0; j < obj.TreeNodes.Count; j++)
                                     {
-                                        FileItemNode ff = obj.TreeNodes[j] 
+                                        FileItemNode fileNode = obj.TreeNodes[j] 
                                             as FileItemNode;
-                                        if (ff != null)
+                                        if (fileNode != null)
                                         {
-                                            ffItemNode.Add(ff);
+                                            fileNodes.Add(fileNode);
                                         }
                                     }
-                                    foreach (FileItemNode item in ffItemNode)
+                                    foreach (FileItemNode item in fileNodes)
                                     {
                                         // The folder name is read before DeleteNodeData, since
                                         // after deletion the node's data object may no longer be
@@ -118,7 +118,7 @@ namespace DRARINIX.CADDocuments
                                             m_MelveTorObj.xmlmanager.RemoveESDataObject(objFldName);
                                         }
                                     }
-                                    ffItemNode.Clear();
+                                    fileNodes.Clear();
                                 }
 
                                 // The data object is dropped from the exchange map even when it
@@ -876,38 +876,38 @@ namespace DRARINIX.CADDocuments
 
             Dictionary<XmlNode, XmlNode> parentNodesAsXMLNode
                 = new Dictionary<XmlNode, XmlNode>();
-            foreach (FileItemNode ffItemNode in missingComponentFileItemNodesArray)
+            foreach (FileItemNode missingFileNode in missingComponentFileItemNodesArray)
             {
                 // The component node, local transform and exclusion state are read before
                 // DeleteNodeData clears them, and are restored afterwards.
-                XmlNode oldComponentNode = ffItemNode.GetComponentNode();
-                double[,] localTransformMatrix = ffItemNode.LocalTransformMatrix;
-                bool bIsMissingFileItemNodeExcluded = ffItemNode.ExcludedState;
-                ffItemNode.DeleteNodeData();
-                ffItemNode.OriginalDataObject = processedFileNode.OriginalDataObject;
-                ffItemNode.OriginalDataObject.TreeNodes.Add(ffItemNode);
-                ffItemNode.SetEsDataObject(processedFileNode.GetEsDataObject());
-                ffItemNode.Variant = processedFileNode.Variant; ;
-                ffItemNode.Variant.FileNodes.Add(ffItemNode);
-                ffItemNode.CreateInstance(processedFileNode, m_MelveTorObj);
-                ffItemNode.LocalTransformMatrix = localTransformMatrix;
+                XmlNode oldComponentNode = missingFileNode.GetComponentNode();
+                double[,] localTransformMatrix = missingFileNode.LocalTransformMatrix;
+                bool bIsMissingFileItemNodeExcluded = missingFileNode.ExcludedState;
+                missingFileNode.DeleteNodeData();
+                missingFileNode.OriginalDataObject = processedFileNode.OriginalDataObject;
+                missingFileNode.OriginalDataObject.TreeNodes.Add(missingFileNode);
+                missingFileNode.SetEsDataObject(processedFileNode.GetEsDataObject());
+                missingFileNode.Variant = processedFileNode.Variant; ;
+                missingFileNode.Variant.FileNodes.Add(missingFileNode);
+                missingFileNode.CreateInstance(processedFileNode, m_MelveTorObj);
+                missingFileNode.LocalTransformMatrix = localTransformMatrix;
                 // Several instances can share one XML component node; the first one creates the
                 // replacement and detaches the old one, and the rest reuse that replacement.
                 if (!parentNodesAsXMLNode.ContainsKey(oldComponentNode))
                 {
-                    ffItemNode.AddCompToParentNode(ffItemNode.Variant.GetVariantName());
+                    missingFileNode.AddCompToParentNode(missingFileNode.Variant.GetVariantName());
                     XmlNode parentNode = oldComponentNode.ParentNode;
                     parentNode.RemoveChild(oldComponentNode);
-                    parentNodesAsXMLNode.Add(oldComponentNode, ffItemNode.GetComponentNode());
+                    parentNodesAsXMLNode.Add(oldComponentNode, missingFileNode.GetComponentNode());
                 }
                 else
                 {
-                    ffItemNode.SetComponentNode(parentNodesAsXMLNode[oldComponentNode]);
+                    missingFileNode.SetComponentNode(parentNodesAsXMLNode[oldComponentNode]);
                 }
-                ffItemNode.ExcludedState = bIsMissingFileItemNodeExcluded;
-                ffItemNode.CreateDisplayItem();
-                MapTagWithNodes(ffItemNode);
-                SetExcludeStatusInMissing(ffItemNode, ffItemNode, ref progess,
+                missingFileNode.ExcludedState = bIsMissingFileItemNodeExcluded;
+                missingFileNode.CreateDisplayItem();
+                MapTagWithNodes(missingFileNode);
+                SetExcludeStatusInMissing(missingFileNode, missingFileNode, ref progess,
                     ref bIsFirstMissedCompExcluded);
             }
 
@@ -938,11 +938,11 @@ namespace DRARINIX.CADDocuments
             for (int rootnodeChildCount = 0;
                     rootnodeChildCount < filenode.Nodes.Count; rootnodeChildCount++)
             {
-                FileItemNode ff
+                FileItemNode childNode
                     = filenode.Nodes[rootnodeChildCount] as FileItemNode;
-                if (ff != null && ff.IsAssembly)
+                if (childNode != null && childNode.IsAssembly)
                 {
-                    ApplyOverrides(ff);
+                    ApplyOverrides(childNode);
                 }
             }
 

@@ -602,8 +602,8 @@ namespace DRARINIX.CADDocuments
                 string attrib_1 = nodecontents[0].Value;
                 if (String.Compare(attrib_1, indocType, true) == 0)
                 {
-                    XmlNode nos = nodeList_2d[i].SelectSingleNode("DLL");
-                    return nos.InnerText;
+                    XmlNode dllNode = nodeList_2d[i].SelectSingleNode("DLL");
+                    return dllNode.InnerText;
                 }
             }
             
@@ -669,8 +669,8 @@ namespace DRARINIX.CADDocuments
                 // case, gives the DLL name; with no match docType stays empty.
                 if (String.Compare(attrib, OutputFileType_in.ToUpper(), true) == 0)
                 {
-                    XmlNode nos = nodeList[i].SelectSingleNode("DLL");
-                    docType = nos.InnerText;
+                    XmlNode dllNode = nodeList[i].SelectSingleNode("DLL");
+                    docType = dllNode.InnerText;
                     break;
                 }
             }

@@ -440,13 +440,13 @@ namespace DRARINIX.CADDocuments
         private void ShowBrowseFolderDlg()
         {
             var searchFolders = GetEditorTextAsStringArray();
-            FolderBrowserDialog sfd = new FolderBrowserDialog();
-            sfd.ShowNewFolderButton = true;
-            sfd.ShowDialog();
+            FolderBrowserDialog folderDialog = new FolderBrowserDialog();
+            folderDialog.ShowNewFolderButton = true;
+            folderDialog.ShowDialog();
             bool bAddFolder = true;
             // A cancelled browse dialog is assumed to leave SelectedPath empty, so nothing is
             // added.
-            if (!string.IsNullOrEmpty(sfd.SelectedPath))
+            if (!string.IsNullOrEmpty(folderDialog.SelectedPath))
             {
                 foreach (var searchFolderPath in searchFolders)
                 {
@@ -454,7 +454,7 @@ namespace DRARINIX.CADDocuments
                     {
                         // The comparison is exact and case-sensitive. The same folder typed with
                         // different casing or a trailing backslash is added a second time.
-                        if (searchFolderPath.Trim() == sfd.SelectedPath)
+                        if (searchFolderPath.Trim() == folderDialog.SelectedPath)
                         {
                             bAddFolder = false;
                             GeneralUI.ActivateInfoMsgWnd(null, "Search Folders", "Folder already added", "The specified folder is already added to the search folders.");
@@ -466,8 +466,8 @@ namespace DRARINIX.CADDocuments
                 {
                     // The editor text always stays a list of paths, each ending in ';'. The split,
                     // the duplicate check and the delete handler all depend on that form.
-                    SearchFoldersTextEditor.Text = SearchFoldersTextEditor.Text + sfd.SelectedPath + ";";
-                    AddItemtoListView(sfd.SelectedPath);
+                    SearchFoldersTextEditor.Text = SearchFoldersTextEditor.Text + folderDialog.SelectedPath + ";";
+                    AddItemtoListView(folderDialog.SelectedPath);
                 }
                 SetToolTipInfo();
             }
