@@ -599,7 +599,7 @@ namespace DRARINIX.CADDocuments
         private void drarinixAngularUnitComboBox_ValueChanged(object sender, EventArgs e)
         {
             //updates the dsiplay directly from the settings;
-            m_eAngularDisplayUnits = (CCEANGULARUNITS)((UltraComboEditor)drarinixAngularUnitComboBox).SelectedIndex;
+            m_eAngularDisplayUnits = (CCEANGULARUNITS)drarinixAngularUnitComboBox.SelectedIndex;
             // The enum value comes straight from the combo index, so the combo items must follow
             // the enum order.
             DRARINIXUnitLabel.SetUnit(m_eAngularDisplayUnits);
@@ -646,7 +646,7 @@ namespace DRARINIX.CADDocuments
         private void drarinixLinearUnitComboBox_ValueChanged(object sender, EventArgs e)
         {
             //updates the dsiplay directly from the settings;
-            m_eDisplayUnits = (CCEUNITS)((UltraComboEditor)drarinixLinearUnitComboBox).SelectedIndex;
+            m_eDisplayUnits = (CCEUNITS)drarinixLinearUnitComboBox.SelectedIndex;
             // As with the angle units, the combo order must match CCEUNITS; the button shows the
             // enum name in lowercase.
             DRARINIXUnitLabel.SetUnit(m_eDisplayUnits);
@@ -665,7 +665,7 @@ namespace DRARINIX.CADDocuments
         private void drarinixDecimalPlacesComboBox_ValueChanged(object sender, System.EventArgs e)
         {
             //updates the dsiplay directly from the settings;
-            m_DocumentPrecession = (int)((UltraComboEditor)drarinixDecimalPlacesComboBox).SelectedIndex;
+            m_DocumentPrecession = drarinixDecimalPlacesComboBox.SelectedIndex;
             //used to update precession;
 
             if (ActiveFeature != null)

@@ -197,7 +197,7 @@ namespace DRARINIX.CADDocuments
                 {
                     optionVal = true;
                 }
-                if ((string)selectedItem.Key == "Solids")
+                if (selectedItem.Key == "Solids")
                 {
                     LoadSettings.m_LoadSettings.loadCADSettings.Solids = optionVal;
                 }
