@@ -1121,18 +1121,18 @@ namespace DRARINIX.CADDocuments
 				if (!objectsFolder.Exists)
 					return;
 
-				DirectoryInfo[] catoff_ObjectFolders = objectsFolder.GetDirectories();
+				DirectoryInfo[] objectFolders = objectsFolder.GetDirectories();
 
-				foreach (DirectoryInfo catoff_ObjectFolder in catoff_ObjectFolders)
+				foreach (DirectoryInfo objectFolder in objectFolders)
 				{
 					// Old format objects must not have a subfolder.
-					string possibleVariantFolderName = catoff_ObjectFolder.FullName + "\\dv1";
+					string possibleVariantFolderName = objectFolder.FullName + "\\dv1";
 					// A folder that already has dv1 is treated as migrated and is skipped, so
 					// running the migration twice is harmless.
 					if (Directory.Exists(possibleVariantFolderName))
 						continue;
 
-					string componentInfoFileName = catoff_ObjectFolder.FullName + "\\ComponentInfo.xml";
+					string componentInfoFileName = objectFolder.FullName + "\\ComponentInfo.xml";
 					bool componentXMLExist = false;
 					if (File.Exists(componentInfoFileName))
 					{
@@ -1140,15 +1140,15 @@ namespace DRARINIX.CADDocuments
 						MigrateOldComponentInfoXML(componentInfoFileName);
 					}
 
-					string productInfoFileName = catoff_ObjectFolder.FullName + "\\ProductInfo.xml";
+					string productInfoFileName = objectFolder.FullName + "\\ProductInfo.xml";
 					// ProductInfo.xml is loaded without an existence check, so every object folder
 					// being migrated must contain one.
 					MigrateOldProductInfoXML(productInfoFileName, componentXMLExist);
 
-					DirectoryInfo dv1Folder = catoff_ObjectFolder.CreateSubdirectory("dv1");
+					DirectoryInfo dv1Folder = objectFolder.CreateSubdirectory("dv1");
 					// The file list is taken after dv1 is created. GetFiles returns files only, so
 					// dv1 itself is not moved into itself.
-					FileInfo[] allFilesToMove = catoff_ObjectFolder.GetFiles();
+					FileInfo[] allFilesToMove = objectFolder.GetFiles();
 					foreach (FileInfo fileToMove in allFilesToMove)
 					{
 						if (fileToMove.Name == "ProductInfo.xml")

@@ -390,12 +390,12 @@ namespace DRARINIX.CADDocuments
 
             CADDocumentBase CAD3dDataDoc = this;
 
-            FILEINFO tempSettingObj2 = new FILEINFO();
+            FILEINFO sourceFileInfo = new FILEINFO();
             FileDialogs.GetDoctypeFiletypeAndExtensions(CAD3dDataDoc.SourceFileName,
-                        tempSettingObj2);
+                        sourceFileInfo);
 
             if ((CAD3dDataDoc == null) && 
-                (tempSettingObj2.eCadDocSubType != tempSettingObj.eCadDocSubType))
+                (sourceFileInfo.eCadDocSubType != tempSettingObj.eCadDocSubType))
             {
 
                 GeneralUI.ActivateWarningMsgWnd(this, this.MainApplication.GetApplicationName(),

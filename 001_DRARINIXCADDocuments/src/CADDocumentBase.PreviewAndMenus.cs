@@ -697,10 +697,10 @@ namespace DRARINIX.CADDocuments
         private void PopulateIncludeExcludeMenus(DRARINIX.MelveTor.DRARINIXTreeNode node)
         {
             bool isVisible = true;
-            bool isVisible1 = false;
+            bool isIncludeVisible = false;
 
             //PMT #include #exclude
-            isVisible1 = IsAnyExludeditemInSelection();
+            isIncludeVisible = IsAnyExludeditemInSelection();
             // Exclude stays available unless every selected node is already excluded. Include
             // appears only if at least one selected node is excluded.
             isVisible = !IsAllSelNodesExcluded();
@@ -712,11 +712,11 @@ namespace DRARINIX.CADDocuments
             if(fileNode  != null && fileNode.Key == m_pTree.Nodes[0].Key)
             {
                 isVisible = false;
-                isVisible1 = false;
+                isIncludeVisible = false;
             }
 
-            DRARINIX.EnSuiteUIUtility.ToolbarUtility.SetToolVisibleState(documentToolbarsManager,"Include",isVisible1);
-            DRARINIX.EnSuiteUIUtility.ToolbarUtility.SetToolEnableState (documentToolbarsManager,"Include",isVisible1);
+            DRARINIX.EnSuiteUIUtility.ToolbarUtility.SetToolVisibleState(documentToolbarsManager,"Include",isIncludeVisible);
+            DRARINIX.EnSuiteUIUtility.ToolbarUtility.SetToolEnableState (documentToolbarsManager,"Include",isIncludeVisible);
 
             DRARINIX.EnSuiteUIUtility.ToolbarUtility.SetToolVisibleState(documentToolbarsManager,"Exclude",isVisible);
             DRARINIX.EnSuiteUIUtility.ToolbarUtility.SetToolEnableState (documentToolbarsManager,"Exclude",isVisible);

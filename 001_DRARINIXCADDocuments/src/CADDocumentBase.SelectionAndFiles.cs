@@ -471,12 +471,12 @@ namespace DRARINIX.CADDocuments
 
             // Invalid characters are stripped before the name is used to build the new document's
             // format.
-            string degraph_full_name = FileDialogs.RemoveInvalidCharacters(newDocName);
+            string validDocName = FileDialogs.RemoveInvalidCharacters(newDocName);
             
             DRARINIXProgress progress = new DRARINIXProgress();
             // The new document must exist before its exchange object can receive the copied
             // contents.
-            OpenDocumentNewNode(degraph_full_name, ref newDocument);
+            OpenDocumentNewNode(validDocName, ref newDocument);
             MelveTor.MelveTor newDocExchObj = newDocument.GetMelveTorObject();
             FileItemNode copiedNode = CreateCopyofExistingNodeInNewExchange(existingNode, newDocExchObj, progress);
             // The progress object is created here and finished here, so it covers both opening the

@@ -553,10 +553,10 @@ namespace DRARINIX.CADDocuments
             {
                 for (int i = 0; i < this.@GetTree().@SelectedNodes.Count; i++)
                 {
-                    FileItemNode fileItemNode2 = this.@GetTree().@SelectedNodes[i] as FileItemNode;
-                    if (fileItemNode2 != null)
+                    FileItemNode selectedFileNode = this.@GetTree().@SelectedNodes[i] as FileItemNode;
+                    if (selectedFileNode != null)
                     {
-                        this.ProcessViewComponent(fileItemNode2, ref result);
+                        this.ProcessViewComponent(selectedFileNode, ref result);
                     }
                 }
             }
@@ -928,10 +928,10 @@ namespace DRARINIX.CADDocuments
             Dictionary<DRARINIXTreeNode, NODETYPE>.KeyCollection keys = dictionary.Keys;
             foreach (DRARINIXTreeNode current in keys)
             {
-                FileItemObject fileItemObject2 = current.@OriginalDataObject as FileItemObject;
-                if (fileItemObject2 != null && !fileItemObjects.ContainsKey(fileItemObject2.@OBJECTNAME))
+                FileItemObject currentObject = current.@OriginalDataObject as FileItemObject;
+                if (currentObject != null && !fileItemObjects.ContainsKey(currentObject.@OBJECTNAME))
                 {
-                    fileItemObjects.Add(fileItemObject2.@OBJECTNAME, fileItemObject2);
+                    fileItemObjects.Add(currentObject.@OBJECTNAME, currentObject);
                 }
             }
             dictionary.Clear();
