@@ -897,15 +897,13 @@ namespace DRARINIX.CADDocuments
         string GetTableColumnTag(string columnName)
         {
             string align = string.Empty;
-            string column = string.Format("<td  bgcolor='#F0F0F0' {0} height='24'><p align = 'center'><b><font face='Verdana' size='2'>&nbsp{1}&nbsp</font></b></p></td>", align, System.Net.WebUtility.HtmlEncode(columnName));
-            return column;
+            return string.Format("<td  bgcolor='#F0F0F0' {0} height='24'><p align = 'center'><b><font face='Verdana' size='2'>&nbsp{1}&nbsp</font></b></p></td>", align, System.Net.WebUtility.HtmlEncode(columnName));
         }
 
         string GetTableRowTag(string cellText, string columnName)
         {
             string align = string.Empty;
-            string column = string.Format("<td  bgcolor='#FFFF99' {0} height='10'><p align = 'left'><b><font face='Verdana' size='2'>&nbsp{1}&nbsp</font></b></p></td>", align, System.Net.WebUtility.HtmlEncode(cellText));
-            return column;
+            return string.Format("<td  bgcolor='#FFFF99' {0} height='10'><p align = 'left'><b><font face='Verdana' size='2'>&nbsp{1}&nbsp</font></b></p></td>", align, System.Net.WebUtility.HtmlEncode(cellText));
         }
 
         /// <summary>

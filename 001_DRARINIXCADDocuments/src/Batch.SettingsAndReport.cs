@@ -328,8 +328,7 @@ namespace DRARINIX.CADDocuments
         /// <returns></returns>
         private string GetTableColumnTag(string columnName, string widthStr)
         {
-            string htmlString = string.Format("<td  bgcolor='lightblue' width='{0}' height='24'><p align = 'center'><b><font face='Verdana' size='2'>&nbsp{1}&nbsp</font></b></p></td>", widthStr, columnName);
-            return htmlString;
+            return string.Format("<td  bgcolor='lightblue' width='{0}' height='24'><p align = 'center'><b><font face='Verdana' size='2'>&nbsp{1}&nbsp</font></b></p></td>", widthStr, columnName);
         }
 
         /// <summary>
@@ -340,8 +339,7 @@ namespace DRARINIX.CADDocuments
         private string GetTableRowTag(string cellText)
         {
             string fileColor = string.Empty;
-            string htmlString = string.Format("<td  bgcolor='white' width='{0}' height='10'><p align = 'left'><font face='Verdana' size='2'>{1}</font></p></td>", fileColor, cellText);
-            return htmlString;
+            return string.Format("<td  bgcolor='white' width='{0}' height='10'><p align = 'left'><font face='Verdana' size='2'>{1}</font></p></td>", fileColor, cellText);
         }
 
         private string GetTableRowTag1(string cellText)
@@ -355,8 +353,7 @@ namespace DRARINIX.CADDocuments
                     break;
             }
             string linkPath = string.Empty;
-            string htmlString = string.Format("<td  bgcolor='white' width='{0}' height='10'><p align = 'left'><font color = '{1}' face='Verdana' size='2'>{2}</font></p></td>", linkPath, fileColor, cellText);
-            return htmlString;
+            return string.Format("<td  bgcolor='white' width='{0}' height='10'><p align = 'left'><font color = '{1}' face='Verdana' size='2'>{2}</font></p></td>", linkPath, fileColor, cellText);
         }
 
         /// <summary>
@@ -378,8 +375,7 @@ namespace DRARINIX.CADDocuments
             {
                 cellText = linkPath;
             }
-            string htmlString = string.Format("<td  bgcolor='white' width='{0}' height='10'><p align = 'left'><font face='Verdana' size='2'>{1}</font></p></td>", fileColor, cellText);
-            return htmlString;
+            return string.Format("<td  bgcolor='white' width='{0}' height='10'><p align = 'left'><font face='Verdana' size='2'>{1}</font></p></td>", fileColor, cellText);
         }
 
         private string GetTableRowTagWithLink(string cellText, string linkPath)
@@ -409,8 +405,7 @@ namespace DRARINIX.CADDocuments
                 // When no log file exists, the cell shows "Failed" in place of the link text.
                 cellText = "Failed";
             }
-            string htmlString = string.Format("<td  bgcolor='white' width='{0}' height='10'><p align = 'center'><b><font face='Verdana' size='2'>{1}</font></b></p></td>", fileColor, cellText);
-            return htmlString;
+            return string.Format("<td  bgcolor='white' width='{0}' height='10'><p align = 'center'><b><font face='Verdana' size='2'>{1}</font></b></p></td>", fileColor, cellText);
         }
         private string GetTimestamp()
         {

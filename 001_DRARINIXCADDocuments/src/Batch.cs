@@ -477,8 +477,7 @@ namespace DRARINIX.CADDocuments
         }
         public string GetIcon()
         {
-            string folderPath = Application.StartupPath + @"\Images\Tools.ico";
-            return folderPath;
+            return Application.StartupPath + @"\Images\Tools.ico";
         }
         #endregion
 

@@ -710,8 +710,7 @@ namespace DRARINIX.CADDocuments
 
         private Picking GetPickingObject()
         {
-            Picking picking = DisplayControl.m_OperationObjList[DRARINIXOperations.OP_PICKING] as Picking;
-            return picking;
+            return DisplayControl.m_OperationObjList[DRARINIXOperations.OP_PICKING] as Picking;
         }
 
         public IDisplayControlBase GetDisplayControl()

@@ -251,8 +251,7 @@ namespace DRARINIX.CADDocuments
         {
             // Assumes the tree holds at least one node and that the first one is a FileItemNode.
             // An empty tree throws here, and any other node type gives null.
-            FileItemNode rootnode = this.GetTree().Nodes[0] as FileItemNode;
-            return rootnode;
+            return this.GetTree().Nodes[0] as FileItemNode;
         }
 
         public bool ShowExcludedNodesInTree

@@ -104,8 +104,7 @@ namespace DRARINIX.CADDocuments
 
         public new string GetIcon()
         {
-            string text = Application.@StartupPath + "\\images\\3DCADDoc.ico";
-            return text;
+            return Application.@StartupPath + "\\images\\3DCADDoc.ico";
         }
 
         public new bool PreProcessDocument()
