@@ -46,11 +46,6 @@ namespace DRARINIX.CADDocuments
         /// </summary>
         private delegate string GetTranslationResultDelegate(System.Windows.Forms.ListViewItem Item);
 
-        /// <summary>
-        /// None (-1) means no format. Members after CATIAV4EXPORT take implicit values that
-        /// continue from 3, so CATIAV5 is 4 and DWFX is 17. Inserting or reordering a member shifts
-        /// every later value.
-        /// </summary>
         /// <summary>The wizard's pages, by tab index: input, status (files and outputs), summary (translation).</summary>
         private enum WizardStages
         {
@@ -60,6 +55,11 @@ namespace DRARINIX.CADDocuments
             Action = 3
         }
 
+        /// <summary>
+        /// None (-1) means no format. Members after CATIAV4EXPORT take implicit values that
+        /// continue from 3, so CATIAV5 is 4 and DWFX is 17. Inserting or reordering a member shifts
+        /// every later value.
+        /// </summary>
         internal enum OUTPUTFILETYPE : int
         {
             None = -1,
