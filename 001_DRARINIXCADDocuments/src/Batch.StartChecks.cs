@@ -113,9 +113,9 @@ namespace DRARINIX.CADDocuments
                     // parent's own cell.
                     if (node.HasVisibleNodes)
                     {
-                        foreach (UltraTreeNode node2 in node.Nodes)
+                        foreach (UltraTreeNode childNode in node.Nodes)
                         {
-                            object cellValue = node2.GetCellValue(this._colName);
+                            object cellValue = childNode.GetCellValue(this._colName);
                             if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
                                 anyChecked = true;
@@ -161,12 +161,12 @@ namespace DRARINIX.CADDocuments
                 {
                     if (node.HasVisibleNodes)
                     {
-                        foreach (UltraTreeNode node2 in node.Nodes)
+                        foreach (UltraTreeNode childNode in node.Nodes)
                         {
-                            object cellValue = node2.GetCellValue(this._colName);
+                            object cellValue = childNode.GetCellValue(this._colName);
                             if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
-                                object outputValue = node2.GetCellValue(this._colOutput);
+                                object outputValue = childNode.GetCellValue(this._colOutput);
                                 if (outputValue.ToString() == this.notYetString)
                                 {
                                     allSpecified = false;
@@ -221,12 +221,12 @@ namespace DRARINIX.CADDocuments
                 {
                     if (node.HasVisibleNodes)
                     {
-                        foreach (UltraTreeNode node2 in node.Nodes)
+                        foreach (UltraTreeNode childNode in node.Nodes)
                         {
-                            object cellValue = node2.GetCellValue(this._colName);
+                            object cellValue = childNode.GetCellValue(this._colName);
                             if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
-                                Color foreColor = node2.Cells[column].Appearance.ForeColor;
+                                Color foreColor = childNode.Cells[column].Appearance.ForeColor;
                                 if (foreColor == this.conflictColor)
                                 {
                                     anyConflict = true;
@@ -280,12 +280,12 @@ namespace DRARINIX.CADDocuments
                 {
                     if (node.HasVisibleNodes)
                     {
-                        foreach (UltraTreeNode node2 in node.Nodes)
+                        foreach (UltraTreeNode childNode in node.Nodes)
                         {
-                            object cellValue = node2.GetCellValue(this._colName);
+                            object cellValue = childNode.GetCellValue(this._colName);
                             if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
-                                Color foreColor = node2.Cells[column].Appearance.ForeColor;
+                                Color foreColor = childNode.Cells[column].Appearance.ForeColor;
                                 if (foreColor == this.existColor)
                                 {
                                     anyExisting = true;
@@ -339,12 +339,12 @@ namespace DRARINIX.CADDocuments
                 {
                     if (node.HasVisibleNodes)
                     {
-                        foreach (UltraTreeNode node2 in node.Nodes)
+                        foreach (UltraTreeNode childNode in node.Nodes)
                         {
-                            object cellValue = node2.GetCellValue(this._colName);
+                            object cellValue = childNode.GetCellValue(this._colName);
                             if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
-                                Color foreColor = node2.Cells[column].Appearance.ForeColor;
+                                Color foreColor = childNode.Cells[column].Appearance.ForeColor;
                                 if (foreColor == this.permissionColor)
                                 {
                                     anyNonPermitted = true;
@@ -408,12 +408,12 @@ namespace DRARINIX.CADDocuments
                 {
                     if (node.HasVisibleNodes)
                     {
-                        foreach (UltraTreeNode node2 in node.Nodes)
+                        foreach (UltraTreeNode childNode in node.Nodes)
                         {
-                            object cellValue = node2.GetCellValue(this._colName);
+                            object cellValue = childNode.GetCellValue(this._colName);
                             if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
-                                checkedNodes.Add(node2);
+                                checkedNodes.Add(childNode);
                             }
                         }
                         continue;
@@ -437,9 +437,9 @@ namespace DRARINIX.CADDocuments
                     // duplicates of each other.
                     if (path != this.notYetString)
                     {
-                        foreach (UltraTreeNode node4 in checkedNodes)
+                        foreach (UltraTreeNode otherNode in checkedNodes)
                         {
-                            if ((node4 != item) && (node4.GetCellValue(column).ToString() == path))
+                            if ((otherNode != item) && (otherNode.GetCellValue(column).ToString() == path))
                             {
                                 // The current item is added only once per group, before its first
                                 // match.
@@ -448,7 +448,7 @@ namespace DRARINIX.CADDocuments
                                     duplicateNodes.Add(item);
                                 }
                                 hasDuplicate = true;
-                                duplicateNodes.Add(node4);
+                                duplicateNodes.Add(otherNode);
                             }
                         }
                         if (!hasDuplicate)
@@ -458,16 +458,16 @@ namespace DRARINIX.CADDocuments
                         // duplicateNodes accumulates across groups, so this loop also re-removes nodes of
                         // earlier groups; List.Remove returns false for those, yet checkedCount is still
                         // decremented for each.
-                        foreach (UltraTreeNode node5 in duplicateNodes)
+                        foreach (UltraTreeNode duplicateNode in duplicateNodes)
                         {
-                            if (node5 == item)
+                            if (duplicateNode == item)
                             {
                                 // Removing the current item shifts later entries down by one, so
                                 // the index steps back to revisit the slot the next item now
                                 // occupies.
                                 i--;
                             }
-                            checkedNodes.Remove(node5);
+                            checkedNodes.Remove(duplicateNode);
                             // checkedCount shrinks with each removal so the outer loop bound stays equal
                             // to checkedNodes.Count.
                             checkedCount--;
@@ -475,20 +475,20 @@ namespace DRARINIX.CADDocuments
                     }
                 }
                 count = duplicateNodes.Count;
-                foreach (UltraTreeNode node6 in this.foldersTreeView.Nodes)
+                foreach (UltraTreeNode node in this.foldersTreeView.Nodes)
                 {
-                    if (node6.HasVisibleNodes)
+                    if (node.HasVisibleNodes)
                     {
-                        foreach (UltraTreeNode node7 in node6.Nodes)
+                        foreach (UltraTreeNode childNode in node.Nodes)
                         {
                             // A duplicate keeps the conflict colour and skips the folder,
                             // permission, existing-file and non-ASCII checks.
-                            if (duplicateNodes.Contains(node7))
+                            if (duplicateNodes.Contains(childNode))
                             {
-                                node7.Cells[column].Appearance.ForeColor = this.conflictColor;
+                                childNode.Cells[column].Appearance.ForeColor = this.conflictColor;
                                 continue;
                             }
-                            string text = node7.Cells[column].Text;
+                            string text = childNode.Cells[column].Text;
                             string directoryName = Path.GetDirectoryName(text);
                             // Missing-folder is tested first; permission and existing-file checks
                             // only run where the parent folder exists.
@@ -498,98 +498,98 @@ namespace DRARINIX.CADDocuments
                                 // folder, so this touches the disk once per row on every call.
                                 if (!this.HasWritePermission(text, true))
                                 {
-                                    object cellValue = node7.GetCellValue(this._colName);
+                                    object cellValue = childNode.GetCellValue(this._colName);
                                     if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                                     {
-                                        node7.Cells[column].Appearance.ForeColor = this.permissionColor;
+                                        childNode.Cells[column].Appearance.ForeColor = this.permissionColor;
                                         permissionCount++;
                                     }
                                     else
                                     {
-                                        node7.Cells[column].Appearance.ForeColor = this.defaultColor;
+                                        childNode.Cells[column].Appearance.ForeColor = this.defaultColor;
                                     }
                                 }
                                 else if (!this.overwriteCheckBox.Checked && File.Exists(text))
                                 {
-                                    object cellValue = node7.GetCellValue(this._colName);
+                                    object cellValue = childNode.GetCellValue(this._colName);
                                     if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                                     {
-                                        node7.Cells[column].Appearance.ForeColor = this.existColor;
+                                        childNode.Cells[column].Appearance.ForeColor = this.existColor;
                                         existingCount++;
                                     }
                                     else
                                     {
-                                        node7.Cells[column].Appearance.ForeColor = this.defaultColor;
+                                        childNode.Cells[column].Appearance.ForeColor = this.defaultColor;
                                     }
                                 }
                                 else
                                 {
-                                    node7.Cells[column].Appearance.ForeColor = this.defaultColor;
+                                    childNode.Cells[column].Appearance.ForeColor = this.defaultColor;
                                 }
                             }
                             else
                             {
                                 // Unlike the other states, missing folders are coloured and
                                 // counted whether or not the row is checked.
-                                node7.Cells[column].Appearance.ForeColor = this.FolderExistColor;
+                                childNode.Cells[column].Appearance.ForeColor = this.FolderExistColor;
                                 missingFolderCount++;
                             }
                             // Runs after the colour checks above, so a non-ASCII path overrides
                             // the permission or existing colour for checked rows; for unchecked
                             // rows it resets the colour to default.
-                            this.CheckForMultiLingualFiles(text, node7, ref multiLingualCount, column);
+                            this.CheckForMultiLingualFiles(text, childNode, ref multiLingualCount, column);
                         }
                         // Parent rows with visible children are reset to default; only their
                         // children are evaluated.
-                        node6.Cells[column].Appearance.ForeColor = this.defaultColor;
+                        node.Cells[column].Appearance.ForeColor = this.defaultColor;
                         continue;
                     }
-                    if (duplicateNodes.Contains(node6))
+                    if (duplicateNodes.Contains(node))
                     {
-                        node6.Cells[column].Appearance.ForeColor = this.conflictColor;
+                        node.Cells[column].Appearance.ForeColor = this.conflictColor;
                         continue;
                     }
-                    string path = node6.Cells[column].Text;
+                    string path = node.Cells[column].Text;
                     string folderPath = Path.GetDirectoryName(path);
                     if (Directory.Exists(folderPath))
                     {
                         if (!this.HasWritePermission(path, true))
                         {
-                            object cellValue = node6.GetCellValue(this._colName);
+                            object cellValue = node.GetCellValue(this._colName);
                             if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
-                                node6.Cells[column].Appearance.ForeColor = this.permissionColor;
+                                node.Cells[column].Appearance.ForeColor = this.permissionColor;
                                 permissionCount++;
                             }
                             else
                             {
-                                node6.Cells[column].Appearance.ForeColor = this.defaultColor;
+                                node.Cells[column].Appearance.ForeColor = this.defaultColor;
                             }
                         }
                         else if (!this.overwriteCheckBox.Checked && File.Exists(path))
                         {
-                            object cellValue = node6.GetCellValue(this._colName);
+                            object cellValue = node.GetCellValue(this._colName);
                             if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
                             {
-                                node6.Cells[column].Appearance.ForeColor = this.existColor;
+                                node.Cells[column].Appearance.ForeColor = this.existColor;
                                 existingCount++;
                             }
                             else
                             {
-                                node6.Cells[column].Appearance.ForeColor = this.defaultColor;
+                                node.Cells[column].Appearance.ForeColor = this.defaultColor;
                             }
                         }
                         else
                         {
-                            node6.Cells[column].Appearance.ForeColor = this.defaultColor;
+                            node.Cells[column].Appearance.ForeColor = this.defaultColor;
                         }
                     }
                     else
                     {
-                        node6.Cells[column].Appearance.ForeColor = this.FolderExistColor;
+                        node.Cells[column].Appearance.ForeColor = this.FolderExistColor;
                         missingFolderCount++;
                     }
-                    this.CheckForMultiLingualFiles(path, node6, ref multiLingualCount, column);
+                    this.CheckForMultiLingualFiles(path, node, ref multiLingualCount, column);
                 }
                 // count holds every node of each duplicate group, so halving it approximates one
                 // conflict per pair; e.g. 2 nodes sharing one path add 1, but 3 nodes sharing a

@@ -536,8 +536,7 @@ namespace DRARINIX.CADDocuments
 
             while (EntenumList.MoveNext())
             {
-                CybeLor.EntityItemNode node1 = EntenumList.Current.Key as CybeLor.EntityItemNode;
-                listToTesselate.Add(node1);
+                listToTesselate.Add(EntenumList.Current.Key as CybeLor.EntityItemNode);
             }
             dictionary.Clear();
             if (listToTesselate.Count > 0)
