@@ -249,7 +249,7 @@ namespace DRARINIX.CADDocuments
                     // The balloon is placed 18 pixels below the top left corner of the output
                     // cell, so it does not cover the path text.
                     batchToolTipManager.ShowToolTip(tree, false, new Point(screenPoint.X, screenPoint.Y + 18));
-                    UltraToolTipInfo info2 = batchToolTipManager.GetUltraToolTip(tree);
+                    batchToolTipManager.GetUltraToolTip(tree);
                 }
             }
             catch 
