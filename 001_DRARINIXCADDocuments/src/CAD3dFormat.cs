@@ -844,8 +844,8 @@ namespace DRARINIX.CADDocuments
 				case -100:
 					{
 						string strFilterName = EnSuiteUIUtility.FileDialogs.GetInputFileFilterName(InputFile);
-						bool bIsEs3DFile = EnSuiteUIUtility.FileDialogs.GetQuickViewMode(strFilterName);
-						if (!bIsEs3DFile)
+						bool bQuickViewMode = EnSuiteUIUtility.FileDialogs.GetQuickViewMode(strFilterName);
+						if (!bQuickViewMode)
 						{
 							progress.ProcessCompleted();
 							strErrMsg = "Could not open the selected file.";
@@ -853,8 +853,8 @@ namespace DRARINIX.CADDocuments
 							return false;
 						}
 						strErrMsg = "Could not open the selected file in quick view mode. Do you want to open the file in normal mode?";
-						DialogResult res1 = GeneralUI.ActivateErrorMsgWndWithYesNo(Owner, strAppName, "Open file", strErrMsg);
-						if (res1 == DialogResult.Yes)
+						DialogResult dialogResult = GeneralUI.ActivateErrorMsgWndWithYesNo(Owner, strAppName, "Open file", strErrMsg);
+						if (dialogResult == DialogResult.Yes)
 						{
 							progress.ProcessCompleted();
 							progress = null;
@@ -864,7 +864,7 @@ namespace DRARINIX.CADDocuments
 							m_DataExchange = new MelveTor.MelveTor(InputFile);
 							return ProcessCADfile();
 						}
-						else if (res1 == DialogResult.Cancel || res1 == DialogResult.No)
+						else if (dialogResult == DialogResult.Cancel || dialogResult == DialogResult.No)
 						{
 							progress.ProcessCompleted();
 							return false;
@@ -910,8 +910,8 @@ namespace DRARINIX.CADDocuments
 					}
 
 					strErrMsg = "Could not open the selected file in quick view mode. Do you want to open the file in normal mode?";
-					DialogResult res1 = GeneralUI.ActivateErrorMsgWndWithYesNo(Owner, strAppName, "Open file", strErrMsg);
-					if (res1 == DialogResult.Yes)
+					DialogResult dialogResult = GeneralUI.ActivateErrorMsgWndWithYesNo(Owner, strAppName, "Open file", strErrMsg);
+					if (dialogResult == DialogResult.Yes)
 					{
 						progress.ProcessCompleted();
 						progress = null;
@@ -922,7 +922,7 @@ namespace DRARINIX.CADDocuments
 						m_bAlreadyTriedBothModes = true;
 						return ProcessViaUIOp(); // Rare case if failed in Thread, Try in Main thread for Model viewing mode..
 					}
-					else if (res1 == DialogResult.Cancel || res1 == DialogResult.No)
+					else if (dialogResult == DialogResult.Cancel || dialogResult == DialogResult.No)
 					{
 						progress.ProcessCompleted();
 						return false;
@@ -1121,18 +1121,18 @@ namespace DRARINIX.CADDocuments
 				if (!objectsFolder.Exists)
 					return;
 
-				DirectoryInfo[] catoff_ObjectFolders = objectsFolder.GetDirectories();
+				DirectoryInfo[] objectFolders = objectsFolder.GetDirectories();
 
-				foreach (DirectoryInfo catoff_ObjectFolder in catoff_ObjectFolders)
+				foreach (DirectoryInfo objectFolder in objectFolders)
 				{
 					// Old format objects must not have a subfolder.
-					string possibleVariantFolderName = catoff_ObjectFolder.FullName + "\\dv1";
+					string possibleVariantFolderName = objectFolder.FullName + "\\dv1";
 					// A folder that already has dv1 is treated as migrated and is skipped, so
 					// running the migration twice is harmless.
 					if (Directory.Exists(possibleVariantFolderName))
 						continue;
 
-					string componentInfoFileName = catoff_ObjectFolder.FullName + "\\ComponentInfo.xml";
+					string componentInfoFileName = objectFolder.FullName + "\\ComponentInfo.xml";
 					bool componentXMLExist = false;
 					if (File.Exists(componentInfoFileName))
 					{
@@ -1140,15 +1140,15 @@ namespace DRARINIX.CADDocuments
 						MigrateOldComponentInfoXML(componentInfoFileName);
 					}
 
-					string productInfoFileName = catoff_ObjectFolder.FullName + "\\ProductInfo.xml";
+					string productInfoFileName = objectFolder.FullName + "\\ProductInfo.xml";
 					// ProductInfo.xml is loaded without an existence check, so every object folder
 					// being migrated must contain one.
 					MigrateOldProductInfoXML(productInfoFileName, componentXMLExist);
 
-					DirectoryInfo dv1Folder = catoff_ObjectFolder.CreateSubdirectory("dv1");
+					DirectoryInfo dv1Folder = objectFolder.CreateSubdirectory("dv1");
 					// The file list is taken after dv1 is created. GetFiles returns files only, so
 					// dv1 itself is not moved into itself.
-					FileInfo[] allFilesToMove = catoff_ObjectFolder.GetFiles();
+					FileInfo[] allFilesToMove = objectFolder.GetFiles();
 					foreach (FileInfo fileToMove in allFilesToMove)
 					{
 						if (fileToMove.Name == "ProductInfo.xml")
