@@ -164,7 +164,7 @@ namespace WelvoZo
                                                INSTALLLOGMODE.INSTALLLOGMODE_ACTIONDATA | INSTALLLOGMODE.INSTALLLOGMODE_COMMONDATA |
                                                INSTALLLOGMODE.INSTALLLOGMODE_SHOWDIALOG);
                 // The return value is the previously registered handler, not a status code.
-                uihandler = MsiSetExternalUI(handler, (int)value, IntPtr.Zero);
+                uihandler = MsiSetExternalUI(handler, value, IntPtr.Zero);
 
 
 

@@ -282,7 +282,7 @@ namespace WelvoZo
                         for (int i = 0; i < nodeList.Count; i++)
                         {
 
-                            xmlNode = nodeList[i] as XmlNode;
+                            xmlNode = nodeList[i];
 
                             if (xmlNode != null)
                             {

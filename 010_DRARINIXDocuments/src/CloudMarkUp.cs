@@ -79,8 +79,7 @@ namespace DRARINIX.Documents
         {
             // The cursor is loaded from a resource embedded next to this type, and a new Cursor is
             // created on every call.
-            Cursor mycursor = new Cursor(this.GetType(), "Cursors.Cloud.cur");
-            return mycursor;
+            return new Cursor(this.GetType(), "Cursors.Cloud.cur");
         }
 
         public void Draw(Graphics graphics)

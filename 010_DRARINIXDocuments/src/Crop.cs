@@ -87,8 +87,7 @@ namespace DRARINIX.Documents
 
         public Cursor GetCursor()
         {
-            Cursor markUpCursor = new Cursor(this.GetType(), "Cursors.Crop.cur");
-            return markUpCursor;
+            return new Cursor(this.GetType(), "Cursors.Crop.cur");
         }
 
         public void Draw(Graphics graphics)
@@ -140,7 +139,7 @@ namespace DRARINIX.Documents
             if (this.IsCropDone)
             {
                 string Message = @"The image is cropped, do you want to make the changes permanent?<br/><br/>Click <span style=""font-weight:bold;"">Yes</span>, to make image changes permanent.<br/>Click <span style=""font-weight:bold;"">No</span>, if you have not completed Cropping.<br/><br/><br/><br/><br/><br/><br/><br/><br/><br/><span style=""color:Blue;"">Note:<br/>Once Yes is clicked, the image is resized and the previous size cannot be restored.</span>";
-                System.Windows.Forms.DialogResult res = GeneralUI.ActivateWarningMsgWndWithYesNo((this.m_ImageControl as ContainerControl).ParentForm, "Crop", "Crop Image", Message);
+                System.Windows.Forms.DialogResult res = GeneralUI.ActivateWarningMsgWndWithYesNo(this.m_ImageControl.ParentForm, "Crop", "Crop Image", Message);
                 // Only Yes replaces the image. Any other answer keeps the current image and its
                 // crop frame.
                 if (res == System.Windows.Forms.DialogResult.Yes)
@@ -202,7 +201,7 @@ namespace DRARINIX.Documents
                     if (rect.Contains(absolutePoint))
                     {
                         selectedEditRect = rect;
-                        selectedVertex = (int)idx;
+                        selectedVertex = idx;
                         break;
                     }
                     idx++;

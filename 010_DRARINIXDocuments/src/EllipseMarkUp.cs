@@ -89,8 +89,7 @@ namespace DRARINIX.Documents
 
         public Cursor GetCursor()
         {
-            Cursor markUpCursor = new Cursor(this.GetType(), "Cursors.Ellipse.cur");
-            return markUpCursor;
+            return new Cursor(this.GetType(), "Cursors.Ellipse.cur");
         }
 
         public void Draw(Graphics graphics)

@@ -144,7 +144,7 @@ namespace DRARINIX.Documents
         {
         	for (int i=0; i <graphicsList.Count; i++)
             {
-            	MarkUpBase graphicsObject = (MarkUpBase) graphicsList[i];
+            	MarkUpBase graphicsObject = graphicsList[i];
             	graphicsObject.IsHighlight = false;
 				graphicsObject.IsSelected = false;
                 graphicsList[i] = graphicsObject;

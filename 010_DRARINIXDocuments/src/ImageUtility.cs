@@ -132,8 +132,8 @@ namespace DRARINIX.Documents
 
           }
           //Get the radiius of the rectangle
-          int radiusX = (int)(dragWindowInfo.WindowSize.Width / 2);
-          int radiusY = (int)(dragWindowInfo.WindowSize.Height / 2);
+          int radiusX = dragWindowInfo.WindowSize.Width / 2;
+          int radiusY = dragWindowInfo.WindowSize.Height / 2;
           //Get the center of the rectangle
           int cX = dragWindowInfo.TopLeft.X + radiusX;
           int cY = dragWindowInfo.TopLeft.Y + radiusY;
@@ -161,7 +161,7 @@ namespace DRARINIX.Documents
           }
 
           //Check whether the reference point "FALLS" into inner rectangle
-          if (gPath.IsVisible((int)cPoint.X, (int)cPoint.Y))
+          if (gPath.IsVisible(cPoint.X, cPoint.Y))
           {
             //Reset the arrow if the reference point falls within rectangle
             if (Callout == MarkUpBase.CALLOUT.WITH_ARROW)
@@ -624,13 +624,12 @@ namespace DRARINIX.Documents
     {
       // The text area is 90% of the width and 85% of the height, centered. Example: 200x100 at
       // (0,0) gives (10,7.5) sized 180x85.
-      Point center = new Point((int)(rectangle.X + rectangle.Width / 2), (int)(rectangle.Y + rectangle.Height / 2));
+      Point center = new Point(rectangle.X + rectangle.Width / 2, rectangle.Y + rectangle.Height / 2);
       double zrootWidth = .9 * rectangle.Width;
       double zrootHeight = .85 * rectangle.Height;
 
       PointF location = new PointF((float)(center.X - zrootWidth / 2), (float)(center.Y - zrootHeight / 2));
-      RectangleF rectangleInner = new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
-      return rectangleInner;
+      return new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
     }
 
     /// <summary>
@@ -649,13 +648,12 @@ namespace DRARINIX.Documents
       // Integer division is done before the float conversion. Example: 200x100 gives radius 50,
       // arcWidth 25, and an inner area 175x75.
       float arcWidth = (radius / 2);
-      Point center = new Point((int)(rectangle.X + rectangle.Width / 2), (int)(rectangle.Y + rectangle.Height / 2));
+      Point center = new Point(rectangle.X + rectangle.Width / 2, rectangle.Y + rectangle.Height / 2);
       double zrootWidth = (rectangle.Width - arcWidth) ;
       double zrootHeight =  (rectangle.Height - arcWidth) ;
 
       PointF location = new PointF((float)(center.X - zrootWidth / 2), (float)(center.Y - zrootHeight / 2));
-      RectangleF rectangleInner = new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
-      return rectangleInner;
+      return new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
     }
 
 
@@ -664,15 +662,14 @@ namespace DRARINIX.Documents
     /// </summary>
     public static RectangleF GetEllipseInnerRectangle(Rectangle ellipseRect)
     {
-      Point center = new Point((int)(ellipseRect.X + ellipseRect.Width / 2), (int)(ellipseRect.Y + ellipseRect.Height / 2));
+      Point center = new Point(ellipseRect.X + ellipseRect.Width / 2, ellipseRect.Y + ellipseRect.Height / 2);
       // A 66% box is centered inside the ellipse so its corners stay close to the curve. Example:
       // 300x150 gives 198x99.
       double zrootWidth = .66 * ellipseRect.Width;
       double zrootHeight = .66 * ellipseRect.Height;
 
       PointF location = new PointF((float)(center.X - zrootWidth / 2), (float)(center.Y - zrootHeight / 2));
-      RectangleF rectangleInner = new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
-      return rectangleInner;
+      return new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
     }
     /// <summary>
     /// To Create the inner rectangle for 
@@ -755,9 +752,9 @@ namespace DRARINIX.Documents
       if (isRoundedRect)
       {
         //Get the size of the small ellipse
-        int smallerValue = (int)(dragWindowInfo.WindowSize.Width / 2);
+        int smallerValue = dragWindowInfo.WindowSize.Width / 2;
         if (dragWindowInfo.WindowSize.Width > dragWindowInfo.WindowSize.Height)
-          smallerValue =(int)(dragWindowInfo.WindowSize.Height / 2);
+          smallerValue = dragWindowInfo.WindowSize.Height / 2;
         // For a rounded rectangle the corner radius is a quarter of the shorter side. Example:
         // 200x100 gives round 25 and arcs 50 across.
         round = smallerValue / 2f;
@@ -791,8 +788,8 @@ namespace DRARINIX.Documents
         return RectPath;
       }
 
-      Point center = new Point((int)(dragWindowInfo.TopLeft.X + dragWindowInfo.WindowSize.Width / 2),
-          (int)(dragWindowInfo.TopLeft.Y + dragWindowInfo.WindowSize.Height / 2));
+      Point center = new Point(dragWindowInfo.TopLeft.X + dragWindowInfo.WindowSize.Width / 2,
+          dragWindowInfo.TopLeft.Y + dragWindowInfo.WindowSize.Height / 2);
 
 
       //Start point of the rectangle
@@ -1253,8 +1250,8 @@ namespace DRARINIX.Documents
       }
       // Integer halving drops odd pixels: a 101-wide window gives radiusX 50 and a center one
       // pixel left of the true middle.
-      int radiusX = (int)(dragWindowInfo.WindowSize.Width / 2);
-      int radiusY = (int)(dragWindowInfo.WindowSize.Height / 2);
+      int radiusX = dragWindowInfo.WindowSize.Width / 2;
+      int radiusY = dragWindowInfo.WindowSize.Height / 2;
       int cX = dragWindowInfo.TopLeft.X + radiusX;
       int cY = dragWindowInfo.TopLeft.Y + radiusY;
       // The rotation angle is fixed at 0, so sin is 0 and cos is 1 and the formulas below reduce

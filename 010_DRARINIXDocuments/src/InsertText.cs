@@ -140,8 +140,7 @@ namespace DRARINIX.Documents
 
         public Cursor GetCursor()
         {
-            Cursor markUpCursor = new Cursor(this.GetType(), "Cursors.InsertText.cur");
-            return markUpCursor;
+            return new Cursor(this.GetType(), "Cursors.InsertText.cur");
         }
 
         public void Draw(Graphics graphics)

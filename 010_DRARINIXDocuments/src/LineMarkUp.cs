@@ -91,8 +91,7 @@ namespace DRARINIX.Documents
             }
 
 
-            Cursor ctrlCursor = new Cursor(this.GetType(), fileName);
-            return ctrlCursor;
+            return new Cursor(this.GetType(), fileName);
         }
 
         public void Draw(Graphics graphics)

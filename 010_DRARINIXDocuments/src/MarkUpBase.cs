@@ -220,8 +220,7 @@ namespace DRARINIX.Documents
                 // Start and end can be in any corner order, so the drag-window helper normalises
                 // them to a top-left point and a size.
                 DragWindowInfo info = DocumentUtilities.GetDragWindowSize(newEndPoint, newStartPoint);
-                Rectangle rect = new Rectangle(info.TopLeft.X, info.TopLeft.Y, info.WindowSize.Width, info.WindowSize.Height);
-                return rect;
+                return new Rectangle(info.TopLeft.X, info.TopLeft.Y, info.WindowSize.Width, info.WindowSize.Height);
             }
             set
             {
@@ -329,8 +328,7 @@ namespace DRARINIX.Documents
         /// </summary>
         protected Point GetAbsolutePoint(Point mPoint)
         {
-            Point pnt = new Point(mPoint.X * m_ImageControl.ApparentImageSize.Width / m_PictureBox.Width + 1, mPoint.Y * m_ImageControl.ApparentImageSize.Height / m_PictureBox.Height + 1);
-            return pnt;
+            return new Point(mPoint.X * m_ImageControl.ApparentImageSize.Width / m_PictureBox.Width + 1, mPoint.Y * m_ImageControl.ApparentImageSize.Height / m_PictureBox.Height + 1);
 
         }
 

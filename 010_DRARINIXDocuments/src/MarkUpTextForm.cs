@@ -952,8 +952,7 @@ namespace DRARINIX.Documents
             }
             fontSelected = (FontListTool)FontToolbarsManager.Tools["Font"];
             sizeTool = (ComboBoxTool)FontToolbarsManager.Tools["Font Size"];
-            Font tmpFont = new Font(fontSelected.Text, float.Parse(sizeTool.Text), fontStyle);
-            return tmpFont;
+            return new Font(fontSelected.Text, float.Parse(sizeTool.Text), fontStyle);
         }        
         #region Control Events
         protected override void OnLoad(System.EventArgs e)

@@ -103,8 +103,7 @@ namespace DRARINIX.Documents
         {
             // The cursor is loaded from an embedded resource next to this type; each call creates
             // a new Cursor object.
-            Cursor ctrlCursor = new Cursor(this.GetType(), "Cursors.Rectangle.cur");
-            return ctrlCursor;
+            return new Cursor(this.GetType(), "Cursors.Rectangle.cur");
         }
 
         public void Draw(Graphics graphics)
@@ -260,8 +259,7 @@ namespace DRARINIX.Documents
         /// </summary>
         public new Cursor GetCursor()
         {
-            Cursor ctrlCursor = new Cursor(this.GetType(), "Cursors.RoundedRectangle.cur");
-            return ctrlCursor;
+            return new Cursor(this.GetType(), "Cursors.RoundedRectangle.cur");
         }
 
         public new string GetName()

@@ -137,7 +137,7 @@ namespace DRARINIX.Documents
 		{
 			ChangeSubItemColumnFormat();
 			contextMenu1 = new Infragistics.Win.IGControls.IGContextMenu();
-			contextMenu1.ImageList = (System.Windows.Forms.ImageList)m_contextmenu_imagelist;
+			contextMenu1.ImageList = m_contextmenu_imagelist;
 			contextMenu1.Style = Infragistics.Win.IGControls.MenuStyle.Office2003;
 			m_lstView.ContextMenu = contextMenu1;
 			m_lstView.ViewSettingsList.MultiColumn = true;
@@ -197,8 +197,7 @@ namespace DRARINIX.Documents
 		{
 			get
 			{
-				string folderBrowserPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);						
-				return folderBrowserPath;
+				return Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 			}
 		
 		}

@@ -108,8 +108,7 @@ namespace DRARINIX.Documents
 
         public new Cursor GetCursor()
         {
-            Cursor ctrlCursor = new Cursor(this.GetType(), "Cursors.Pick.cur");
-            return ctrlCursor;
+            return new Cursor(this.GetType(), "Cursors.Pick.cur");
         }
 
         public void Draw(Graphics graphics)

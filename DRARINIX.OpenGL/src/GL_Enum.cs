@@ -28,7 +28,7 @@ namespace DRARINIX.OpenGL
         public const int GL_ENABLE_BIT = 0x00002000;
         public const int GL_COLOR_BUFFER_BIT = 0x00004000;
         public const int GL_LIST_BIT = 0x00020000;
-        public const int GL_ALL_ATTRIB_BITS = unchecked((int)0x000FFFFF);
+        public const int GL_ALL_ATTRIB_BITS = 0x000FFFFF;
         public const int GL_LESS = 0x0201;
         public const int GL_EQUAL = 0x0202;
         public const int GL_GREATER = 0x0204;

@@ -72,9 +72,9 @@ namespace Tests.CADDocuments
                 UltraListView options = (UltraListView)typeof(LoadSettingsUI).GetField("ProcessOptionsListView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
                 for (int i = 0; i < options.Items.Count; i++)
                 {
-                    if ((string)options.Items[i].Key == "Solids")
+                    if (options.Items[i].Key == "Solids")
                         options.Items[i].CheckState = System.Windows.Forms.CheckState.Unchecked;
-                    if ((string)options.Items[i].Key == "Facets")
+                    if (options.Items[i].Key == "Facets")
                         options.Items[i].CheckState = System.Windows.Forms.CheckState.Checked;
                 }
                 Assert.True(page.SaveValues());

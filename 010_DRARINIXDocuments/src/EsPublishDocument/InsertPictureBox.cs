@@ -40,8 +40,7 @@ namespace DRARINIX.Documents.EsPublishDocument
 			// GetHicon creates a native icon handle on every call, and nothing here releases it,
 			// so each new cursor holds one more handle.
 			IntPtr icon = bmp.GetHicon();
-			Cursor cc = new Cursor(icon);
-			return cc; 
+			return new Cursor(icon);
 		}
 
 		public void ReDraw()

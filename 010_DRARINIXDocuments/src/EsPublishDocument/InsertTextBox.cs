@@ -42,8 +42,7 @@ namespace DRARINIX.Documents.EsPublishDocument
 			// GetHicon creates a new native icon handle on every call, and this code never frees
 			// it.
 			IntPtr icon = bmp.GetHicon();
-			Cursor cc = new Cursor(icon);
-			return cc; 
+			return new Cursor(icon);
 		}
 
 		public void End()

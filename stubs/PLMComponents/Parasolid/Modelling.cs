@@ -302,8 +302,7 @@ namespace PLMComponents.Parasolid.PK_.Unsafe
         {
             var options = new make_wire_body_o_t(true);
             int n = 0; EDGE_t* e = null; int* pos = null;
-            var code = make_wire_body_2(1, new[] { curve }, new[] { interval }, &options, body, &n, &e, &pos);
-            return code;
+            return make_wire_body_2(1, new[] { curve }, new[] { interval }, &options, body, &n, &e, &pos);
         }
 
         /// <summary>
