@@ -103,7 +103,7 @@ namespace Tests.TalviNix
             using (var window = new Express3DClass(new string[0]))
             {
                 var compare = Assert.IsType<AssemblyCompare>(window.CreateDocument(DOCUMENTTYPE.ASSEMBLYCOMPARE, null));
-                Assert.Equal(DOCUMENTTYPE.WPFASSEMBLYCOMPARE, ((IDocument)window.CreateDocument(DOCUMENTTYPE.WPFASSEMBLYCOMPARE, null)).GetDocumentType());
+                Assert.Equal(DOCUMENTTYPE.WPFASSEMBLYCOMPARE, window.CreateDocument(DOCUMENTTYPE.WPFASSEMBLYCOMPARE, null).GetDocumentType());
                 Func<string, int, int, BOMStruct> entry = (name, level, count) => new BOMStruct { name = name, level = level, count = count };
                 var first = new List<BOMStruct> { entry("bolt", 1, 2), entry("plate", 1, 1), entry("nut", 2, 4) };
                 var second = new List<BOMStruct> { entry("nut", 1, 4), entry("bolt", 1, 2), entry("plate", 1, 3) };

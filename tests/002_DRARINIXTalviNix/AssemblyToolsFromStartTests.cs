@@ -142,7 +142,7 @@ namespace Tests.TalviNix
                 ((Control)Field(csys, "CSysEditBox")).Focus();
                 Application.DoEvents();
                 RefCoordSysNode wcs = assembly.GetTree().Nodes[0].Nodes.Cast<object>().OfType<RefCoordSysNode>().Single();
-                ((TreeView)assembly.GetTree()).SelectedNode = wcs;
+                assembly.GetTree().SelectedNode = wcs;
                 Application.DoEvents();
 
                 Assert.Same(tool, assembly.ActiveFeature);
