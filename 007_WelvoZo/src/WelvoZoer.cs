@@ -306,7 +306,7 @@ namespace WelvoZo
 
         private bool CheckApplicationState()
         {
-            // added to overcome member namespace dependensies - delay
+            // A delay to overcome member namespace dependencies.
             Thread.Sleep(2000);
 
             for (int i = 0; i < 5; i++)
@@ -365,7 +365,6 @@ namespace WelvoZo
         private int ThreadInstallProduct()
         {
             DeleteHighlightImageFiles();
-            // added to overcome member namespace dependensies - delay
             bool bAppCloseState = CheckApplicationState();
             if (bAppCloseState == false)
             {
@@ -472,7 +471,7 @@ namespace WelvoZo
         {
             if (m_appName != null)
             {
-                //Added new Label1 created for DRARINIX title bar and content string in label2 
+                // Label1 holds the DRARINIX title bar and label2 the content string.
                 drarinixLabel1.Text = m_appName;
                 drarinixLabel2.Text = "Installing " + m_appName + " components. Please wait ...";
             }
