@@ -27,7 +27,7 @@ static class DiagnosticsHost
         next.PerformClick();
         if (args.Length > 0)
         {
-            // The failing check is mended, and the user goes back and diagnoses again.
+            // The failing check's cause is set right, and the user goes back and diagnoses again.
             Environment.SetEnvironmentVariable(""PROCESSOR_IDENTIFIER"", args[0]);
             ((Button)wizard.Controls[""btnReset""]).PerformClick();
             next.PerformClick();
@@ -125,9 +125,9 @@ static class DiagnosticsHost
                 Assert.Contains(line, report);
         }
 
-        // A run with a failing check, then Back, the check's cause mended and Next: the check passes.
+        // A run with a failing check, then Back, the check's cause set right and Next: the check passes.
         [Fact]
-        public void DiagnosingAgainAfterBack_PassesTheMendedCheck()
+        public void DiagnosingAgainAfterBack_PassesTheCheckWhoseCauseWasSetRight()
         {
             string report;
             string tree = Diagnose(null, out report, "Intel64 Family 6 Model 85 Stepping 7, GenuineIntel");
