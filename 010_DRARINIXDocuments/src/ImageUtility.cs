@@ -138,7 +138,7 @@ namespace DRARINIX.Documents
           int cX = dragWindowInfo.TopLeft.X + radiusX;
           int cY = dragWindowInfo.TopLeft.Y + radiusY;
           //Rotation angle of the surface
-          double angle = 0 * 3.1415926535897931 / 180.0;
+          double angle = 0 * System.Math.PI / 180.0;
           double sinOfRotationAngle = System.Math.Sin(angle);
           double cosOfRotationAngle = System.Math.Cos(angle);
 
@@ -301,7 +301,7 @@ namespace DRARINIX.Documents
               for (int i = 0; i < 360; i++)
               {
 
-                double angle1 = -i * (3.1415926535897931 / 180.0);
+                double angle1 = -i * (System.Math.PI / 180.0);
                 double sinOfRotationAngle1 = System.Math.Sin(angle1);
                 double cosOfRotationAngle1 = System.Math.Cos(angle1);
 
@@ -501,7 +501,7 @@ namespace DRARINIX.Documents
           PointF calloutBegin = new PointF();
           for (int i = 0; i < 360; i++)
           {
-            double angle1 = -i * (3.1415926535897931 / 180.0);
+            double angle1 = -i * (System.Math.PI / 180.0);
             double sinOfRotationAngle1 = System.Math.Sin(angle1);
             double cosOfRotationAngle1 = System.Math.Cos(angle1);
 
@@ -1094,7 +1094,7 @@ namespace DRARINIX.Documents
       }
 
       //Angle (rad) of triangle tip
-      float ArrowHeadAngle = 45 * 3.14159265359f / 180.0f;
+      float ArrowHeadAngle = 45 * (float)System.Math.PI / 180.0f;
 
       //Find a vector
       float dx = endPoint.X - startPoint.X;
@@ -1256,13 +1256,13 @@ namespace DRARINIX.Documents
       int cY = dragWindowInfo.TopLeft.Y + radiusY;
       // The rotation angle is fixed at 0, so sin is 0 and cos is 1 and the formulas below reduce
       // to cX + radiusX*cos(-i), cY + radiusY*sin(-i).
-      double angle = 0 * 3.1415926535897931 / 180.0;
+      double angle = 0 * System.Math.PI / 180.0;
       double sinOfRotationAngle = System.Math.Sin(angle);
       double cosOfRotationAngle = System.Math.Cos(angle);
 
       for (int i = 0; i < 360; i++)
       {
-        double angle1 = -i * (3.1415926535897931 / 180.0);
+        double angle1 = -i * (System.Math.PI / 180.0);
         double sinOfRotationAngle1 = System.Math.Sin(angle1);
         double cosOfRotationAngle1 = System.Math.Cos(angle1);
 
