@@ -1102,27 +1102,27 @@ namespace CydaLin
                 XmlNode pRecProxyAddressNode = pRootXMLEle.SelectSingleNode(
                     "Proxy_Settings/ProxyAddress");
 
-                ProxyAddress = pRecProxyAddressNode.InnerText.ToString();
+                ProxyAddress = pRecProxyAddressNode.InnerText;
 
                 XmlNode pRecProxyPortNode = pRootXMLEle.SelectSingleNode(
                     "Proxy_Settings/ProxyPort");
 
-                Proxyport = pRecProxyPortNode.InnerText.ToString();
+                Proxyport = pRecProxyPortNode.InnerText;
 
                 XmlNode pRecProxyUserNameNode = pRootXMLEle.SelectSingleNode(
                     "Proxy_Settings/ProxyUserName");
 
-                ProxyUserName = pRecProxyUserNameNode.InnerText.ToString();
+                ProxyUserName = pRecProxyUserNameNode.InnerText;
 
                 XmlNode pRecProxyPassNode = pRootXMLEle.SelectSingleNode(
                     "Proxy_Settings/ProxyPassword");
 
-                ProxyPassword = pRecProxyPassNode.InnerText.ToString();
+                ProxyPassword = pRecProxyPassNode.InnerText;
 
                 XmlNode pRecProxyDomainNode = pRootXMLEle.SelectSingleNode(
                     "Proxy_Settings/ProxyDomain");
 
-                ProxyDomain = pRecProxyDomainNode.InnerText.ToString();
+                ProxyDomain = pRecProxyDomainNode.InnerText;
 
                 //Reading the valuse for Windows Aunthentication
                 pWinAuthenNode = pRootXMLEle.SelectSingleNode("Proxy_Settings/UseWindowsAuthentication");
