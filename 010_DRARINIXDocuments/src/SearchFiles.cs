@@ -183,9 +183,7 @@ namespace DRARINIX.Documents
 		{
 			get
 			{
-				string folderBrowserPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);						
-				
-				return folderBrowserPath;
+				return Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			}
 		
 		}
