@@ -60,7 +60,7 @@ namespace Tests.LorlaLio
                 case HandleKind.TypeDefinition: return md.GetString(md.GetTypeDefinition((TypeDefinitionHandle)handle).Name);
                 case HandleKind.MemberReference:
                     MemberReference member = md.GetMemberReference((MemberReferenceHandle)handle);
-                    return (member.Parent.Kind == HandleKind.TypeSpecification ? "" : Name(md, (EntityHandle)member.Parent)) + "." + md.GetString(member.Name);
+                    return (member.Parent.Kind == HandleKind.TypeSpecification ? "" : Name(md, member.Parent)) + "." + md.GetString(member.Name);
                 case HandleKind.MethodDefinition:
                     MethodDefinition method = md.GetMethodDefinition((MethodDefinitionHandle)handle);
                     return Name(md, method.GetDeclaringType()) + "." + md.GetString(method.Name);

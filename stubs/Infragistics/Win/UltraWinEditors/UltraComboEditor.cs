@@ -51,7 +51,7 @@ namespace Infragistics.Win.UltraWinEditors
 
         public object Value
         {
-            get { return SelectedItem is ValueListItem ? ((ValueListItem)SelectedItem).DataValue : null; }
+            get { return SelectedItem is ValueListItem ? SelectedItem.DataValue : null; }
             set { SelectedItem = items.Find(item => Equals(item.DataValue, value)); }
         }
 
