@@ -132,13 +132,13 @@ namespace DRARINIX.Documents
 
           }
           //Get the radiius of the rectangle
-          int radiusX = (int)(dragWindowInfo.WindowSize.Width / 2);
-          int radiusY = (int)(dragWindowInfo.WindowSize.Height / 2);
+          int radiusX = dragWindowInfo.WindowSize.Width / 2;
+          int radiusY = dragWindowInfo.WindowSize.Height / 2;
           //Get the center of the rectangle
           int cX = dragWindowInfo.TopLeft.X + radiusX;
           int cY = dragWindowInfo.TopLeft.Y + radiusY;
           //Rotation angle of the surface
-          double angle = 0 * 3.1415926535897931 / 180.0;
+          double angle = 0 * System.Math.PI / 180.0;
           double sinOfRotationAngle = System.Math.Sin(angle);
           double cosOfRotationAngle = System.Math.Cos(angle);
 
@@ -161,7 +161,7 @@ namespace DRARINIX.Documents
           }
 
           //Check whether the reference point "FALLS" into inner rectangle
-          if (gPath.IsVisible((int)cPoint.X, (int)cPoint.Y))
+          if (gPath.IsVisible(cPoint.X, cPoint.Y))
           {
             //Reset the arrow if the reference point falls within rectangle
             if (Callout == MarkUpBase.CALLOUT.WITH_ARROW)
@@ -301,7 +301,7 @@ namespace DRARINIX.Documents
               for (int i = 0; i < 360; i++)
               {
 
-                double angle1 = -i * (3.1415926535897931 / 180.0);
+                double angle1 = -i * (System.Math.PI / 180.0);
                 double sinOfRotationAngle1 = System.Math.Sin(angle1);
                 double cosOfRotationAngle1 = System.Math.Cos(angle1);
 
@@ -501,7 +501,7 @@ namespace DRARINIX.Documents
           PointF calloutBegin = new PointF();
           for (int i = 0; i < 360; i++)
           {
-            double angle1 = -i * (3.1415926535897931 / 180.0);
+            double angle1 = -i * (System.Math.PI / 180.0);
             double sinOfRotationAngle1 = System.Math.Sin(angle1);
             double cosOfRotationAngle1 = System.Math.Cos(angle1);
 
@@ -624,13 +624,12 @@ namespace DRARINIX.Documents
     {
       // The text area is 90% of the width and 85% of the height, centered. Example: 200x100 at
       // (0,0) gives (10,7.5) sized 180x85.
-      Point center = new Point((int)(rectangle.X + rectangle.Width / 2), (int)(rectangle.Y + rectangle.Height / 2));
+      Point center = new Point(rectangle.X + rectangle.Width / 2, rectangle.Y + rectangle.Height / 2);
       double zrootWidth = .9 * rectangle.Width;
       double zrootHeight = .85 * rectangle.Height;
 
       PointF location = new PointF((float)(center.X - zrootWidth / 2), (float)(center.Y - zrootHeight / 2));
-      RectangleF rectangleInner = new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
-      return rectangleInner;
+      return new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
     }
 
     /// <summary>
@@ -649,13 +648,12 @@ namespace DRARINIX.Documents
       // Integer division is done before the float conversion. Example: 200x100 gives radius 50,
       // arcWidth 25, and an inner area 175x75.
       float arcWidth = (radius / 2);
-      Point center = new Point((int)(rectangle.X + rectangle.Width / 2), (int)(rectangle.Y + rectangle.Height / 2));
+      Point center = new Point(rectangle.X + rectangle.Width / 2, rectangle.Y + rectangle.Height / 2);
       double zrootWidth = (rectangle.Width - arcWidth) ;
       double zrootHeight =  (rectangle.Height - arcWidth) ;
 
       PointF location = new PointF((float)(center.X - zrootWidth / 2), (float)(center.Y - zrootHeight / 2));
-      RectangleF rectangleInner = new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
-      return rectangleInner;
+      return new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
     }
 
 
@@ -664,15 +662,14 @@ namespace DRARINIX.Documents
     /// </summary>
     public static RectangleF GetEllipseInnerRectangle(Rectangle ellipseRect)
     {
-      Point center = new Point((int)(ellipseRect.X + ellipseRect.Width / 2), (int)(ellipseRect.Y + ellipseRect.Height / 2));
+      Point center = new Point(ellipseRect.X + ellipseRect.Width / 2, ellipseRect.Y + ellipseRect.Height / 2);
       // A 66% box is centered inside the ellipse so its corners stay close to the curve. Example:
       // 300x150 gives 198x99.
       double zrootWidth = .66 * ellipseRect.Width;
       double zrootHeight = .66 * ellipseRect.Height;
 
       PointF location = new PointF((float)(center.X - zrootWidth / 2), (float)(center.Y - zrootHeight / 2));
-      RectangleF rectangleInner = new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
-      return rectangleInner;
+      return new RectangleF(location, new SizeF((float)zrootWidth, (float)zrootHeight));
     }
     /// <summary>
     /// To Create the inner rectangle for 
@@ -755,9 +752,9 @@ namespace DRARINIX.Documents
       if (isRoundedRect)
       {
         //Get the size of the small ellipse
-        int smallerValue = (int)(dragWindowInfo.WindowSize.Width / 2);
+        int smallerValue = dragWindowInfo.WindowSize.Width / 2;
         if (dragWindowInfo.WindowSize.Width > dragWindowInfo.WindowSize.Height)
-          smallerValue =(int)(dragWindowInfo.WindowSize.Height / 2);
+          smallerValue = dragWindowInfo.WindowSize.Height / 2;
         // For a rounded rectangle the corner radius is a quarter of the shorter side. Example:
         // 200x100 gives round 25 and arcs 50 across.
         round = smallerValue / 2f;
@@ -791,8 +788,8 @@ namespace DRARINIX.Documents
         return RectPath;
       }
 
-      Point center = new Point((int)(dragWindowInfo.TopLeft.X + dragWindowInfo.WindowSize.Width / 2),
-          (int)(dragWindowInfo.TopLeft.Y + dragWindowInfo.WindowSize.Height / 2));
+      Point center = new Point(dragWindowInfo.TopLeft.X + dragWindowInfo.WindowSize.Width / 2,
+          dragWindowInfo.TopLeft.Y + dragWindowInfo.WindowSize.Height / 2);
 
 
       //Start point of the rectangle
@@ -1097,7 +1094,7 @@ namespace DRARINIX.Documents
       }
 
       //Angle (rad) of triangle tip
-      float ArrowHeadAngle = 45 * 3.14159265359f / 180.0f;
+      float ArrowHeadAngle = 45 * (float)System.Math.PI / 180.0f;
 
       //Find a vector
       float dx = endPoint.X - startPoint.X;
@@ -1253,19 +1250,19 @@ namespace DRARINIX.Documents
       }
       // Integer halving drops odd pixels: a 101-wide window gives radiusX 50 and a center one
       // pixel left of the true middle.
-      int radiusX = (int)(dragWindowInfo.WindowSize.Width / 2);
-      int radiusY = (int)(dragWindowInfo.WindowSize.Height / 2);
+      int radiusX = dragWindowInfo.WindowSize.Width / 2;
+      int radiusY = dragWindowInfo.WindowSize.Height / 2;
       int cX = dragWindowInfo.TopLeft.X + radiusX;
       int cY = dragWindowInfo.TopLeft.Y + radiusY;
       // The rotation angle is fixed at 0, so sin is 0 and cos is 1 and the formulas below reduce
       // to cX + radiusX*cos(-i), cY + radiusY*sin(-i).
-      double angle = 0 * 3.1415926535897931 / 180.0;
+      double angle = 0 * System.Math.PI / 180.0;
       double sinOfRotationAngle = System.Math.Sin(angle);
       double cosOfRotationAngle = System.Math.Cos(angle);
 
       for (int i = 0; i < 360; i++)
       {
-        double angle1 = -i * (3.1415926535897931 / 180.0);
+        double angle1 = -i * (System.Math.PI / 180.0);
         double sinOfRotationAngle1 = System.Math.Sin(angle1);
         double cosOfRotationAngle1 = System.Math.Cos(angle1);
 
