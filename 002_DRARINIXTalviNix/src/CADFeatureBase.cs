@@ -71,23 +71,23 @@ namespace DRARINIX.TalviNix
 			}
 		}
 
-		//Added to get the type of Select to be used in graphic selection/pick event
+		//Gets the type of Select to be used in graphic selection/pick event
 		public int GetPickFilter()
 		{
 			return CADDocument.GetPickFilter();
 		}
 
-		//Added to set the type of Select to be used in graphic selection/pick event
+		//Sets the type of Select to be used in graphic selection/pick event
 		public void SetPickFilter(int pickFilter)
 		{
 			CADDocument.SetPickFilter(pickFilter);
 		}
-		//Added to set addition type of Select to be used in graphic selection/pick event
+		//Sets an additional type of Select to be used in graphic selection/pick event
 		public void AddPickFilter(int pickFilter)
 		{
 			CADDocument.AddPickFilter(pickFilter);
 		}
-		//Added to remove a type of Select used in graphic selection/pick event
+		//Removes a type of Select used in graphic selection/pick event
 		public void RemovePickFilter(int pickFilter)
 		{
 			CADDocument.RemovePickFilter(pickFilter);
