@@ -36,7 +36,7 @@ namespace DRARINIX.TalviNix
             {
                 // For fillet type 2, Delete stays enabled while blend sets remain, so the leftover
                 // faces can be deleted in a further pass.
-                if (m_BlendResultList.Count != 0 && FillettypeComboBox.SelectedIndex == 2)
+                if (m_BlendResultList.Count != 0 && FillettypeComboBox.SelectedIndex == (int)FILLET_SEARCH_TYPE.SELECTED)
                 {
                     drarinixFilletDeleteBtn.Enabled = true;
                 }
@@ -47,7 +47,7 @@ namespace DRARINIX.TalviNix
 
                 drarinixFilletUndoButton.Enabled = true;
                 drarinixFilletselectionListView.Items.Clear();
-                if (drarinixSearchFilletOptionComboBox.SelectedIndex == 3 || FillettypeComboBox.SelectedIndex == 2)
+                if (drarinixSearchFilletOptionComboBox.SelectedIndex == (int)FEATURE_SEARCH_OPTION.EqualToSelected || FillettypeComboBox.SelectedIndex == (int)FILLET_SEARCH_TYPE.SELECTED)
                 {
                     drarinixFilletHighlightButton.Enabled = false;
                 }
@@ -126,7 +126,7 @@ namespace DRARINIX.TalviNix
             // Starts recording only if it is not already on, so an outer session is not restarted.
             if (!DRARINIX.Drivers.BulletinBoard.IsBulletinBoardON())
                 DRARINIX.Drivers.BulletinBoard.StartBB();
-            if (delfeaturetypeComboBox.SelectedIndex == 1)
+            if (delfeaturetypeComboBox.SelectedIndex == (int)FACE_FEATURE_SEARCH_TYPE.FEATURES_ON_SELECTED_FACE)
             {
                 int nFailFea = 0;
                 int nDeleteFeatureCnt = 0;
@@ -220,7 +220,7 @@ namespace DRARINIX.TalviNix
             m_NewEnty.Clear();
             m_DeletedEnty.Clear();
             m_ChangedEnty.Clear();
-            if (delfeaturetypeComboBox.SelectedIndex == 1)
+            if (delfeaturetypeComboBox.SelectedIndex == (int)FACE_FEATURE_SEARCH_TYPE.FEATURES_ON_SELECTED_FACE)
             {
                 DeleteFeaturesOnSelectedFace();
                 if (m_nDeltdFeaCnt > 0)
@@ -232,7 +232,7 @@ namespace DRARINIX.TalviNix
                 }
                 return;
             }
-            if (delfeaturetypeComboBox.SelectedIndex == 0 && m_BlendResultList.Count != 0)
+            if (delfeaturetypeComboBox.SelectedIndex == (int)FACE_FEATURE_SEARCH_TYPE.AUTO_SELECT_FEATURE && m_BlendResultList.Count != 0)
             {
                 int nSearchedFeatureCnt = m_BlendResultList.Count;
                 DeleteFillets();
@@ -357,7 +357,7 @@ namespace DRARINIX.TalviNix
                 // For fillet type 2, blend faces not yet deleted are put back into the list and
                 // selected, ready for the next Delete. Faces whose body is not in
                 // m_BodyEntityNodeMap are skipped.
-                if (m_BlendResultList.Count > 0 && FillettypeComboBox.SelectedIndex == 2)
+                if (m_BlendResultList.Count > 0 && FillettypeComboBox.SelectedIndex == (int)FILLET_SEARCH_TYPE.SELECTED)
                 {
                     CADDocument.ClearSelectedEntities();
                     for (int blendIdx = 0; blendIdx < m_BlendResultList.Count; blendIdx++)

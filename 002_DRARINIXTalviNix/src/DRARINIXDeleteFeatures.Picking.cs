@@ -335,9 +335,9 @@ namespace DRARINIX.TalviNix
             {
                 // Option index 3 takes the radius from the picked fillet and converts it to
                 // display units. A zero radius leaves the value and the selection as they were.
-                if ((drarinixSearchFilletOptionComboBox.Enabled) && (drarinixSearchFilletOptionComboBox.SelectedIndex == 3))
+                if ((drarinixSearchFilletOptionComboBox.Enabled) && (drarinixSearchFilletOptionComboBox.SelectedIndex == (int)FEATURE_SEARCH_OPTION.EqualToSelected))
                 {
-                    double radius = PsUtility.FilletFaceGetRadius((int)(faceId)) * CADDocument.GetDisplayConverFactor();
+                    double radius = PsUtility.FilletFaceGetRadius(faceId) * CADDocument.GetDisplayConverFactor();
                     if (radius != 0.0)
                     {
                         drarinixFilletNumericSpinControl.Value = DRARINIX.EnSuiteUIUtility.UnitConvert.GetRoundedValueAsString(radius, CADDocument.GetDocumentPrecession());
@@ -346,7 +346,7 @@ namespace DRARINIX.TalviNix
                 }
                 // The face id is used as the list key, so picking the same face again adds
                 // nothing.
-                if ((FillettypeComboBox.SelectedIndex == 2) && (!drarinixFilletselectionListView.Items.Exists(faceId.ToString())))
+                if ((FillettypeComboBox.SelectedIndex == (int)FILLET_SEARCH_TYPE.SELECTED) && (!drarinixFilletselectionListView.Items.Exists(faceId.ToString())))
                 {
                     UltraListViewItem item1 = new UltraListViewItem();
                     item1.Value = "FACE<" + (SelectedEnty.First)?.ToString() + ">";
@@ -374,7 +374,7 @@ namespace DRARINIX.TalviNix
             int faceId = (int)SelectedEnty.First;
             // Hole type index 1 searches the picked face for holes in it, not for the hole the
             // face belongs to.
-            if (drarinixSearchHoleTypeComboBox.SelectedIndex == 1)
+            if (drarinixSearchHoleTypeComboBox.SelectedIndex == (int)HOLE_SEARCH_TYPE.SELECTED_FACE)
             {
                 ProcessHolesInSelectedFace(SelectedEnty);
                 return;
@@ -385,7 +385,7 @@ namespace DRARINIX.TalviNix
                 HoleFaces.Add(faceId);
                 // Type index 5 keeps only the picked face. Other types extend it along the hole
                 // axis to the adjacent hole faces.
-                if (drarinixSearchHoleTypeComboBox.SelectedIndex != 5)
+                if (drarinixSearchHoleTypeComboBox.SelectedIndex != (int)HOLE_SEARCH_TYPE.WITH_TAPER_ANGLE)
                 {
                     double[] axis = new double[3];
                     PsUtility.FaceGetAxisLocationAndRefDir(faceId, axis, false, null, false, null);
@@ -447,7 +447,7 @@ namespace DRARINIX.TalviNix
 
                 // Type index 2 keeps earlier listed holes selected and adds the new hole to the
                 // list.
-                if (drarinixSearchHoleTypeComboBox.SelectedIndex == 2)
+                if (drarinixSearchHoleTypeComboBox.SelectedIndex == (int)HOLE_SEARCH_TYPE.SELECTED)
                 {
                     foreach (UltraListViewItem item in drarinixSelectedHolesListView.Items)
                     {
@@ -557,7 +557,7 @@ namespace DRARINIX.TalviNix
         {
             // Index 2 builds up faces one pick at a time. Other indexes replace the list and
             // result sets on each pick.
-            if (delfeaturetypeComboBox.SelectedIndex == 2)
+            if (delfeaturetypeComboBox.SelectedIndex == (int)FACE_FEATURE_SEARCH_TYPE.SELECTED_FACES_ONLY)
             {
                 if (m_CntlFocusInfo == FocusInfo.FaceCntl)
                 {
@@ -576,13 +576,13 @@ namespace DRARINIX.TalviNix
                     m_BlendResultList.Clear();
                     drarinixSearchFeatFaceDeleteListViw.Items.Clear();
                     List<int> candidateFaces = new List<int>();
-                    if (delfeaturetypeComboBox.SelectedIndex == 1)
+                    if (delfeaturetypeComboBox.SelectedIndex == (int)FACE_FEATURE_SEARCH_TYPE.FEATURES_ON_SELECTED_FACE)
                     {
                         // Index 1 takes the faces in the picked face's inner loops. Index 0 takes
                         // only the picked face.
                         PsUtility.FaceGetInnerLoopFaces((int)SelectedEnty.First, ref candidateFaces);
                     }
-                    else if (delfeaturetypeComboBox.SelectedIndex == 0)
+                    else if (delfeaturetypeComboBox.SelectedIndex == (int)FACE_FEATURE_SEARCH_TYPE.AUTO_SELECT_FEATURE)
                     {
                         candidateFaces.Add((int)SelectedEnty.First);
 
@@ -597,7 +597,7 @@ namespace DRARINIX.TalviNix
                                 List<int> SecondList = new List<int>();
                                 SecondList.Add(faceId);
                                 List<int> tempLst = new List<int>();
-                                if (delfeaturetypeComboBox.SelectedIndex == 1)
+                                if (delfeaturetypeComboBox.SelectedIndex == (int)FACE_FEATURE_SEARCH_TYPE.FEATURES_ON_SELECTED_FACE)
                                 {
                                     // Feature face sets are searched only in inner-loop mode.
                                     // Otherwise a fillet falls back to a search for tangent blend
@@ -740,7 +740,7 @@ namespace DRARINIX.TalviNix
                             case "Holes":
                                 // In face-search mode a face containing a hole is accepted.
                                 // Otherwise only cone or cylinder faces that are hole faces pass.
-                                if (drarinixSearchHoleTypeComboBox.SelectedIndex == 1)
+                                if (drarinixSearchHoleTypeComboBox.SelectedIndex == (int)HOLE_SEARCH_TYPE.SELECTED_FACE)
                                 {
                                     List<int> Faceids = null;
                                     if (PsUtility.FaceHasHole(entId, false, ref Faceids))

@@ -385,7 +385,7 @@ namespace DRARINIX.TalviNix
         /// </summary>
         private void DeleteFillets()
         {
-            if (this.FillettypeComboBox.SelectedIndex == 2)        //deletion of selected fillet faces
+            if (this.FillettypeComboBox.SelectedIndex == (int)FILLET_SEARCH_TYPE.SELECTED)        //deletion of selected fillet faces
             {
                 this.m_BlendResultList.Clear();
                 CCECADFeatureUtility.GroupTheFaces(GetPairsFromListView(drarinixFilletselectionListView), ref this.m_BlendResultList);
@@ -437,7 +437,7 @@ namespace DRARINIX.TalviNix
                 BulletinBoard.CloseBB();
                 return;
             }
-            if (this.FillettypeComboBox.SelectedIndex == 0 || this.FillettypeComboBox.SelectedIndex == 1)
+            if (this.FillettypeComboBox.SelectedIndex == (int)FILLET_SEARCH_TYPE.ALL_FILLETS || this.FillettypeComboBox.SelectedIndex == (int)FILLET_SEARCH_TYPE.ALL_FILLETS_WITH_RADIUS)
             {
                 if ((m_BodyEntityNodeMap != null))
                 {
@@ -466,7 +466,7 @@ namespace DRARINIX.TalviNix
 
             }
             else
-                if (this.FillettypeComboBox.SelectedIndex == 2)
+                if (this.FillettypeComboBox.SelectedIndex == (int)FILLET_SEARCH_TYPE.SELECTED)
                 {
                     // Keep only the picked fillets that were not deleted, so they can be tried
                     // again.
@@ -601,7 +601,7 @@ namespace DRARINIX.TalviNix
                 BulletinBoard.CloseBB();
                 return;
             }
-            if (this.drarinixSearchHoleTypeComboBox.SelectedIndex != 6 && m_BodyEntityNodeMap != null)
+            if (this.drarinixSearchHoleTypeComboBox.SelectedIndex != (int)HOLE_SEARCH_TYPE.ALL_HOLES_WITH_TAPER_ANGLE && m_BodyEntityNodeMap != null)
             {
                 this.m_DetailResultList.Clear();
                 int iNoOfFail = 0;
