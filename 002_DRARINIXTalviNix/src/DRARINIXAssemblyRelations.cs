@@ -123,10 +123,10 @@ namespace DRARINIX.TalviNix
         /// <param name="e">event data</param>
         private void CloseButton_Click(object sender, EventArgs e)
         {
-            CADDocumentBase mgltkdoc = this.Document as CADDocumentBase;
-            if (mgltkdoc != null)
+            CADDocumentBase cadDoc = this.Document as CADDocumentBase;
+            if (cadDoc != null)
             {
-                mgltkdoc.ResetFeature();
+                cadDoc.ResetFeature();
             }
         }
         /// <summary>

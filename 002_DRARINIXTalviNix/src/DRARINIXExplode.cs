@@ -20,11 +20,11 @@ namespace DRARINIX.TalviNix
             // The copy is named after the source root, e.g. "Pump" becomes "Pump_Exploded.ES3D".
             sFileName += "_Exploded.ES3D";
 
-            DRARINIX.CADDocuments.CADDocumentBase cndCADDoc = null;
+            DRARINIX.CADDocuments.CADDocumentBase newCADDoc = null;
 
-            // cndCADDoc is filled in through the ref argument and is used further down, so it must
+            // newCADDoc is filled in through the ref argument and is used further down, so it must
             // be set by this call.
-            DRARINIX.MelveTor.FileItemNode NewlyCreatedRootNode = CADDocument.CreateNewDocumentFromExistingFileNode(fNode, sFileName, ref cndCADDoc);
+            DRARINIX.MelveTor.FileItemNode NewlyCreatedRootNode = CADDocument.CreateNewDocumentFromExistingFileNode(fNode, sFileName, ref newCADDoc);
 
             NewlyCreatedRootNode.DisplayBBoxComputationAlone();
             DRARINIXTransBodyList body_list = new DRARINIXTransBodyList();
@@ -42,10 +42,10 @@ namespace DRARINIX.TalviNix
             ApplyExplodeTransformation(NewlyCreatedRootNode, NewlyCreatedRootNode, CG_Total);
 
             // make it as document as well
-            cndCADDoc.ChildNode = NewlyCreatedRootNode;
-            cndCADDoc.DocumentState = DRARINIX.EnSuiteUIUtility.DOCUMENTSTATE.FILE_OPENED;
+            newCADDoc.ChildNode = NewlyCreatedRootNode;
+            newCADDoc.DocumentState = DRARINIX.EnSuiteUIUtility.DOCUMENTSTATE.FILE_OPENED;
 
-            CADDocument.AddDocument(cndCADDoc as IDocument);
+            CADDocument.AddDocument(newCADDoc as IDocument);
         }
 
         /// <summary>

@@ -397,17 +397,17 @@ namespace DRARINIX.TalviNix
         /// </summary>
         private void Collectbodies(EntityItemNode eNode, double[,] dCumTransf)
         {
-            int enoodyId = 0;
+            int movedBodyId = 0;
             // 0.01 is the tolerance given to the transform. The moved body comes back through the
             // ref id, and 0 means no result was written.
-            PsUtility.TransformBody(dCumTransf, eNode.GetOriginalBody(), 0.01, ref enoodyId);
+            PsUtility.TransformBody(dCumTransf, eNode.GetOriginalBody(), 0.01, ref movedBodyId);
 
             if (eNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Solids)
             {
                 if (SolidBodies == null)
                     SolidBodies = new List<int>();
 
-                SolidBodies.Add(enoodyId);
+                SolidBodies.Add(movedBodyId);
             }
 
             else if (eNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.Sheets)
@@ -415,14 +415,14 @@ namespace DRARINIX.TalviNix
                 if (SheetBodies == null)
                     SheetBodies = new List<int>();
 
-                SheetBodies.Add(enoodyId);
+                SheetBodies.Add(movedBodyId);
             }
             else if (eNode.GetEsDataSubtype() == UnifiedInterop.ESDATASUBTYPE.ES_ES_WIREBODY)
             {
                 if (WireBodies == null)
                     WireBodies = new List<int>();
 
-                WireBodies.Add(enoodyId);
+                WireBodies.Add(movedBodyId);
             }
 
             eNode.DeleteNodeData();
@@ -487,10 +487,10 @@ namespace DRARINIX.TalviNix
                     newNode.OriginalDataObject = copyObject;
                     eNode = newNode as EntityItemNode;
 
-                    int enoodyId = 0;
+                    int movedBodyId = 0;
                     // The entity gets a new moved body. The original body id stays untouched.
-                    PsUtility.TransformBody(dCumTransf, eNode.GetOriginalBody(), 0.01, ref enoodyId);
-                    eNode.AddEntity((uint)enoodyId);
+                    PsUtility.TransformBody(dCumTransf, eNode.GetOriginalBody(), 0.01, ref movedBodyId);
+                    eNode.AddEntity((uint)movedBodyId);
                     break;
 
                 case UnifiedInterop.NODETYPE.PMINODE:
