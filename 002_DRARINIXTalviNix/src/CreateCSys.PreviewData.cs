@@ -334,7 +334,7 @@ namespace DRARINIX.TalviNix
                         dTransformVect[0] = System.Convert.ToDouble(ccecomptransfdispXEditBox.Text);
                         dTransformVect[1] = System.Convert.ToDouble(ccecomptransfdispYEditBox.Text);
                         dTransformVect[2] = System.Convert.ToDouble(ccecomptransfdispZEditBox.Text);
-                        dAngle = System.Convert.ToDouble((object)rotateSpinCtrl.Value);
+                        dAngle = System.Convert.ToDouble(rotateSpinCtrl.Value);
 
                         if (dTransformVect[0] != 0 ||
                             dTransformVect[1] != 0 ||

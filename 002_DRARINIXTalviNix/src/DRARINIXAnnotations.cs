@@ -401,7 +401,7 @@ namespace DRARINIX.TalviNix
                 double[] PickedPoint = new double[3];
                 // The entry has the same Pair shape as a pick list entry: the node's child count
                 // first, the node second.
-                Pair tnTreeNode = new Pair((node as DRARINIXTreeNode).Nodes.Count, (object)node);
+                Pair tnTreeNode = new Pair((node as DRARINIXTreeNode).Nodes.Count, node);
                 ArrayList pickedEntityList = new ArrayList();
                 pickedEntityList.Add(tnTreeNode);
                 // The picked point is all zeros here, because a tree selection has no mouse

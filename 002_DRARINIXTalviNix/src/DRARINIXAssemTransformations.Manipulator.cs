@@ -205,9 +205,9 @@ namespace DRARINIX.TalviNix
               -this.m_CompMovePlaneInfo.m_PlaneNormal[2]
                         };
                         double[] btmPoint = this.m_CompMovePlaneInfo.m_PointOnPlane;
-                        string dirTxt1 = Convert.ToString(Math.Round(Convert.ToDouble((object)this.ccecomptransfdispXEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
-                        string dirTxt2 = Convert.ToString(Math.Round(Convert.ToDouble((object)this.ccecomptransfdispYEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
-                        string dirTxt3 = Convert.ToString(Math.Round(Convert.ToDouble((object)this.ccecomptransfdispZEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
+                        string dirTxt1 = Convert.ToString(Math.Round(Convert.ToDouble(this.ccecomptransfdispXEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
+                        string dirTxt2 = Convert.ToString(Math.Round(Convert.ToDouble(this.ccecomptransfdispYEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
+                        string dirTxt3 = Convert.ToString(Math.Round(Convert.ToDouble(this.ccecomptransfdispZEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
                         if (IsCoreProfile)
                             (m_dispCtrl as CoreProfileGLControl).BeginDrawSetUpImmediateMode();
                         
@@ -238,18 +238,18 @@ namespace DRARINIX.TalviNix
                             // reads of m_CompMovePlaneInfo see the rotation axis, not the last
                             // translation arrow.
                             this.m_CompMovePlaneInfo.m_ArrowDir = MoveCompPlane.ArrowDir.Xaxis;
-                            Angle = Math.Round(Convert.ToDouble((object)this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
+                            Angle = Math.Round(Convert.ToDouble(this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
                             break;
                         case DRARINIXAssemTransformations.TRANSFORMTYPE.RotationY:
                             this.m_CompMovePlaneInfo.m_ArrowDir = MoveCompPlane.ArrowDir.YAxis;
-                            Angle = Math.Round(Convert.ToDouble((object)this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
+                            Angle = Math.Round(Convert.ToDouble(this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
                             break;
                         case DRARINIXAssemTransformations.TRANSFORMTYPE.RotationZ:
                             this.m_CompMovePlaneInfo.m_ArrowDir = MoveCompPlane.ArrowDir.Zaxis;
-                            Angle = Math.Round(Convert.ToDouble((object)this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
+                            Angle = Math.Round(Convert.ToDouble(this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
                             break;
                         case DRARINIXAssemTransformations.TRANSFORMTYPE.SpecifiedDir_Rotation:
-                            Angle = Math.Round(Convert.ToDouble((object)this.drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
+                            Angle = Math.Round(Convert.ToDouble(this.drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
                             if (IsCoreProfile)
                                 MoveCompSpecDirDirectionCtrl.ShowFlipArrowCoreProfile(m_dispCtrl as CoreProfileGLControl,TransformationShader);
                             else
@@ -336,11 +336,11 @@ namespace DRARINIX.TalviNix
                 // Converts the displayed angle into the unit the Math.Cos and Math.Sin calls below
                 // work in. Axis rotations are then negated, so they sweep the arc the opposite way
                 // from specified-direction rotation.
-                dAngleToBeRotated = Convert.ToDouble((object)this.rotateSpinCtrl.ultraNumericEditor1.Value) / CADDocument.GetAngularDisplayConverFactor();
+                dAngleToBeRotated = Convert.ToDouble(this.rotateSpinCtrl.ultraNumericEditor1.Value) / CADDocument.GetAngularDisplayConverFactor();
                 dAngleToBeRotated = -dAngleToBeRotated;
             }
             else if (moveOrRotate == DRARINIXAssemTransformations.TRANSFORMTYPE.SpecifiedDir_Rotation)
-                dAngleToBeRotated = Convert.ToDouble((object)this.drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.Value) / CADDocument.GetAngularDisplayConverFactor();
+                dAngleToBeRotated = Convert.ToDouble(this.drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.Value) / CADDocument.GetAngularDisplayConverFactor();
             double[] srcDir1 = new double[3];
             double[] srcDir2 = new double[3];
             double[] PtOnManipulatorArc = new double[3];

@@ -455,9 +455,9 @@ namespace DRARINIX.TalviNix.CCECADControls
                             DRARINIX_CLDPointData pointNode = (pointcloudItem.OriginalDataObject as INodeDataObject).GetEntityData(iEntId) as DRARINIX_CLDPointData;
 
                             this.PickEditTextBox.Text = "Vertex <" + iEntId.ToString() + ">";
-                            this.locationX.Text = UnitConvert.GetRoundedValueAsString((double)pointNode.Pnt.x * convFact, 4);
-                            this.locationY.Text = UnitConvert.GetRoundedValueAsString((double)pointNode.Pnt.y * convFact, 4);
-                            this.locationZ.Text = UnitConvert.GetRoundedValueAsString((double)pointNode.Pnt.z * convFact, 4);
+                            this.locationX.Text = UnitConvert.GetRoundedValueAsString(pointNode.Pnt.x * convFact, 4);
+                            this.locationY.Text = UnitConvert.GetRoundedValueAsString(pointNode.Pnt.y * convFact, 4);
+                            this.locationZ.Text = UnitConvert.GetRoundedValueAsString(pointNode.Pnt.z * convFact, 4);
 
                             // Wire event handler
                             this.locationX.TextChanged += ValueChanged;
@@ -513,9 +513,9 @@ namespace DRARINIX.TalviNix.CCECADControls
                             vertexPosn[1] = mousePicked3DPoint[1];
                             vertexPosn[2] = mousePicked3DPoint[2];
 
-                            this.locationX.Text = UnitConvert.GetRoundedValueAsString((double)vertexPosn[0] * convFact, 4);
-                            this.locationY.Text = UnitConvert.GetRoundedValueAsString((double)vertexPosn[1] * convFact, 4);
-                            this.locationZ.Text = UnitConvert.GetRoundedValueAsString((double)vertexPosn[2] * convFact, 4);
+                            this.locationX.Text = UnitConvert.GetRoundedValueAsString(vertexPosn[0] * convFact, 4);
+                            this.locationY.Text = UnitConvert.GetRoundedValueAsString(vertexPosn[1] * convFact, 4);
+                            this.locationZ.Text = UnitConvert.GetRoundedValueAsString(vertexPosn[2] * convFact, 4);
 
                             // Wire event handler
                             this.locationX.TextChanged += ValueChanged;
