@@ -288,7 +288,7 @@ namespace DRARINIX.TalviNix
                                 if (drarinixHoleNumericSpinControl.AngularUnits == AngularUnits.DEGREES)
                                 {
                                     // Convert to radians 
-                                    dTaperAngle =( dTaperAngle * 3.141592653589793)/(180);
+                                    dTaperAngle =( dTaperAngle * Math.PI)/(180);
                                 }
                                 dValueToConsider = dTaperAngle;
                                 break;
