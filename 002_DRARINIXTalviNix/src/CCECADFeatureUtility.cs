@@ -1252,8 +1252,7 @@ namespace DRARINIX.TalviNix
 
         private static bool GetPerpenVector(double[] Vect1, double[] Vect2, ref double[] PerPVect)
         {
-            bool results = PsUtility.GetPerpenVector(Vect1, Vect2, ref PerPVect);
-            return results;
+            return PsUtility.GetPerpenVector(Vect1, Vect2, ref PerPVect);
         }
 
         /// <summary>

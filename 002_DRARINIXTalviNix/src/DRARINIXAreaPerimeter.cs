@@ -155,8 +155,7 @@ namespace DRARINIX.TalviNix
 			{
 				// A new delegate is returned on each get, so two reads never give the same
 				// instance.
-				OnPickSelected pickSelectedEntity = new OnPickSelected( PickedEntity );
-				return pickSelectedEntity; 
+				return new OnPickSelected( PickedEntity );
 			}
 		}
 
@@ -164,8 +163,7 @@ namespace DRARINIX.TalviNix
 		{
 			get
 			{
-				OnPickValidate pickValidateEntity = new OnPickValidate( PickedEntityValidate );
-				return pickValidateEntity;
+				return new OnPickValidate( PickedEntityValidate );
 			}
 		}
 
@@ -173,8 +171,7 @@ namespace DRARINIX.TalviNix
 		{
 			get
 			{
-				OnPickMouseMove pickMouseMoveEntities = new OnPickMouseMove( PickMouseMoveEntities );
-				return pickMouseMoveEntities;
+				return new OnPickMouseMove( PickMouseMoveEntities );
 			}
 		}
 
