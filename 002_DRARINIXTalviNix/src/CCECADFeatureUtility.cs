@@ -616,7 +616,7 @@ namespace DRARINIX.TalviNix
         {
             for (int i = 0; i < treeNode.Nodes.Count; ++i)
             {
-                DRARINIXTreeNode node = ((DRARINIXTreeNode) treeNode).Nodes[i] as DRARINIXTreeNode;
+                DRARINIXTreeNode node = treeNode.Nodes[i] as DRARINIXTreeNode;
                 // Folders are handled by recursing into them. Node types not listed are left
                 // unchanged.
                 switch (node.GetNodeType())

@@ -510,7 +510,7 @@ namespace DRARINIX.TalviNix
             } 
             #endregion
 
-            parTransMatrix = (((FileItemNode)nFileItemSelectedNode).Parent as FileItemNode).GetTransformation_Cum();
+            parTransMatrix = (nFileItemSelectedNode.Parent as FileItemNode).GetTransformation_Cum();
 
             if (parTransMatrix != null)
             {

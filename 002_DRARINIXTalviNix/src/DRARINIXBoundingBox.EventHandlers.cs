@@ -708,7 +708,7 @@ namespace DRARINIX.TalviNix
 						for(int counter = 0; counter < m_FileItemNodeList.Count; counter++)
 						{
 							DRARINIXTreeNode refNode = m_FileItemNodeList[counter]  as DRARINIXTreeNode;						
-							if((DRARINIXTreeNode)SelectedNode.Parent == (DRARINIXTreeNode)(refNode))
+							if((DRARINIXTreeNode)SelectedNode.Parent == refNode)
 							{								
 								this.BBoxSpecComponentCBox.SelectedIndex = counter;
 								break;
@@ -774,7 +774,7 @@ namespace DRARINIX.TalviNix
 						for(int counter = 0; counter < m_FileItemNodeList.Count; counter++)
 						{
 							DRARINIXTreeNode refNode = m_FileItemNodeList[counter]  as DRARINIXTreeNode;
-							if((DRARINIXTreeNode)SelectedNode.Parent == (DRARINIXTreeNode)(refNode))
+							if((DRARINIXTreeNode)SelectedNode.Parent == refNode)
 							{								
 								this.BBoxSelComponentCBox.SelectedIndex = counter;
 								break;

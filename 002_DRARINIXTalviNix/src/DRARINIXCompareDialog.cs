@@ -251,8 +251,8 @@ namespace DRARINIX.TalviNix
 
                 // Both BOM trees are built from level 1 with the same options, so the two lists
                 // line up for comparison.
-                CCECADDocumentUtilities.GetIndentedBOMStructure(SourceDocNode, (int)1, compareListSourcefile,false);
-                CCECADDocumentUtilities.GetIndentedBOMStructure(SecondDocNode, (int)1, compareListSecondfile,false);
+                CCECADDocumentUtilities.GetIndentedBOMStructure(SourceDocNode, 1, compareListSourcefile,false);
+                CCECADDocumentUtilities.GetIndentedBOMStructure(SecondDocNode, 1, compareListSecondfile,false);
 
                 AssemblyCompare compareDoc = doc as AssemblyCompare;
                 // Placeholder titles are used only when a document is missing.

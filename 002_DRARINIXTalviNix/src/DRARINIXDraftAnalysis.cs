@@ -914,7 +914,7 @@ namespace DRARINIX.TalviNix
                     if (mFocusInfo == MouseFocusInfo.PullDirection)
                     {
                         Pair temp = new Pair(
-                            (int)((DRARINIXTreeNode)smtNode as DisplayItemNode).m_NodeID, node);
+                            (int)(smtNode as DisplayItemNode).m_NodeID, node);
 
                         pullDirectionCtrl.SetPickedEntity(temp);
 

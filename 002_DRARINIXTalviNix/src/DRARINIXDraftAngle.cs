@@ -358,7 +358,7 @@ public partial class DRARINIXDraftAngle : CADFeatureBase, IFeatureUI, ICADFeatur
 		m_dAngularConversion = 0.0;
 		m_iDocumentPrecession = 0;
 
-		int FaceTag = (int)((Pair) pickEventArgs.PsIDs[(int)0]).First;
+		int FaceTag = (int)((Pair) pickEventArgs.PsIDs[0]).First;
 
 		if(pickEventArgs.PsIDs.Count == 1)
 		{

@@ -250,7 +250,7 @@ namespace DRARINIX.TalviNix
                 DRARINIX.MathUtil.EsUnitVector normal = null;
                 DRARINIX.MathUtil.EsPoint loc = null;
 
-                NODETYPE nodeType = (treeNode as DRARINIXTreeNode).GetNodeType();
+                NODETYPE nodeType = treeNode.GetNodeType();
 
                 switch (nodeType)
                 {

@@ -410,7 +410,7 @@ namespace DRARINIX.TalviNix
                             iTessGeom = TessNode.GetShapeData(m_psID);
                             if (iTessGeom != null && iTessGeom != null)
                             {
-                                ITessGeometry TessGeom = (ITessGeometry)iTessGeom;
+                                ITessGeometry TessGeom = iTessGeom;
                                 TESSGEOMETRYTYPE GeomType = TessGeom.GetTessGeometryType();
 
                                 switch (GeomType)
