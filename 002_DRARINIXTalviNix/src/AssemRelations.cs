@@ -98,7 +98,7 @@ namespace DRARINIX.TalviNix
         {
             // The pick filter is set before anything is shown, so 3D picks reach PickedEntities
             // only for the filtered kind of entity.
-            this.SetPickFilter(16);
+            this.SetPickFilter((int)PICKFILTER.PART);
             this.Focus();
             this.Dock = DockStyle.Fill;
             // The BOM of the whole tree is built once, from the root node, when the feature

@@ -287,28 +287,29 @@ namespace DRARINIX.TalviNix
                     {
                         this.ePointSelection = PointSelection.EdgeMidpoint;
                         // The argument is the pick filter for the chosen type. Edge choices share
-                        // 2, face choice uses 4, and typed coordinates use 7.
-                        this.SetPickFilter(2);
+                        // EDGE, the face choice uses FACE, and typed coordinates use
+                        // PF_FACE_EDGE_VERTEX.
+                        this.SetPickFilter((int)PICKFILTER.EDGE);
                     }
                     break;
                 case "Circle/Ellipse Center":
                     this.ePointSelection = PointSelection.EdgeCircle;
-                    this.SetPickFilter(2);
+                    this.SetPickFilter((int)PICKFILTER.EDGE);
                     break;
                 case "Point On Face":
                     {
                         this.ePointSelection = PointSelection.FacePoint;
-                        this.SetPickFilter(4);
+                        this.SetPickFilter((int)PICKFILTER.FACE);
                     }
                     break;
                 case "Point On Edge":
                     this.ePointSelection = PointSelection.EdgePoint;
-                    this.SetPickFilter(2);
+                    this.SetPickFilter((int)PICKFILTER.EDGE);
                     break;
                 case "Co-Ordinates":
                     {
                         PointTypeLocationCtrl.DisplayMode = DRARINIX.TalviNix.CCECADControls.DRARINIXLocationCtrl.MODE.EDIT;
-                        this.SetPickFilter(7);
+                        this.SetPickFilter((int)PICKFILTER.PF_FACE_EDGE_VERTEX);
                         PointTypeLocationCtrl.Enabled = true;
                         // Typed coordinates move the focus to Location so that picks go to the
                         // location control's validation instead of ValidatePick.

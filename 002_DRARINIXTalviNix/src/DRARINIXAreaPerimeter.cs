@@ -109,7 +109,7 @@ namespace DRARINIX.TalviNix
 		public void Initialize() 
 		{
 			this.Dock = DockStyle.Fill;
-			SetPickFilter( 4 );
+			SetPickFilter( (int)PICKFILTER.FACE );
 			m_SelectedNode = null;
 			// Caches the current factor and precision so the first ReDraw only recomputes if they
 			// change afterwards.

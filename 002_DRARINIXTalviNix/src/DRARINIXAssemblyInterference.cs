@@ -227,7 +227,7 @@ namespace DRARINIX.TalviNix
         public void Initialize()
         {
             mTree = CADDocument.GetTree();
-            SetPickFilter(16);
+            SetPickFilter((int)PICKFILTER.PART);
 
             this.Focus();
             this.Dock = DockStyle.Fill;

@@ -1216,8 +1216,7 @@ namespace DRARINIX.TalviNix
         public void Initialize()
         {
             this.Dock = System.Windows.Forms.DockStyle.Fill;
-            // 16 is the pick filter this tool passes to SetPickFilter.
-            this.SetPickFilter(16);
+            this.SetPickFilter((int)PICKFILTER.PART);
             DRARINIXTree tree = CADDocument.GetTree();
 
             if (tree.SelectedNodes.Count > 0)

@@ -222,7 +222,7 @@ namespace DRARINIX.TalviNix
 
             }
 
-            SetPickFilter(8);
+            SetPickFilter((int)PICKFILTER.BODY);
             // Cache the conversion factor and precision used by the area rounding. ReDraw compares
             // against these to detect changes.
             m_dLinearConvFactor = CADDocument.GetDisplayConverFactor();
@@ -259,9 +259,9 @@ namespace DRARINIX.TalviNix
 
             {
                 // The pick filter is switched while the face is pushed into the document
-                // selection. It is then restored to 8, the value Initialize sets for picking
+                // selection. It is then restored to BODY, the value Initialize sets for picking
                 // bodies and components.
-                SetPickFilter(4);
+                SetPickFilter((int)PICKFILTER.FACE);
                 DataGridView dataGridView = sender as DataGridView;
                 if (dataGridView.SelectedCells.Count > 0)
                 {
@@ -291,7 +291,7 @@ namespace DRARINIX.TalviNix
 
 
                 }
-                SetPickFilter(8);
+                SetPickFilter((int)PICKFILTER.BODY);
             }
 
         }

@@ -645,7 +645,7 @@ namespace DRARINIX.TalviNix.CCECADControls {
 		/// </summary>
 		private void locationCtrl_FocusInfoEvent(object sender, object info) {
 			if (m_CurntDoc != null) {
-				m_CurntDoc.SetPickFilter(7);
+				m_CurntDoc.SetPickFilter((int)PICKFILTER.PF_FACE_EDGE_VERTEX);
 			}
 		}
 
