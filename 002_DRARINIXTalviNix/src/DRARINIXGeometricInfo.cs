@@ -155,10 +155,10 @@ namespace DRARINIX.TalviNix
             // Selection is accepted only for the following filter types
             NODETYPE treenodeType = treeNode.GetNodeType();
             bool bAccepetNode = false;
-            // A filter of 8 is the value that the "Solids Only" option sets. Under it, entity
+            // A filter of BODY is the value that the "Solids Only" option sets. Under it, entity
             // nodes pass only if IsEntitySolid holds, file nodes always pass, and every other node
             // type is rejected.
-            if (iPrevPickFilter == 8)
+            if (iPrevPickFilter == (int)PICKFILTER.BODY)
             {
                 if (treenodeType == NODETYPE.ENTITY_NODE)
                     bAccepetNode = IsEntitySolid(treeNode);
@@ -815,7 +815,7 @@ namespace DRARINIX.TalviNix
             {
                 case "Solids Only":
                     {
-                        iFilter = 8;
+                        iFilter = (int)PICKFILTER.BODY;
                         break;
                     }
                 case "All Entities":
