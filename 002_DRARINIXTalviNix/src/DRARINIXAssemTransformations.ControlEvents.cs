@@ -750,7 +750,7 @@ namespace DRARINIX.TalviNix
         if (m_dispCtrl.m_DisplayNodes[i] is IDisplayTreeNode)
         {
 
-          if ((m_dispCtrl.m_DisplayNodes[i] as PMIItemNode) != null && ((PMIItemNode)(m_dispCtrl.m_DisplayNodes[i] as PMIItemNode)).GetEsDataSubType() == ESDATASUBTYPE.ES_REFERENCECOORDSYS)
+          if ((m_dispCtrl.m_DisplayNodes[i] as PMIItemNode) != null && (m_dispCtrl.m_DisplayNodes[i] as PMIItemNode).GetEsDataSubType() == ESDATASUBTYPE.ES_REFERENCECOORDSYS)
           {
             // Core-profile controls need the MVP matrix, viewport and shaders before a reference
             // coordinate system is drawn. Other controls use the legacy redraw.

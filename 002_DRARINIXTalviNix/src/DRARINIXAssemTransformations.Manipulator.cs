@@ -50,15 +50,15 @@ namespace DRARINIX.TalviNix
             GlUtility.GetPickingRay(point, out ray, dist);
             double[] pntOnPlane = new double[3]
             {
-          (double) ray.ptX,
-          (double) ray.ptY,
-          (double) ray.ptZ
+          ray.ptX,
+          ray.ptY,
+          ray.ptZ
             };
             double[] rayDir = new double[3]
             {
-          (double) ray.dirX,
-          (double) ray.dirY,
-          (double) ray.dirZ
+          ray.dirX,
+          ray.dirY,
+          ray.dirZ
             };
             double minDistBetweenPointAndPlane = MathUtility.GetMinDistBetweenPointAndPlane(pntOnPlane, this.startPoint_3D, up, true);
             // The end point is only moved along the ray when the signed distance to the plane
@@ -185,8 +185,8 @@ namespace DRARINIX.TalviNix
                             // The label size is only overridden for a positive font size. It is
                             // always restored to m_dOriginalTextWidth afterwards so later text is
                             // not affected.
-                            if ((double)this.dFontSize > 0.0)
-                                GlUtility.SetGlTextSize((double)this.dFontSize);
+                            if (this.dFontSize > 0.0)
+                                GlUtility.SetGlTextSize(this.dFontSize);
                             this.DrawTextinHorizontalDir(ArrowDir2, btmPoint, dirTxt,IsCoreProfile);
                             GlUtility.SetGlTextSize(this.m_dOriginalTextWidth);
                             GlUtility.GLSettingsOFF();
@@ -212,8 +212,8 @@ namespace DRARINIX.TalviNix
                             (m_dispCtrl as CoreProfileGLControl).BeginDrawSetUpImmediateMode();
                         
                         GlUtility.GlSettingsON();
-                        if ((double)this.dFontSize > 0.0)
-                            GlUtility.SetGlTextSize((double)this.dFontSize);
+                        if (this.dFontSize > 0.0)
+                            GlUtility.SetGlTextSize(this.dFontSize);
                         this.DrawTextinHorizontalDir(DraggerArrowDir, btmPoint, dirTxt1,IsCoreProfile);
                         this.DrawTextinHorizontalDir(ArrowDir1, btmPoint, dirTxt2,IsCoreProfile);
                         this.DrawTextinHorizontalDir(ArrowDir2, btmPoint, dirTxt3,IsCoreProfile);
@@ -272,8 +272,8 @@ namespace DRARINIX.TalviNix
                             (m_dispCtrl as CoreProfileGLControl).BeginDrawSetUpImmediateMode();
                         
                         GlUtility.GlSettingsON();
-                        if ((double)this.dFontSize > 0.0)
-                            GlUtility.SetGlTextSize((double)this.dFontSize);
+                        if (this.dFontSize > 0.0)
+                            GlUtility.SetGlTextSize(this.dFontSize);
                         this.DrawTransformationText(txtPt, planeOrigin, txt, matrix, IsCoreProfile);
                         GlUtility.SetGlTextSize(this.m_dOriginalTextWidth);
                         GlUtility.GLSettingsOFF();
@@ -565,7 +565,7 @@ namespace DRARINIX.TalviNix
             }
             else
             {
-                Vector.FindEndPoint(end, (double)GlUtility.GL3DTextHeight / 2.0, horzVec, Pt1);
+                Vector.FindEndPoint(end, GlUtility.GL3DTextHeight / 2.0, horzVec, Pt1);
                 // Label is centred horizontally on the tip and raised half a text height.
                 Vector.FindEndPoint(Pt1, -1.0 * GlUtility.GlStringLength(dirTxt) / 2.0, planeOrigin, end);
             }
