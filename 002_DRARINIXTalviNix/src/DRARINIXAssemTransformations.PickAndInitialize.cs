@@ -474,26 +474,26 @@ namespace DRARINIX.TalviNix
             int intPrecison = CADDocument.GetDocumentPrecession();
             // Builds the numeric input mask. For example, a precision of 2 gives "nnn.nnn", which
             // is three integer digits and 1 + 2 decimal places.
-            string strbuilder = "nnn.n";
+            string mask = "nnn.n";
             for (int i = 0; i < intPrecison; i++)
             {
-                strbuilder += "n";
+                mask += "n";
             }
             rotateSpinCtrl.ultraNumericEditor1.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
-            rotateSpinCtrl.ultraNumericEditor1.MaskInput = strbuilder;
+            rotateSpinCtrl.ultraNumericEditor1.MaskInput = mask;
             // The rotation fields are limited to one full turn either way.
             rotateSpinCtrl.ultraNumericEditor1.MinValue = -360;
             rotateSpinCtrl.ultraNumericEditor1.MaxValue = 360;
             rotateSpinCtrl.Increment = 1;
 
             drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
-            drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.MaskInput = strbuilder;
+            drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.MaskInput = mask;
             drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.MinValue = -360;
             drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.MaxValue = 360;
             drarinixSprcDirRotateSpinCtrl.Increment = 1;
 
             drarinixSprcDirTranslateSpinCtrl.ultraNumericEditor1.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
-            drarinixSprcDirTranslateSpinCtrl.ultraNumericEditor1.MaskInput = strbuilder;
+            drarinixSprcDirTranslateSpinCtrl.ultraNumericEditor1.MaskInput = mask;
             // The translation limits are the full Int32 range, even though the editor holds
             // doubles.
             drarinixSprcDirTranslateSpinCtrl.ultraNumericEditor1.MinValue = -2147483647;
