@@ -158,7 +158,7 @@ namespace DRARINIX.TalviNix
         }
         private void SetUnitLinear()
         {
-            switch ((CCEUNITS)CADDocument.GetDocumentDisplayUnit())
+            switch (CADDocument.GetDocumentDisplayUnit())
             {
                 case CCEUNITS.DRARINIX_UNITS_INCH:
                     this.drarinixFilletNumericSpinControl.LinearUnits = LinearUnits.INCH;

@@ -378,7 +378,7 @@ public partial class DRARINIXDraftAngle : CADFeatureBase, IFeatureUI, ICADFeatur
 					m_DraftStruct m_Draftstructs = new m_DraftStruct();
 					PLMComponents.Parasolid.PK_.Unsafe.FACE_t nextFace;
 
-					nextFace = (PLMComponents.Parasolid.PK_.Unsafe.FACE_t)PsUtility.GetNextFace((PLMComponents.Parasolid.PK_.Unsafe.FACE_t)FaceTag, edg[i]);
+					nextFace = PsUtility.GetNextFace((PLMComponents.Parasolid.PK_.Unsafe.FACE_t)FaceTag, edg[i]);
 					
 					// A zero tag means the edge has no face across it, and such edges are skipped.
 					if(nextFace != (PLMComponents.Parasolid.PK_.Unsafe.FACE_t)0)
