@@ -616,7 +616,7 @@ namespace DRARINIX.TalviNix
         {
             for (int i = 0; i < treeNode.Nodes.Count; ++i)
             {
-                DRARINIXTreeNode node = ((DRARINIXTreeNode) treeNode).Nodes[i] as DRARINIXTreeNode;
+                DRARINIXTreeNode node = treeNode.Nodes[i] as DRARINIXTreeNode;
                 // Folders are handled by recursing into them. Node types not listed are left
                 // unchanged.
                 switch (node.GetNodeType())
@@ -1252,8 +1252,7 @@ namespace DRARINIX.TalviNix
 
         private static bool GetPerpenVector(double[] Vect1, double[] Vect2, ref double[] PerPVect)
         {
-            bool results = PsUtility.GetPerpenVector(Vect1, Vect2, ref PerPVect);
-            return results;
+            return PsUtility.GetPerpenVector(Vect1, Vect2, ref PerPVect);
         }
 
         /// <summary>

@@ -358,7 +358,7 @@ public partial class DRARINIXDraftAngle : CADFeatureBase, IFeatureUI, ICADFeatur
 		m_dAngularConversion = 0.0;
 		m_iDocumentPrecession = 0;
 
-		int FaceTag = (int)((Pair) pickEventArgs.PsIDs[(int)0]).First;
+		int FaceTag = (int)((Pair) pickEventArgs.PsIDs[0]).First;
 
 		if(pickEventArgs.PsIDs.Count == 1)
 		{
@@ -378,7 +378,7 @@ public partial class DRARINIXDraftAngle : CADFeatureBase, IFeatureUI, ICADFeatur
 					m_DraftStruct m_Draftstructs = new m_DraftStruct();
 					PLMComponents.Parasolid.PK_.Unsafe.FACE_t nextFace;
 
-					nextFace = (PLMComponents.Parasolid.PK_.Unsafe.FACE_t)PsUtility.GetNextFace((PLMComponents.Parasolid.PK_.Unsafe.FACE_t)FaceTag, edg[i]);
+					nextFace = PsUtility.GetNextFace((PLMComponents.Parasolid.PK_.Unsafe.FACE_t)FaceTag, edg[i]);
 					
 					// A zero tag means the edge has no face across it, and such edges are skipped.
 					if(nextFace != (PLMComponents.Parasolid.PK_.Unsafe.FACE_t)0)

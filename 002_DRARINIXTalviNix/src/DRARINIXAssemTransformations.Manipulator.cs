@@ -50,15 +50,15 @@ namespace DRARINIX.TalviNix
             GlUtility.GetPickingRay(point, out ray, dist);
             double[] pntOnPlane = new double[3]
             {
-          (double) ray.ptX,
-          (double) ray.ptY,
-          (double) ray.ptZ
+          ray.ptX,
+          ray.ptY,
+          ray.ptZ
             };
             double[] rayDir = new double[3]
             {
-          (double) ray.dirX,
-          (double) ray.dirY,
-          (double) ray.dirZ
+          ray.dirX,
+          ray.dirY,
+          ray.dirZ
             };
             double minDistBetweenPointAndPlane = MathUtility.GetMinDistBetweenPointAndPlane(pntOnPlane, this.startPoint_3D, up, true);
             // The end point is only moved along the ray when the signed distance to the plane
@@ -185,8 +185,8 @@ namespace DRARINIX.TalviNix
                             // The label size is only overridden for a positive font size. It is
                             // always restored to m_dOriginalTextWidth afterwards so later text is
                             // not affected.
-                            if ((double)this.dFontSize > 0.0)
-                                GlUtility.SetGlTextSize((double)this.dFontSize);
+                            if (this.dFontSize > 0.0)
+                                GlUtility.SetGlTextSize(this.dFontSize);
                             this.DrawTextinHorizontalDir(ArrowDir2, btmPoint, dirTxt,IsCoreProfile);
                             GlUtility.SetGlTextSize(this.m_dOriginalTextWidth);
                             GlUtility.GLSettingsOFF();
@@ -205,15 +205,15 @@ namespace DRARINIX.TalviNix
               -this.m_CompMovePlaneInfo.m_PlaneNormal[2]
                         };
                         double[] btmPoint = this.m_CompMovePlaneInfo.m_PointOnPlane;
-                        string dirTxt1 = Convert.ToString(Math.Round(Convert.ToDouble((object)this.ccecomptransfdispXEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
-                        string dirTxt2 = Convert.ToString(Math.Round(Convert.ToDouble((object)this.ccecomptransfdispYEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
-                        string dirTxt3 = Convert.ToString(Math.Round(Convert.ToDouble((object)this.ccecomptransfdispZEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
+                        string dirTxt1 = Convert.ToString(Math.Round(Convert.ToDouble(this.ccecomptransfdispXEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
+                        string dirTxt2 = Convert.ToString(Math.Round(Convert.ToDouble(this.ccecomptransfdispYEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
+                        string dirTxt3 = Convert.ToString(Math.Round(Convert.ToDouble(this.ccecomptransfdispZEditBox.Value), CADDocument.GetDocumentPrecession())) + str1;
                         if (IsCoreProfile)
                             (m_dispCtrl as CoreProfileGLControl).BeginDrawSetUpImmediateMode();
                         
                         GlUtility.GlSettingsON();
-                        if ((double)this.dFontSize > 0.0)
-                            GlUtility.SetGlTextSize((double)this.dFontSize);
+                        if (this.dFontSize > 0.0)
+                            GlUtility.SetGlTextSize(this.dFontSize);
                         this.DrawTextinHorizontalDir(DraggerArrowDir, btmPoint, dirTxt1,IsCoreProfile);
                         this.DrawTextinHorizontalDir(ArrowDir1, btmPoint, dirTxt2,IsCoreProfile);
                         this.DrawTextinHorizontalDir(ArrowDir2, btmPoint, dirTxt3,IsCoreProfile);
@@ -238,18 +238,18 @@ namespace DRARINIX.TalviNix
                             // reads of m_CompMovePlaneInfo see the rotation axis, not the last
                             // translation arrow.
                             this.m_CompMovePlaneInfo.m_ArrowDir = MoveCompPlane.ArrowDir.Xaxis;
-                            Angle = Math.Round(Convert.ToDouble((object)this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
+                            Angle = Math.Round(Convert.ToDouble(this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
                             break;
                         case DRARINIXAssemTransformations.TRANSFORMTYPE.RotationY:
                             this.m_CompMovePlaneInfo.m_ArrowDir = MoveCompPlane.ArrowDir.YAxis;
-                            Angle = Math.Round(Convert.ToDouble((object)this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
+                            Angle = Math.Round(Convert.ToDouble(this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
                             break;
                         case DRARINIXAssemTransformations.TRANSFORMTYPE.RotationZ:
                             this.m_CompMovePlaneInfo.m_ArrowDir = MoveCompPlane.ArrowDir.Zaxis;
-                            Angle = Math.Round(Convert.ToDouble((object)this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
+                            Angle = Math.Round(Convert.ToDouble(this.rotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
                             break;
                         case DRARINIXAssemTransformations.TRANSFORMTYPE.SpecifiedDir_Rotation:
-                            Angle = Math.Round(Convert.ToDouble((object)this.drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
+                            Angle = Math.Round(Convert.ToDouble(this.drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.Value), CADDocument.GetDocumentPrecession());
                             if (IsCoreProfile)
                                 MoveCompSpecDirDirectionCtrl.ShowFlipArrowCoreProfile(m_dispCtrl as CoreProfileGLControl,TransformationShader);
                             else
@@ -272,8 +272,8 @@ namespace DRARINIX.TalviNix
                             (m_dispCtrl as CoreProfileGLControl).BeginDrawSetUpImmediateMode();
                         
                         GlUtility.GlSettingsON();
-                        if ((double)this.dFontSize > 0.0)
-                            GlUtility.SetGlTextSize((double)this.dFontSize);
+                        if (this.dFontSize > 0.0)
+                            GlUtility.SetGlTextSize(this.dFontSize);
                         this.DrawTransformationText(txtPt, planeOrigin, txt, matrix, IsCoreProfile);
                         GlUtility.SetGlTextSize(this.m_dOriginalTextWidth);
                         GlUtility.GLSettingsOFF();
@@ -336,11 +336,11 @@ namespace DRARINIX.TalviNix
                 // Converts the displayed angle into the unit the Math.Cos and Math.Sin calls below
                 // work in. Axis rotations are then negated, so they sweep the arc the opposite way
                 // from specified-direction rotation.
-                dAngleToBeRotated = Convert.ToDouble((object)this.rotateSpinCtrl.ultraNumericEditor1.Value) / CADDocument.GetAngularDisplayConverFactor();
+                dAngleToBeRotated = Convert.ToDouble(this.rotateSpinCtrl.ultraNumericEditor1.Value) / CADDocument.GetAngularDisplayConverFactor();
                 dAngleToBeRotated = -dAngleToBeRotated;
             }
             else if (moveOrRotate == DRARINIXAssemTransformations.TRANSFORMTYPE.SpecifiedDir_Rotation)
-                dAngleToBeRotated = Convert.ToDouble((object)this.drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.Value) / CADDocument.GetAngularDisplayConverFactor();
+                dAngleToBeRotated = Convert.ToDouble(this.drarinixSprcDirRotateSpinCtrl.ultraNumericEditor1.Value) / CADDocument.GetAngularDisplayConverFactor();
             double[] srcDir1 = new double[3];
             double[] srcDir2 = new double[3];
             double[] PtOnManipulatorArc = new double[3];
@@ -565,7 +565,7 @@ namespace DRARINIX.TalviNix
             }
             else
             {
-                Vector.FindEndPoint(end, (double)GlUtility.GL3DTextHeight / 2.0, horzVec, Pt1);
+                Vector.FindEndPoint(end, GlUtility.GL3DTextHeight / 2.0, horzVec, Pt1);
                 // Label is centred horizontally on the tip and raised half a text height.
                 Vector.FindEndPoint(Pt1, -1.0 * GlUtility.GlStringLength(dirTxt) / 2.0, planeOrigin, end);
             }
