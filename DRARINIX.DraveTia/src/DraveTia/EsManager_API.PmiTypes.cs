@@ -1,4 +1,4 @@
-// Repeats of the UnifiedInterop types that 005_UnifiedInterop/src holds one file each (the copies built);
+// Repeats of the UnifiedInterop types that UnifiedInterop/src holds one file each (the copies built);
 // kept here out of the build.
 namespace UnifiedInterop
 {
