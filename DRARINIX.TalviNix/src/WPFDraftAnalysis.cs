@@ -212,7 +212,7 @@ namespace DRARINIX.TalviNix
 
             // Saves GL attribute state so the material and depth-function changes below are undone
             // by the PopAttrib after the faces are drawn.
-            OpenGL.gl.PushAttrib(OpenGL.gl.GL_COLOR_MATERIAL);
+            OpenGL.gl.PushAttrib(2903);
 
             if (negativeDraftFaces.Count > 0 && bShowNegativeFaces)
             {
