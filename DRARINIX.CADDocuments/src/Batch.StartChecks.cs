@@ -388,8 +388,8 @@ namespace DRARINIX.CADDocuments
         /// <summary>
         /// Colours every output cell to mark its state and counts issues: permissionCount unwritable,
         /// existingCount existing files, multiLingualCount non-ASCII paths, missingFolderCount missing
-        /// folders, count duplicate nodes. The
-        /// output column is the value column when option 0 is checked, otherwise the output column.
+        /// folders, count duplicate nodes. The output column is the value column when option 0 is
+        /// checked, otherwise the output column.
         /// Later checks rely on these colours, so this must run before them.
         /// </summary>
         private void PredictConflict()
