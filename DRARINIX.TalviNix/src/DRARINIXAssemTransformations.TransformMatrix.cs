@@ -489,9 +489,9 @@ namespace DRARINIX.TalviNix
                     double[,] RollBackMat = new double[4, 4];
                     Matrix4X4.GetInverseMatrix(PrevTransformationMatrix, ref RollBackMat);
                     // Undoes the previous preview and applies the new one in a single product,
-                    // inverse(previous) * new, so repeated previews on the same node do not stack
+                    // new * inverse(previous), so repeated previews on the same node do not stack
                     // up; the cumulative matrix on the node already contains the previous preview.
-                    Matrix4X4.Product(RollBackMat, TransformationMatrix, ref TransForPrevNodeToBeAdjusted);
+                    Matrix4X4.Product(TransformationMatrix, RollBackMat, ref TransForPrevNodeToBeAdjusted);
                 }
                 else
                 {

@@ -279,7 +279,7 @@ namespace DRARINIX.TalviNix
                 {
                     double[,] RollBackmatrix = new double[4, 4];
                     Matrix4X4.GetInverseMatrix(PrevTransformationMatrix, ref RollBackmatrix);
-                    Matrix4X4.Product(RollBackmatrix, TransformationMatrix, ref globalMatrix);
+                    Matrix4X4.Product(TransformationMatrix, RollBackmatrix, ref globalMatrix);
                 }
                 else
                 {

@@ -334,6 +334,43 @@ namespace Tests.TalviNix
         }
 
         /// <summary>
+        /// Move Component between two C-Sys: from the WCS to one C-Sys (10 mm along X), then to
+        /// another picked in its place (at the origin, turned 90 degrees about Z); OK leaves the
+        /// component where the second alone puts it (+X into +Y).
+        /// </summary>
+        [Fact]
+        public void MoveComponentBetweenCSysEndsAtTheLastDestinationPicked()
+        {
+            OnAssembly((window, assembly) =>
+            {
+                object references = Start(window, "Create Coordinate System");
+                ((IFeatureUI)references).SetSubOption("Co-ordinate System", true);
+                foreach (string[] frame in new[] { new[] { "10", "1", "0" }, new[] { "0", "0", "1" } })
+                {
+                    ((dynamic)Field(references, "CsysLocationCtrl")).X_Location = frame[0];
+                    ((dynamic)Field(references, "CsysDirectionCtrl1")).X_Direction = frame[1];
+                    ((dynamic)Field(references, "CsysDirectionCtrl1")).Y_Direction = frame[2];
+                    Click(references, "okButton_Click");
+                }
+                assembly.ResetFeature();
+                List<RefCoordSysNode> frames = assembly.GetTree().Nodes[0].Nodes.Cast<object>().OfType<RefCoordSysNode>().ToList();
+                IFeatureUI tool = (IFeatureUI)Start(window, "Move Component");
+                tool.SetSubOption("Component move about C-Sys", true);
+                FileItemNode component = Components(assembly)[1];
+                ((dynamic)Field(tool, "ccecompmovecsyscompnameComboBox")).SelectedIndex = ((ArrayList)Field(tool, "m_FileItemNodeList")).IndexOf(component);
+                Call(tool, "FocusInfoEvent", Field(tool, "drarinixMoveCompSourceCSysPickCtrl"), "C-Sys");
+                Pick(assembly, new double[3], new Pair(-1, frames[0]));
+                Call(tool, "FocusInfoEvent", Field(tool, "drarinixMoveCompDestinationCSysPickCtrl"), "C-Sys");
+                Pick(assembly, new double[3], new Pair(-1, frames[1]));
+                Pick(assembly, new double[3], new Pair(-1, frames[2]));
+                Click(tool, "ccecompmovecsysOKButton_Click");
+
+                double[] at = DRARINIX.MathUtil.Matrix4X4.TransformPoint(component.LocalTransformMatrix, new[] { 0.04, 0, 0.01 });
+                Assert.Equal(new[] { 0, 0.04, 0.01 }, at.Select(v => Math.Round(v, 6)).ToArray());
+            });
+        }
+
+        /// <summary>
         /// Move Component's displacement fields show whole; a component moved along the WCS's X by
         /// its own length (40 m, typed in the document's millimetres) is drawn there, its top face
         /// beside the other's.
