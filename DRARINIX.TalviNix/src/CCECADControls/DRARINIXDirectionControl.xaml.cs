@@ -823,7 +823,7 @@ namespace DRARINIX.TalviNix.CCECADControls
                     string textFromClipboard = System.Windows.Clipboard.GetText();
                     // Text split on commas or spaces fills all three boxes when there are exactly
                     // three parts. Otherwise only the first part goes into the box the menu was
-                    // opened on.
+                    // opened on; separators alone, such as ",,", paste nothing.
                     if (textFromClipboard.Contains(",") || textFromClipboard.Contains(" "))
                     {
                         string[] textFromClipBoard = textFromClipboard.Split(new Char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -833,6 +833,7 @@ namespace DRARINIX.TalviNix.CCECADControls
                             this.directionY.Text = textFromClipBoard[1];
                             this.directionZ.Text = textFromClipBoard[2];
                         }
+                        else if (textFromClipBoard.Length == 0) { }
                         else if (editBox.Name == "directionX") this.directionX.Text = textFromClipBoard[0];
                         else if (editBox.Name == "directionY") this.directionY.Text = textFromClipBoard[0];
                         else this.directionZ.Text = textFromClipBoard[0];

@@ -711,7 +711,7 @@ namespace DRARINIX.TalviNix.CCECADControls
                         // If the text holds a separator or a dot, it is split on commas and
                         // spaces. Exactly three parts fill X, Y and Z; any other count puts only
                         // the first part into the box the menu was opened on. An input of ",,,"
-                        // leaves the array empty, so values[0] would throw.
+                        // leaves the array empty and pastes nothing.
                         if (clipText.Contains(",") || clipText.Contains(" ") || clipText.Contains("."))
                         {
                             string[] values = clipText.Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -739,7 +739,7 @@ namespace DRARINIX.TalviNix.CCECADControls
                                 this.locationY.Text = values[1];
                                 this.locationZ.Text = values[2];
                             }
-                            else
+                            else if (values.Length > 0)
                             {
                                 if (editBox.Name == this.locationX.Name)
                                 {
