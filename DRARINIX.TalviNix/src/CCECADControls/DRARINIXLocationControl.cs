@@ -773,6 +773,16 @@ namespace DRARINIX.TalviNix.CCECADControls
                         }
                     }
 
+                    // The boxes were written with ValueChanged unwired, and it is called below
+                    // with the menu item, so text that is not a number, such as "--", is reset
+                    // to "0" here.
+                    foreach (WPFEditBox box in new WPFEditBox[] { this.locationX, this.locationY, this.locationZ })
+                    {
+                        double value;
+                        if (!double.TryParse(box.Text, out value))
+                            box.Text = "0";
+                    }
+
                     //rewire event handler
                     this.locationX.TextChanged += ValueChanged;
                     this.locationY.TextChanged += ValueChanged;
