@@ -520,8 +520,8 @@ namespace DRARINIX.TalviNix
                 if (this.m_ExtLine1_StartPnt == null)
                     this.m_ExtLine1_StartPnt = new double[3];
                 // OK is enabled only when the direction between the two points is valid and the
-                // second point is present and valid. This check runs before the first point is
-                // updated, so it sees the previous first point.
+                // second point is present and valid. The check reads the location controls, so it
+                // sees the first point as edited, though m_ExtLine1_StartPnt is updated after it.
                 if ((this.ValidateTwoPointAxisDirection() && (this.m_ExtLine2_StartPnt != null)) && this.bIsValidLoc2)
                 {
                     this.drarinixAxisOkButton.Enabled = true;
