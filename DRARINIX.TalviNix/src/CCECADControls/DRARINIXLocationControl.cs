@@ -711,7 +711,7 @@ namespace DRARINIX.TalviNix.CCECADControls
                         // If the text holds a separator or a dot, it is split on commas and
                         // spaces. Exactly three parts fill X, Y and Z; any other count puts only
                         // the first part into the box the menu was opened on. An input of ",,,"
-                        // leaves the array empty, so values[0] would throw.
+                        // leaves the array empty and pastes nothing.
                         if (clipText.Contains(",") || clipText.Contains(" ") || clipText.Contains("."))
                         {
                             string[] values = clipText.Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -739,7 +739,7 @@ namespace DRARINIX.TalviNix.CCECADControls
                                 this.locationY.Text = values[1];
                                 this.locationZ.Text = values[2];
                             }
-                            else
+                            else if (values.Length > 0)
                             {
                                 if (editBox.Name == this.locationX.Name)
                                 {
@@ -771,6 +771,16 @@ namespace DRARINIX.TalviNix.CCECADControls
                                 this.locationZ.Text = clipText;
                             }
                         }
+                    }
+
+                    // The boxes were written with ValueChanged unwired, and it is called below
+                    // with the menu item, so text that is not a number, such as "--", is reset
+                    // to "0" here.
+                    foreach (WPFEditBox box in new WPFEditBox[] { this.locationX, this.locationY, this.locationZ })
+                    {
+                        double value;
+                        if (!double.TryParse(box.Text, out value))
+                            box.Text = "0";
                     }
 
                     //rewire event handler
