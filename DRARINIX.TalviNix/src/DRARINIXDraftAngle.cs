@@ -59,11 +59,11 @@ public partial class DRARINIXDraftAngle : CADFeatureBase, IFeatureUI, ICADFeatur
 	public void Initialize()
 	{
 		Dock=System.Windows.Forms.DockStyle.Fill;
-		m_dOriginalTextWidth = GlUtility.GL3DTextWidth;
 		// Pick filter mode; PickedEntityValidate also keeps only faces.
 		int mode = 4;		
 		ClearGLEntity();
 		ClearFields();
+		m_dOriginalTextWidth = GlUtility.GL3DTextWidth;
 
 		// The display node and list tag are created once and reused by later picks.
 		if(m_featureDisplayNode == null)
@@ -96,9 +96,9 @@ public partial class DRARINIXDraftAngle : CADFeatureBase, IFeatureUI, ICADFeatur
 	/// </summary>
 	public void End()
 	{				
-		ClearFields();
 		// Restores the GL text size that was recorded in Initialize.
 		GlUtility.SetGlTextSize(m_dOriginalTextWidth);
+		ClearFields();
 		ClearGLEntity();
 	}
 	/// <summary>
