@@ -512,6 +512,7 @@ namespace DRARINIX.DisplayUtility
 
             GlUtility.GlSettingsON();
 
+            m_dOriginalTextWidth = GlUtility.GL3DTextWidth;
             // Scales the text with the box: a diagonal of 140 gives a text size of 2. When the
             // diagonal is zero or less, the current size is kept.
             if (BOXDIAGONAL > 0)

@@ -109,8 +109,11 @@ namespace Tests.DisplayUtility
             using (BoundingBoxDisplay display = new BoundingBoxDisplay(box, new EsTransfMatrix(), new Document(), Math.Sqrt(3)))
             {
                 GlUtility.ComputeScreenXYZAxesTransform();
+                GlUtility.SetGlTextSize(0.002);
                 display.BoxReDraw();
                 Assert.Equal(new[] { "1.00 mm", "1.00 mm", "1.00 mm" }, display.BoundingBoxXYZValues);
+                // The labels are drawn at the box's size; the text size is then put back.
+                Assert.Equal(0.002, GlUtility.GL3DTextWidth);
             }
             gl.Flush();
             byte[] pixels = new byte[4 * GlWindow.Size * GlWindow.Size];
