@@ -97,7 +97,6 @@ namespace DRARINIX.TalviNix
             m_iDocumentPrecession = 0;
             m_Distance1 = 0;
             m_FeatureInfo = "";
-            m_dOriginalTextWidth = 0;
             m_dDiagonalLength = 0;
             
         }

@@ -128,6 +128,8 @@ namespace DRARINIX.TalviNix
         /// <remarks>This function is called when this feature is invoked.</remarks>
         public void Initialize()
         {
+            // The current text width is saved here so that redraws and End can restore it.
+            m_dOriginalTextWidth = GlUtility.GL3DTextWidth;
         }
 
         #region For Thickness Analysis
@@ -276,8 +278,7 @@ namespace DRARINIX.TalviNix
             }
             this.ClearFields();
             m_MousePicked3DPoint = null;
-            // The GL text size is restored to m_dOriginalTextWidth, which ClearFields has just set
-            // to 0.
+            // The GL text size is restored to the value saved in Initialize.
             DRARINIX.DisplayUtility.GlUtility.SetGlTextSize(m_dOriginalTextWidth);
             ClearGLEntity();
         }
@@ -932,7 +933,6 @@ namespace DRARINIX.TalviNix
             m_iDocumentPrecession = 0;
             m_Distance1 = 0.0;
             m_FeatureInfo = "";
-            m_dOriginalTextWidth = 0.0;
             m_dDiagonalLength = 0.0;
         }
         private void InitializeThicknessAnalysis()

@@ -81,7 +81,8 @@ namespace Tests.TalviNix
         /// <summary>
         /// Wall Thickness Analysis, started after another tool, shows its own caption and its
         /// sub-toolbar's default option (At selected point): a click on the block's top face
-        /// gives its height (10), one on its front face its depth (20), as the display shows them.
+        /// gives its height (10), one on its front face its depth (20), as the display shows them;
+        /// its end leaves the text size as it found it.
         /// </summary>
         [Fact]
         public void WallThicknessAnalysisMeasuresTheClickedFace()
@@ -89,6 +90,7 @@ namespace Tests.TalviNix
             ToolsOnModelTests.OnModel((window, document) =>
             {
                 ToolsOnModelTests.Start(window, "Volume/Weight");
+                DRARINIX.DisplayUtility.GlUtility.SetGlTextSize(0.002);
                 object feature = ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
                 Assert.Equal("Wall Thickness", ((Control)typeof(CADDocumentBase).GetField("featureBaseTitle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document)).Text);
                 FieldInfo distance = feature.GetType().GetField("m_Distance1", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -99,6 +101,9 @@ namespace Tests.TalviNix
                 PsUtility.GetFaceList(MeasuringToolsOnModelTests.Body(document).GetOriginalBody(), ref faces);
                 ToolsOnModelTests.PickFace(document, faces.Single(f => PsUtility.GetBoundingBox(f).ymax == -10));
                 Assert.Equal(20000, shown());
+                // Its end puts back the text size it found.
+                document.ResetFeature();
+                Assert.Equal(0.002, DRARINIX.DisplayUtility.GlUtility.GL3DTextWidth);
             });
         }
 
