@@ -327,8 +327,8 @@ namespace DRARINIX.DisplayComponent
                                         if (edgeData.axis != null)
                                         {
                                             vecNormal = edgeData.axis;
+                                            processing_done = true;
                                         }
-                                        processing_done = true;
                                         break;
                                     default: break;
                                 }

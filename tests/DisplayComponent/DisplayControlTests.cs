@@ -46,7 +46,13 @@ namespace Tests.DisplayComponent
         /// <summary>Clicks the camera toolbar's button of that tool, as a user would.</summary>
         public void ClickTool(string key)
         {
-            foreach (Control dockArea in panelContainer.Controls)
+            ClickTool(this, key);
+        }
+
+        /// <summary>Clicks the button of that tool on a display's camera toolbar, as a user would.</summary>
+        internal static void ClickTool(OpenGlDisplayControl display, string key)
+        {
+            foreach (Control dockArea in display.panelContainer.Controls)
                 foreach (Control strip in dockArea.Controls)
                     ClickTool(((ToolStrip)strip).Items, key);
         }

@@ -12,6 +12,8 @@ using DRARINIX.DisplayComponent;
 using DRARINIX.DisplayUtility;
 using DRARINIX.Drivers;
 using DRARINIX.EnSuiteUIUtility;
+using DRARINIX.MelveTor;
+using DRARINIX.OpenGL;
 using PLMComponents.Parasolid.PK_.Unsafe;
 using Tests.TalviNix;
 using Xunit;
@@ -82,6 +84,45 @@ namespace Tests.DisplayComponent
                 Application.DoEvents();
                 Color selected = ColorAt(document.DisplayControl, onSide);
                 Assert.True(Red(selected), selected.ToString());
+            });
+        }
+
+        /// <summary>
+        /// Normal To on a selected edge of a tessellated body: a circular edge turns the view to
+        /// look along the circle's axis (model X here); an edge that is neither straight nor
+        /// circular, whose curve has no axis, leaves the view as it was.
+        /// </summary>
+        [Fact]
+        public void NormalToOnAnEdgeLooksAlongItsAxisOrLeavesTheView()
+        {
+            ToolsOnModelTests.OnModel((window, document) =>
+            {
+                var file = (FileItemNode)document.GetTree().Nodes[0];
+                bool created = false;
+                var edges = (TesselationItemNode)document.GetMelveTorObject().CreateNewNode(file, UnifiedInterop.NODETYPE.PLMNODE_TESSELATION, "Edges", ref created);
+                // A zigzag in the XY plane, then a unit circle in the YZ plane.
+                edges.SetStripData(new List<float> { 0, 0, 0, 1, 1, 0, 2, 0, 0, 3, 1, 0, 0, 1, 0, 0, 0, 1, 0, -1, 0, 0, 0, -1 }, null);
+                ((TesselationStrip)edges.CreateNewShapeNode(UnifiedInterop.TESSELATIONSTRIPTYPE.LINE_STRIP)).SetStripIndices(new List<int> { 0, 1, 2, 3 }, null);
+                ((TesselationStrip)edges.CreateNewShapeNode(UnifiedInterop.TESSELATIONSTRIPTYPE.LINE_STRIP)).SetStripIndices(new List<int> { 4, 5, 6, 7, 4 }, null);
+                file.CreateDisplayItem();
+                OpenGlDisplayControl display = document.DisplayControl;
+                double[] view = new double[16];
+
+                display.AddSelectedEntity(new System.Web.UI.Pair((int)edges.TESSELATED_EDGELIST[1], edges));
+                TestDisplay.ClickTool(display, "Normal To");
+                display.MakeRenderingContextCurrent();
+                gl.GetDoublev(gl.MODELVIEW_MATRIX, view);
+                // Model X lands on the screen's depth axis (column-major: row 2 of column 0).
+                Assert.Equal(1.0, Math.Abs(view[2]), 6);
+
+                display.ClearSelectedEntities();
+                double[] before = new double[16], after = new double[16];
+                gl.GetDoublev(gl.MODELVIEW_MATRIX, before);
+                display.AddSelectedEntity(new System.Web.UI.Pair((int)edges.TESSELATED_EDGELIST[0], edges));
+                TestDisplay.ClickTool(display, "Normal To");
+                display.MakeRenderingContextCurrent();
+                gl.GetDoublev(gl.MODELVIEW_MATRIX, after);
+                Assert.Equal(before, after);
             });
         }
 
