@@ -326,7 +326,11 @@ namespace DRARINIX.DisplayComponent
                                         LineStrip.EdgeData edgeData = lineStrip.GetCurveDetails(tessItemNode);
                                         if (edgeData.axis != null)
                                         {
-                                            vecNormal = edgeData.axis;
+                                            // The edge's axis is in the part's local frame too,
+                                            // brought into model space as the face axis is.
+                                            double[,] edgeTransform = tessItemNode.GetTransformation_Cum();
+                                            if (edgeTransform != null) vecNormal = VectorMath.Vector3DTran(edgeTransform, edgeData.axis);
+                                            else vecNormal = edgeData.axis;
                                             processing_done = true;
                                         }
                                         break;

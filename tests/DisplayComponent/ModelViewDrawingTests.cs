@@ -89,7 +89,7 @@ namespace Tests.DisplayComponent
 
         /// <summary>
         /// Normal To on a selected edge of a tessellated body: a circular edge turns the view to
-        /// look along the circle's axis (model X here); an edge that is neither straight nor
+        /// look along the circle's axis in the model; an edge that is neither straight nor
         /// circular, whose curve has no axis, leaves the view as it was.
         /// </summary>
         [Fact]
@@ -104,6 +104,8 @@ namespace Tests.DisplayComponent
                 edges.SetStripData(new List<float> { 0, 0, 0, 1, 1, 0, 2, 0, 0, 3, 1, 0, 0, 1, 0, 0, 0, 1, 0, -1, 0, 0, 0, -1 }, null);
                 ((TesselationStrip)edges.CreateNewShapeNode(UnifiedInterop.TESSELATIONSTRIPTYPE.LINE_STRIP)).SetStripIndices(new List<int> { 0, 1, 2, 3 }, null);
                 ((TesselationStrip)edges.CreateNewShapeNode(UnifiedInterop.TESSELATIONSTRIPTYPE.LINE_STRIP)).SetStripIndices(new List<int> { 4, 5, 6, 7, 4 }, null);
+                // The part is turned a quarter turn about Z: the circle's axis, X in the part, is Y in the model.
+                file.SetTransformationMatrix(new double[] { 0, 1, 0, 0, -1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
                 file.CreateDisplayItem();
                 OpenGlDisplayControl display = document.DisplayControl;
                 double[] view = new double[16];
@@ -112,8 +114,8 @@ namespace Tests.DisplayComponent
                 TestDisplay.ClickTool(display, "Normal To");
                 display.MakeRenderingContextCurrent();
                 gl.GetDoublev(gl.MODELVIEW_MATRIX, view);
-                // Model X lands on the screen's depth axis (column-major: row 2 of column 0).
-                Assert.Equal(1.0, Math.Abs(view[2]), 6);
+                // Model Y lands on the screen's depth axis (column-major: row 2 of column 1).
+                Assert.Equal(1.0, Math.Abs(view[6]), 6);
 
                 display.ClearSelectedEntities();
                 double[] before = new double[16], after = new double[16];
