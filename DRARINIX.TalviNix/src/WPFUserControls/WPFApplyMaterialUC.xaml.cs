@@ -1443,9 +1443,12 @@ namespace DRARINIX.TalviNix.WPFUserControls
 
                         // For an edit, the old entry is removed by its previous name, in every
                         // category, before the new one is created. This keeps an unchanged name
-                        // from being taken as a duplicate.
+                        // from being taken as a duplicate. The document as it was is kept to put
+                        // back if the new name is one.
+                        string documentBeforeEdit = null;
                         if (isEdited)
                         {
+                            documentBeforeEdit = materialXmlDoc.OuterXml;
                             RemoveEditedNode(currrowData.Material);
                             isEdited = false;
                         }
@@ -1456,11 +1459,21 @@ namespace DRARINIX.TalviNix.WPFUserControls
 
                         CreateMaterialNode(dataInfo.Material, unitTextBox.Text, dataInfo.Density, groupTextBox.Text, ref materialExists);
 
-                        // On a duplicate name the XML is left as it is and the row is dropped from
-                        // the grid.
+                        // On a duplicate name a new row is dropped from the grid, and an edited
+                        // row gets back its old entry in the XML and its old values.
                         if (materialExists)
                         {
-                            materialInfo.Remove(dataInfo);
+                            if (documentBeforeEdit != null)
+                            {
+                                materialXmlDoc.LoadXml(documentBeforeEdit);
+                                materialXmlDoc.Save(userMaterialTypesXmlPath);
+                                dataInfo.Material = currrowData.Material;
+                                dataInfo.Group = currrowData.Group;
+                                dataInfo.Density = currrowData.Density;
+                                dataInfo.unittype = currrowData.unittype;
+                            }
+                            else
+                                materialInfo.Remove(dataInfo);
                         }
 
                         editMode = false;
