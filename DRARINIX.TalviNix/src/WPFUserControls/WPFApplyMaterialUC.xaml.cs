@@ -1441,7 +1441,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
 
                         userMatlGrid.IsReadOnly = true;
 
-                        // For an edit, the old entry is removed by its previous name, in every
+                        // For an edit, the old entry is removed by its previous name, in its own
                         // category, before the new one is created. This keeps an unchanged name
                         // from being taken as a duplicate. The document as it was is kept to put
                         // back if the new name is one.
@@ -1449,7 +1449,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
                         if (isEdited)
                         {
                             documentBeforeEdit = materialXmlDoc.OuterXml;
-                            RemoveEditedNode(currrowData.Material);
+                            RemoveEditedNode(currrowData.Material, currrowData.Group);
                             isEdited = false;
                         }
 
@@ -1864,12 +1864,15 @@ namespace DRARINIX.TalviNix.WPFUserControls
         /// <summary>
         /// This function removes the material node from the document if edited.
         /// </summary>
-        private void RemoveEditedNode(string infoMaterial)
+        private void RemoveEditedNode(string infoMaterial, string infoGroup)
         {
-            // The edited entry is removed from every category, and the document is not saved here.
+            // The edited entry is removed from its own category, as the other categories may hold
+            // a material of the same name, and the document is not saved here.
             XmlNodeList materialcategories = materialXmlDoc.DocumentElement.SelectNodes("MaterialTemplate/MaterialCategory");
             foreach (XmlNode categoryNode in materialcategories)
             {
+                if (String.Compare(categoryNode.Attributes["Category"].Value, infoGroup, true) != 0)
+                    continue;
                 XmlNodeList materialNodeList = categoryNode.SelectNodes("Material");
                 if (materialNodeList != null)
                 {
