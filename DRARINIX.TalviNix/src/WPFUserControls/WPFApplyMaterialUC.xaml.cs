@@ -1441,12 +1441,15 @@ namespace DRARINIX.TalviNix.WPFUserControls
 
                         userMatlGrid.IsReadOnly = true;
 
-                        // For an edit, the old entry is removed by its previous name, in every
+                        // For an edit, the old entry is removed by its previous name, in its own
                         // category, before the new one is created. This keeps an unchanged name
-                        // from being taken as a duplicate.
+                        // from being taken as a duplicate. The document as it was is kept to put
+                        // back if the new name is one.
+                        string documentBeforeEdit = null;
                         if (isEdited)
                         {
-                            RemoveEditedNode(currrowData.Material);
+                            documentBeforeEdit = materialXmlDoc.OuterXml;
+                            RemoveEditedNode(currrowData.Material, currrowData.Group);
                             isEdited = false;
                         }
 
@@ -1456,11 +1459,21 @@ namespace DRARINIX.TalviNix.WPFUserControls
 
                         CreateMaterialNode(dataInfo.Material, unitTextBox.Text, dataInfo.Density, groupTextBox.Text, ref materialExists);
 
-                        // On a duplicate name the XML is left as it is and the row is dropped from
-                        // the grid.
+                        // On a duplicate name a new row is dropped from the grid, and an edited
+                        // row gets back its old entry in the XML and its old values.
                         if (materialExists)
                         {
-                            materialInfo.Remove(dataInfo);
+                            if (documentBeforeEdit != null)
+                            {
+                                materialXmlDoc.LoadXml(documentBeforeEdit);
+                                materialXmlDoc.Save(userMaterialTypesXmlPath);
+                                dataInfo.Material = currrowData.Material;
+                                dataInfo.Group = currrowData.Group;
+                                dataInfo.Density = currrowData.Density;
+                                dataInfo.unittype = currrowData.unittype;
+                            }
+                            else
+                                materialInfo.Remove(dataInfo);
                         }
 
                         editMode = false;
@@ -1851,12 +1864,15 @@ namespace DRARINIX.TalviNix.WPFUserControls
         /// <summary>
         /// This function removes the material node from the document if edited.
         /// </summary>
-        private void RemoveEditedNode(string infoMaterial)
+        private void RemoveEditedNode(string infoMaterial, string infoGroup)
         {
-            // The edited entry is removed from every category, and the document is not saved here.
+            // The edited entry is removed from its own category, as the other categories may hold
+            // a material of the same name, and the document is not saved here.
             XmlNodeList materialcategories = materialXmlDoc.DocumentElement.SelectNodes("MaterialTemplate/MaterialCategory");
             foreach (XmlNode categoryNode in materialcategories)
             {
+                if (String.Compare(categoryNode.Attributes["Category"].Value, infoGroup, true) != 0)
+                    continue;
                 XmlNodeList materialNodeList = categoryNode.SelectNodes("Material");
                 if (materialNodeList != null)
                 {
