@@ -1365,10 +1365,10 @@ namespace DRARINIX.MelveTor
             //Association Info
             XmlNode AssociationNode = detailinfoDoc.CreateNode(XmlNodeType.Element, "PMIAssociation_Detail", null);
             XmlAttribute AssociationID_Type_Attrib = detailinfoDoc.CreateAttribute("EntityType");
-            AssociationID_Type_Attrib.Value = drarinixPMIRoughness.CCEPMI_Associated_EntityType.ToString();
+            AssociationID_Type_Attrib.Value = ((int)drarinixPMIRoughness.CCEPMI_Associated_EntityType).ToString();
             AssociationNode.Attributes.Append(AssociationID_Type_Attrib);
             XmlAttribute AssociationID_Attrib = detailinfoDoc.CreateAttribute("EntityID");
-            AssociationID_Type_Attrib.Value = drarinixPMIRoughness.CCEPMI_Associated_EntityID.ToString();
+            AssociationID_Attrib.Value = drarinixPMIRoughness.CCEPMI_Associated_EntityID.ToString();
             AssociationNode.Attributes.Append(AssociationID_Attrib);
             GenericRoughnessNode.AppendChild(AssociationNode);
 
@@ -1482,10 +1482,10 @@ namespace DRARINIX.MelveTor
             //Association Info
             XmlNode AssociationNode = detailinfoDoc.CreateNode(XmlNodeType.Element, "PMIAssociation_Detail", null);
             XmlAttribute AssociationID_Type_Attrib = detailinfoDoc.CreateAttribute("EntityType");
-            AssociationID_Type_Attrib.Value = GenericPMIAnno.CCEPMI_Associated_EntityType.ToString();
+            AssociationID_Type_Attrib.Value = ((int)GenericPMIAnno.CCEPMI_Associated_EntityType).ToString();
             AssociationNode.Attributes.Append(AssociationID_Type_Attrib);
             XmlAttribute AssociationID_Attrib = detailinfoDoc.CreateAttribute("EntityID");
-            AssociationID_Type_Attrib.Value = GenericPMIAnno.CCEPMI_Associated_EntityID.ToString();
+            AssociationID_Attrib.Value = GenericPMIAnno.CCEPMI_Associated_EntityID.ToString();
             AssociationNode.Attributes.Append(AssociationID_Attrib);
             GenericPMINode.AppendChild(AssociationNode);
 

@@ -124,6 +124,30 @@ namespace Tests.MelveTor
             Assert.Equal(PROPERTY.VISIBILITY, property);
         }
 
+        // A note's associated entity, its type and its id, is written to the detail info and read
+        // back from it.
+        [Fact]
+        public void PmiAssociationIsReadBackFromDetailInfo()
+        {
+            PMIItemObject written = new PMIItemObject();
+            written.CreateESDataNode(new XmlDocument(), 1);
+            written.SetEsDataSubtype(ESDATASUBTYPE.AnnotationNote);
+            DRARINIXGenericPMIAnnotation note = new DRARINIXGenericPMIAnnotation();
+            note.CCEPMI_PMIType = ESDATASUBTYPE.AnnotationNote;
+            note.CCEPMI_Associated_EntityType = ESDATASUBTYPE.Faces;
+            note.CCEPMI_Associated_EntityID = 7;
+            written.SetPMIAnnotationData(note);
+            XmlNode data = null;
+            written.GetEsDataXMLNode(ref data);
+
+            PMIItemObject read = new PMIItemObject();
+            read.SetES3DMajorFormatVersion("5");
+            read.SetEsDataXMLNode(data);
+            ESCCEGenericPMIAnnotation readNote = read.GetPMIESAnnotationData();
+            Assert.Equal(ESDATASUBTYPE.Faces, readNote.CCEPMI_Associated_EntityType);
+            Assert.Equal(7, readNote.CCEPMI_Associated_EntityID);
+        }
+
         [Fact]
         public void FileMapHoldsOneEntryPerPath()
         {
