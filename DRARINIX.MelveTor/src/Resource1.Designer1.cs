@@ -576,11 +576,9 @@ namespace DRARINIX.MelveTor
                                 if (DRARINIX.DisplayUtility.GlUtility.GlStringWidth(myString) > currWidth)
                                     currWidth = DRARINIX.DisplayUtility.GlUtility.GlStringWidth(myString);
                             }
-                            // This tail check runs inside the symbol loop, so the text after the
-                            // current symbol is measured once per symbol. With several symbols,
-                            // the same characters are counted more than once, and totLength can be
-                            // larger than what WritingTextSequence draws.
-                            if (iLength < tempStr.Length)
+                            // The text after the last symbol is measured once, after that
+                            // symbol, where WritingTextSequence draws it.
+                            if (j == garrsymsize && iLength < tempStr.Length)
                             {
                                 int len = tempStr.Length;
                                 string gLastString = tempStr.GetString(iLength, len);

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Reflection;
 using System.Windows.Forms;
 using DRARINIX.DisplayUtility;
 using DRARINIX.MelveTor;
@@ -58,6 +59,29 @@ namespace Tests.MelveTor
                     ArrayList corners = callout.GetCallOutCornerPoints();
                     AssertPoint(10 - GlUtility.GL3DSpacing, 22, corners[0]);
                     AssertPoint(18 - GlUtility.GL3DSpacing, 18, corners[2]);
+                }
+            }
+        }
+
+        // A line of text with two symbols is as long as its three pieces of text and two symbols:
+        // the text after the last symbol counts once.
+        [Fact]
+        public void LineWithSymbolsCountsItsTailOnce()
+        {
+            using (Form form = new Form())
+            {
+                form.Show();
+                using (Context context = new Context(form, 32, 24, 8))
+                {
+                    context.MakeCurrent();
+                    GlUtility.Setup3DText(context.DC);
+                    ArrayList line = new ArrayList { new ESUSERSTRING("A\u0001B\u0001C", "10101") };
+                    object[] args = { line, 0.0, 0.0, 0.0 };
+                    typeof(CCEPMICallout).GetMethod("FindOpenGlTextWidthHeight", BindingFlags.NonPublic | BindingFlags.Instance, null,
+                        new[] { typeof(ArrayList), typeof(double).MakeByRefType(), typeof(double).MakeByRefType(), typeof(double).MakeByRefType() }, null)
+                        .Invoke(new CCEPMICallout(), args);
+                    double expected = 2 * GlUtility.GL3DSymbolWidth + GlUtility.GlStringLength("A") + GlUtility.GlStringLength("B") + GlUtility.GlStringLength("C");
+                    Assert.Equal(expected, (double)args[1], 9);
                 }
             }
         }
