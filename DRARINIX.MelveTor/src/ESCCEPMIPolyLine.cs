@@ -44,17 +44,16 @@ namespace DRARINIX.MelveTor
 
         }
         /// <summary>
-        /// PolylinePointsCount is set to 0 before the guard tests it, so the condition below is
-        /// never true and the index block is not freed here.
+        /// Frees the index block, then clears the count, so a second call frees nothing.
         /// </summary>
         unsafe public void Release()
         {
-            PolylinePointsCount = 0;
             if (PolylinePointsCount > 0 && (System.IntPtr)PolyLinePointIndices != System.IntPtr.Zero)
             {
                 System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)PolyLinePointIndices);
                 PolyLinePointIndices = null;
             }
+            PolylinePointsCount = 0;
         }
         /// <summary>
         /// Indices carry no coordinates, so the transform is just a deep copy; the matrix and unit

@@ -148,6 +148,16 @@ namespace Tests.MelveTor
             Assert.Equal(7, readNote.CCEPMI_Associated_EntityID);
         }
 
+        // Releasing a PMI polyline frees its block of point indices.
+        [Fact]
+        public unsafe void PmiPolylineReleaseFreesItsIndices()
+        {
+            int* indices = stackalloc int[] { 0, 1 };
+            ESCCEPMIPolyLine line = new ESCCEPMIPolyLine(2, indices, CCEPOLYLINETYPES.GENERAL_LINE);
+            line.Release();
+            Assert.True(line.PolyLinePointIndices == null);
+        }
+
         [Fact]
         public void FileMapHoldsOneEntryPerPath()
         {
