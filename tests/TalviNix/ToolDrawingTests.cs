@@ -89,8 +89,8 @@ namespace Tests.TalviNix
         {
             ToolsOnModelTests.OnModel((window, document) =>
             {
-                ToolsOnModelTests.Start(window, "Volume/Weight");
                 DRARINIX.DisplayUtility.GlUtility.SetGlTextSize(0.002);
+                ToolsOnModelTests.Start(window, "Volume/Weight");
                 object feature = ToolsOnModelTests.Start(window, "Wall Thickness Analysis");
                 Assert.Equal("Wall Thickness", ((Control)typeof(CADDocumentBase).GetField("featureBaseTitle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(document)).Text);
                 FieldInfo distance = feature.GetType().GetField("m_Distance1", BindingFlags.NonPublic | BindingFlags.Instance);
