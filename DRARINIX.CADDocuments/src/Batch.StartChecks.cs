@@ -455,9 +455,9 @@ namespace DRARINIX.CADDocuments
                         {
                             continue;
                         }
-                        // duplicateNodes accumulates across groups, so this loop also re-removes nodes of
-                        // earlier groups; List.Remove returns false for those, yet checkedCount is still
-                        // decremented for each.
+                        // duplicateNodes accumulates across groups, so this loop also meets nodes of
+                        // earlier groups; List.Remove returns false for those, and checkedCount is
+                        // decremented only for the nodes it removes.
                         foreach (UltraTreeNode duplicateNode in duplicateNodes)
                         {
                             if (duplicateNode == item)
@@ -467,10 +467,10 @@ namespace DRARINIX.CADDocuments
                                 // occupies.
                                 i--;
                             }
-                            checkedNodes.Remove(duplicateNode);
                             // checkedCount shrinks with each removal so the outer loop bound stays equal
                             // to checkedNodes.Count.
-                            checkedCount--;
+                            if (checkedNodes.Remove(duplicateNode))
+                                checkedCount--;
                         }
                     }
                 }

@@ -354,17 +354,19 @@ namespace Tests.CADDocuments
         [Fact]
         public void SameOrExistingOutputIsMarkedUntilOverwriteIsOn()
         {
-            string first = Folder("ConflictA", "a.stl", "c.stl");
-            string second = Folder("ConflictB", "a.stl");
+            string first = Folder("ConflictA", "a.stl", "c.stl", "b.stl", "d.stl");
+            string second = Folder("ConflictB", "a.stl", "b.stl", "d.stl");
             string output = Folder("ConflictOut", "c.jt");
-            string[] files = { Path.Combine(first, "a.stl"), Path.Combine(second, "a.stl"), Path.Combine(first, "c.stl") };
+            string[] files = { Path.Combine(first, "a.stl"), Path.Combine(second, "a.stl"), Path.Combine(first, "c.stl"),
+                Path.Combine(first, "b.stl"), Path.Combine(second, "b.stl"), Path.Combine(first, "d.stl"), Path.Combine(second, "d.stl") };
             Batch batch = Open(new FakeShell(), files, "JT Files (*.jt)");
             try
             {
                 SpecifyOutputFolder(batch, output);
                 Color conflict = Color.FromArgb(255, 0, 0), exists = Color.FromArgb(254, 0, 0);
-                Assert.Equal(conflict, OutputColor(batch, files[0], "Output Path2"));
-                Assert.Equal(conflict, OutputColor(batch, files[1], "Output Path2"));
+                // Each pair sharing an output is marked, the third pair as the first.
+                foreach (int i in new[] { 0, 1, 3, 4, 5, 6 })
+                    Assert.Equal(conflict, OutputColor(batch, files[i], "Output Path2"));
                 Assert.Equal(exists, OutputColor(batch, files[2], "Output Path2"));
                 Field<CheckBox>(batch, "overwriteCheckBox").Checked = true;
                 Assert.Equal(conflict, OutputColor(batch, files[0], "Output Path2"));
