@@ -242,7 +242,10 @@ namespace DRARINIX.CADDocuments
                 {
                     m_ProcessManager.RemoveActiveProcess(this);
                     m_ProcessManager.UpdateRemainingfilesList(this);
-                    m_ProcessManager.ActiveThreadCount--;
+                    lock (m_ProcessManager)
+                    {
+                        m_ProcessManager.ActiveThreadCount--;
+                    }
                 }
 
                 cmdProcess = null;
@@ -253,7 +256,10 @@ namespace DRARINIX.CADDocuments
                 status = -1;
                 m_ProcessManager.RemoveActiveProcess(this);
                 m_ProcessManager.UpdateRemainingfilesList(this);
-                m_ProcessManager.ActiveThreadCount--;
+                lock (m_ProcessManager)
+                {
+                    m_ProcessManager.ActiveThreadCount--;
+                }
             }
           
             return status;

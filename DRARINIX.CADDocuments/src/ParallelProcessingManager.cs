@@ -82,14 +82,14 @@ namespace DRARINIX.CADDocuments
         {
             get
             {
-                lock ((object)m_iNoOfThreads)
+                lock (this)
                 {
                     return m_iNoOfThreads;
                 }
             }
             set
             {
-                lock ((object)m_iNoOfThreads)
+                lock (this)
                 {
                     m_iNoOfThreads = value;
                 }
@@ -142,7 +142,12 @@ namespace DRARINIX.CADDocuments
                         // Post-increment starts the process at the current index, then advances to
                         // the next one.
                         m_PartCADFileProcessList[NextProcessIndex++].ProcessCADFile();
-                        ++ActiveThreadCount;
+                        // Under the manager's lock, which a finished process takes for its
+                        // decrement, so neither change is lost.
+                        lock (this)
+                        {
+                            ++ActiveThreadCount;
+                        }
                     }
                     // The loop ends once every part has been started. With an empty list the index
                     // is 0 and the count is 0, so it ends on the first pass.
@@ -166,7 +171,10 @@ namespace DRARINIX.CADDocuments
                     {
                         AddActiveProcess(m_AssemblyCADFileProcessList[NextProcessIndex]);
                         m_AssemblyCADFileProcessList[NextProcessIndex++].ProcessCADFile();
-                        ++ActiveThreadCount;
+                        lock (this)
+                        {
+                            ++ActiveThreadCount;
+                        }
                     }
                     if (NextProcessIndex >= m_AssemblyCADFileProcessList.Count)
                         break;
