@@ -531,7 +531,8 @@ namespace DRARINIX.CADDocuments
 			m_DataExchange.xmlmanager.LoadBasicXmls();
 
 			// Read all the objects file
-			ProcessFileFromExtractedFolders();
+			if (!ProcessFileFromExtractedFolders())
+				return false;
 
 			return true;
 		}

@@ -101,7 +101,7 @@ static class Driver
         TestShell shell = new TestShell();
         shell.Show();
         string inputFile;
-        if (args[1] != ""step"" && args[1] != ""cloud"")
+        if (args[1] != ""step"" && args[1] != ""cloud"" && args[1] != ""missing"")
         {
             // A new ES3D assembly (as New does), packed into an .ES3D project file.
             inputFile = Path.Combine(folder, ""frame.ES3D"");
@@ -119,6 +119,20 @@ static class Driver
             inputFile = Path.Combine(folder, ""scan.xyz"");
             File.WriteAllText(inputFile, ""0 0 0\n10 0 0\n0 10 0\n0 0 10\n"");
         }
+        else if (args[1] == ""missing"")
+        {
+            // A CAD file that is not there: the translator program fails on it, and the error
+            // message is answered as a user would.
+            inputFile = Path.Combine(folder, ""gone.stp"");
+            Timer answer = new Timer { Interval = 200 };
+            answer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open.GetType().DeclaringType == typeof(MessageBox))
+                        open.BeginInvoke(new MethodInvoker(open.Close));
+            };
+            answer.Start();
+        }
         else
         {
             // A CAD file, read by the translator program into the document's project.
@@ -131,6 +145,8 @@ static class Driver
         format.Application = shell;
         format.Owner = shell;
         Console.WriteLine(format.ProcessFile());
+        if (args[1] == ""missing"")
+            return 0;
         Document document = (Document)shell.CreateDocument(format);
         Application.DoEvents();
         FileItemNode root = (FileItemNode)document.GetTree().Nodes[0];
@@ -234,6 +250,17 @@ static class Driver
             string[] output = RunDriver(folder, "step");
 
             Assert.Equal(new[] { "True", "True|True|True|bracket.stp|False" }, output.Select(line => line.Trim()).ToArray());
+        }
+
+        // A CAD file the translator program cannot read opens no document.
+        [Fact]
+        public void ACadFileTheTranslatorCannotRead_IsNotOpened()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "missing-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string[] output = RunDriver(folder, "missing");
+
+            Assert.Equal(new[] { "False" }, output.Select(line => line.Trim()).ToArray());
         }
 
         // The section-view panel (012) on a 3D document: an assembly cannot create sectioned
