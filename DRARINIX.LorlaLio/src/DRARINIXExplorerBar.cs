@@ -907,6 +907,17 @@ namespace DRARINIX.LorlaLio
                 node.ExpandAll();
                 node.BringIntoView();
             }
+            // Under My Computer the folders hang below the drive's node, keyed by the drive root,
+            // so that node is loaded too.
+            if (rootNodeKey == "MyComputer")
+            {
+                node = m_explorerTree.GetNodeByKey(currentParentPath);
+                if (node != null && !(node.Expanded))
+                {
+                    LoadTreeNodes(node, true, true);
+                    node.ExpandAll();
+                }
+            }
 
             for (int i = 0; i < length; i++)
             {
