@@ -456,6 +456,12 @@ namespace WelvoZo
         
         private void mi_Transfer_m_setInstallationDetails(string strXMLFilePath, bool bInstallCase, string strAppName, string ExePath)
         {
+            // A caller may name only a list and a program inside the installer's own folder, the
+            // program's folder, so that no other process can make it run files from elsewhere.
+            string strFolder = Path.GetFullPath(Application.StartupPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            if (!Path.GetFullPath(strXMLFilePath).StartsWith(strFolder, StringComparison.OrdinalIgnoreCase) || !Path.GetFullPath(ExePath).StartsWith(strFolder, StringComparison.OrdinalIgnoreCase))
+                throw new ArgumentException("The installation list and the program must lie in " + strFolder);
+
             m_ExePath = ExePath;
 
             m_strInstallerFilePath = strXMLFilePath;
