@@ -3675,7 +3675,7 @@ namespace DRARINIX.MelveTor
                             drarinixAttribNote.TextBox = Convert.ToInt32(attribNote.Value);
                             break;
                         case "Url":
-                            drarinixAttribNote.TextBox = Convert.ToInt32(attribNote.Value);
+                            drarinixAttribNote.Url = Convert.ToInt32(attribNote.Value);
                             break;
                         case "Balloon":
                             drarinixAttribNote.Balloon = Convert.ToInt32(attribNote.Value);

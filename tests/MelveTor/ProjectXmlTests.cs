@@ -148,6 +148,26 @@ namespace Tests.MelveTor
             Assert.Equal(7, readNote.CCEPMI_Associated_EntityID);
         }
 
+        // A PMI data object read from an esData element of the project, in the given format version.
+        static PMIItemObject ReadPmi(string version, string data)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<esData esId=\"2\" esDataType=\"Pmi\" esDataSubType=\"AnnotationNote\" FolderName=\"\">" + data + "</esData>");
+            PMIItemObject read = new PMIItemObject();
+            read.SetES3DMajorFormatVersion(version);
+            read.SetEsDataXMLNode(doc.DocumentElement);
+            return read;
+        }
+
+        // A note of the earlier format keeps its text box and its url flags apart.
+        [Fact]
+        public void PmiAttribNoteReadsItsUrl()
+        {
+            ESCCEAttribNote note = ReadPmi("4", "<AttribNote Standard=\"0\" TextBox=\"0\" Url=\"1\" />").GetPMIESAnnotationNoteData();
+            Assert.Equal(0, note.TextBox);
+            Assert.Equal(1, note.Url);
+        }
+
         // Releasing a PMI polyline frees its block of point indices.
         [Fact]
         public unsafe void PmiPolylineReleaseFreesItsIndices()
