@@ -1824,9 +1824,9 @@ namespace DRARINIX.MelveTor
                             fontStyle = System.Drawing.FontStyle.Italic;
                         }
                     }
-                    if (drarinixAnnoNoteFontDetails.DRARINIX_PMIText_IsUnderlined == 0)
+                    if (drarinixAnnoNoteFontDetails.DRARINIX_PMIText_IsUnderlined == 1)
                     {
-                        fontStyle = System.Drawing.FontStyle.Strikeout;
+                        fontStyle |= System.Drawing.FontStyle.Underline;
                     }
                 }
 

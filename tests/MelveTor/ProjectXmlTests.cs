@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Xml;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
@@ -166,6 +168,25 @@ namespace Tests.MelveTor
             ESCCEAttribNote note = ReadPmi("4", "<AttribNote Standard=\"0\" TextBox=\"0\" Url=\"1\" />").GetPMIESAnnotationNoteData();
             Assert.Equal(0, note.TextBox);
             Assert.Equal(1, note.Url);
+        }
+
+        // A note read from the project is drawn in its text's font: bold, not struck out.
+        [Fact]
+        public void PmiNoteFontKeepsItsStyle()
+        {
+            PMIItemObject read = ReadPmi("5", "<AnnotationNote><PMITextCollection PMITextNoCollection=\"1\"><PMITextCollection_0><PMITextDataDetails>" +
+                "<PMITextDataInLineCollectionDetails PMITextNoLines=\"1\"><LineNumber_0 CCEPMITextNoString=\"1\"><CCEPMITextStringDetails_0 PMITextSize=\"5\" " +
+                "PMITextIsUnderlined=\"0\" PMITextisBold=\"1\" PMITextIsInclined=\"0\" PMITextFontNameString=\"Arial\" PMITextFontNameSymbol=\"11111\" />" +
+                "</LineNumber_0></PMITextDataInLineCollectionDetails></PMITextDataDetails></PMITextCollection_0></PMITextCollection></AnnotationNote>");
+            m_Xml.LoadBasicXmls();
+            FileItemNode file = new FileItemNode("part.stp");
+            file.OriginalDataObject = new FileItemObject("part.stp", m_Xml.GetIncrementObjectIndexCount(), m_Folder);
+            PMIItemNode node = new PMIItemNode();
+            node.OriginalDataObject = read;
+            read.TreeNodes.Add(node);
+            file.Nodes.Add(node);
+            object style = typeof(DRARINIXFontHandler).GetField("m_eFontStyle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(node.GetDisplayFontHandle());
+            Assert.Equal(FontStyle.Bold, style);
         }
 
         // Releasing a PMI polyline frees its block of point indices.
