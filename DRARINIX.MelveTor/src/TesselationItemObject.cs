@@ -822,8 +822,8 @@ namespace DRARINIX.MelveTor
         }
 
         /// <summary>
-        /// Writes NODENAME + id + ".jt" in FolderPath through the native exporter. The exporter
-        /// result is ignored, so this always returns true.
+        /// Writes NODENAME + id + ".jt" in FolderPath through the native exporter; true when the
+        /// exporter answers success (0).
         /// </summary>
         public bool Save(string FolderPath, ref int ID)
         {
@@ -831,8 +831,7 @@ namespace DRARINIX.MelveTor
             CCEUNITS fileUnits = CCEUNITS.NONE;
             GetSourceFileUnit(ref fileUnits);
             string FileUnitsString = GeneralUtility.ConvertDRARINIXUnitToString(fileUnits);
-            SaveTesselationNodeAsJTFile((TreeNodes[0] as ITesselationItemNode), FileUnitsString, fileName);
-            return true;
+            return SaveTesselationNodeAsJTFile((TreeNodes[0] as ITesselationItemNode), FileUnitsString, fileName) == 0;
         }
 
 
