@@ -1824,9 +1824,9 @@ namespace DRARINIX.MelveTor
                             fontStyle = System.Drawing.FontStyle.Italic;
                         }
                     }
-                    if (drarinixAnnoNoteFontDetails.DRARINIX_PMIText_IsUnderlined == 0)
+                    if (drarinixAnnoNoteFontDetails.DRARINIX_PMIText_IsUnderlined == 1)
                     {
-                        fontStyle = System.Drawing.FontStyle.Strikeout;
+                        fontStyle |= System.Drawing.FontStyle.Underline;
                     }
                 }
 
@@ -3675,7 +3675,7 @@ namespace DRARINIX.MelveTor
                             drarinixAttribNote.TextBox = Convert.ToInt32(attribNote.Value);
                             break;
                         case "Url":
-                            drarinixAttribNote.TextBox = Convert.ToInt32(attribNote.Value);
+                            drarinixAttribNote.Url = Convert.ToInt32(attribNote.Value);
                             break;
                         case "Balloon":
                             drarinixAttribNote.Balloon = Convert.ToInt32(attribNote.Value);

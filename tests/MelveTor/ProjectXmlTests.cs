@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Xml;
 using DRARINIX.EnSuiteUIUtility;
 using DRARINIX.MelveTor;
@@ -146,6 +148,45 @@ namespace Tests.MelveTor
             ESCCEGenericPMIAnnotation readNote = read.GetPMIESAnnotationData();
             Assert.Equal(ESDATASUBTYPE.Faces, readNote.CCEPMI_Associated_EntityType);
             Assert.Equal(7, readNote.CCEPMI_Associated_EntityID);
+        }
+
+        // A PMI data object read from an esData element of the project, in the given format version.
+        static PMIItemObject ReadPmi(string version, string data)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<esData esId=\"2\" esDataType=\"Pmi\" esDataSubType=\"AnnotationNote\" FolderName=\"\">" + data + "</esData>");
+            PMIItemObject read = new PMIItemObject();
+            read.SetES3DMajorFormatVersion(version);
+            read.SetEsDataXMLNode(doc.DocumentElement);
+            return read;
+        }
+
+        // A note of the earlier format keeps its text box and its url flags apart.
+        [Fact]
+        public void PmiAttribNoteReadsItsUrl()
+        {
+            ESCCEAttribNote note = ReadPmi("4", "<AttribNote Standard=\"0\" TextBox=\"0\" Url=\"1\" />").GetPMIESAnnotationNoteData();
+            Assert.Equal(0, note.TextBox);
+            Assert.Equal(1, note.Url);
+        }
+
+        // A note read from the project is drawn in its text's font: bold, not struck out.
+        [Fact]
+        public void PmiNoteFontKeepsItsStyle()
+        {
+            PMIItemObject read = ReadPmi("5", "<AnnotationNote><PMITextCollection PMITextNoCollection=\"1\"><PMITextCollection_0><PMITextDataDetails>" +
+                "<PMITextDataInLineCollectionDetails PMITextNoLines=\"1\"><LineNumber_0 CCEPMITextNoString=\"1\"><CCEPMITextStringDetails_0 PMITextSize=\"5\" " +
+                "PMITextIsUnderlined=\"0\" PMITextisBold=\"1\" PMITextIsInclined=\"0\" PMITextFontNameString=\"Arial\" PMITextFontNameSymbol=\"11111\" />" +
+                "</LineNumber_0></PMITextDataInLineCollectionDetails></PMITextDataDetails></PMITextCollection_0></PMITextCollection></AnnotationNote>");
+            m_Xml.LoadBasicXmls();
+            FileItemNode file = new FileItemNode("part.stp");
+            file.OriginalDataObject = new FileItemObject("part.stp", m_Xml.GetIncrementObjectIndexCount(), m_Folder);
+            PMIItemNode node = new PMIItemNode();
+            node.OriginalDataObject = read;
+            read.TreeNodes.Add(node);
+            file.Nodes.Add(node);
+            object style = typeof(DRARINIXFontHandler).GetField("m_eFontStyle", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(node.GetDisplayFontHandle());
+            Assert.Equal(FontStyle.Bold, style);
         }
 
         // Releasing a PMI polyline frees its block of point indices.
