@@ -203,11 +203,10 @@ namespace DRARINIX.TalviNix.CCECADControls
         {
             set
             {
-                this.locationUnitLabel.Content = value.ToString().ToLower();
-                // The unit is read back from the label text. Only "inch", "cm", "m" and "mm" are
-                // recognised, and any other lower-cased enum name falls back to METERS. Unlike
-                // SetLocationCtrlUnitLabelContent, this setter doesn't convert the existing
-                // values.
+                this.locationUnitLabel.Content = UnitConvert.GetUnitAsString(value);
+                // The unit is read back from the label text, which holds the unit's short name
+                // ("inch", "cm", "m" or "mm"). Unlike SetLocationCtrlUnitLabelContent, this setter
+                // doesn't convert the existing values.
                 this.CurrentUnit = GetCurrentLinearUnit();
             }
             get { return CurrentUnit; }
@@ -233,7 +232,7 @@ namespace DRARINIX.TalviNix.CCECADControls
         /// <param name="units">The string value for the Location Units</param>
         public void SetLocationCtrlUnitLabelContent(CCEUNITS units)
         {
-            this.locationUnitLabel.Content = units.ToString().ToLower();
+            this.locationUnitLabel.Content = UnitConvert.GetUnitAsString(units);
             locationUnitLabel_TextChanged();
         }
 
