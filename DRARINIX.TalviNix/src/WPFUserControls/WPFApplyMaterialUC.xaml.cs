@@ -11,6 +11,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Collections.Specialized;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Text.RegularExpressions;
@@ -1350,10 +1351,13 @@ namespace DRARINIX.TalviNix.WPFUserControls
                     var unitGrid = FindVisualChild<Grid>(unitcell);
                     var unitTextBox = FindVisualChild<TextBox>(unitGrid);
 
-                    // All four fields must be present. The name and density are checked on the
+                    // All four fields must be present, and the density a number (the input filter
+                    // lets a lone "-" or "." through). The name and density are checked on the
                     // bound data, and the group and units on the visible text boxes, because those
                     // template cells do not commit through the grid.
-                    if (string.IsNullOrEmpty(dataInfo.Material) || string.IsNullOrWhiteSpace(groupTextBox.Text) || string.IsNullOrWhiteSpace(dataInfo.Density) || string.IsNullOrEmpty(unitTextBox.Text))
+                    double typedDensity;
+                    bool densityIsNumber = double.TryParse(dataInfo.Density, NumberStyles.Float, CultureInfo.InvariantCulture, out typedDensity);
+                    if (string.IsNullOrEmpty(dataInfo.Material) || string.IsNullOrWhiteSpace(groupTextBox.Text) || !densityIsNumber || string.IsNullOrEmpty(unitTextBox.Text))
                     {
                         GeneralUI.ActivateWarningMsgWnd(null, "Add/Edit Material", "Data Incomplete", "The data provided is incomplete. Please fill all the fields.");
                         if (dockPanel != null)
@@ -1365,7 +1369,7 @@ namespace DRARINIX.TalviNix.WPFUserControls
                                 {
                                     groupTextBox.Focus();
                                 }
-                                else if (string.IsNullOrEmpty(dataInfo.Density))
+                                else if (!densityIsNumber)
                                 {
                                     var densityCell = (DataGridCell)dockPanel.Children[2];
                                     densityCell.Focus();
@@ -1595,15 +1599,16 @@ namespace DRARINIX.TalviNix.WPFUserControls
                     return density;
                 case "gm/mm^3":
                     // 1 gm/mm^3 is 0.001 kg per 1e-9 m^3, so the factor is 1,000,000. Example:
-                    // 0.00785 gives 7850.
-                    density = (Convert.ToDouble(density) * 1000000).ToString();
+                    // 0.00785 gives 7850. The typed density has a '.' decimal point, the only one
+                    // the input filter lets through, whatever the culture.
+                    density = (Convert.ToDouble(density, CultureInfo.InvariantCulture) * 1000000).ToString();
                     return density;
                 case "gm/cm^3":
                     // Example: 7.85 gm/cm^3 gives 7850 Kg/m^3.
-                    density = (Convert.ToDouble(density) * 1000).ToString();
+                    density = (Convert.ToDouble(density, CultureInfo.InvariantCulture) * 1000).ToString();
                     return density;
                 case "pound/inch^3":
-                    density = (Convert.ToDouble(density) * 27679.905).ToString();
+                    density = (Convert.ToDouble(density, CultureInfo.InvariantCulture) * 27679.905).ToString();
                     return density;
                 default:
                     return density;
