@@ -203,11 +203,10 @@ namespace DRARINIX.TalviNix.CCECADControls
         {
             set
             {
-                this.locationUnitLabel.Content = value.ToString().ToLower();
-                // The unit is read back from the label text. Only "inch", "cm", "m" and "mm" are
-                // recognised, and any other lower-cased enum name falls back to METERS. Unlike
-                // SetLocationCtrlUnitLabelContent, this setter doesn't convert the existing
-                // values.
+                this.locationUnitLabel.Content = UnitConvert.GetUnitAsString(value);
+                // The unit is read back from the label text, which holds the unit's short name
+                // ("inch", "cm", "m" or "mm"). Unlike SetLocationCtrlUnitLabelContent, this setter
+                // doesn't convert the existing values.
                 this.CurrentUnit = GetCurrentLinearUnit();
             }
             get { return CurrentUnit; }
@@ -233,7 +232,7 @@ namespace DRARINIX.TalviNix.CCECADControls
         /// <param name="units">The string value for the Location Units</param>
         public void SetLocationCtrlUnitLabelContent(CCEUNITS units)
         {
-            this.locationUnitLabel.Content = units.ToString().ToLower();
+            this.locationUnitLabel.Content = UnitConvert.GetUnitAsString(units);
             locationUnitLabel_TextChanged();
         }
 
@@ -256,9 +255,9 @@ namespace DRARINIX.TalviNix.CCECADControls
 
             if (X_Location != null && Y_Location != null && Z_Location != null)
             {
-                double x = Convert.ToDouble(X_Location);
-                double y = Convert.ToDouble(Y_Location);
-                double z = Convert.ToDouble(Z_Location);
+                double x = ParseOrZero(X_Location);
+                double y = ParseOrZero(Y_Location);
+                double z = ParseOrZero(Z_Location);
 
                 // Each coordinate is scaled by newFactor/oldFactor and rounded to 4 decimals. For
                 // example, 1.5 m becomes 1500 mm when the factors are 1 and 1000. The order
@@ -562,8 +561,15 @@ namespace DRARINIX.TalviNix.CCECADControls
         public double[] GetLocation()
         {
             // This returns the values in the displayed unit (see LinearUnits), not necessarily in
-            // meters.
-            return new double[] { Convert.ToDouble(X_Location), Convert.ToDouble(Y_Location), Convert.ToDouble(Z_Location) };
+            // meters. A box left with a lone "-", which ValueChanged keeps while a negative number
+            // is typed, counts as 0.
+            return new double[] { ParseOrZero(X_Location), ParseOrZero(Y_Location), ParseOrZero(Z_Location) };
+        }
+
+        private static double ParseOrZero(string text)
+        {
+            double value;
+            return double.TryParse(text, out value) ? value : 0;
         }
 
         #endregion
