@@ -529,10 +529,18 @@ namespace DRARINIX.CADDocuments
                             }
                             else
                             {
-                                // Unlike the other states, missing folders are coloured and
-                                // counted whether or not the row is checked.
-                                childNode.Cells[column].Appearance.ForeColor = this.FolderExistColor;
-                                missingFolderCount++;
+                                // As with the other states, only a checked row is coloured and
+                                // counted.
+                                object cellValue = childNode.GetCellValue(this._colName);
+                                if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
+                                {
+                                    childNode.Cells[column].Appearance.ForeColor = this.FolderExistColor;
+                                    missingFolderCount++;
+                                }
+                                else
+                                {
+                                    childNode.Cells[column].Appearance.ForeColor = this.defaultColor;
+                                }
                             }
                             // Runs after the colour checks above, so a non-ASCII path overrides
                             // the permission or existing colour for checked rows; for unchecked
@@ -586,8 +594,16 @@ namespace DRARINIX.CADDocuments
                     }
                     else
                     {
-                        node.Cells[column].Appearance.ForeColor = this.FolderExistColor;
-                        missingFolderCount++;
+                        object cellValue = node.GetCellValue(this._colName);
+                        if ((cellValue.ToString() == "Checked") || ((cellValue.ToString().ToLower() == "true") || (cellValue.ToString() == "1")))
+                        {
+                            node.Cells[column].Appearance.ForeColor = this.FolderExistColor;
+                            missingFolderCount++;
+                        }
+                        else
+                        {
+                            node.Cells[column].Appearance.ForeColor = this.defaultColor;
+                        }
                     }
                     this.CheckForMultiLingualFiles(path, node, ref multiLingualCount, column);
                 }

@@ -377,5 +377,27 @@ namespace Tests.CADDocuments
                 batch.Close();
             }
         }
+
+        // An output folder that is missing is a conflict of the checked files only.
+        [Fact]
+        public void MissingOutputFolderIsMarkedForCheckedFilesOnly()
+        {
+            string folder = Folder("Missing", "a.stl", "b.stl");
+            string[] files = { Path.Combine(folder, "a.stl"), Path.Combine(folder, "b.stl") };
+            Batch batch = Open(new FakeShell(), files, "JT Files (*.jt)");
+            try
+            {
+                SpecifyOutputFolder(batch, Path.Combine(folder, "gone"));
+                typeof(Batch).GetMethod("SetCheckState", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(batch, new object[] { Field<UltraTree>(batch, "foldersTreeView").GetNodeByKey(files[1]), CheckState.Unchecked });
+                Assert.Equal(Color.FromArgb(251, 0, 0), OutputColor(batch, files[0], "Output Path2"));
+                Assert.Equal(Color.Black, OutputColor(batch, files[1], "Output Path2"));
+                Assert.Equal(1, Field<int>(batch, "conflictFilesCount"));
+            }
+            finally
+            {
+                batch.Close();
+            }
+        }
     }
 }
