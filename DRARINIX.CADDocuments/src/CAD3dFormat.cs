@@ -369,15 +369,15 @@ namespace DRARINIX.CADDocuments
 			switch ((EnSuiteUIUtility.CCEUNITS)DRARINIXDocMgr.CADSettings.m_CADSettings.units.defaultUnitIdx)
 			{
 				case EnSuiteUIUtility.CCEUNITS.UNIT_CENTIMETER:
-					dConversionFactor = 1000;
+					dConversionFactor = 100;
 					eFileUnit = EnSuiteUIUtility.CCEUNITS.UNIT_CENTIMETER;
 					break;
 
 				case EnSuiteUIUtility.CCEUNITS.UNIT_METER:
-					// The factors are passed to the cloud reader as they stand, for example 100
-					// for metres and 39.37007874015748 for inches (1000 / 25.4). Centimetres share
-					// the default factor of 1000.
-					dConversionFactor = 100;
+					// The factor is the file unit's count in a metre, by which the cloud reader
+					// divides each value to give metres: for example 1 for metres and
+					// 39.37007874015748 for inches (1000 / 25.4).
+					dConversionFactor = 1;
 					eFileUnit = EnSuiteUIUtility.CCEUNITS.UNIT_METER;
 					break;
 
@@ -387,7 +387,7 @@ namespace DRARINIX.CADDocuments
 					break;
 
 				case EnSuiteUIUtility.CCEUNITS.UNIT_MILLIMETER:
-					dConversionFactor = 1;
+					dConversionFactor = 1000;
 					eFileUnit = EnSuiteUIUtility.CCEUNITS.UNIT_MILLIMETER;
 					break;
 			}

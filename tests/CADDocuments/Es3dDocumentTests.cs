@@ -115,9 +115,10 @@ static class Driver
         }
         else if (args[1] == ""cloud"")
         {
-            // A point cloud: one point a line, x y z.
+            // A point cloud: one point a line, x y z, in the default unit (millimetres).
             inputFile = Path.Combine(folder, ""scan.xyz"");
             File.WriteAllText(inputFile, ""0 0 0\n10 0 0\n0 10 0\n0 0 10\n"");
+            CADSettings.m_CADSettings.units.defaultUnitIdx = (int)CCEUNITS.MILLIMETER;
         }
         else if (args[1] == ""missing"")
         {
@@ -156,7 +157,10 @@ static class Driver
             PointcloudItemNode cloud = (PointcloudItemNode)root.Nodes[0];
             uint points = 0;
             cloud.GetPointCloudCount(ref points);
-            Console.WriteLine(string.Join(""|"", new object[] { cloud.Text, points }));
+            // The model is in metres.
+            double x = 0, y = 0, z = 0;
+            cloud.GetPointCloudData(1, ref x, ref y, ref z);
+            Console.WriteLine(string.Join(""|"", new object[] { cloud.Text, points, x.ToString(System.Globalization.CultureInfo.InvariantCulture) }));
         }
         if (args[1] == ""save"")
         {
@@ -286,7 +290,8 @@ static class Driver
             Assert.Equal(new[] { "True", "True|True|True|frame|True", "True|True|True" }, output.Select(line => line.Trim()).ToArray());
         }
 
-        // A point cloud opens as a 3D document: a file node holding the cloud with its points.
+        // A point cloud opens as a 3D document: a file node holding the cloud with its points,
+        // read in the default unit.
         [Fact]
         public void APointCloud_OpensWithItsPoints()
         {
@@ -294,7 +299,7 @@ static class Driver
             Directory.CreateDirectory(folder);
             string[] output = RunDriver(folder, "cloud");
 
-            Assert.Equal(new[] { "True", "True|True|True|scan.xyz|False", "Pointcloud1|4" }, output.Select(line => line.Trim()).ToArray());
+            Assert.Equal(new[] { "True", "True|True|True|scan.xyz|False", "Pointcloud1|4|0.01" }, output.Select(line => line.Trim()).ToArray());
         }
     }
 }
