@@ -481,8 +481,8 @@ namespace DRARINIX.CADDocuments
 			progress = new DRARINIXProgress();
 			progress.Owner = Owner;
 
-			// A translation exception shows its message and leaves the status at 0, so the code
-			// goes on to read whatever output folder exists.
+			// A translation exception shows its message and fails the translation, so no output
+			// folder is read.
 			AccessUIOpIntegrationTranslation uiOpIntg = null;
 			int nTranslationStatus = 0;
 			try
@@ -514,6 +514,7 @@ namespace DRARINIX.CADDocuments
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+				nTranslationStatus = -1;
 			}
 			finally
 			{
