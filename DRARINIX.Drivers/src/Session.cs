@@ -281,6 +281,9 @@ namespace DRARINIX.Drivers
 					{
 						MEMORY.free (parts1);
 					}
+					// The level assembly was made only to list the parts: it is deleted again,
+					// which leaves the parts it references.
+					ENTITY.delete (1, (ENTITY_t*)&levelAssembly);
 				}
 			}
 
