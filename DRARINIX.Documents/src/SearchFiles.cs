@@ -1580,8 +1580,11 @@ namespace DRARINIX.Documents
 			if (selectedIndex == -1)
 				return;
 
-			// The first and last items scroll to their page. Any other item activates the item
-			// after it and pages down.
+			// The clicked item alone becomes the selection, which the menu's Open acts on.
+			this.m_lstView.SelectedItems.Clear();
+
+			// The first and last items scroll to their page. Any other item, in view where it was
+			// clicked, is activated where it is.
 			if (selectedIndex == 0)
 			{
 				this.m_lstView.Items[selectedIndex].Activate();
@@ -1598,10 +1601,7 @@ namespace DRARINIX.Documents
 
 			if (selectedIndex < elementCount)
 			{
-				selectedIndex++;
 				this.m_lstView.Items[selectedIndex].Activate();
-				this.m_lstView.Items[selectedIndex].Control.PerformAction(UltraListViewAction.ExtendedPageDown,
-					false, false);
 			}
 		}
 

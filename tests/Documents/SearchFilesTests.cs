@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -79,6 +80,20 @@ namespace Tests.Documents
                 .Invoke(search, new object[] { search.List, new ItemDoubleClickEventArgs(item) });
             int view = shell.Calls.LastIndexOf("ViewFile");
             Assert.Equal(Path.Combine(m_dir, "gear.txt"), ((string[])shell.Arguments[view][0])[0]);
+
+            // A right-click on a file that is not selected selects it alone, and Open opens it.
+            search.Run(m_dir, "*.txt", "");
+            Assert.Equal(new[] { "gear.txt", "pump.txt", "pump2.txt" }, search.Found);
+            search.List.SelectedItems.Add(search.List.Items[0]);
+            UltraListViewItem middle = search.List.Items[1];
+            Rectangle rect = search.List.GetItemRectangle(1);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(search.List, new object[] { new MouseEventArgs(MouseButtons.Right, 1, rect.X + 2, rect.Y + 2, 0) });
+            Assert.Equal(new[] { middle }, search.List.SelectedItems.ToArray());
+            int opened = shell.Calls.Count(c => c == "ViewFile");
+            search.List.ContextMenu.MenuItems[0].PerformClick();
+            Assert.Equal(opened + 1, shell.Calls.Count(c => c == "ViewFile"));
+            Assert.Equal(((FileInfo)middle.Tag).FullName, ((string[])shell.Arguments.Last()[0])[0]);
             search.Close();
         }
 
