@@ -151,7 +151,7 @@ namespace DRARINIX.Documents
             }
         }
 
-        // Removes the last selected member from the list.
+        // Removes the selected members from the list.
         // Returns true if a member was deleted 
         public bool DeleteSelection(ImageControl parent)
         {
@@ -165,15 +165,14 @@ namespace DRARINIX.Documents
             
             bool result = false;
             int count = graphicsList.Count;
-            // Scans from the end and stops at the first selected entry, so with several selected
-            // only the one with the highest index, the oldest, is removed.
+            // Scans from the end, so a removal leaves the entries still to be scanned where they
+            // were.
             for (int i = count - 1; i >= 0; i--)
             {
                 if (graphicsList[i].IsSelected)
                 {
                     graphicsList.RemoveAt(i);
                     result = true;
-                    break;
                 }
             }
 

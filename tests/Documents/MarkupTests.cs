@@ -115,6 +115,28 @@ namespace Tests.Documents
             Assert.Equal(61, m_ctrl.IMarkUpList[0].StartPoint.Y);
         }
 
+        // Two lines left selected (one given a new width, the other picked, the width undone)
+        // are deleted together, and Undo brings both back.
+        [Fact]
+        public void DeleteRemovesEverySelectedMarkup()
+        {
+            m_shell.Click("Line");
+            Drag(20, 20, 120, 20);
+            Drag(20, 80, 120, 80);
+            m_shell.Click("Select");
+            Mouse("Down", 70, 21);
+            Mouse("Up", 70, 21);
+            m_shell.Click("3");
+            Mouse("Down", 70, 81);
+            Mouse("Up", 70, 81);
+            m_shell.Click("Undo");
+            Assert.Equal(2, m_ctrl.IMarkUpList.SelectionCount);
+            m_shell.Click("Delete");
+            Assert.Equal(0, m_ctrl.IMarkUpList.Count);
+            m_shell.Click("Undo");
+            Assert.Equal(2, m_ctrl.IMarkUpList.Count);
+        }
+
         // A press where a line crosses a rectangle takes one of them: the pointer can move on
         // over the picture, and a drag moves that one alone.
         [Fact]
