@@ -5,7 +5,8 @@ namespace DRARINIX.Documents
     /// <summary>
     /// One undoable change of the markup list: the list's entries before the change and after it.
     /// Changed markups are replaced in the list by changed clones, so the entries themselves keep
-    /// their values and restoring a state restores the markups.
+    /// their values and restoring a state restores the markups, unselected: the Select tool keeps
+    /// no copy of a restored markup.
     /// </summary>
     public abstract class Command
     {
@@ -46,6 +47,7 @@ namespace DRARINIX.Documents
             list.Clear();
             for (int i = state.Count - 1; i >= 0; i--)
                 list.Add(state[i]);
+            list.UnselectAll();
         }
     }
 

@@ -107,6 +107,7 @@ namespace Tests.Documents
             m_shell.Click("Delete");
             Assert.Equal(0, m_ctrl.IMarkUpList.Count);
             m_shell.Click("Undo");
+            Mouse("Move", 70, 61, MouseButtons.None);
             Assert.Equal(MarkUpBase.ARROWTYPE.DoubleHead, m_ctrl.IMarkUpList[0].ArrowStyle);
             m_shell.Click("Undo");
             m_shell.Click("Undo");
@@ -115,8 +116,7 @@ namespace Tests.Documents
             Assert.Equal(61, m_ctrl.IMarkUpList[0].StartPoint.Y);
         }
 
-        // Two lines left selected (one given a new width, the other picked, the width undone)
-        // are deleted together, and Undo brings both back.
+        // Two selected lines are deleted together, and Undo brings both back unselected.
         [Fact]
         public void DeleteRemovesEverySelectedMarkup()
         {
@@ -124,17 +124,12 @@ namespace Tests.Documents
             Drag(20, 20, 120, 20);
             Drag(20, 80, 120, 80);
             m_shell.Click("Select");
-            Mouse("Down", 70, 21);
-            Mouse("Up", 70, 21);
-            m_shell.Click("3");
-            Mouse("Down", 70, 81);
-            Mouse("Up", 70, 81);
-            m_shell.Click("Undo");
-            Assert.Equal(2, m_ctrl.IMarkUpList.SelectionCount);
+            m_ctrl.IMarkUpList[0].IsSelected = m_ctrl.IMarkUpList[1].IsSelected = true;
             m_shell.Click("Delete");
             Assert.Equal(0, m_ctrl.IMarkUpList.Count);
             m_shell.Click("Undo");
             Assert.Equal(2, m_ctrl.IMarkUpList.Count);
+            Assert.Equal(0, m_ctrl.IMarkUpList.SelectionCount);
         }
 
         // A press where a line crosses a rectangle takes one of them: the pointer can move on
