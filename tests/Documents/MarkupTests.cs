@@ -107,12 +107,29 @@ namespace Tests.Documents
             m_shell.Click("Delete");
             Assert.Equal(0, m_ctrl.IMarkUpList.Count);
             m_shell.Click("Undo");
+            Mouse("Move", 70, 61, MouseButtons.None);
             Assert.Equal(MarkUpBase.ARROWTYPE.DoubleHead, m_ctrl.IMarkUpList[0].ArrowStyle);
             m_shell.Click("Undo");
             m_shell.Click("Undo");
             Assert.Equal(21, m_ctrl.IMarkUpList[0].StartPoint.Y);
             m_shell.Click("Redo");
             Assert.Equal(61, m_ctrl.IMarkUpList[0].StartPoint.Y);
+        }
+
+        // Two selected lines are deleted together, and Undo brings both back unselected.
+        [Fact]
+        public void DeleteRemovesEverySelectedMarkup()
+        {
+            m_shell.Click("Line");
+            Drag(20, 20, 120, 20);
+            Drag(20, 80, 120, 80);
+            m_shell.Click("Select");
+            m_ctrl.IMarkUpList[0].IsSelected = m_ctrl.IMarkUpList[1].IsSelected = true;
+            m_shell.Click("Delete");
+            Assert.Equal(0, m_ctrl.IMarkUpList.Count);
+            m_shell.Click("Undo");
+            Assert.Equal(2, m_ctrl.IMarkUpList.Count);
+            Assert.Equal(0, m_ctrl.IMarkUpList.SelectionCount);
         }
 
         // A press where a line crosses a rectangle takes one of them: the pointer can move on
