@@ -254,9 +254,18 @@ namespace DRARINIX.LorlaLio
                 {
                     DirectoryInfo dir = dirs[i];
                     // Each child is read ahead of time only to decide whether to show an expander.
-                    // It gets one if it has any subfolder or any file, and none if it is empty.
-                    string[] subdirs = Directory.GetDirectories(dir.FullName);
-                    string[] dirFiles = Directory.GetFiles(dir.FullName);
+                    // It gets one if it has any subfolder or any file, and none if it is empty or
+                    // may not be read (access denied), so the other children are still listed.
+                    string[] subdirs = new string[0];
+                    string[] dirFiles = new string[0];
+                    try
+                    {
+                        subdirs = Directory.GetDirectories(dir.FullName);
+                        dirFiles = Directory.GetFiles(dir.FullName);
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
+                    }
 
                     if (parentNode.Nodes.Exists(dir.FullName))
                     {

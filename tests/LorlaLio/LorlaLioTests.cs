@@ -70,12 +70,22 @@ namespace Tests.LorlaLio
             }
         }
 
+        [System.Runtime.InteropServices.DllImport("libc")]
+        static extern int chmod(string path, uint mode);
+
+        [System.Runtime.InteropServices.DllImport("libc")]
+        static extern int seteuid(uint euid);
+
         [Fact]
         public void ExplorerBar_ListsTheDesktop_BrowsesInsideAZip_AndOpensItsEntries()
         {
             string desktop = Path.Combine(m_dir, "Desktop");
             File.WriteAllText(Path.Combine(desktop, "part.txt"), "x");
             Directory.CreateDirectory(Path.Combine(desktop, "folder"));
+            // A folder its user may not open; root opens every folder, so the desktop is read as
+            // the user nobody.
+            Directory.CreateDirectory(Path.Combine(desktop, "locked"));
+            chmod(Path.Combine(desktop, "locked"), 0);
             string zip = Path.Combine(desktop, "pack.zip");
             string escaped = Path.Combine(Path.GetTempPath(), "escape_" + Guid.NewGuid().ToString("N") + ".txt");
             // An entry naming a path outside the archive's folder is not unpacked.
@@ -90,8 +100,16 @@ namespace Tests.LorlaLio
             Assert.Equal(new[] { "Desktop", "MyDocuments", "MyComputer" }, tree.Nodes.Select(n => n.Key));
 
             UltraTreeNode desktopNode = tree.Nodes["Desktop"];
-            desktopNode.Expanded = true;
-            Assert.Equal(new[] { "folder", "pack.zip", "part.txt" }, desktopNode.Nodes.Select(n => n.Text).OrderBy(t => t));
+            seteuid(65534);
+            try
+            {
+                desktopNode.Expanded = true;
+            }
+            finally
+            {
+                seteuid(0);
+            }
+            Assert.Equal(new[] { "folder", "locked", "pack.zip", "part.txt" }, desktopNode.Nodes.Select(n => n.Text).OrderBy(t => t));
 
             UltraTreeNode zipNode = desktopNode.Nodes[zip];
             zipNode.Expanded = true;
