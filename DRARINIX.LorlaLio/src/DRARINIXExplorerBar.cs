@@ -33,6 +33,12 @@ namespace DRARINIX.LorlaLio
                uint cbSizeFileInfo,
                uint uFlags);
        
+        /// <summary>
+        /// Frees the icon handle SHGetFileInfo hands back, once it has been copied to a bitmap.
+        /// </summary>
+        [DllImport("user32.dll")]
+        static extern bool DestroyIcon(IntPtr hIcon);
+
         const uint SHGFI_ICON = 0x000000100;
         const uint SHGFI_SMALLICON = 0x000000001;
         public struct SHFILEINFO
@@ -864,7 +870,9 @@ namespace DRARINIX.LorlaLio
                 SHGetFileInfo(fileExtension, 0, ref shinfo,
                     (uint)System.Runtime.InteropServices.Marshal.SizeOf(shinfo),
                     SHGFI_ICON | SHGFI_SMALLICON);
-                return System.Drawing.Icon.FromHandle(shinfo.hIcon).ToBitmap();
+                Bitmap icon = System.Drawing.Icon.FromHandle(shinfo.hIcon).ToBitmap();
+                DestroyIcon(shinfo.hIcon);
+                return icon;
             }
             catch
             {
