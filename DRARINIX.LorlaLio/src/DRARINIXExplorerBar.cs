@@ -137,7 +137,7 @@ namespace DRARINIX.LorlaLio
             m_explorerTree.DisplayStyle = UltraTreeDisplayStyle.WindowsVista;
             m_explorerTree.HideExpansionIndicators = HideExpansionIndicators.WhenEmptyExpanded;
             m_explorerTree.ScrollBounds = Infragistics.Win.UltraWinTree.ScrollBounds.ScrollToLastItem;
-            m_explorerTree.Override.SelectionType = SelectType.None;
+            m_explorerTree.Override.SelectionType = SelectType.Single;
             // Adds a space of 2 pixels after each node
             m_explorerTree.Override.NodeSpacingAfter = 2;
             m_explorerTree.Override.ShowExpansionIndicator = ShowExpansionIndicator.CheckOnDisplay;
