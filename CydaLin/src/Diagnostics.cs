@@ -2102,8 +2102,9 @@ namespace CydaLin
             Array values = Enum.GetValues(typeof(WindowsBuiltInRole));
 
             // Each match overwrites strUserRole, so it ends with the last matching role in
-            // ascending enum value order. A role that throws writes the failure text, which a
-            // later match then replaces.
+            // ascending enum value order, except that Administrator, the first value, ends the
+            // loop: an administrator is also in Users, which must not replace it. A role that
+            // throws writes the failure text, which a later match then replaces.
             foreach (WindowsBuiltInRole value in values)
             {
                 try
@@ -2112,7 +2113,8 @@ namespace CydaLin
                     {
                         strUserRole = value.ToString();
                         treeView1.Nodes["nodeUserCred"].Nodes["nodePrevilege"].ImageIndex = 1;
-
+                        if (value == WindowsBuiltInRole.Administrator)
+                            break;
                     }
                 }
                 catch (Exception)
