@@ -33,6 +33,12 @@ namespace DRARINIX.LorlaLio
                uint cbSizeFileInfo,
                uint uFlags);
        
+        /// <summary>
+        /// Frees the icon handle SHGetFileInfo hands back, once it has been copied to a bitmap.
+        /// </summary>
+        [DllImport("user32.dll")]
+        static extern bool DestroyIcon(IntPtr hIcon);
+
         const uint SHGFI_ICON = 0x000000100;
         const uint SHGFI_SMALLICON = 0x000000001;
         public struct SHFILEINFO
@@ -131,7 +137,7 @@ namespace DRARINIX.LorlaLio
             m_explorerTree.DisplayStyle = UltraTreeDisplayStyle.WindowsVista;
             m_explorerTree.HideExpansionIndicators = HideExpansionIndicators.WhenEmptyExpanded;
             m_explorerTree.ScrollBounds = Infragistics.Win.UltraWinTree.ScrollBounds.ScrollToLastItem;
-            m_explorerTree.Override.SelectionType = SelectType.None;
+            m_explorerTree.Override.SelectionType = SelectType.Single;
             // Adds a space of 2 pixels after each node
             m_explorerTree.Override.NodeSpacingAfter = 2;
             m_explorerTree.Override.ShowExpansionIndicator = ShowExpansionIndicator.CheckOnDisplay;
@@ -254,9 +260,18 @@ namespace DRARINIX.LorlaLio
                 {
                     DirectoryInfo dir = dirs[i];
                     // Each child is read ahead of time only to decide whether to show an expander.
-                    // It gets one if it has any subfolder or any file, and none if it is empty.
-                    string[] subdirs = Directory.GetDirectories(dir.FullName);
-                    string[] dirFiles = Directory.GetFiles(dir.FullName);
+                    // It gets one if it has any subfolder or any file, and none if it is empty or
+                    // may not be read (access denied), so the other children are still listed.
+                    string[] subdirs = new string[0];
+                    string[] dirFiles = new string[0];
+                    try
+                    {
+                        subdirs = Directory.GetDirectories(dir.FullName);
+                        dirFiles = Directory.GetFiles(dir.FullName);
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
+                    }
 
                     if (parentNode.Nodes.Exists(dir.FullName))
                     {
@@ -855,7 +870,9 @@ namespace DRARINIX.LorlaLio
                 SHGetFileInfo(fileExtension, 0, ref shinfo,
                     (uint)System.Runtime.InteropServices.Marshal.SizeOf(shinfo),
                     SHGFI_ICON | SHGFI_SMALLICON);
-                return System.Drawing.Icon.FromHandle(shinfo.hIcon).ToBitmap();
+                Bitmap icon = System.Drawing.Icon.FromHandle(shinfo.hIcon).ToBitmap();
+                DestroyIcon(shinfo.hIcon);
+                return icon;
             }
             catch
             {
