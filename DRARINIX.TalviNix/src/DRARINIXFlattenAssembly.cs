@@ -122,10 +122,11 @@ namespace DRARINIX.TalviNix
         /// rewritten as one local transform relative to the selected assembly. Sub-assemblies found
         /// on the way are removed from the exchange data and the XML store because their children
         /// are lifted up. Excluded components are skipped, and so is their content. Non-component
-        /// children such as entities, annotations and reference geometry are either collected as
-        /// they are or cloned with the cumulative transform.
+        /// children such as entities, annotations, reference geometry and folders are either
+        /// collected as they are or cloned with the cumulative transform; a deeper folder's items
+        /// are walked the same way and stay in it.
         /// </summary>
-        private void FindAllPartNode(FileItemNode activenode, ref List<DRARINIX.MelveTor.DRARINIXTreeNode> PartNodeList, MelveTor.MelveTor newDocExchange)
+        private void FindAllPartNode(DRARINIXTreeNode activenode, ref List<DRARINIX.MelveTor.DRARINIXTreeNode> PartNodeList, MelveTor.MelveTor newDocExchange)
         {
             for (int i = 0; i < activenode.Nodes.Count; i++)
             {
@@ -199,7 +200,8 @@ namespace DRARINIX.TalviNix
                 {
                     if ((activenode.Nodes[i] is EntityItemNode) || (activenode.Nodes[i] is PMIItemNode)
                       || (activenode.Nodes[i] is RefCoordSysNode) || (activenode.Nodes[i] is RefAxisNode)
-                      || (activenode.Nodes[i] is ReferencePointNode) || (activenode.Nodes[i] is RefPlaneNode))
+                      || (activenode.Nodes[i] is ReferencePointNode) || (activenode.Nodes[i] is RefPlaneNode)
+                      || (activenode.Nodes[i] is FolderItemNode))
                     {
                         DRARINIXTreeNode cNode = activenode.Nodes[i] as DRARINIXTreeNode;
 
@@ -207,9 +209,19 @@ namespace DRARINIX.TalviNix
 
                         // Nodes directly under the selected assembly already sit in its frame and
                         // are kept as they are. Deeper nodes are cloned with their parent's
-                        // cumulative matrix.
+                        // cumulative matrix, and a deeper folder is kept around its cloned items.
                         if (((cNode.Parent as DRARINIX.MelveTor.DRARINIXTreeNode).OriginalDataObject != m_SelectedAssemblyFileItem.OriginalDataObject))
                         {
+                            if (cNode is FolderItemNode)
+                            {
+                                List<DRARINIXTreeNode> folderNodes = new List<DRARINIXTreeNode>();
+                                FindAllPartNode(cNode, ref folderNodes, newDocExchange);
+                                cNode.Nodes.Clear();
+                                foreach (DRARINIXTreeNode node in folderNodes)
+                                    cNode.Nodes.Add(node);
+                                PartNodeList.Add(cNode);
+                                continue;
+                            }
                             (cNode.Parent as FileItemNode).ComputeCummulativeMatrix(m_SelectedAssemblyFileItem, ref matrix);
                             double[,] dCumTransf = matrix.MATRIX;
                             ProcessAChildNode(cNode, ref PartNodeList, dCumTransf);  //for unique processing

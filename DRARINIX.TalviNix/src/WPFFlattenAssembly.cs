@@ -80,7 +80,7 @@ namespace DRARINIX.TalviNix
 
         }
 
-        private void FindAllPartNode(FileItemNode activenode, ref List<DRARINIX.MelveTor.DRARINIXTreeNode> PartNodeList, DRARINIX.MelveTor.MelveTor newDocExchange)
+        private void FindAllPartNode(DRARINIXTreeNode activenode, ref List<DRARINIX.MelveTor.DRARINIXTreeNode> PartNodeList, DRARINIX.MelveTor.MelveTor newDocExchange)
         {
             for (Int32 count = 0; count < activenode.Nodes.Count; count++)
             {
@@ -152,14 +152,26 @@ namespace DRARINIX.TalviNix
                         activenode.Nodes[count] is RefCoordSysNode ||
                         activenode.Nodes[count] is RefAxisNode ||
                         activenode.Nodes[count] is ReferencePointNode ||
-                        activenode.Nodes[count] is RefPlaneNode)
+                        activenode.Nodes[count] is RefPlaneNode ||
+                        activenode.Nodes[count] is FolderItemNode)
                     {
                         DRARINIXTreeNode chTreeNode = activenode.Nodes[count] as DRARINIXTreeNode;
                         // Items that hang directly under the selection already sit in its frame
                         // and are kept as they are. Deeper items are cloned with the matrix from
-                        // their parent file up to the selection.
+                        // their parent file up to the selection, and a deeper folder is kept
+                        // around its cloned items.
                         if ((chTreeNode.Parent as DRARINIXTreeNode).OriginalDataObject != this.m_SelectedAssemblyFileItem.OriginalDataObject)
                         {
+                            if (chTreeNode is FolderItemNode)
+                            {
+                                List<DRARINIXTreeNode> folderNodes = new List<DRARINIXTreeNode>();
+                                FindAllPartNode(chTreeNode, ref folderNodes, newDocExchange);
+                                chTreeNode.Nodes.Clear();
+                                for (int i = 0; i < folderNodes.Count; i++)
+                                    chTreeNode.Nodes.Add(folderNodes[i]);
+                                PartNodeList.Add(chTreeNode);
+                                continue;
+                            }
 
                             EsTransfMatrix reqMatrix = null;
                             (chTreeNode.Parent as FileItemNode).ComputeCummulativeMatrix(this.m_SelectedAssemblyFileItem, ref reqMatrix);

@@ -416,5 +416,28 @@ namespace Tests.TalviNix
                 Assert.Equal(new[] { -20.0, 80 }, bodies.Select(b => Math.Round(PsUtility.GetBoundingBox(b.GetOriginalBody()).xmin, 6)).OrderBy(x => x).ToArray());
             });
         }
+
+        /// <summary>Flatten Assembly (in place) keeps a folder of a sub-assembly: it comes up to the assembly with its body, moved where the sub-assembly held it.</summary>
+        [Fact]
+        public void FlattenKeepsASubAssemblysFolderWithItsBody()
+        {
+            OnAssembly((window, assembly) =>
+            {
+                FileItemNode block = Components(assembly)[0];
+                block.IsAssembly = true;
+                block.UpdateLocalMatrix(new double[,] { { 1, 0, 0, 100 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } });
+                bool created = false;
+                FolderItemNode pack = (FolderItemNode)assembly.GetMelveTorObject().CreateNewNode(block, UnifiedInterop.NODETYPE.FOLDER, "Pack", ref created);
+                EntityItemNode body = Body(block);
+                body.Remove();
+                pack.Nodes.Add(body);
+                object flatten = Start(window, "Flatten Assembly");
+                ((CheckBox)Field(flatten, "CreateNewDocCheckBox")).Checked = false;
+                Click(flatten, "okButton_Click");
+
+                FolderItemNode kept = assembly.GetTree().Nodes[0].Nodes.Cast<object>().OfType<FolderItemNode>().Single();
+                Assert.Equal(80, Math.Round(PsUtility.GetBoundingBox(Body(kept).GetOriginalBody()).xmin, 6));
+            });
+        }
     }
 }
