@@ -750,7 +750,7 @@ namespace DRARINIX.TalviNix.CCECADControls
             return direction;
         }
 
-        private static double ParseOrZero(string text)
+        internal static double ParseOrZero(string text)
         {
             double value;
             return double.TryParse(text, out value) ? value : 0;

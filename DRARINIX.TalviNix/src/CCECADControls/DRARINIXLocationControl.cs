@@ -255,9 +255,9 @@ namespace DRARINIX.TalviNix.CCECADControls
 
             if (X_Location != null && Y_Location != null && Z_Location != null)
             {
-                double x = ParseOrZero(X_Location);
-                double y = ParseOrZero(Y_Location);
-                double z = ParseOrZero(Z_Location);
+                double x = DRARINIXDirectionControl.ParseOrZero(X_Location);
+                double y = DRARINIXDirectionControl.ParseOrZero(Y_Location);
+                double z = DRARINIXDirectionControl.ParseOrZero(Z_Location);
 
                 // Each coordinate is scaled by newFactor/oldFactor and rounded to 4 decimals. For
                 // example, 1.5 m becomes 1500 mm when the factors are 1 and 1000. The order
@@ -563,13 +563,7 @@ namespace DRARINIX.TalviNix.CCECADControls
             // This returns the values in the displayed unit (see LinearUnits), not necessarily in
             // meters. A box left with a lone "-", which ValueChanged keeps while a negative number
             // is typed, counts as 0.
-            return new double[] { ParseOrZero(X_Location), ParseOrZero(Y_Location), ParseOrZero(Z_Location) };
-        }
-
-        private static double ParseOrZero(string text)
-        {
-            double value;
-            return double.TryParse(text, out value) ? value : 0;
+            return new double[] { DRARINIXDirectionControl.ParseOrZero(X_Location), DRARINIXDirectionControl.ParseOrZero(Y_Location), DRARINIXDirectionControl.ParseOrZero(Z_Location) };
         }
 
         #endregion
